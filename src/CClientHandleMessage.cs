@@ -1,0 +1,18 @@
+using Proto;
+using ProtoBuf;
+
+public partial class CClientHandleMessage : ILogicHandleMessage
+{
+    /// <summary>
+    /// Signature every entry in m_HandleMap must match to receive a decoded message.
+    /// </summary>
+    public delegate void OnHandleOneMessage(uint dwConnId, MessageBase msgbase);
+    /// <summary>
+    /// Indexed by message opcode; a null slot means no handler.
+    /// </summary>
+    private OnHandleOneMessage[] m_HandleMap;
+
+
+    private SceneControl m_sceneControl = null;
+    private CityControl m_CityControl = null;
+}

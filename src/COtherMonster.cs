@@ -1,0 +1,8 @@
+using UnityEngine;
+using GCGame.Table;
+
+public class COtherMonster
+{
+	public int MonsterID;
+	public int Number;
+}

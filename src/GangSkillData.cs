@@ -1,0 +1,5 @@
+using GameFramework;
+
+public class GangSkillData: DBProtoBase
+{
+}
