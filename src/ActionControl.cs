@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using EditorData;
 using EasyMotion2D;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using WDB;
-using parser;
 using System;
 using net_protocol;
 

@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.IO;
 using System.Collections.Generic;
-using GameLogic;
 using net_protocol;
-using FastBuilder;
 
 public partial class CClientHandleMessage : ILogicHandleMessage
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
 using UnityEngine;
 using net_protocol;
 public partial class CClientHandleMessage : ILogicHandleMessage

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using net_protocol;
-using Pathfinding.Serialization.JsonFx;
-using Pathfinding.Serialization;
 using System.Collections.Specialized; //OrderedDictionary
 using System.Linq;
 

@@ -1,4 +1,3 @@
-using Proto;
 using ProtoBuf;
 
 public partial class CClientHandleMessage : ILogicHandleMessage

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GCGame.Table;
 using net_protocol;
 public class CNpcInfo
 {

@@ -4,54 +4,6 @@ using System.Collections;
 using net_protocol;
 using UnityEngine;
 
-using GEM_NET_LIB;
-/// <summary>
-/// Client version made of four integer parts, read from a dotted string.
-/// </summary>
-public class GameVersion
-{
-	//分析
-	public static GameVersion AnalyseVersion(string version_string)
-	{
-		// Expects at least four dot-separated integers. Fewer parts throw
-		// IndexOutOfRangeException, and a non-numeric part throws FormatException from
-		// Int32.Parse. Parts after the fourth are ignored.
-		string[] version_list	=	version_string.Split('.');
-		
-		return new GameVersion(	System.Int32.Parse( version_list[0] ),
-							  	System.Int32.Parse( version_list[1] ),
-								System.Int32.Parse( version_list[2] ),
-								System.Int32.Parse( version_list[3] ));
-	}
-	public uint sVersion
-	{
-		get
-		{
-			return (uint)nPrimary * GameVersion.constante_primary + (uint)nSecondary * GameVersion.constante_secondary + (uint)nYear * GameVersion.constante_year + (uint)nDay ;
-		}
-	}
-	const uint constante_primary= 100000000;
-	const uint constante_secondary= 1000000;
-	const uint constante_year = 10000;
-	const uint constante_day  = 1;
-	public int nPrimary{ get; set; }
-	public int nSecondary{ get; set; }
-	public int nYear{ get; set; }
-	public int nDay{ get; set; }
-	
-	/// <summary>
-	/// Private, so instances are only created through AnalyseVersion.
-	/// </summary>
-	GameVersion(int primary,int secondary,int year,int day)
-	{
-		nPrimary    = primary;
-		nSecondary  = secondary;
-		nYear       = year;
-		nDay        = day;
-	}
-
-};
-
 //客户端类
 public partial class Client : Singleton<Client>
 {

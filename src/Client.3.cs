@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using net_protocol;
 using UnityEngine;
-using com.net.u3d;
-using NetProto;
 
 //--------------------------------------------------------------------------
 // Class	:	Client

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using net_protocol;
-using EnterGamePlot;
-using LitJson;
 
 public partial class Client : Singleton<Client>
 {

@@ -1,9 +1,6 @@
-using cs;
 using UnityEngine;
 using System.Collections.Generic;
-using EasyMotion2D.Graph;
 using net_protocol;
-using EasyMotion2D.Core;
 
 public partial class Client : Singleton<Client>
 {

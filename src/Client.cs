@@ -4,7 +4,6 @@ using System.Collections;
 using net_protocol;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using org.vallara.aoe.open;
 
 //包括对server的连接,及一些备用的全局变量
 public partial class Client : Singleton<Client>

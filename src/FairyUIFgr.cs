@@ -1,6 +1,5 @@
 using System;
 using net_protocol;
-using SPELL;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -1,4 +1,3 @@
-using GameFramework;
 
 public class GangSkillData: DBProtoBase
 {

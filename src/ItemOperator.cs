@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using net.plus;
 using net_protocol;
 
 // 点击物品产生的操作 如装备等

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using MuGame;
-using Client;
 using EasyMotion2D;
 
 #region 角色移动组件，提供平均速度移动（走）、脉冲式移动（跑）和闪现移动

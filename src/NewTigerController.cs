@@ -1,6 +1,5 @@
 using UnityEngine;
 using net_protocol;
-using NetProto;
 
 /// <summary>
 /// 机台赠送的礼物

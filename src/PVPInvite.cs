@@ -1,4 +1,3 @@
-using JsonFx.Json;
 using net_protocol;
 using UnityEngine;
 

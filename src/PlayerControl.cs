@@ -1,4 +1,3 @@
-using MiniJson;
 using System;
 using EasyMotion2D;
 using UnityEngine;

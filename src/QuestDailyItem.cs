@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using QuestUI;
+using static QuestUI;
 
 /// <summary>
 /// One row of the daily-quest table. A null quest makes it the header row (today's count and

@@ -1,6 +1,5 @@
 using UnityEngine;
 using EasyMotion2D;
-using Common.ExcelData;
 
 /// <summary>
 /// One-shot effect object: plays a sprite clip, shows the parent's effect cameras while playing,

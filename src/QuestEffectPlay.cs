@@ -1,5 +1,4 @@
 using UnityEngine;
-using CDEngine;
 
 /// <summary>
 /// Hosts quest effects: each call spawns a fresh controller as a child, so overlapping effects do

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Common.ExcelData;
 
 /// <summary>
 /// Main-quest guide button: shows the NPC portrait or scene name for the next step and, on click,

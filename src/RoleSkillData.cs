@@ -1,5 +1,4 @@
 using System;
-using GameFramework;
 using System.Collections.Generic;
 using net_protocol;
 

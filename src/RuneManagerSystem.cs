@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GCGame.Table;
 using System.Collections.Generic;
 using net_protocol;
 

@@ -2,13 +2,8 @@ using UnityEngine;
 
 using net_protocol;
 
-using Seldetro.WebClient;
-using Seldetro.WebClient.Protocols;
 
-using protocol.game;
-using Attribute = protocol.game.Attribute;
 
-using boost.logging;
 
 public partial class SceneControl : MonoBehaviour {
 

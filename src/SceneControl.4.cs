@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using LitJson;
-using AssemblyCSharp;
 using net_protocol;
 
 public partial class SceneControl : MonoBehaviour{

@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using WDBToTable;
-using CommGame.Event;
 using EasyMotion2D;
-using CommGame.Transform;
 using net_protocol;
 public partial class SceneControl : MonoBehaviour {
 	#region 怪物属性

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using WDB;
 using System;
 using net_protocol;
 

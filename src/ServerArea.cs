@@ -1,5 +1,4 @@
 using System.Collections;
-using Arthas;
 /// <summary>
 /// A server area and the servers it holds
 /// </summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LitJson;
 
 /// <summary>
 /// Node of the ranking bracket layout. Relates holds Ids of linked nodes and starts empty, never

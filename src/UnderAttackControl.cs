@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using LantaZa.Common;
 using EasyMotion2D;
-using Client;
-using ObjectPool;
 
 public class UnderAttackControl : ControlActionBase {
 	private const string UAClip = "under_attack";
