@@ -733,28 +733,20 @@ public partial class Client : Singleton<Client>
     
     /*分隔符-------------------------------------------------------------------------------------------------------------------------------分隔符*/
     //音乐状态
-    public OnMusicBackState MusicBack;
     /// <summary>
-    /// Each Do helper reaches the singleton and does nothing when no handler is attached. The
-    /// delegates are public fields, so assigning with = drops any other handlers.
+    /// Each Do helper reaches the singleton and does nothing when no handler is attached.
     /// </summary>
     public static void DoMusicBack(string state) { if (Singleton<Client>.Instance.MusicBack != null) Singleton<Client>.Instance.MusicBack(state); }
     //音效
-    public OnMusicEffect MusicEffect;
     public static void DoMusicEffect(float val) { if (Singleton<Client>.Instance.MusicEffect != null) Singleton<Client>.Instance.MusicEffect(val); }
     //登入事件
-    public OnLogin Login;
     public static void DoLogin() { if (Singleton<Client>.Instance.Login != null) Singleton<Client>.Instance.Login(); }
     //登入事件
-    public OnAccountLogin AccountLogin;
     public static void DoAccountLogin(bool bo) { if (Singleton<Client>.Instance.AccountLogin != null) Singleton<Client>.Instance.AccountLogin(bo); }
     //登出事件
-    public OnLogout Logout;
     public static void DoLogout() { if (Singleton<Client>.Instance.Logout != null) Singleton<Client>.Instance.Logout(); }
     //登入界面关闭
-    public OnLoginClose LoginClose;
     public static void DoLoginClose() { if (Singleton<Client>.Instance.LoginClose != null) Singleton<Client>.Instance.LoginClose(); }
-    public OnLoginSuccess LoginSuccess;
     /// <summary>
     /// The platform registration call runs before the subscribers, and it runs even when there are
     /// none.
@@ -765,46 +757,35 @@ public partial class Client : Singleton<Client>
         if (Singleton<Client>.Instance.LoginSuccess != null) Singleton<Client>.Instance.LoginSuccess(); 
     }
 
-    public OnShowDailyQuest ShowDailyQuest;
     public static void DoShowDailyQuest() { if (Singleton<Client>.Instance.ShowDailyQuest != null) Singleton<Client>.Instance.ShowDailyQuest(); }
 
-    public OnAwardLoginGain AwardLoginGain;
     public static void DoAwardLoginGain() { if (Singleton<Client>.Instance.AwardLoginGain != null) Singleton<Client>.Instance.AwardLoginGain(); }
 
-    public OnUINodeShow UINodeShow;
     public static void DoUINodeShow(string nodeName, bool openFlag) { if (Singleton<Client>.Instance.UINodeShow != null) Singleton<Client>.Instance.UINodeShow(nodeName, openFlag); }
     
     
-    public OnPingTimeResp PingTimeResp;
     public static void DoPingTimeResp(long time, long serverTime) { if (Singleton<Client>.Instance.PingTimeResp != null) Singleton<Client>.Instance.PingTimeResp(time, serverTime); }
 	
 	
     
-    public OnRoleListUpdate RoleListUpdate;
     public static void DoRoleListUpdate(bool init) { if (Singleton<Client>.Instance.RoleListUpdate != null) Singleton<Client>.Instance.RoleListUpdate(init); }
 	
 	
-    public OnOpenUI OpenUI;
     public static void DoOpenUI(object parms, string what) { if (Singleton<Client>.Instance.OpenUI != null) Singleton<Client>.Instance.OpenUI(parms, what); }
 	
 	
 	//text
-    public OnTishiCentre TishiCentreDisplay;
     public static void DoTishiCentre(int textid, string text, int color) { if (Singleton<Client>.Instance.TishiCentreDisplay != null) Singleton<Client>.Instance.TishiCentreDisplay(textid, text, color); }
     
     //Error event
     public delegate void OnServerError(int errorcode);
-    public OnServerError ServerError;
     public void DoServerError(int errorcode) { if (Singleton<Client>.Instance.ServerError != null) Singleton<Client>.Instance.ServerError(errorcode); }
 
-    public OnPrettyTishiCentre PrettyTishiCentreDisplay;
     public static void DoPrettyTishiCentre(int textid, string text, int color) { if (Singleton<Client>.Instance.PrettyTishiCentreDisplay != null) Singleton<Client>.Instance.PrettyTishiCentreDisplay(textid, text, color); }
 	
-	public OnShowText Chat;
     public static void DoShowText(int channel, string text, int color) { if (Singleton<Client>.Instance.Chat != null) Singleton<Client>.Instance.Chat(channel, text, color); }
 
     public delegate void OnGMNotification(string str);
-    public OnGMNotification GMNotification;   //留言板
     /// <summary>
     /// Stores the text before dispatching, so ChatGMMessage holds it even when nobody is
     /// subscribed. With no subscriber, it falls back to a pretty centre tip under text id 2130.
@@ -931,20 +912,15 @@ public partial class Client : Singleton<Client>
         return string.Empty;	
     }
 
-    public OnTipsCentreStart TipsCentreStart;
     public static void DoTipsCentreStart() { if (Singleton<Client>.Instance.TipsCentreStart != null) Singleton<Client>.Instance.TipsCentreStart(); }
 
     //事件
-    public OnTipsCentreEnd TipsCentreEnd;
     public static void DoTipsCentreEnd() { if (Singleton<Client>.Instance.TipsCentreEnd != null) Singleton<Client>.Instance.TipsCentreEnd(); }
     //事件
-    public OnGuideUpdate GuideUpdate;
     public static void DoGuideUpdate() { if (Singleton<Client>.Instance.GuideUpdate != null) Singleton<Client>.Instance.GuideUpdate(); }
-    public OnItemQuantityChanged ItemQuantityChanged;
     public static void DoItemQuantityChange(CItem item, int change_quantity) { if (Singleton<Client>.Instance.ItemQuantityChanged != null) Singleton<Client>.Instance.ItemQuantityChanged(item, change_quantity); }
 
     //事件
-    public OnItemCreated ItemCreated;
     public static void DoItemCreated(CItem item) 
     { 
         if (Singleton<Client>.Instance.ItemCreated != null) 
@@ -954,7 +930,6 @@ public partial class Client : Singleton<Client>
         GuideMgr.OnCreateItem(item);
     }
     //事件
-    public OnItemDeleted ItemDeleted;
     public static void DoItemDeleted(CItem item , int slot) 
     {
         if (Singleton<Client>.Instance.ItemDeleted != null)
@@ -962,7 +937,6 @@ public partial class Client : Singleton<Client>
     }
 
     //事件
-    public OnItemSet ItemSet;       //仓库
     public static void DoItemSet(CItem item, int src_slot)
     { 
         if (Singleton<Client>.instance.ItemSet != null) 
@@ -970,46 +944,33 @@ public partial class Client : Singleton<Client>
     }
 
     //事件
-    public OnItemDataChanged ItemDataChanged;
     public static void DoItemDataChange(CItem item) { if (Singleton<Client>.Instance.ItemDataChanged != null) Singleton<Client>.Instance.ItemDataChanged(item); }
 
     //事件
-    public OnItemChanged ItemChanged;
     public static void DoItemChange(CItem item) { if (Singleton<Client>.Instance.ItemChanged != null) Singleton<Client>.Instance.ItemChanged(item); }
     //事件
-    public OnEnterResp EnterResp;
     public static void DoEnterResp() { if (Singleton<Client>.Instance.EnterResp != null) Singleton<Client>.Instance.EnterResp(); }
     //事件
-    public OnItemToolTips ItemToolTips;
     public static void DoItemTooltips(CItemProto item, Vector3 postion, float offset) { if (Singleton<Client>.Instance.ItemToolTips != null) Singleton<Client>.Instance.ItemToolTips(item, postion, offset); }
     //事件
-    public OnShopItemToolTips ShopItemToolTips;
     public static void DoShopItemTooltips(CItemProto item, Vector3 postion, float offset) { if (Singleton<Client>.Instance.ShopItemToolTips != null) Singleton<Client>.Instance.ShopItemToolTips(item, postion, offset); }
     //事件
-    public OnLoginAwardToolTips LoginAwardToolTips;
     public static void DoLoginAwardToolTips(string content, Vector3 postion, float offset) { if (Singleton<Client>.Instance.LoginAwardToolTips != null) Singleton<Client>.Instance.LoginAwardToolTips(content, postion, offset); }
 
     //事件
-    public OnBagSizeChanged BagSizeChanged;
     public static void DoBagSizeChanged() { if (Singleton<Client>.Instance.BagSizeChanged != null) Singleton<Client>.Instance.BagSizeChanged(); }
     //事件
-    public OnCrystalBagSizeChanged CrystalBagSizeChanged;
     public static void DoCrystalBagSizeChanged() { if (Singleton<Client>.Instance.CrystalBagSizeChanged != null) Singleton<Client>.Instance.CrystalBagSizeChanged(); }
 
     //事件
-    public OnPetBagSizeChanged PetBagSizeChanged;
     public static void DoPetBagSizeChanged() { if (Singleton<Client>.instance.PetBagSizeChanged != null) Singleton<Client>.Instance.PetBagSizeChanged(); }
-    public StoneEmbed stoneEmbed;
     public static void DoStoneEmbed(CItem item) { if (Singleton<Client>.Instance.stoneEmbed != null) { Singleton<Client>.Instance.stoneEmbed(item); } }
     //事件
-    public OnGemBagSizeChanged GemBagSizeChanged;
     public static void DoGemBagSizeChanged() { if (Singleton<Client>.Instance.GemBagSizeChanged != null) Singleton<Client>.Instance.GemBagSizeChanged(); }
     //事件
-    public OnAngelBagSizeChanged AngelBagSizeChanged;
     public static void DoAngelBagSizeChanged() { if (Singleton<Client>.Instance.AngelBagSizeChanged != null) Singleton<Client>.Instance.AngelBagSizeChanged(); }
 
     //事件
-    public OnExpLevelChanged ExpLevelChanged;
     public static void DoExpLevelChanged(bool levelup) 
     { 
         if (Singleton<Client>.Instance.ExpLevelChanged != null) Singleton<Client>.Instance.ExpLevelChanged(levelup); 
@@ -1021,26 +982,19 @@ public partial class Client : Singleton<Client>
 		}
     }
     //事件
-    public OnBattleAttrChanged BattleAttrChanged;
     public static void DoBattleAttrChanged() { if (Singleton<Client>.Instance.BattleAttrChanged != null) Singleton<Client>.Instance.BattleAttrChanged(); }
 
     //事件
-    public OnGodPowerChanged GodPowerChanged;
     public static void DoGodPowerChanged() { if (Singleton<Client>.Instance.GodPowerChanged != null) Singleton<Client>.Instance.GodPowerChanged(); }
     //事件
-    public OnMoneyChanged MoneyChanged;
     public static void DoMoneyChanged() { if (Singleton<Client>.Instance.MoneyChanged != null) Singleton<Client>.Instance.MoneyChanged(); }
 
-    public OnDiamondChanged DiamondChanged;
     public static void DoDiamondChanged(int type) { if (Singleton<Client>.Instance.DiamondChanged != null) Singleton<Client>.Instance.DiamondChanged(type); }
 
-    public OnHonorChanged HonorChanged;
     public static void DoHonorChanged() { if (Singleton<Client>.Instance.HonorChanged != null) Singleton<Client>.Instance.HonorChanged(); }
 
-    public OnShopMoneyChanged ShopMoneyChanged;
     public static void DoShopMoneyChanged(ShopTypes type) { if (Singleton<Client>.Instance.ShopMoneyChanged != null) Singleton<Client>.Instance.ShopMoneyChanged(type); }
 
     //交易市场列表获取
-    public OnTreasureListGot TreasureListGot;
     public static void DoTreasureListGot() { if (Singleton<Client>.Instance.TreasureListGot != null) Singleton<Client>.Instance.TreasureListGot(); }
 }

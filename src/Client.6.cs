@@ -4,7 +4,6 @@ using net_protocol;
 
 public partial class Client : Singleton<Client>
 {
-    public delegate void OnGetLocalServerTime(string time);
     /// <summary>
     /// Forwards the server time string unchanged; the null check keeps a broadcast with no
     /// subscribers from throwing a NullReferenceException, as in every Do method below.
@@ -774,24 +773,19 @@ public partial class Client : Singleton<Client>
     /// Delegate types that subscribers' handlers must match; changing a signature here changes it
     /// for every handler of that event.
     /// </summary>
-    public delegate void OnAccountLogin(bool bo);
     public delegate void OnAchiChanged(AchiDataClient data);
     public delegate void OnActivityChangeState(PlayerAttr attr);
     public delegate void OnActivityEnd(int activityID);
     public delegate void OnActivityStart(int activityID);
     public delegate void OnAlchemy(int money);
-    public delegate void OnAngelBagSizeChanged();
     public delegate void OnApplyUnion(int unionID, long gangID);
     public delegate void OnAutoBtnOpen(bool isOpen);
     public delegate void OnAutoRideEnd(List<S2CAuthurMapAward> awards);
     public delegate void OnAutoRideStart();
     public delegate void OnAwardFranchiseGain();
-    public delegate void OnAwardLoginGain();
     public delegate void OnAwardVipGain(int lv);
-    public delegate void OnBagSizeChanged();
     public delegate void OnBankBalance(int number);
     public delegate void OnBankDraw();
-    public delegate void OnBattleAttrChanged();
     public delegate void OnBattleStarAward(int battleId, List<PBAward> awardList);
     public delegate void OnBeginRoulette(int posStart, int posEnd, int direction, List<PBAward> list);
     public delegate void OnBindSuccess();
@@ -832,7 +826,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnConvoyDirectComplete();
     public delegate void OnConvoyLogs(List<PBConvoyLog> logs);
     public delegate void OnConvoyWrest();
-    public delegate void OnCrystalBagSizeChanged();
     public delegate void OnCrystalEmbed(long eqipid, long iemid, int slot);
     public delegate void OnDailyAwardDraw(int type, List<PBAward> awards);
     public delegate void OnDailyCountReset();
@@ -844,8 +837,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnDailyQuestRefresh(int questId, int state, int level);
     public delegate void OnDataCountUpdate(DataCountEnum data);
     public delegate void OnDayCountReset();
-    public delegate void OnDayCountUpdate(DayCountEnum daycount);
-    public delegate void OnDiamondChanged(int type);
     public delegate void OnDisconnect();
     public delegate void OnDoCityEnterNotify();
     public delegate void OnDoCityEqip(long role_id, int body_id, int eqip_id);
@@ -867,18 +858,15 @@ public partial class Client : Singleton<Client>
     public delegate void OnEnterPvStrideRankBattle();
     public delegate void OnEnterPvsIntergralRoom();
     public delegate void OnEnterPvsRankRoom();
-    public delegate void OnEnterResp();
     public delegate void OnEnterStoreHouse(bool buff, int life, int room, int recovery);
     public delegate void OnEquipGhost(bool flag);
     public delegate void OnEquipPet(int PetID, int displayPet, long roleid);
     public delegate void OnEquipSoul(PlayerAttr player);
-    public delegate void OnExpLevelChanged(bool levelup);
     public delegate void OnFairyDataUpdate(PBSpriteTrainingValue TrainingValue, bool isSaveResp);
     public delegate void OnFinishedChalleneg(int taskID);
     public delegate void OnFlowerAddFriend(PBFriend data);
     public delegate void OnFlowerPresentCheck();
     public delegate void OnFriendBroadCast();
-    public delegate void OnGMNotification(string str);
     public delegate void OnGangAEnterShop();
     public delegate void OnGangApplyJoin();
     public delegate void OnGangBattleAward();
@@ -918,7 +906,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnGangTerritoryGetAward();
     public delegate void OnGangUpgradeBuilding(int buildingCategory);
     public delegate void OnGangUpgradeSkill(int skillid);
-    public delegate void OnGemBagSizeChanged();
     public delegate void OnGemEmbed(long eqipid, long iemid, int slot);
     public delegate void OnGemMakeSlot(long itemid, int slot);
     public delegate void OnGemMerge();
@@ -950,7 +937,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnGhostHeritageSuccess(long srcID, long destID, int srcSoulID, int destSoulID);
     public delegate void OnGhostMerge();
     public delegate void OnGhostOperateSuccess();
-    public delegate void OnGodPowerChanged();
     public delegate void OnGodPowerEquipUpdate();
     public delegate void OnGodPowerMerge(S2CGodPowerMergeMessage msg);
     public delegate void OnGodPowerUpdate(List<int> Seq, ENUM_ANGEL_OPERATE op);
@@ -958,7 +944,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnGodWeaponHang(S2CGodWeaponHang gwh);
     public delegate void OnGoddessGetAwardSuccess();
     public delegate void OnGoddessPraySuccess(int goddessID);
-    public delegate void OnGuideUpdate();
     /// <summary>
     /// The five hang delegates share one parameter list (scene, total and action counts, interval,
     /// time left, awards, monsters), so one handler method can serve any of them.
@@ -971,5 +956,4 @@ public partial class Client : Singleton<Client>
     public delegate void OnHardening(int process, int issuc, List<PBAward> awards);
     public delegate void OnHeritageGhost(long itemID);
     public delegate void OnHideMarketBtn(E_COST_ACTIVE active);
-    public delegate void OnHonorChanged();
 }

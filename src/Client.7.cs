@@ -15,10 +15,6 @@ public partial class Client : Singleton<Client>
     /// </summary>
     public delegate void OnOpenGiftInfo(GiftInfoTypes giftType,string content);
     public delegate void OnOpenLotteryMarket(S2CAwardshopShow data);
-    public delegate void OnLogout();
-    public delegate void OnLogin();
-    public delegate void OnLoginClose();
-    public delegate void OnMoneyChanged();
     /// <summary>
     /// Experience is passed as long rather than int, like stamina, VIP level and role ids below, so
     /// values above int range survive.
@@ -28,12 +24,9 @@ public partial class Client : Singleton<Client>
     /// Both a role id and a time are passed so one handler can serve every role in the room.
     /// </summary>
     public delegate void OnRoomPingNotify(long roleid, int time);
-    public delegate void OnServerError(int errorcode);
-    public delegate void OnLoginSuccess();
     /// <summary>
     /// The bool lets a single handler tell a first fill of the list apart from later updates.
     /// </summary>
-    public delegate void OnRoleListUpdate(bool init);
     public delegate void OnJoinBattleNum();
     public delegate void OnKakaoInviteInit(S2CKoreaSnsSendList data);
     public delegate void OnKakaoInviteAward(S2CKoreaSnsAward data);
@@ -42,29 +35,21 @@ public partial class Client : Singleton<Client>
     /// Tooltip callbacks take a world or screen position plus an offset, so the handler places the
     /// tip and the sender only supplies the anchor.
     /// </summary>
-    public delegate void OnLoginAwardToolTips(string content, Vector3 postion, float offset);
-    public delegate void OnItemChanged(CItem item);
-    public delegate void OnItemCreated(CItem item);
-    public delegate void OnItemDataChanged(CItem item);
     /// <summary>
     /// The slot is passed alongside the item because the item alone may no longer show where it sat
     /// once deleted.
     /// </summary>
-    public delegate void OnItemDeleted(CItem item, int slot);
     /// <summary>
     /// The second argument is named as a change in quantity. Handlers wanting the new total must
     /// read it from the item.
     /// </summary>
-    public delegate void OnItemQuantityChanged(CItem item, int change_quantity);
     /// <summary>
     /// src_slot is the slot the item came from, which the item itself may no longer hold.
     /// </summary>
-    public delegate void OnItemSet(CItem item, int src_slot);
     /// <summary>
     /// Takes the item prototype rather than a CItem instance, so it can describe items the player
     /// does not own.
     /// </summary>
-    public delegate void OnItemToolTips(CItemProto item, Vector3 postion,float offset);
     public delegate void OnRuneXiLian(CItem item,Enum_XiLianType type);
     public delegate void OnRuneBagSizeChanged();
     public delegate void OnRuneHeritage(CItem item);
@@ -79,16 +64,13 @@ public partial class Client : Singleton<Client>
     public delegate void OnKingUnionShopCharge(int itemID);
     public delegate void OnKingUnionShopGetData();
     public delegate void OnPlayFight();
-    public delegate void OnShopItemToolTips(CItemProto item, Vector3 postion, float offset);
     public delegate void OnLeaveHall();
     public delegate void OnLoginInOtherPlace();
     public delegate void OnRefreshMagicRing();
-    public delegate void OnUINodeShow(string nodeName, bool openFlag);
     /// <summary>
     /// The untyped parms object and the what string leave their pairing to sender and receiver.
     /// Nothing here checks that they agree.
     /// </summary>
-    public delegate void OnOpenUI(object parms, string what);
     public delegate void OnRefreshWeaponUI();
     public delegate void OnRefreshPetUI();
     public delegate void OnRefreshPetSkillActiveUI(int type);
@@ -114,7 +96,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnTameUpQuality(int num, bool bShow);
     public delegate void OnOpenShop(int type);
     public delegate void OnOpenMarketBtn(E_COST_ACTIVE active);
-    public delegate void OnShopMoneyChanged(ShopTypes type);
     /// <summary>
     /// Seven ints in a fixed order. Callers and handlers must keep that order, since the compiler
     /// cannot catch swapped int arguments.
@@ -126,7 +107,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnSetLimitmarketData(S2COffshopShow data);
     public delegate void OnLimitMarketBuy(int index);
     public delegate void OnMusicBack(string state);
-    public delegate void OnMusicEffect(float val);
     public delegate void OnObtainGoddessAwardSuccess(int goddessID, int dayNum);
     public delegate void OnObtainConvoyAwardSuccess(string award);
     public delegate void OnTigerLog(List<S2CSlotAward> awards);
@@ -185,7 +165,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnQuestAcceptable(int questId);
     public delegate void OnQuestFinishable(int questId);
     public delegate void OnQuestFinished(int questId);
-    public delegate void OnShowDailyQuest();
     public delegate void OnVersionChange();
     public delegate void OnSkillDataUpdate(int skill_index);
     public delegate void OnSkillUnload(int skillId);
@@ -262,7 +241,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnRouletteAwardMessage(string tips);
     public delegate void OnUpdateRouletteScore();
 
-    public delegate void OnTreasureListGot();
 
     public delegate void OnOpenKingLand();
     public delegate void OnUpdateKingDomName(string name);
@@ -356,7 +334,6 @@ public partial class Client : Singleton<Client>
     public delegate void OnUpdateSmallRing(net_protocol.PBRing ring, bool isCrt, int exp);
 
     //receive from server
-    public delegate void OnPingTimeResp(long time, long serverTime);
 
     public delegate void OnTotalCharge();
 
@@ -366,10 +343,7 @@ public partial class Client : Singleton<Client>
     /// </summary>
     public delegate void OnPrettyTishiCentreDisplay(int text_id, string text, int color);
     public delegate void OnTishiCentreDisplay(int text_id, string text, int color);
-    public delegate void OnTipsCentreStart();
-    public delegate void OnTipsCentreEnd();
 
-    public delegate void OnPetBagSizeChanged();
 
     public delegate void OnMagicItemDrag();
 }

@@ -870,7 +870,6 @@ public partial class SceneControl : MonoBehaviour
 
     #region 获取相关（复活 信息 表数据，等）
 
-    private UIRelive.OperateDHandler m_ReliveHandler;
 
     //===============死亡调统一pve操作过来================
     public void UIRelive(UIRelive.OperateDHandler handler, bool auto)
