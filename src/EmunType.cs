@@ -45,6 +45,7 @@ public class ECrossType
     public const int E_MONEY = 4;
 
     public const int E_CHUANSONG = 5;
+    public const int Monster = E_BLOOD, Money = E_MONEY, ChuanSong = E_CHUANSONG;
 }
 
 /// <summary>
@@ -290,6 +291,8 @@ public class ESceneType
     public const int E_PVP = 2;				// PVP竞技
     public const int E_PVPAsync = 3;        // PVP异步
     public const int E_PVSole = 4;          // 单挑
+    public const int E_SINGLE = E_PVE_ONE, E_PvE_MORE = E_PVE_MORE, E_PvE_PVP = E_PVPAsync, E_PvE_ELITE = E_PVSole;
+    public const int PVE = E_PVE_ONE, TEAM = E_PVE_MORE, ARENA = E_PVP, CONVOY_PROTECT = E_PVPAsync, SOUL_SCENE = E_PVSole;
     
 };
 
@@ -299,6 +302,7 @@ public class EPveOneType
     public const int E_PVE_ONE_GODPOWER = 1;// 神力
     public const int E_PVE_ONE_WING = 2;    // 仙羽
     public const int E_PVE_ONE_GVE = 3;     // 工会
+    public const int GOD_WEAPON = E_PVE_ONE_GODPOWER, WING = E_PVE_ONE_WING, KING_GVE = E_PVE_ONE_GVE;
 };
 
 public class ETargetType
