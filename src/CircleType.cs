@@ -1,0 +1,7 @@
+public enum CircleType
+{
+    CT_BigGift = 0,
+    CT_DoubleBigGift = 1,
+    CT_LevelAward = 2,
+    CT_SevenDayAward = 3
+}
