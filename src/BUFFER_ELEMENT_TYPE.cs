@@ -1,0 +1,11 @@
+/// <summary>
+/// Element of a damage-over-time buffer; the value is also the row id in the ElementEffect table.
+/// </summary>
+public enum BUFFER_ELEMENT_TYPE
+{
+    E_DEFAULT = 0,
+    E_FIRE = 1,
+    E_ICE = 2,
+    E_DARK = 3,
+    E_THUNDER = 4
+}

@@ -1,0 +1,4 @@
+public enum ENUM_WEAPON_STYLE
+{
+    WINGOFF
+}

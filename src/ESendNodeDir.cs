@@ -1,0 +1,4 @@
+public enum ESendNodeDir
+{
+    ESND_BACK2FRONT
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// First index in Client.PlayerList of a team, whose players stand at every second index.
+/// </summary>
+public enum E_PLAYER_TEAM
+{
+    E_PT_FRIEND_PLAYER = 0,
+    E_PT_ENEMY = 1
+}

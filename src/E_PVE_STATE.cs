@@ -1,0 +1,6 @@
+public enum E_PVE_STATE
+{
+    E_PVE_STATE_NONE,
+    E_PVE_STATE_TOWER,
+    E_PVE_STATE_GANG
+}

@@ -1,0 +1,6 @@
+public enum EffectType
+{
+    Mine,
+    FarmHarvest,
+    FarmFood
+}

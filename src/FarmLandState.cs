@@ -1,0 +1,7 @@
+public enum FarmLandState
+{
+    Lock,
+    ActiveForSeed,
+    SeedIng,
+    Food
+}

@@ -1,0 +1,6 @@
+public enum FileFrom
+{
+    resourse,
+    cache,
+    downnew
+}

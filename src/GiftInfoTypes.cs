@@ -1,0 +1,6 @@
+public enum GiftInfoTypes
+{
+    DoubleBigGiftBag,
+    PVPStrideRule,
+    WingRule
+}

@@ -1,0 +1,6 @@
+public enum KingGVEState
+{
+    KGS_Close,
+    KGS_Fight,
+    KGS_Rank
+}

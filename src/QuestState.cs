@@ -1,0 +1,8 @@
+public enum QuestState
+{
+    QS_CanotAccept,
+    QS_Acceptable,
+    QS_Accepted,
+    QS_Finishable,
+    QS_Finished
+}

@@ -1,0 +1,6 @@
+public enum SceneGuideType
+{
+    SGT_None,
+    SGT_Quest,
+    SGT_Mat
+}

@@ -1,0 +1,6 @@
+public enum UpgreadeType
+{
+    None,
+    Success,
+    Lost
+}

@@ -1,0 +1,6 @@
+public enum WingActionState
+{
+    Stand,
+    Run,
+    WingAway
+}

@@ -1,0 +1,5 @@
+public enum WingMapLightState
+{
+    Idle,
+    Active
+}
