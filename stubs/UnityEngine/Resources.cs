@@ -1,0 +1,89 @@
+// Stand-in for the Unity engine: assets loaded by path from a folder on disk (each file is a TextAsset).
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        private static string m_rootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+        private static Dictionary<string, Object> m_loaded = new Dictionary<string, Object>();
+
+        /// <summary>The folder that stands for the game's Resources; the host or a test sets it.</summary>
+        public static string RootPath
+        {
+            get { return m_rootPath; }
+            set
+            {
+                m_rootPath = value;
+                m_loaded.Clear();
+            }
+        }
+
+        /// <summary>The file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
+        public static Object Load(string path)
+        {
+            Object asset;
+            if (m_loaded.TryGetValue(path, out asset) && asset != null)
+            {
+                return asset;
+            }
+            string file = FindFile(m_rootPath, path);
+            if (file == null)
+            {
+                return null;
+            }
+            asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+            m_loaded[path] = asset;
+            return asset;
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            Object asset = Load(path);
+            return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
+        }
+
+        internal static string FindFile(string folder, string path)
+        {
+            string full = Path.Combine(folder, path);
+            if (File.Exists(full))
+            {
+                return full;
+            }
+            string dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir))
+            {
+                return null;
+            }
+            string[] files = Directory.GetFiles(dir, Path.GetFileName(full) + ".*");
+            Array.Sort(files, StringComparer.Ordinal);
+            return files.Length > 0 ? files[0] : null;
+        }
+
+        public static void UnloadAsset(Object assetToUnload)
+        {
+            foreach (KeyValuePair<string, Object> pair in new List<KeyValuePair<string, Object>>(m_loaded))
+            {
+                if (ReferenceEquals(pair.Value, assetToUnload))
+                {
+                    m_loaded.Remove(pair.Key);
+                }
+            }
+            assetToUnload.m_destroyed = true;
+        }
+
+        /// <summary>Forgets the loaded assets so the next Load reads the file again.</summary>
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            m_loaded.Clear();
+            return new AsyncOperation();
+        }
+
+        public static Object[] FindObjectsOfTypeAll(Type type)
+        {
+            return Engine.FindObjectsOfType(type, true);
+        }
+    }
+}
