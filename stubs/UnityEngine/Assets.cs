@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: asset objects (text, bundles, audio clips, scriptable objects).
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: the player loop, object lifetime and the messages found by reflection.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -160,10 +159,10 @@ namespace UnityEngine
             {
                 b.m_live = false;
                 CallMessage(b, "OnDisable");
-                if (!b.m_gameObject.activeInHierarchy)
-                {
-                    StopCoroutines(b, null);
-                }
+            }
+            if (!b.m_gameObject.activeInHierarchy)
+            {
+                StopCoroutines(b, null);
             }
         }
 
@@ -340,7 +339,9 @@ namespace UnityEngine
                     }
                 }
             }
-            return result.ToArray();
+            Object[] typed = (Object[])Array.CreateInstance(type, result.Count);
+            result.CopyTo(typed);
+            return typed;
         }
     }
 }

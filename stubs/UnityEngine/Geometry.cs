@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: rectangles, bounds, rays, planes and the 4x4 matrix.
+// Stand-in for the Unity engine: rectangles, bounds, rays and planes.
 using System;
 
 namespace UnityEngine
@@ -16,11 +16,6 @@ namespace UnityEngine
             this.y = y;
             this.width = width;
             this.height = height;
-        }
-
-        public override string ToString()
-        {
-            return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
         }
     }
 
@@ -101,9 +96,5 @@ namespace UnityEngine
             enter = toPlane / along;
             return enter > 0f;
         }
-    }
-
-    public struct Matrix4x4
-    {
     }
 }

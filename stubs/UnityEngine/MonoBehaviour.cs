@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: the base of the game's scripts, with invokes and coroutines.
-using System;
 using System.Collections;
 using System.Reflection;
 

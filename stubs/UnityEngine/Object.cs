@@ -82,14 +82,14 @@ namespace UnityEngine
             return !IsNull(o);
         }
 
+        /// <summary>Equal to itself, and to null once destroyed.</summary>
         public override bool Equals(object other)
         {
-            Object o = other as Object;
-            if (o == null && other != null)
+            if (other == null)
             {
-                return false;
+                return IsNull(this);
             }
-            return this == o;
+            return ReferenceEquals(this, other);
         }
 
         public override int GetHashCode()

@@ -43,23 +43,11 @@ namespace UnityEngine
             }
             else if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
-                m_download = Download(url);
+                m_download = s_http.GetByteArrayAsync(url);
             }
             else
             {
                 m_error = "<url> malformed";
-            }
-        }
-
-        private static async Task<byte[]> Download(string url)
-        {
-            using (HttpResponseMessage response = await s_http.GetAsync(url).ConfigureAwait(false))
-            {
-                if (!response.IsSuccessStatusCode)
-                {
-                    throw new HttpRequestException((int)response.StatusCode + " " + response.ReasonPhrase);
-                }
-                return await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
             }
         }
 
