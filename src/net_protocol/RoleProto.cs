@@ -798,9 +798,9 @@ namespace net_protocol
             set { _message = value; }
         }
 
-        private long _send_role_id;
+        private int _send_role_id;
         [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"send_role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public long send_role_id
+        public int send_role_id
         {
             get { return _send_role_id; }
             set { _send_role_id = value; }
