@@ -525,7 +525,7 @@ public class NetOpcodes_C2SEnum
 	public static readonly int C2S_SPRITE_TOTEM_ACTIVE = 107061;
 	public static readonly int C2S_SPRITE_TOTEM_MERGE = 107063;
 	/// <summary>
-	/// These codes sit far above the rest, at 900001 to 900008, even though they come last in the
+	/// These codes sit far above the rest, at 900001 to 900026, even though they come last in the
 	/// file. Any check that treats codes as a contiguous range from 100001 upward still includes
 	/// them, along with every unused number in between.
 	/// </summary>
@@ -537,11 +537,29 @@ public class NetOpcodes_C2SEnum
 	public static readonly int C2S_ROOM_LIST = 900006;
 	public static readonly int C2S_ROOM_PVP_ENTER_MATCH = 900007;
 	public static readonly int C2S_ROOM_PVP_OPEN_ROOM = 900008;
+	public static readonly int C2S_WALK = 900009;
+	public static readonly int C2S_WALK_STOP = 900010;
+	public static readonly int C2S_SKILL_WALK = 900011;
+	public static readonly int C2S_SKILL_WALK_STOP = 900012;
+	public static readonly int C2S_INTERIM = 900013;
+	public static readonly int C2S_SKILL_START = 900014;
+	public static readonly int C2S_ATTACK_STOP_POINT = 900015;
+	public static readonly int C2S_UNDER_ATTACK = 900016;
+	public static readonly int C2S_UNDER_ATTACK_COLOR = 900017;
+	public static readonly int C2S_UNDER_ATTACK_MOVE = 900018;
+	public static readonly int C2S_UNDER_ATTACK_FLY = 900019;
+	public static readonly int C2S_DEATH = 900020;
+	public static readonly int C2S_BULLET_CLEAR = 900021;
+	public static readonly int C2S_PLAY_EFFECT = 900022;
+	public static readonly int C2S_RELIVE = 900023;
+	public static readonly int C2S_CITY_WALK = 900024;
+	public static readonly int C2S_GANG_BATTLE_WALK = 900025;
+	public static readonly int C2S_KING_BATTLE_WALK = 900026;
 	/// <summary>
-	/// One past the highest code in this class, 900008, and not itself a request. It works as an
+	/// One past the highest code in this class, 900026, and not itself a request. It works as an
 	/// exclusive upper bound, so a code c is in range when c &lt; MAX. For an array indexed by code
-	/// it gives a length of 900009 slots, most of them unused. If a code above 900008 is added, MAX
+	/// it gives a length of 900027 slots, most of them unused. If a code above 900026 is added, MAX
 	/// must be raised with it, or that code will fall outside the bound.
 	/// </summary>
-	public static readonly int MAX = 900009;
+	public static readonly int MAX = 900027;
 }
