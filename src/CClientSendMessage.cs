@@ -245,8 +245,8 @@ public static class CClientSendMessage
 	}
 
 	/// <summary>
-	/// Puts the item in the magic box cell last clicked, or in the first empty cell when that one
-	/// is taken. False, with nothing sent, when every cell is full.
+	/// Puts the item in the magic box (pandora box) cell last clicked, or in the first empty cell
+	/// when that one is taken. False, with nothing sent, when every cell is full.
 	/// </summary>
 	public static bool SendMagicBoxDragItem(long itemId)
 	{
@@ -345,6 +345,7 @@ public static class CClientSendMessage
 	#endregion
 
 	#region enchant stones
+	// Crystals and hardening are the ENCHANT requests.
 	public static void SendStoneEmbed(long stoneId, long equipId)
 	{
 		C2SEnchantEmbed msg = new C2SEnchantEmbed();
@@ -811,6 +812,7 @@ public static class CClientSendMessage
 	public static void SendScenePassed(int sceneId, int sceneType, int result, int time, int maxCombo, int star,
 		List<PBMonsterCount> monsters, int money, int bossId)
 	{
+		// A solo scene reports its result on leaving, as the god weapon and wing scenes do.
 		C2SScenePassed msg = new C2SScenePassed();
 		msg.scene_id = sceneId;
 		msg.scene_type = sceneType;
@@ -1057,6 +1059,7 @@ public static class CClientSendMessage
 
 	public static void SendPvpEnterZSZZ()
 	{
+		// The event battle is entered through PVP matching.
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_ROOM_PVP_ENTER_MATCH);
 	}
 
@@ -1300,6 +1303,7 @@ public static class CClientSendMessage
 	#endregion
 
 	#region activities and draws
+	// Tiger is the slot machine, goddess the LAKESS requests, lantern the NEW_YEAR_GIFT ones.
 	public static void SendRouletteShow()
 	{
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_ROULETTE_SHOW);
@@ -1388,6 +1392,7 @@ public static class CClientSendMessage
 	#endregion
 
 	#region store house
+	// The store house board is the AUTHUR_MAP requests.
 	public static void SendStoreHouseRecovery()
 	{
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_AUTHUR_MAP_RECOVERY_NOTIFY);
