@@ -245,11 +245,18 @@ public static class CClientSendMessage
 	}
 
 	/// <summary>
-	/// Puts the item in the magic box (pandora box) cell last clicked, or in the first empty cell
-	/// when that one is taken. False, with nothing sent, when every cell is full.
+	/// Puts the item, by its table id, in the magic box (pandora box) cell last clicked, or in the
+	/// first empty cell when that one is taken. False, with nothing sent, when the item is not held
+	/// or every cell is full.
 	/// </summary>
 	public static bool SendMagicBoxDragItem(long itemId)
 	{
+		CItem item;
+		Client.ItemCollector.FindItem(itemId, out item);
+		if (item == null)
+		{
+			return false;
+		}
 		List<MagicBoxMgr.ST_MagicItem> cells = Client.MagicBoxManager.MagicData;
 		int pos = -1;
 		for (int i = 0; i < cells.Count; i++)
@@ -272,7 +279,7 @@ public static class CClientSendMessage
 		{
 			return false;
 		}
-		SendPandoraBoxChange(itemId, pos);
+		SendPandoraBoxChange(item.GetID(), pos);
 		return true;
 	}
 
@@ -284,7 +291,7 @@ public static class CClientSendMessage
 		SendPandoraBoxChange(-1, Client.MagicBoxManager.CurDragPos);
 	}
 
-	private static void SendPandoraBoxChange(long itemId, int pos)
+	private static void SendPandoraBoxChange(int itemId, int pos)
 	{
 		C2SPandoraBoxAddItem msg = new C2SPandoraBoxAddItem();
 		msg.item_id = itemId;
