@@ -42,6 +42,13 @@ public static class CClientSendMessage
 		return us;
 	}
 
+	private static CItem HeldItem(long itemId)
+	{
+		CItem item;
+		Client.ItemCollector.FindItem(itemId, out item);
+		return item;
+	}
+
 	private static void BroadcastToRoom(int innerCode, object us)
 	{
 		Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_ROOM_BROADCAST, innerCode, UsStructTo.StructToBytes(us));
@@ -159,8 +166,7 @@ public static class CClientSendMessage
 	/// </summary>
 	public static bool SendDeleteItem(long itemId)
 	{
-		CItem item;
-		Client.ItemCollector.FindItem(itemId, out item);
+		CItem item = HeldItem(itemId);
 		if (item == null || !item.CanDelete())
 		{
 			return false;
@@ -174,8 +180,7 @@ public static class CClientSendMessage
 	/// </summary>
 	public static bool SendSoldItem(long itemId, int slot)
 	{
-		CItem item;
-		Client.ItemCollector.FindItem(itemId, out item);
+		CItem item = HeldItem(itemId);
 		if (item == null || !item.IsSold())
 		{
 			return false;
@@ -189,8 +194,7 @@ public static class CClientSendMessage
 	/// </summary>
 	public static bool SendEquipOffItem(long itemId, int slot)
 	{
-		CItem item;
-		Client.ItemCollector.FindItem(itemId, out item);
+		CItem item = HeldItem(itemId);
 		if (item == null || Client.Inventory.GetMainBag().GetFreeCount() <= 0)
 		{
 			return false;
@@ -251,8 +255,7 @@ public static class CClientSendMessage
 	/// </summary>
 	public static bool SendMagicBoxDragItem(long itemId)
 	{
-		CItem item;
-		Client.ItemCollector.FindItem(itemId, out item);
+		CItem item = HeldItem(itemId);
 		if (item == null)
 		{
 			return false;
