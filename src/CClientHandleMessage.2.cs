@@ -6,7 +6,6 @@ using net_protocol;
 
 public partial class CClientHandleMessage : ILogicHandleMessage
 {
-	private OnHandleOneMessage[] m_HandleMap;
 
     private void HandlerS2CPveBeforeInit(CNetRecvMsg msg)
     {

@@ -3,9 +3,9 @@ using ProtoBuf;
 public partial class CClientHandleMessage : ILogicHandleMessage
 {
     /// <summary>
-    /// Signature every entry in m_HandleMap must match to receive a decoded message.
+    /// Signature every entry in m_HandleMap must match to receive a message as it arrived.
     /// </summary>
-    public delegate void OnHandleOneMessage(uint dwConnId, MessageBase msgbase);
+    public delegate void OnHandleOneMessage(CNetRecvMsg msg);
     /// <summary>
     /// Indexed by message opcode; a null slot means no handler.
     /// </summary>

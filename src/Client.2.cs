@@ -687,6 +687,11 @@ public partial class Client : Singleton<Client>
     //网络状态监听
     private void ClientListenNetWork(EClientNetWorkState a_eState, string ip, ushort port)
     {
+        if (a_eState == EClientNetWorkState.E_CNWS_ON_CONNECTED)
+        {
+            DoConnectServerOk();
+            return;
+        }
         Debug.Log(string.Format("NetWork_Error:{0}[{1}:{2:d}]", a_eState, ip, port));
         if (a_eState == EClientNetWorkState.E_CNWS_ON_DISCONNECTED && m_CurrentState != default(EClientState))
         {
