@@ -8,8 +8,10 @@ namespace GameServer
 	/// <summary>
 	/// One reply per line: request opcode name, reply opcode name, net_protocol message type (or -
 	/// for an empty payload), then the message's field values as JSON. A request with several lines
-	/// gets all of them, in order. In the JSON, "$now" is the server's time in milliseconds since
-	/// 1970 and "$request.field" a field of the decoded request. Lines starting with # are comments.
+	/// gets all of them, in order. The request opcode may name its message type after a colon
+	/// (C2S_ENTER:PBLong) where no C2S class is named after the opcode. In the JSON, "$now" is the
+	/// server's time in milliseconds since 1970 and "$request.field" a field of the decoded request.
+	/// Lines starting with # are comments.
 	/// </summary>
 	public class ReplyScript
 	{
@@ -21,6 +23,7 @@ namespace GameServer
 		}
 
 		private readonly Dictionary<string, List<Reply>> m_Replies = new Dictionary<string, List<Reply>>();
+		private readonly Dictionary<string, string> m_RequestTypes = new Dictionary<string, string>();
 
 		public static ReplyScript Load(string path)
 		{
@@ -43,15 +46,22 @@ namespace GameServer
 				{
 					throw new FormatException(string.Format("line {0}: expected request opcode, reply opcode and message type", i + 1));
 				}
+				string request = parts[0];
+				int colon = request.IndexOf(':');
+				if (colon >= 0)
+				{
+					script.m_RequestTypes[request.Substring(0, colon)] = request.Substring(colon + 1);
+					request = request.Substring(0, colon);
+				}
 				Reply reply = new Reply();
 				reply.m_Opcode = parts[1];
 				reply.m_TypeName = parts[2];
 				reply.m_Json = parts.Length > 3 ? parts[3].Trim() : "{}";
 				List<Reply> replies;
-				if (!script.m_Replies.TryGetValue(parts[0], out replies))
+				if (!script.m_Replies.TryGetValue(request, out replies))
 				{
 					replies = new List<Reply>();
-					script.m_Replies.Add(parts[0], replies);
+					script.m_Replies.Add(request, replies);
 				}
 				replies.Add(reply);
 			}
@@ -66,6 +76,16 @@ namespace GameServer
 				return replies;
 			}
 			return new List<Reply>();
+		}
+
+		/// <summary>
+		/// The message type the script names for a request opcode, or null.
+		/// </summary>
+		public string GetRequestType(string requestOpcode)
+		{
+			string type;
+			m_RequestTypes.TryGetValue(requestOpcode, out type);
+			return type;
 		}
 	}
 }

@@ -121,13 +121,21 @@ namespace GameServer
 		private void Answer(NetworkStream stream, int opcode, byte[] payload)
 		{
 			string name = m_Protocol.RequestName(opcode);
-			Type type = m_Protocol.RequestType(name);
 			object request = null;
 			string fields = payload.Length + " bytes";
-			if (type != null)
+			try
 			{
-				request = Serializer.NonGeneric.Deserialize(type, new MemoryStream(payload));
-				fields = type.Name + " " + JsonSerializer.Serialize(request, type);
+				string typeName = m_Script.GetRequestType(name);
+				Type type = typeName != null ? m_Protocol.MessageType(typeName) : m_Protocol.RequestType(name);
+				if (type != null)
+				{
+					request = Serializer.NonGeneric.Deserialize(type, new MemoryStream(payload));
+					fields = type.Name + " " + JsonSerializer.Serialize(request, type);
+				}
+			}
+			catch (Exception e)
+			{
+				fields += " (" + e.Message + ")";
 			}
 			Log(string.Format("{0} ({1}) {2}", name, opcode, fields));
 			foreach (ReplyScript.Reply reply in m_Script.GetReplies(name))
