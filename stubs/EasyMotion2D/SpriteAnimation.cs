@@ -80,9 +80,12 @@ namespace EasyMotion2D
         public bool playAutomatically = true;
         public bool smoothAnimation = true;
         public SpriteRendererUpdateMode updateMode = SpriteRendererUpdateMode.Update;
+        [NonSerialized]
         public Action<SpriteAnimationState, SpriteAnimationAction> onAnimationStateChange;
 
+        [NonSerialized]
         private List<SpriteAnimationState> m_States = new List<SpriteAnimationState>();
+        [NonSerialized]
         private Dictionary<SpriteAnimationComponentUpdateType, SpriteAnimatonDelegate> m_Handlers = new Dictionary<SpriteAnimationComponentUpdateType, SpriteAnimatonDelegate>();
 
         public SpriteAnimationState this[string name]

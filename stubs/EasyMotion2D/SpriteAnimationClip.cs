@@ -128,7 +128,7 @@ namespace EasyMotion2D
         /// </summary>
         public static SpriteAnimationClip Duplicate(SpriteAnimationClip clip, bool deep)
         {
-            SpriteAnimationClip copy = ScriptableObject.CreateInstance<SpriteAnimationClip>();
+            SpriteAnimationClip copy = new SpriteAnimationClip();
             copy.name = clip.name;
             copy.length = clip.length;
             copy.wrapMode = clip.wrapMode;

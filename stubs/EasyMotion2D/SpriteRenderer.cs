@@ -49,6 +49,7 @@ namespace EasyMotion2D
         public SpriteRenderModeSetting renderMode;
         public SpriteRendererUpdateMode updateMode = SpriteRendererUpdateMode.Update;
 
+        [System.NonSerialized]
         private Dictionary<string, SpriteTransform> m_Transforms = new Dictionary<string, SpriteTransform>();
         private SpriteBoundingBox m_Bounds;
 
@@ -138,8 +139,16 @@ namespace EasyMotion2D
         public float screenHeight = 640f;
         public bool clipping;
 
+        /// <summary>
+        /// Sets the camera on the object to show screenHeight units from bottom to top.
+        /// </summary>
         public void Apply()
         {
+            Camera cam = gameObject.camera;
+            if (cam != null)
+            {
+                cam.orthographicSize = screenHeight * 0.5f;
+            }
         }
     }
 }

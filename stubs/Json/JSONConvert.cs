@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 public class JSONObject
@@ -147,7 +148,9 @@ public static class JSONConvert
     {
         using (MemoryStream stream = new MemoryStream())
         {
-            using (Utf8JsonWriter writer = new Utf8JsonWriter(stream))
+            JsonWriterOptions options = new JsonWriterOptions();
+            options.Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping;
+            using (Utf8JsonWriter writer = new Utf8JsonWriter(stream, options))
             {
                 Write(writer, value);
             }

@@ -11,8 +11,11 @@ public class UIPanel : MonoBehaviour
     public Vector4 clipRange;
     public bool ChangeMtl;
 
+    [System.NonSerialized]
     private List<UIWidget> m_Widgets = new List<UIWidget>();
+    [System.NonSerialized]
     private List<Material> m_Materials = new List<Material>();
+    [System.NonSerialized]
     private bool m_Rebuild = true;
 
     public Transform cachedTransform

@@ -23,9 +23,13 @@ public class UIWidget : MonoBehaviour
     private int m_Depth;
     private Pivot m_Pivot = Pivot.Center;
     private Material m_Material;
+    [System.NonSerialized]
     private bool m_Changed = true;
+    [System.NonSerialized]
     private BetterList<Vector3> m_Verts = new BetterList<Vector3>();
+    [System.NonSerialized]
     private BetterList<Vector2> m_Uvs = new BetterList<Vector2>();
+    [System.NonSerialized]
     private BetterList<Color> m_Cols = new BetterList<Color>();
 
     public Color color
@@ -138,10 +142,10 @@ public class UIWidget : MonoBehaviour
         verts.Add(new Vector3(min.x, min.y + size.y, 0f));
         verts.Add(new Vector3(min.x + size.x, min.y + size.y, 0f));
         verts.Add(new Vector3(min.x + size.x, min.y, 0f));
-        uvs.Add(new Vector2(uv.xMin, uv.yMin));
-        uvs.Add(new Vector2(uv.xMin, uv.yMax));
-        uvs.Add(new Vector2(uv.xMax, uv.yMax));
-        uvs.Add(new Vector2(uv.xMax, uv.yMin));
+        uvs.Add(new Vector2(uv.x, uv.y));
+        uvs.Add(new Vector2(uv.x, uv.y + uv.height));
+        uvs.Add(new Vector2(uv.x + uv.width, uv.y + uv.height));
+        uvs.Add(new Vector2(uv.x + uv.width, uv.y));
         for (int i = 0; i < 4; i++)
         {
             cols.Add(m_Color);
