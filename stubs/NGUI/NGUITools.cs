@@ -134,11 +134,6 @@ public class BetterList<T>
 {
     private List<T> m_Items = new List<T>();
 
-    public int Count
-    {
-        get { return m_Items.Count; }
-    }
-
     public void Add(T item)
     {
         m_Items.Add(item);

@@ -13,10 +13,6 @@ public class UIPanel : MonoBehaviour
 
     [System.NonSerialized]
     private List<UIWidget> m_Widgets = new List<UIWidget>();
-    [System.NonSerialized]
-    private List<Material> m_Materials = new List<Material>();
-    [System.NonSerialized]
-    private bool m_Rebuild = true;
 
     public Transform cachedTransform
     {
@@ -68,30 +64,16 @@ public class UIPanel : MonoBehaviour
         {
             if (w != null && w.UpdateGeometry())
             {
-                m_Rebuild = true;
+                ChangeMtl = true;
             }
         }
     }
 
     /// <summary>
-    /// One draw call per material among the widgets that have geometry.
+    /// Nothing is drawn: the draw calls count as rebuilt once the widgets' geometry is taken.
     /// </summary>
     public void UpdateDrawcalls()
     {
-        if (!m_Rebuild && !ChangeMtl)
-        {
-            return;
-        }
-        m_Materials.Clear();
-        foreach (UIWidget w in m_Widgets)
-        {
-            Material mat = w != null ? w.material : null;
-            if (mat != null && w.verts.Count > 0 && !m_Materials.Contains(mat))
-            {
-                m_Materials.Add(mat);
-            }
-        }
-        m_Rebuild = false;
         ChangeMtl = false;
     }
 

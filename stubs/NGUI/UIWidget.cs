@@ -105,11 +105,6 @@ public class UIWidget : MonoBehaviour
         }
     }
 
-    internal BetterList<Vector3> verts
-    {
-        get { return m_Verts; }
-    }
-
     public void MarkAsChanged()
     {
         m_Changed = true;

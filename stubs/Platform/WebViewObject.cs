@@ -41,7 +41,6 @@ public class WebViewObject : MonoBehaviour
     public void LoadURL(string url)
     {
         m_Url = url;
-        m_Scripts.Clear();
         Debug.Log("WebViewObject: no web view on this device for " + url);
     }
 
