@@ -70,7 +70,7 @@ public class UIWidget : MonoBehaviour
     /// </summary>
     public virtual Vector2 relativeSize
     {
-        get { return Vector2.one; }
+        get { return new Vector2(1f, 1f); }
     }
 
     public UIPanel panel
@@ -358,7 +358,7 @@ public class UILabel : UIWidget
         {
             if (m_Font == null || m_Text.Length == 0)
             {
-                return Vector2.one;
+                return new Vector2(1f, 1f);
             }
             int size = Mathf.RoundToInt(FontSize);
             return m_Font.CalculatePrintedSize(m_Text, m_LineSpacingY, m_SupportEncoding, size > 0 ? size : 1, FontStyle.Normal);
