@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of cheat the client has recorded (Client.cheatType).
+/// </summary>
+public enum ClientCheatType
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// How the login screen logs in.
+/// </summary>
+public enum EClientLoginType
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A rune of the heritage bag strip.
+/// </summary>
+public class RuneItemCell : ItemCell
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The rune slot shown on the heritage screen.
+/// </summary>
+public class RuneLayInItemCell : ItemCell
+{
+}

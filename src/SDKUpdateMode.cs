@@ -1,0 +1,6 @@
+/// <summary>
+/// The lkUpdateMode number of the platform XML.
+/// </summary>
+public enum SDKUpdateMode
+{
+}
