@@ -20,8 +20,8 @@ public class ItemCellData : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the tooltip of the cell's item. True when the cell is empty, so the click is left to
-    /// the cell's owner (an empty cell is a place to put an item).
+    /// Shows the tooltip of the cell's item. False when the item is locked: the click then does
+    /// nothing more. An empty cell shows nothing and gives true.
     /// </summary>
     protected bool ToolTips()
     {
@@ -29,6 +29,6 @@ public class ItemCellData : MonoBehaviour
             return true;
         Transform at = m_Image != null ? m_Image.transform : transform;
         Client.DoItemTooltips(nw, at.position, at.localScale.x / 2);
-        return false;
+        return !nw.m_bLock;
     }
 }
