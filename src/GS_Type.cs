@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of ghost chosen on the ghost screen (GhostManager.m_selectType).
+/// </summary>
+public enum GS_Type
+{
+}
