@@ -32,7 +32,7 @@ public class DataTests
         Assert.False(CDataMgr.Text.GetFieldByName("text", out column));
 
         Assert.Null(CDataMgr.GetText(123456));
-        Assert.Equal(string.Empty, Client.GetText(123456));
+        Assert.Null(CDataMgr.Text.GetData(123456));
         Assert.Null(CDataMgr.InitDBData("Data/NoSuchTable"));
         Assert.Null(CDataMgr.Compensate);
 
