@@ -380,6 +380,18 @@ public class ModelGameObject
     }
 
     /// <summary>
+    /// Takes the wing off (after it has flown away).
+    /// </summary>
+    public void DestroyPlayerWing()
+    {
+        if (m_CWing != null)
+        {
+            m_CWing.DestroyAll();
+            m_CWing = null;
+        }
+    }
+
+    /// <summary>
     /// Releases the components and destroys the fighter with its name, fairy and wing.
     /// </summary>
     public void DestroyAll()

@@ -403,7 +403,7 @@ public class MonsterAIControl : MonoBehaviour
         int total = 0;
         foreach (ModelMonsterAI ai in m_lAIs)
         {
-            total += Mathf.Max(0, ai.Probability);
+            total += Math.Max(0, ai.Probability);
         }
         if (total <= 0)
         {
@@ -412,7 +412,7 @@ public class MonsterAIControl : MonoBehaviour
         int roll = UnityEngine.Random.Range(0, total);
         foreach (ModelMonsterAI ai in m_lAIs)
         {
-            roll -= Mathf.Max(0, ai.Probability);
+            roll -= Math.Max(0, ai.Probability);
             if (roll < 0)
             {
                 return ai;

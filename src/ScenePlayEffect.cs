@@ -56,7 +56,11 @@ public class ScenePlayEffect : MonoBehaviour
         {
             return;
         }
-        int seconds = Mathf.Max(0, Mathf.CeilToInt(time));
+        int seconds = Mathf.CeilToInt(time);
+        if (seconds < 0)
+        {
+            seconds = 0;
+        }
         TimeLabel.text = string.Format("{0:d2}:{1:d2}", seconds / 60, seconds % 60);
     }
 
