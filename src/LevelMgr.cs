@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Loads a battle or city map and keeps its move range and depth range for every fighter. A map is a
-/// prefab (given, or Resources "Map/" + name) holding a MoveRange and a NearRange; when it has none
-/// the range of the 2D camera's screen is used.
+/// prefab (given, or Resources "Map/" + name) holding a MoveRange and a NearRange; when neither it
+/// nor the scene has one, the range of the 2D camera's screen is used.
 /// </summary>
 public class LevelMgr
 {
@@ -20,7 +20,7 @@ public class LevelMgr
         }
         if (m_Map != null)
         {
-            Object.Destroy(m_Map);
+            Object.DestroyImmediate(m_Map);
             m_Map = null;
         }
         if (mapPrefab != null)
@@ -37,6 +37,14 @@ public class LevelMgr
         }
         gMoveRange = m_Map.GetComponentInChildren<MoveRange>();
         gNearRange = m_Map.GetComponentInChildren<NearRange>();
+        if (gMoveRange == null)
+        {
+            gMoveRange = Object.FindObjectOfType(typeof(MoveRange)) as MoveRange;
+        }
+        if (gNearRange == null)
+        {
+            gNearRange = Object.FindObjectOfType(typeof(NearRange)) as NearRange;
+        }
         if (gMoveRange == null)
         {
             gMoveRange = m_Map.AddComponent<MoveRange>();
