@@ -1,0 +1,9 @@
+/// <summary>
+/// The god weapon battle manager; the client keeps nothing in it.
+/// </summary>
+public class GWBattleManager
+{
+    public GWBattleManager()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The treasure market manager; the client keeps nothing in it.
+/// </summary>
+public class TreasureMarketManager
+{
+    public TreasureMarketManager()
+    {
+    }
+}
