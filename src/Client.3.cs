@@ -167,6 +167,7 @@ public partial class Client : Singleton<Client>
     public EClientState CurrentState
     {
         get { return m_CurrentState; }
+        set { m_CurrentState = value; }
     }
 
     /// <summary>
