@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the tips raised with Client.DoTishiCentre(textId, text, pos): in the centre, at the bottom
+/// left (LEFT_BOTTOM) or as a scrolling line (TishiCentreWinNameEnum.ScrollLine). An empty text is
+/// taken from the text table by textId.
+/// </summary>
+public class TishiCentreUI : MonoBehaviour
+{
+    public enum ENUM_TIP_POS
+    {
+        CENTER = 0,
+        LEFT_BOTTOM = 1
+    }
+
+    public TishiCentreUIController CentreTip;
+    public TishiCentreUIController LeftBottomTip;
+    public TishiCentreUIController ScrollLineTip;
+
+    void Awake()
+    {
+        Singleton<Client>.Instance.TishiCentreDisplay += OnTishiCentre;
+    }
+
+    void OnDestroy()
+    {
+        Singleton<Client>.Instance.TishiCentreDisplay -= OnTishiCentre;
+    }
+
+    void OnTishiCentre(int textId, string text, int pos)
+    {
+        if (string.IsNullOrEmpty(text) && textId != 0)
+        {
+            text = CDataMgr.GetText(textId);
+        }
+        TishiCentreUIController tip = CentreTip;
+        if (pos == (int)ENUM_TIP_POS.LEFT_BOTTOM && LeftBottomTip != null)
+        {
+            tip = LeftBottomTip;
+        }
+        else if (pos == (int)TishiCentreWinNameEnum.ScrollLine && ScrollLineTip != null)
+        {
+            tip = ScrollLineTip;
+        }
+        if (tip != null)
+        {
+            tip.Display(text);
+        }
+        else
+        {
+            Debug.Log(text);
+        }
+    }
+}
