@@ -35,6 +35,11 @@ namespace UnityEngine
             return m_gameObject.GetComponent<T>();
         }
 
+        public T GetComponentInChildren<T>()
+        {
+            return m_gameObject.GetComponentInChildren<T>();
+        }
+
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return m_gameObject.GetComponentsInChildren<T>(includeInactive);
