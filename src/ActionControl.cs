@@ -360,7 +360,7 @@ public class ActionControl : MonoBehaviour {
 	}
 	
 	//子类调用load完成actor的加载
-	public void LoadTree(string treeName, int actor, string sDebody, string sDewepon, string sbody, string swepon, string downClip, bool isBlackSprite, params string[] nodeNames) {
+	public void LoadTree(string treeName, int actor, string sDebody, string sDewepon, string sbody, string swepon, string downClip, bool isBlackSprite = false, params string[] nodeNames) {
 		m_sTreeName = treeName;
 		if(m_sTreeName != null && m_sTreeName != string.Empty) {
 			m_aAnimationTree = Singleton<AnimationTreeMgr>.Instance.Load(m_sTreeName);
@@ -832,7 +832,7 @@ public class ActionControl : MonoBehaviour {
 	/// <summary>
 	/// 初始化动作
 	/// </summary>
-	public void Init(string action, Vector3 vdir, float speed, Point stopPoint, DHandler endHandler) {
+	public void Init(string action, Vector3 vdir, float speed = 0f, Point stopPoint = null, DHandler endHandler = null) {
 		// Clears any move handler, attack callback and pending flags from the previous state.
 		EndHandler();
 		if(SpriteRender != null)

@@ -23,7 +23,7 @@ public class TowerAward : MonoBehaviour
     // column [0] player name, [1] player exp, [2] player gold and item
     UILabel[,] mAwardInfos = new UILabel[2,3];
 
-    public void ShowButton(bool bShow , Button.OnClick okclick)
+    public void ShowButton(bool bShow , Button.OnClick okclick = null)
     {
         exitButton.SetActive(bShow);
     }

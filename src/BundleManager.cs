@@ -528,7 +528,7 @@ public class BundleManager : MonoBehaviour
         return go;
     }
 
-    public void DestroyBundle(string bundleName, bool unloadAllLoadObjects, bool unloadDependency, bool unloadAllLoadDependencyObjects)
+    public void DestroyBundle(string bundleName, bool unloadAllLoadObjects = false, bool unloadDependency = false, bool unloadAllLoadDependencyObjects = false)
     {
     }
 
@@ -765,7 +765,7 @@ public class BundleManager : MonoBehaviour
         return m_mCacheBundle.ContainsKey(bundleName);
     }
 
-    public UnityEngine.Object LoadBundleResource(string bundleName, string resName, bool isMainAsset, Type type)
+    public UnityEngine.Object LoadBundleResource(string bundleName, string resName = "", bool isMainAsset = true, Type type = null)
     {
         return GetAsset(bundleName);
     }
@@ -815,7 +815,7 @@ public class BundleManager : MonoBehaviour
     /// <param name="callback"></param>
     /// <param name="userData"></param>
     /// <returns></returns>
-    public bool DownLoadBundlesAndDependency(List<string> bundleList, DownLoadCallBack callback, object userData)
+    public bool DownLoadBundlesAndDependency(List<string> bundleList, DownLoadCallBack callback, object userData = null)
     {
         DownLoadBundlesAndDependencyPerCallback(bundleList, callback, null, userData, null, null);
         return true;
@@ -1572,7 +1572,7 @@ public class BundleManager : MonoBehaviour
 
     }
 
-    public void DownLoadMp3(string bundleName, LoaderCallback callback, object userData, BeginCallBack bc)
+    public void DownLoadMp3(string bundleName, LoaderCallback callback, object userData, BeginCallBack bc = null)
     {
         AudioType audiotype = AudioType.MPEG;  //声音类型
         bool stream = true;  //是否流化

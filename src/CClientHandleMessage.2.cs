@@ -731,7 +731,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 					// Embedding also marks the slot as open, so a slot is never left holding a gem
 					// while closed.
 					item.Mutable.Slots[i].Open = true;
-					item.Mutable.Slots[i].ItemID = s2CGemEmbed.gem_id;
+					item.Mutable.Slots[i].ItemID = (int)s2CGemEmbed.gem_id;
 					break;
 				}
 			}

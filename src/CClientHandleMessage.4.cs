@@ -647,7 +647,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
             {
                 // StartSessionID is passed by ref, so CreateBullet may write back into the notify
                 // struct.
-                _gameObject.CAttack.CreateBullet((long)BulCreatenotify.emitterId, ref BulCreatenotify.StartSessionID);
+                _gameObject.CAttack.CreateBullet(BulCreatenotify.emitterId, ref BulCreatenotify.StartSessionID);
             }
         }
     }
