@@ -3,6 +3,6 @@
 /// </summary>
 public enum E_PLAYER_TEAM
 {
-    E_PT_FRIEND_PLAYER = 0,
-    E_PT_ENEMY = 1
+    E_PT_FRIEND_PLAYER = 1,
+    E_PT_ENEMY = 0
 }

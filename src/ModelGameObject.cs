@@ -445,6 +445,7 @@ public class ModelGameObject
         m_CFairy = null;
         m_CWing = null;
         m_CCamera = null;
+        m_GObject = null;
         m_bValid = false;
         m_bWorking = false;
     }
