@@ -24,8 +24,7 @@ public class AngelBlessItemCell : ItemCell
         }
         if (m_NameLabel != null)
         {
-            string color = owned != null ? item.GetColorName() : "808080";
-            m_NameLabel.text = string.Format("[{0}]{1}[-]", color, item.GetName());
+            m_NameLabel.text = owned != null ? item.GetColorName() : string.Format("[808080]{0}[-]", item.GetName());
         }
     }
 
