@@ -462,7 +462,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 
 	private void HandleGetServerTime(CNetRecvMsg msg)
 	{
-		Singleton<Client>.Instance.Info.HandleGetServerTimeResp(msg.DeSerializeProtocol<S2CGetServerTimeResp>());
+		Singleton<Client>.Instance.Info.ServerTime.HandleGetServerTimeResp(msg.DeSerializeProtocol<S2CGetServerTimeResp>());
 	}
 
 	private void HandleServerError(CNetRecvMsg msg)

@@ -780,7 +780,7 @@ public partial class Client : Singleton<Client>
 	
 	
 	//text
-    public static void DoTishiCentre(int textid, string text, int color) { if (Singleton<Client>.Instance.TishiCentreDisplay != null) Singleton<Client>.Instance.TishiCentreDisplay(textid, text, color); }
+    public static void DoTishiCentre(int textid, string text, int color = 0) { if (Singleton<Client>.Instance.TishiCentreDisplay != null) Singleton<Client>.Instance.TishiCentreDisplay(textid, text, color); }
     
     //Error event
     public delegate void OnServerError(int errorcode);
@@ -960,7 +960,7 @@ public partial class Client : Singleton<Client>
     //事件
     public static void DoShopItemTooltips(CItemProto item, Vector3 postion, float offset) { if (Singleton<Client>.Instance.ShopItemToolTips != null) Singleton<Client>.Instance.ShopItemToolTips(item, postion, offset); }
     //事件
-    public static void DoLoginAwardToolTips(string content, Vector3 postion, float offset) { if (Singleton<Client>.Instance.LoginAwardToolTips != null) Singleton<Client>.Instance.LoginAwardToolTips(content, postion, offset); }
+    public static void DoLoginAwardToolTips(string content, Vector3 postion, float offset = 0f) { if (Singleton<Client>.Instance.LoginAwardToolTips != null) Singleton<Client>.Instance.LoginAwardToolTips(content, postion, offset); }
 
     //事件
     public static void DoBagSizeChanged() { if (Singleton<Client>.Instance.BagSizeChanged != null) Singleton<Client>.Instance.BagSizeChanged(); }

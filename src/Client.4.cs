@@ -792,6 +792,11 @@ public partial class Client : Singleton<Client>
     }
 
 
+    public static void print(object message)
+    {
+        Debug.Log(message);
+    }
+
     public delegate void HardeningDelegate(int process, int issuc, List<PBAward> awards);
     public static void DoHardening(int process, int issuc, List<PBAward> awards)
     {

@@ -4,6 +4,7 @@ using net_protocol;
 
 public partial class Client : Singleton<Client>
 {
+    public delegate void OnGetLocalServerTime(string time);
     /// <summary>
     /// Forwards the server time string unchanged; the null check keeps a broadcast with no
     /// subscribers from throwing a NullReferenceException, as in every Do method below.
@@ -837,6 +838,7 @@ public partial class Client : Singleton<Client>
     public delegate void OnDailyQuestRefresh(int questId, int state, int level);
     public delegate void OnDataCountUpdate(DataCountEnum data);
     public delegate void OnDayCountReset();
+    public delegate void OnDayCountUpdate(DayCountEnum daycount);
     public delegate void OnDisconnect();
     public delegate void OnDoCityEnterNotify();
     public delegate void OnDoCityEqip(long role_id, int body_id, int eqip_id);

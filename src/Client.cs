@@ -119,7 +119,7 @@ public partial class Client : Singleton<Client>
     public event OnAchiChanged AchiChanged;
     public event OnTreasureListGot TreasureListGot;
 
-    public event OnSkillDataUpdate SkillDataUpdate;
+    public OnSkillDataUpdate SkillDataUpdate;
 
     /// <summary>
     /// The event name's casing differs from its delegate; subscribers must use FairyDataUPdate
@@ -233,10 +233,8 @@ public partial class Client : Singleton<Client>
 	public event OnDailyCountReset DailyCountReset;
 	public event OnDailyCountUpdate DailyCountUpdate;
     /// <summary>
-    /// Handlers get the PBDayCount instance itself, not a copy; changes made in a handler affect
-    /// whoever raised it.
+    /// Handlers get the type of the day count that changed, as a DayCountEnum.
     /// </summary>
-    public delegate void OnDayCountUpdate(PBDayCount DayCount);
 	public event OnDayCountUpdate DayCountUpdate;
 	public event OnDayCountReset DayCountReset;
 	public event OnDataCountUpdate DataCountUpdate;
@@ -527,7 +525,6 @@ public partial class Client : Singleton<Client>
 
     public event OnGetServerTimeStamp GetServerTimeStamp;
 
-	public delegate void OnGetLocalServerTime();
 	public event OnGetLocalServerTime GetServerTime;
 	
 	public event OnTLShow TLShow;
