@@ -214,8 +214,8 @@ public class SkillUI : MonoBehaviour {
 					WDBSheetLine itemLine = CDataMgr.Item.GetData(m_petSkillList[i].skillItemId);
 					if ( itemLine != null)
 					{
-						int quality =itemLine.GetData<int>(CItemTableField.Quality);
-						string qualString = CItemProto.QuanlityColorString[quality];
+						int itemQuality =itemLine.GetData<int>(CItemTableField.Quality);
+						string qualString = CItemProto.QuanlityColorString[itemQuality];
 						m_petSkillArray[m_petSkillList[i].slot].SkillName.text =string.Format("[{0}]{1}[-]",qualString, itemLine.GetData<string>(CItemTableField.ItemName)); 
 					
 						string icon = itemLine.GetData<string>(CItemTableField.Icon);
