@@ -46,13 +46,13 @@ public class SkillControl : ControlActionBase
         Client instance = Singleton<Client>.Instance;
         // Subscribes to skill data updates while enabled, and OnDisable removes the same method so
         // a disabled fighter stops receiving level changes.
-        instance.SkillDataUpdate += new Client.OnSkillDataUpdate(this.OnSkillDataUpdate);
+        instance.SkillDataUpdate = (Client.OnSkillDataUpdate)Delegate.Combine(instance.SkillDataUpdate, new Client.OnSkillDataUpdate(this.OnSkillDataUpdate));
     }
 
     private void OnDisable()
     {
         Client instance = Singleton<Client>.Instance;
-        instance.SkillDataUpdate -= new Client.OnSkillDataUpdate(this.OnSkillDataUpdate);
+        instance.SkillDataUpdate = (Client.OnSkillDataUpdate)Delegate.Remove(instance.SkillDataUpdate, new Client.OnSkillDataUpdate(this.OnSkillDataUpdate));
     }
 
     /// <summary>
