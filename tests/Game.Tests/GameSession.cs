@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using GameServer;
+using net_protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A client session against the game server stand-in in-process: the first scene boots from a copy of data/ whose
+/// server list points at the stand-in's port (the login script plus the test's own reply lines), and the tests build
+/// the objects that the scenes' prefabs hold and drive the real screen scripts. Levels that a job passes through get
+/// their root scripts as their scene files would hold them.
+/// </summary>
+[Collection("Game singletons")]
+public class GameSession : IDisposable
+{
+    protected StringWriter m_ServerLog = new StringWriter();
+    protected Server m_Server;
+    protected string m_DataFolder;
+    protected List<GameObject> m_Objects = new List<GameObject>();
+    protected List<string> m_Levels = new List<string>();
+    protected List<string> m_Tips = new List<string>();
+
+    public GameSession() : this(string.Empty)
+    {
+    }
+
+    public GameSession(string replies)
+    {
+        string root = new DirectoryInfo(AppContext.BaseDirectory).FullName;
+        while (!File.Exists(Path.Combine(root, "data", "serverlist.xml")))
+        {
+            root = Path.GetDirectoryName(root);
+        }
+        string script = File.ReadAllText(Path.Combine(root, "stubs", "GameServer", "login.script")) + "\n" + replies;
+        m_Server = new Server(0, ReplyScript.Parse(script), m_ServerLog);
+        m_Server.Start();
+
+        string source = Path.Combine(root, "data");
+        m_DataFolder = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
+        foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(m_DataFolder, Path.GetRelativePath(source, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        string serverList = Path.Combine(m_DataFolder, "serverlist.xml");
+        File.WriteAllText(serverList, Regex.Replace(File.ReadAllText(serverList), "game=\"([^\":]*):\\d+\"", "game=\"$1:" + m_Server.Port + "\""));
+
+        Application.dataPath = m_DataFolder;
+        Resources.RootPath = m_DataFolder;
+        Application.onLevelLoaded += OnLevelLoaded;
+        Singleton<Client>.Instance.TishiCentreDisplay += OnTip;
+    }
+
+    public virtual void Dispose()
+    {
+        Application.onLevelLoaded -= OnLevelLoaded;
+        Singleton<Client>.Instance.TishiCentreDisplay -= OnTip;
+        foreach (GameObject go in m_Objects)
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+        Client.NetWork.DisConnect();
+        m_Server.Stop();
+        Directory.Delete(m_DataFolder, true);
+    }
+
+    protected virtual void OnLevelLoaded(string name)
+    {
+        m_Levels.Add(name);
+        if (name == "LoadingScene")
+        {
+            new GameObject("Loading").AddComponent<LoadingSceneController>();
+        }
+    }
+
+    private void OnTip(int textId, string text, int color)
+    {
+        m_Tips.Add(text);
+    }
+
+    protected string ServerLog()
+    {
+        lock (m_ServerLog)
+        {
+            return m_ServerLog.ToString();
+        }
+    }
+
+    protected static int Count(string text, string part)
+    {
+        return text.Split(part).Length - 1;
+    }
+
+    protected static void RunUntil(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 5000)
+        {
+            Engine.Tick(0.02f);
+            Thread.Sleep(2);
+        }
+        Assert.True(done());
+    }
+
+    protected void Boot()
+    {
+        NewObject("ClientInit").AddComponent<ClientInitController>();
+        RunUntil(delegate() { return m_Levels.Contains("LoginUI"); });
+        Assert.True(Client.NetWork.IsConnected());
+        Assert.Equal(EClientState.E_CS_Login, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(m_Server.Port, (int)CIpConfig.Port);
+        NewObject("LoginScene").AddComponent<Disconnect>();
+    }
+
+    /// <summary>
+    /// Boots, logs in and creates a role, which the client enters: the session is then in the hall state.
+    /// </summary>
+    protected void EnterHall()
+    {
+        Boot();
+        LoginPageUI login = BuildLoginPage();
+        CreateRoleUIController create = BuildCreateRoleScreen();
+        LogIn(login, "Tester", "secret1");
+        RunUntil(delegate() { return Client.RoleList != null; });
+        create.gameObject.SetActive(true);
+        Engine.Tick(0.02f);
+        create.input_data.text = "Brin";
+        create.SendMessage("OnCreateRole");
+        RunUntil(delegate() { return Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Hall; });
+    }
+
+    protected GameObject NewObject(string name)
+    {
+        GameObject go = new GameObject(name);
+        m_Objects.Add(go);
+        return go;
+    }
+
+    protected static T Widget<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent<T>();
+    }
+
+    protected LoginPageUI BuildLoginPage()
+    {
+        GameObject page = NewObject("LoginPage");
+        page.SetActive(false);
+        LoginPageUI login = page.AddComponent<LoginPageUI>();
+        login.UserNameInput = Widget<UILabel>(page, "UserNameInput");
+        login.PasswordInput = Widget<UILabel>(page, "PasswordInput");
+        login.UserNameLable = Widget<UILabel>(page, "UserNameLable");
+        login.PasswordLable = Widget<UILabel>(page, "PasswordLable");
+        login.m_managerLabel = Widget<UILabel>(page, "ManagerLabel").gameObject;
+        login.m_managerList = Widget<UIGrid>(page, "ManagerList").gameObject;
+        page.SetActive(true);
+        Engine.Tick(0.02f);
+        return login;
+    }
+
+    protected CreateRoleUIController BuildCreateRoleScreen()
+    {
+        GameObject screen = NewObject("CreateRole");
+        screen.SetActive(false);
+        CreateRoleUIController create = screen.AddComponent<CreateRoleUIController>();
+        create.professionColor = new Color[] { Color.white, Color.red, Color.green, Color.yellow };
+        create.professionName = new string[] { "Profession0", "Profession1", "Profession2", "Profession3" };
+        create.chooseProfession = new UIRadioScaleButton[4];
+        create.professionClip = new AudioClip[4];
+        for (int i = 0; i < 4; i++)
+        {
+            create.chooseProfession[i] = Widget<UIRadioScaleButton>(screen, "Profession" + i);
+            create.professionClip[i] = new AudioClip();
+        }
+        create.flag = Widget<UITexture>(screen, "Flag");
+        create.input = Widget<UISprite>(screen, "Input");
+        create.input_data = Widget<UILabel>(screen, "InputData");
+        create.avatar = Widget<UISprite>(screen, "Avatar");
+        create.profession_name_label = Widget<UILabel>(screen, "ProfessionName");
+        create.profession_desc_lable = Widget<UILabel>(screen, "ProfessionDesc");
+        create.back = Widget<UISprite>(screen, "Back").gameObject;
+        create.RandomName = Widget<UISprite>(screen, "RandomName").gameObject;
+        create.speak = screen.AddComponent<AudioSource>();
+        return create;
+    }
+
+    protected static void LogIn(LoginPageUI login, string user, string password)
+    {
+        login.UserNameInput.text = user;
+        login.PasswordInput.text = password;
+        login.SendMessage("OnLoginOK");
+    }
+
+    protected static string Md5Hex(string text)
+    {
+        byte[] hash = System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(text));
+        return Convert.ToHexString(hash).ToLowerInvariant();
+    }
+
+}
