@@ -6,7 +6,7 @@ public partial class SceneControl : MonoBehaviour
 {
     int m_iMoneyCrossId = -1;
 
-    #region 暂停
+    #region Pause
 
     /// <summary>
     /// Stops every fighter of both sides where it stands; the scene clock and checks go on.
@@ -63,7 +63,7 @@ public partial class SceneControl : MonoBehaviour
 
     #endregion
 
-    #region 场景配置
+    #region Scene config
 
     /// <summary>
     /// Reads the scene file Data/Scenes/name: its waves (scene_segments), dialogs, win rule (type),
@@ -164,7 +164,7 @@ public partial class SceneControl : MonoBehaviour
 
     #endregion
 
-    #region 怪物
+    #region Monsters
 
     /// <summary>
     /// Monsters alive that belong to the attacked wave or an earlier one.
@@ -372,7 +372,7 @@ public partial class SceneControl : MonoBehaviour
 
     #endregion
 
-    #region 穿越石和陷阱
+    #region Crosses and traps
 
     /// <summary>
     /// A cross another player's client put in (out of a cross), with the count it carries.
@@ -492,7 +492,7 @@ public partial class SceneControl : MonoBehaviour
 
     #endregion
 
-    #region 子弹
+    #region Bullets
 
     /// <summary>
     /// Ends every flying bullet where it is, without telling the server.
@@ -514,7 +514,7 @@ public partial class SceneControl : MonoBehaviour
 
     #endregion
 
-    #region 界面
+    #region UI
 
     /// <summary>
     /// Opens a dialog prefab in the middle of the screen and hands the made object to callback.
@@ -535,7 +535,7 @@ public partial class SceneControl : MonoBehaviour
 
     #endregion
 
-    #region 销毁
+    #region Destroy
 
     /// <summary>
     /// The scene is left: everything it made goes, and it stops listening to the client.
