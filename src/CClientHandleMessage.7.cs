@@ -449,7 +449,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			Singleton<Client>.Instance.m_OfflineHangSceneID = resp.data.hang_scene_id;
 		}
+		Singleton<Client>.Instance.Info.ServerTime.SendGetServerTime();
 		Client.DoEnterResp();
 	}
 

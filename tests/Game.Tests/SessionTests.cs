@@ -1,0 +1,204 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A session whose hall level gets its root object (GameHall, which pumps the client each frame).
+/// </summary>
+public abstract class HallLevelSession : GameSession
+{
+    protected HallLevelSession(string replies) : base(replies)
+    {
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            GameObject hall = NewObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
+        }
+    }
+
+    protected void EnterHallLevel()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+    }
+
+    protected static void RunFor(float seconds, float step)
+    {
+        for (float t = 0f; t < seconds - 0.001f; t += step)
+        {
+            Engine.Tick(step);
+            Thread.Sleep(2);
+        }
+    }
+
+    protected int Requests(string opcode)
+    {
+        return Count(ServerLog(), opcode + " (");
+    }
+}
+
+/// <summary>
+/// Session upkeep: the heartbeat and its timeouts, the server time sync, losing the connection and quitting back
+/// to the login screen.
+/// </summary>
+[Collection("Game singletons")]
+public class SessionTests : HallLevelSession
+{
+    private int m_Pongs;
+
+    public SessionTests() : base(string.Empty)
+    {
+        Singleton<Client>.Instance.PingTimeResp += OnPingTime;
+    }
+
+    public override void Dispose()
+    {
+        Singleton<Client>.Instance.PingTimeResp -= OnPingTime;
+        base.Dispose();
+    }
+
+    private void OnPingTime(long time, long serverTime)
+    {
+        m_Pongs++;
+    }
+
+    [Fact]
+    public void HeartbeatPingsFiveSecondsAfterEachReplyAndCountsUnansweredIntervals()
+    {
+        EnterHallLevel();
+        Client client = Singleton<Client>.Instance;
+        RunUntil(delegate() { return m_Pongs == 1; });
+        int pings = Requests("C2S_PING_TIME");
+
+        RunFor(4.5f, 0.5f);
+        Assert.Equal(pings, Requests("C2S_PING_TIME"));
+        Engine.Tick(0.5f);
+        RunUntil(delegate() { return m_Pongs == 2; });
+        Assert.Equal(pings + 1, Requests("C2S_PING_TIME"));
+
+        lock (m_ServerLog)
+        {
+            RunFor(5f, 0.5f);
+            Engine.Tick(29f);
+            Assert.Equal(0, client.sBadtime);
+            Engine.Tick(1f);
+            Assert.Equal(1, client.sBadtime);
+            Engine.Tick(30f);
+            Assert.Equal(2, client.sBadtime);
+        }
+        RunUntil(delegate() { return client.sBadtime == 0 && Requests("C2S_PING_TIME") == pings + 4; });
+
+        client.ExitToLogin();
+        Engine.Tick(0.02f);
+        Assert.Equal("LoginUI", Application.loadedLevelName);
+        Assert.DoesNotContain("LoadingScene", m_Levels.GetRange(m_Levels.LastIndexOf("GameHall"), m_Levels.Count - m_Levels.LastIndexOf("GameHall")));
+        Assert.Equal(EClientState.E_CS_Login, client.CurrentState);
+    }
+
+    [Fact]
+    public void ServerTimeIsTakenFromFiveSamplesAndThenNoLongerAsked()
+    {
+        EnterHallLevel();
+        RunUntil(delegate() { return Requests("C2S_GET_SERVER_TIME") == 1; });
+        RunFor(40f, 0.25f);
+        Assert.Equal(5, Requests("C2S_GET_SERVER_TIME"));
+        FServerTime time = Singleton<Client>.Instance.Info.ServerTime;
+        Assert.InRange((time.GetServerTime() - DateTime.UtcNow).TotalSeconds, -2.0, 2.0);
+        Assert.InRange(time.NetWorkDeltaMills, 0L, 1000L);
+    }
+
+    [Fact]
+    public void StartConnectsToTheRecommendedServerOfTheAreaNearestTheDeviceTimeZone()
+    {
+        int local = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Hours;
+        File.WriteAllText(Path.Combine(m_DataFolder, "serverlist.xml"), string.Format(
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?><config><serverlist version=\"1.0.0\" updateserver=\"\" linkurl=\"\">" +
+            "<server server_name=\"West\" server_ID=\"1\" new=\"0\" game=\"{1}\"/>" +
+            "<server server_name=\"Old\" server_ID=\"2\" new=\"0\" game=\"{1}\"/>" +
+            "<server server_name=\"New\" server_ID=\"3\" new=\"1\" game=\"{0}\"/>" +
+            "<server server_name=\"East\" server_ID=\"4\" new=\"0\" game=\"{1}\"/>" +
+            "</serverlist><serverarea>" +
+            "<area area_name=\"Far\" time_zone=\"{2}\" recommend=\"1\" servers=\"1\"/>" +
+            "<area area_name=\"Near\" time_zone=\"{3}\" recommend=\"3\" servers=\"2,3\"/>" +
+            "<area area_name=\"AsNear\" time_zone=\"{4}\" recommend=\"4\" servers=\"4\"/>" +
+            "</serverarea></config>",
+            "127.0.0.1:" + m_Server.Port, "127.0.0.1:1", local + 6, local - 2, local + 2));
+        Boot();
+        Assert.Equal(3, PlayerPrefs.GetInt("lastServerID"));
+        Assert.Equal("Near", Singleton<Client>.Instance.ServerlistResult.GetMatchAreaName());
+    }
+
+    [Fact]
+    public void LostConnectionOpensTheDisconnectScreenAndQuitReturnsToLogin()
+    {
+        Boot();
+        GameObject panel = NewObject("MainUIPanel");
+        panel.AddComponent<UIViewController>();
+        GameObject screen = Widget<UISprite>(panel, "disconnect").gameObject;
+        screen.SetActive(false);
+        Client client = Singleton<Client>.Instance;
+
+        client.QuitGame();
+        RunUntil(delegate() { return Requests("C2S_PLAYER_LOGOUT") == 1; });
+        Engine.Tick(0.02f);
+        Assert.Single(m_Levels.FindAll(delegate(string level) { return level == "LoginUI"; }));
+
+        m_Server.Stop();
+        RunUntil(delegate() { return screen.activeSelf; });
+        Assert.Equal(EClientState.E_CS_Reconect, client.CurrentState);
+
+        client.QuitGame();
+        RunUntil(delegate() { return client.CurrentState == EClientState.E_CS_Login && Application.loadedLevelName == "LoginUI" && m_Levels.Count > 2; });
+        Assert.Equal(new string[] { "LoadingScene", "LoginUI" }, m_Levels.GetRange(m_Levels.Count - 2, 2).ToArray());
+    }
+}
+
+/// <summary>
+/// The server's notices about the session: a changed version and the same account logging in elsewhere.
+/// </summary>
+[Collection("Game singletons")]
+public class SessionNoticeTests : HallLevelSession
+{
+    private int m_Elsewhere;
+
+    public SessionNoticeTests() : base(
+        "C2S_AUTH S2C_VERSION_DIFF -\n" +
+        "C2S_PING_TIME:PBLong S2C_LOGIN_IN_OTHER_PLACE -\n" +
+        "C2S_PING_TIME:PBLong S2C_VERSION_DIFF -\n")
+    {
+        Singleton<Client>.Instance.LoginInOtherPlace += OnLoginElsewhere;
+    }
+
+    public override void Dispose()
+    {
+        Singleton<Client>.Instance.LoginInOtherPlace -= OnLoginElsewhere;
+        base.Dispose();
+    }
+
+    private void OnLoginElsewhere()
+    {
+        m_Elsewhere++;
+    }
+
+    [Fact]
+    public void VersionChangeIsToldOnTheLoginScreenAndLeavesTheHallForIt()
+    {
+        EnterHall();
+        Assert.Contains(CDataMgr.GetText(9041), m_Tips);
+        Assert.Equal(0, m_Elsewhere);
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+
+        RunUntil(delegate() { return m_Elsewhere == 1 && Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Login; });
+        RunUntil(delegate() { return Application.loadedLevelName == "LoginUI"; });
+        Assert.Equal("LoadingScene", m_Levels[m_Levels.Count - 2]);
+    }
+}
