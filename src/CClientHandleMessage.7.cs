@@ -369,6 +369,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_ENTER_NOTIFY] = HandleCityEnterNotify;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_QUIT] = HandleCityQuit;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

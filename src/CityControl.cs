@@ -149,6 +149,8 @@ public class CityControl : MonoBehaviour
         {
             OnCityEnter();
         }
+        CClientSendMessage.SendCityEnter();
+        Singleton<Client>.Instance.HandleEnterGameHall();
     }
 
     void OnDestroy()
