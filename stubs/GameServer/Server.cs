@@ -79,14 +79,17 @@ namespace GameServer
 			catch (ObjectDisposedException)
 			{
 			}
+			catch (InvalidOperationException)
+			{
+			}
 		}
 
 		private void Serve(TcpClient client)
 		{
-			NetworkStream stream = client.GetStream();
 			byte[] header = new byte[4];
 			try
 			{
+				NetworkStream stream = client.GetStream();
 				while (ReadFully(stream, header))
 				{
 					int length = ReadInt32BigEndian(header, 0);
@@ -108,6 +111,9 @@ namespace GameServer
 			{
 			}
 			catch (ObjectDisposedException)
+			{
+			}
+			catch (InvalidOperationException)
 			{
 			}
 			lock (m_Clients)

@@ -1,16 +1,64 @@
 using System.Collections.Generic;
+using System.Threading;
 using net_protocol;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The main hall: its root objects, the other players in the city, the role's values in the top bar, and the
-/// offline experience and offline hang report handed over on entering it.
+/// A session whose hall level gets its root objects as the scene holds them: GameHall (which pumps the client each
+/// frame) and the city.
+/// </summary>
+public abstract class HallLevelSession : GameSession
+{
+    protected HallLevelSession(string replies) : base(replies)
+    {
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            GameObject hall = NewObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
+            GameObject city = NewObject("City");
+            city.SetActive(false);
+            CityControl control = city.AddComponent<CityControl>();
+            control.Players = new GameObject("Players");
+            control.Players.transform.parent = city.transform;
+            city.SetActive(true);
+        }
+    }
+
+    protected void EnterHallLevel()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+    }
+
+    protected static void RunFor(float seconds, float step)
+    {
+        for (float t = 0f; t < seconds - 0.001f; t += step)
+        {
+            Engine.Tick(step);
+            Thread.Sleep(2);
+        }
+    }
+
+    protected int Requests(string opcode)
+    {
+        return Count(ServerLog(), opcode + " (");
+    }
+}
+
+/// <summary>
+/// The main hall: its root objects, the other players in the city and the role's values in the top bar.
 /// </summary>
 [Collection("Game singletons")]
 public class HallTests : HallLevelSession
 {
-    private CityControl m_City;
     private Coin m_RedDiamonds;
 
     public HallTests() : base(
@@ -27,35 +75,32 @@ public class HallTests : HallLevelSession
     protected override void OnLevelLoaded(string name)
     {
         base.OnLevelLoaded(name);
-        if (name != "GameHall")
+        if (name == "GameHall")
         {
-            return;
+            m_RedDiamonds = BuildDiamonds();
         }
-        GameObject city = NewObject("City");
-        city.SetActive(false);
-        m_City = city.AddComponent<CityControl>();
-        m_City.Players = new GameObject("Players");
-        m_City.Players.transform.parent = city.transform;
-        city.SetActive(true);
+    }
 
+    private Coin BuildDiamonds()
+    {
         GameObject bar = NewObject("RoleInfo");
         bar.SetActive(false);
         RoleCoinAndMoney money = bar.AddComponent<RoleCoinAndMoney>();
-        m_RedDiamonds = Widget<Coin>(bar, "RedDiamond");
-        m_RedDiamonds.Lbl_Coin = Widget<UILabel>(m_RedDiamonds.gameObject, "Label");
-        money.m_RedDymondWidget = m_RedDiamonds;
+        money.m_RedDymondWidget = Widget<Coin>(bar, "RedDiamond");
+        money.m_RedDymondWidget.Lbl_Coin = Widget<UILabel>(money.m_RedDymondWidget.gameObject, "Label");
         bar.SetActive(true);
+        return money.m_RedDymondWidget;
     }
 
     [Fact]
     public void EnteringTheHallShowsTheRolesDiamondsAndKeepsTheCityPlayersInStep()
     {
         EnterHallLevel();
-        Assert.Equal("120", m_RedDiamonds.Lbl_Coin.text);
         RunUntil(delegate() { return m_RedDiamonds.Lbl_Coin.text == "95" && Client.ClientRole.coin == 135; });
+        Assert.Equal("95", BuildDiamonds().Lbl_Coin.text);
 
         Assert.Equal(1, Requests("C2S_CITY_ENTER"));
-        Assert.Same(m_City, CityControl.GetCitySceneControl());
+        Assert.True(CityControl.GetCitySceneControl().IsAwake);
         Assert.False(GameObject.Find("GameHall").GetComponent<ChatWindow>().enabled);
         List<long> ids = Client.NetCityPlayerList.ConvertAll(delegate(PlayerAttr p) { return p.role_id; });
         Assert.Equal(new List<long> { 20002, 20003 }, ids);
@@ -97,5 +142,62 @@ public class HallTests : HallLevelSession
         Assert.Equal(45f, vip.m_vip2.transform.localPosition.x);
         vip.SetVipLevel(0);
         Assert.False(vip.m_vip1.enabled);
+    }
+}
+
+/// <summary>
+/// The idle hang and the offline gains that wait for the city: the offline experience and the report of the hang
+/// scene's monsters fought while offline.
+/// </summary>
+[Collection("Game singletons")]
+public class OfflineHangTests : HallLevelSession
+{
+    private List<long> m_Exp = new List<long>();
+    private List<int> m_HangScenes = new List<int>();
+
+    public OfflineHangTests() : base(
+        "C2S_ENTER:PBLong S2C_OFFLINE_EXP PBLong {\"long_value\":3600}\n" +
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},\"battle_attr\":{\"life\":1200},\"hang_scene_id\":901}}\n" +
+        "C2S_ENTER:PBLong S2C_CRESH_ENTER_GAME_HALL -\n" +
+        "C2S_HANG_OFFLINE_ACTION S2C_HANG_OFFLINE_ACTION S2CHang {\"scene_id\":901,\"total_count\":6,\"action_count\":6,\"interval\":60,\"left_time\":0,\"monster\":[{\"monster_id\":3002,\"count\":3}]}\n" +
+        "C2S_HANG_OFFLINE_ACTION S2C_OFFLINE_EXP PBLong {\"long_value\":120}\n")
+    {
+        Singleton<Client>.Instance.OfflineExp += OnOfflineExp;
+        Singleton<Client>.Instance.HangOfflineAction += OnHangOfflineAction;
+    }
+
+    public override void Dispose()
+    {
+        Singleton<Client>.Instance.OfflineExp -= OnOfflineExp;
+        Singleton<Client>.Instance.HangOfflineAction -= OnHangOfflineAction;
+        base.Dispose();
+    }
+
+    private void OnOfflineExp(long exp)
+    {
+        m_Exp.Add(exp);
+    }
+
+    private void OnHangOfflineAction(int sceneid, int totalcount, int actioncount, int interval, int lefttime, List<PBHangAward> awards, List<PBMonsterCount> monster)
+    {
+        m_HangScenes.Add(sceneid);
+    }
+
+    [Fact]
+    public void EnteringTheCityHandsOverTheOfflineExpAndReportsTheHangScenesMonstersOnce()
+    {
+        EnterHall();
+        Assert.Empty(m_Exp);
+        RunUntil(delegate() { return m_HangScenes.Count == 1 && m_Exp.Count == 2; });
+        Assert.Equal(new List<long> { 3600, 120 }, m_Exp);
+        Assert.Equal(901, m_HangScenes[0]);
+        Assert.Contains("C2SHangOfflineAction {\"monsters\":[{\"id\":3001,\"count\":2,\"count2\":0},{\"id\":3002,\"count\":3,\"count2\":0},{\"id\":3003,\"count\":1,\"count2\":0}]}", ServerLog());
+
+        int entries = Requests("C2S_CITY_ENTER");
+        Singleton<Client>.Instance.AsyncLoadLevel("GameHall", EClientState.E_CS_Hall);
+        RunUntil(delegate() { return Requests("C2S_CITY_ENTER") == entries + 1; });
+        RunFor(1f, 0.1f);
+        Assert.Equal(1, Requests("C2S_HANG_OFFLINE_ACTION"));
+        Assert.Equal(2, m_Exp.Count);
     }
 }

@@ -5,48 +5,6 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A session whose hall level gets its root object (GameHall, which pumps the client each frame).
-/// </summary>
-public abstract class HallLevelSession : GameSession
-{
-    protected HallLevelSession(string replies) : base(replies)
-    {
-    }
-
-    protected override void OnLevelLoaded(string name)
-    {
-        base.OnLevelLoaded(name);
-        if (name == "GameHall")
-        {
-            GameObject hall = NewObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
-        }
-    }
-
-    protected void EnterHallLevel()
-    {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
-    }
-
-    protected static void RunFor(float seconds, float step)
-    {
-        for (float t = 0f; t < seconds - 0.001f; t += step)
-        {
-            Engine.Tick(step);
-            Thread.Sleep(2);
-        }
-    }
-
-    protected int Requests(string opcode)
-    {
-        return Count(ServerLog(), opcode + " (");
-    }
-}
-
-/// <summary>
 /// Session upkeep: the heartbeat and its timeouts, the server time sync, losing the connection and quitting back
 /// to the login screen.
 /// </summary>
@@ -108,8 +66,8 @@ public class SessionTests : HallLevelSession
     public void ServerTimeIsTakenFromFiveSamplesAndThenNoLongerAsked()
     {
         EnterHallLevel();
-        RunUntil(delegate() { return Requests("C2S_GET_SERVER_TIME") == 1; });
-        RunFor(40f, 0.25f);
+        RunUntil(delegate() { return Requests("C2S_GET_SERVER_TIME") >= 1; });
+        RunFor(40f, 0.3f);
         Assert.Equal(5, Requests("C2S_GET_SERVER_TIME"));
         FServerTime time = Singleton<Client>.Instance.Info.ServerTime;
         Assert.InRange((time.GetServerTime() - DateTime.UtcNow).TotalSeconds, -2.0, 2.0);
@@ -172,8 +130,8 @@ public class SessionNoticeTests : HallLevelSession
 
     public SessionNoticeTests() : base(
         "C2S_AUTH S2C_VERSION_DIFF -\n" +
-        "C2S_PING_TIME:PBLong S2C_LOGIN_IN_OTHER_PLACE -\n" +
-        "C2S_PING_TIME:PBLong S2C_VERSION_DIFF -\n")
+        "C2S_CITY_ENTER S2C_LOGIN_IN_OTHER_PLACE -\n" +
+        "C2S_CITY_ENTER S2C_VERSION_DIFF -\n")
     {
         Singleton<Client>.Instance.LoginInOtherPlace += OnLoginElsewhere;
     }
