@@ -369,6 +369,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -449,6 +451,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
+			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
 		}
 		Client.DoEnterResp();
 	}

@@ -541,10 +541,44 @@ namespace net_protocol
         }
     }
 
+    /// <summary>
+    /// The angels' unlock flags and the powers lying in the summon slots; an update also names the
+    /// slots its operation touched (seq) and the operation (op, an ENUM_ANGEL_OPERATE).
+    /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CPowers")]
     public class S2CPowers : global::ProtoBuf.IExtensible
     {
         public S2CPowers() {}
+
+        private readonly global::System.Collections.Generic.List<int> _npc_flags = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"npc_flags", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> npc_flags
+        {
+            get { return _npc_flags; }
+        }
+
+        private readonly global::System.Collections.Generic.List<int> _powers = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoMember(2, Name=@"powers", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> powers
+        {
+            get { return _powers; }
+        }
+
+        private readonly global::System.Collections.Generic.List<int> _seq = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoMember(3, Name=@"seq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> seq
+        {
+            get { return _seq; }
+        }
+
+        private int _op = default(int);
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"op", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int op
+        {
+            get { return _op; }
+            set { _op = value; }
+        }
 
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
