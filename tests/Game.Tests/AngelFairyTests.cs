@@ -17,7 +17,15 @@ public class AngelFairyTests : GameSession
         "C2S_ENTER:PBLong S2C_INCREASE_ANGEL_BAG PBInt {\"int_value\":2}\n" +
         "C2S_POWER_GENERATE:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30001,30002,30001],\"seq\":[2]}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30002,30001],\"seq\":[0],\"op\":1}\n" +
-        "C2S_POWER_ENABLE_NPC S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,1,1],\"powers\":[30002,30001]}\n")
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":2}\n" +
+        "C2S_ENTER:PBLong S2C_DAILY_COUNT_RESET S2CDailyCount {\"daily_count\":[{\"id\":1,\"count\":0}]}\n" +
+        "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":150}]}\n" +
+        "C2S_ENTER:PBLong S2C_GOD_POWER_PIECE PBInt {\"int_value\":30}\n" +
+        "C2S_GODPOWER_CRAFT S2C_GOD_POWER_CRAFT PBInt {\"int_value\":30003}\n" +
+        "C2S_POWER_EXCHANGE:PBInt S2C_GOD_POWER_PIECE PBInt {\"int_value\":10}\n" +
+        "C2S_POWER_SELL:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,0,0,0],\"powers\":[30001],\"seq\":[1],\"op\":2}\n" +
+        "C2S_POWER_ENABLE_NPC S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,1,1],\"powers\":[30001,30002]}\n" +
+        "C2S_POWER_ENABLE_NPC S2C_DAILY_COUNT PBDailyCount {\"id\":1,\"count\":1}\n")
     {
     }
 
@@ -51,6 +59,138 @@ public class AngelFairyTests : GameSession
         Assert.Empty(m_Tips);
     }
 
+    [Fact]
+    public void AFullAngelBagBlocksCollectingButNotSelling()
+    {
+        EnterHallScene();
+        OpenScene("Angel", EClientState.E_CS_Angel);
+        AngelMainUI angel = BuildAngelScreen();
+        for (int i = 0; i < 2; i++)
+        {
+            CItem owned = new CItem();
+            owned.Init(30003, 1, 0, string.Empty);
+            Client.Inventory.GetAngleBag().SetItem(i, owned);
+        }
+
+        angel.ShenLiBtn[0].SendMessage("OnClick");
+        Assert.Equal(new List<string> { "The angel bag is full." }, m_Tips);
+        angel.ShenLiBtn[1].SendMessage("OnClick");
+        RunUntil(delegate() { return !angel.ShenLiBtn[1].gameObject.activeSelf; });
+        Assert.Contains("C2S_POWER_SELL (100140) PBInt {\"int_value\":1}", ServerLog());
+        Assert.Equal("+120 gold", angel.GetComponentsInChildren<AngelmainShenLiLbL>(true)[0].GetComponent<UILabel>().text);
+        Assert.Equal(0, Count(ServerLog(), "C2S_POWER_COLLECT ("));
+    }
+
+    [Fact]
+    public void TheVipFreeCallIsConfirmedOnceAPaidCallNeedsTwoHundredCoin()
+    {
+        EnterHallScene();
+        OpenScene("Angel", EClientState.E_CS_Angel);
+        HandInMessageBox(Prefab("MessageBox"));
+        AngelMainUI angel = BuildAngelScreen();
+        AngelMainCallupBtn callUp = angel.btnCallUp.GetComponent<AngelMainCallupBtn>();
+        Assert.True(angel.btnCallUp.activeSelf);
+        Assert.False(angel.Btns[3].mMoney.gameObject.activeSelf);
+        Assert.True(callUp.m_TextFree.activeSelf);
+
+        callUp.SendMessage("OnClick");
+        Assert.Equal("Call the guardian for free today?", ConfirmMessageBox());
+        RunUntil(delegate() { return callUp.m_TextPay.activeSelf; });
+        Assert.Equal("angel_4_on", angel.Btns[3].mSprite.spriteName);
+
+        Assert.Equal(150, Client.ClientRole.coin);
+        callUp.SendMessage("OnClick");
+        Assert.Null(ConfirmMessageBox());
+        Assert.Equal(new List<string> { "You do not have enough coin." }, m_Tips);
+
+        Client.ClientRole.coin = 200;
+        callUp.SendMessage("OnClick");
+        Assert.Equal("Call the guardian for 200 coin?", ConfirmMessageBox());
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_POWER_ENABLE_NPC (") == 2; });
+    }
+
+    [Fact]
+    public void MergingNeedsBothPowersAndExchangingNeedsTheFragments()
+    {
+        EnterHallScene();
+        OpenScene("Angel", EClientState.E_CS_Angel);
+        HandInMessageBox(Prefab("MessageBox"));
+        AngelMergeUI merge = BuildMergeScreen();
+        Assert.Equal("[ff0000]40[-]", merge.m_Expend.text);
+        Assert.Equal("[808080]Ember of Valor[-]", merge.m_ItemCells[0].m_NameLabel.text);
+        Assert.Equal(30003, merge.m_ItemCells[2].GetItem().GetID());
+
+        merge.SendMessage("OnMergeGod");
+        Assert.Equal(new List<string> { "Put both powers in to merge them." }, m_Tips);
+        int[] owned = new int[] { 30001, 30002 };
+        for (int i = 0; i < owned.Length; i++)
+        {
+            CItem power = new CItem();
+            power.Init(owned[i], 1, 0, string.Empty);
+            power.m_lItemID = 501 + i;
+            Client.Inventory.GetAngleBag().SetItem(i, power);
+        }
+        merge.m_CellParent.GetComponentsInChildren<AngelMergeCellUI>(true)[0].OnClick();
+        merge.SendMessage("OnMergeGod");
+        RunUntil(delegate() { return ServerLog().Contains("-> S2C_GOD_POWER_CRAFT"); });
+        Assert.Contains("C2S_GODPOWER_CRAFT (100359) C2SGodPowerCraft {\"id\":30003,\"item_id1\":501,\"item_id2\":502}", ServerLog());
+
+        AngelChipControl chips = BuildChipScreen();
+        AngelChipCashItem[] rows = chips.Grid.GetComponentsInChildren<AngelChipCashItem>(true);
+        Assert.Equal("[e3bf8f]30[-]", chips.Count.text);
+        Assert.True(rows[0].CashButton.enable);
+        Assert.False(rows[1].CashButton.enable);
+        rows[0].SendMessage("OnBtnPressed");
+        Assert.Equal("Exchange 20 fragments for [" + CItemProto.QuanlityColorString[3] + "]Ember of Valor[-]?", ConfirmMessageBox());
+        RunUntil(delegate() { return chips.Count.text == "[e3bf8f]10[-]"; });
+        Assert.Contains("C2S_POWER_EXCHANGE (100133) PBInt {\"int_value\":30001}", ServerLog());
+        Assert.False(rows[0].CashButton.enable);
+    }
+
+    /// <summary>
+    /// An object standing for a prefab: kept under an inactive holder, so it is not live itself and
+    /// its clones are.
+    /// </summary>
+    internal GameObject Prefab(string name)
+    {
+        GameObject holder = NewObject(name + "Prefab");
+        holder.SetActive(false);
+        GameObject prefab = new GameObject(name);
+        prefab.transform.parent = holder.transform;
+        return prefab;
+    }
+
+    /// <summary>
+    /// The two-button message box prefab the screens load from Resources, built as its prefab holds it.
+    /// </summary>
+    internal static void HandInMessageBox(GameObject prefab)
+    {
+        UIMessageBoxController box = prefab.AddComponent<UIMessageBoxController>();
+        box.m_LabelMessage = Widget<UILabel>(prefab, "Message");
+        box.m_LabelMessage.font = new UIFont();
+        box.m_OkBtn = Widget<UIImageButton>(prefab, "OK");
+        box.m_CancelBtn = Widget<UIImageButton>(prefab, "Cancel");
+        FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
+        ((Dictionary<string, UnityEngine.Object>)loaded.GetValue(null))["Prefab/UI/MessageBox"] = prefab;
+    }
+
+    /// <summary>
+    /// Presses OK on the open message box and gives its text; null when no box is open.
+    /// </summary>
+    internal static string ConfirmMessageBox()
+    {
+        foreach (UIMessageBoxController box in Resources.FindObjectsOfTypeAll(typeof(UIMessageBoxController)))
+        {
+            if (box.gameObject.activeInHierarchy)
+            {
+                string text = box.Message;
+                box.SendMessage("OnClickOK");
+                return text;
+            }
+        }
+        return null;
+    }
+
     protected override void OnLevelLoaded(string name)
     {
         base.OnLevelLoaded(name);
@@ -75,6 +215,51 @@ public class AngelFairyTests : GameSession
     private static UILabel Label(AngelMainShenLiBtn slot)
     {
         return slot.GetComponentsInChildren<UILabel>(true)[0];
+    }
+
+    private AngelMergeUI BuildMergeScreen()
+    {
+        GameObject screen = NewObject("AngelMergeUI");
+        screen.SetActive(false);
+        AngelMergeUI merge = screen.AddComponent<AngelMergeUI>();
+        merge.m_CellParent = Widget<UIGrid>(screen, "Grid").gameObject;
+        merge.m_CellPrefab = Prefab("MergeCell");
+        AngelMergeCellUI cell = merge.m_CellPrefab.AddComponent<AngelMergeCellUI>();
+        merge.m_CellPrefab.AddComponent<UIDragObject>();
+        cell.m_mark = Widget<UISprite>(merge.m_CellPrefab, "Mark").gameObject;
+        cell.m_nameLabel = Widget<UILabel>(merge.m_CellPrefab, "Name");
+        cell.m_descLabel = Widget<UILabel>(merge.m_CellPrefab, "Desc");
+        merge.m_ItemCells = new AngelBlessItemCell[3];
+        for (int i = 0; i < 3; i++)
+        {
+            merge.m_ItemCells[i] = Widget<AngelBlessItemCell>(screen, "Item" + i);
+            merge.m_ItemCells[i].m_Icon = Widget<UITexture>(merge.m_ItemCells[i].gameObject, "Icon");
+            merge.m_ItemCells[i].m_NameLabel = Widget<UILabel>(merge.m_ItemCells[i].gameObject, "Name");
+        }
+        merge.m_Expend = Widget<UILabel>(screen, "Expend");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return merge;
+    }
+
+    private AngelChipControl BuildChipScreen()
+    {
+        GameObject screen = NewObject("AngelChip");
+        screen.SetActive(false);
+        AngelChipControl chips = screen.AddComponent<AngelChipControl>();
+        chips.Grid = Widget<UIGrid>(screen, "Grid").gameObject;
+        chips.Count = Widget<UILabel>(screen, "Count");
+        chips.ChipItemPrefab = Prefab("ChipItem");
+        chips.ChipItemPrefab.AddComponent<UIDragObject>();
+        AngelChipCashItem row = chips.ChipItemPrefab.AddComponent<AngelChipCashItem>();
+        row.Name = Widget<UILabel>(chips.ChipItemPrefab, "Name");
+        row.Explain = Widget<UILabel>(chips.ChipItemPrefab, "Explain");
+        row.Value = Widget<UILabel>(chips.ChipItemPrefab, "Value");
+        row.CashButton = Widget<UIImageButton>(chips.ChipItemPrefab, "Cash");
+        row.m_btnLabel = Widget<UILabel>(row.CashButton.gameObject, "Label");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return chips;
     }
 
     private AngelMainUI BuildAngelScreen()
@@ -112,11 +297,11 @@ public class AngelFairyTests : GameSession
         angel.PanelMove = Widget<AngelBlessMovePanel>(screen, "Move");
         angel.MoveToObject = Widget<UISprite>(Widget<UISprite>(screen, "Bag").gameObject, "Target").gameObject;
         angel.GodChipTo = Widget<UISprite>(screen, "ChipTarget").transform;
-        angel.PrefabSprSheni = NewObject("PowerSprite");
+        angel.PrefabSprSheni = Prefab("PowerSprite");
         angel.PrefabSprSheni.AddComponent<UISprite>();
         angel.PrefabSprSheni.AddComponent<UISpriteAnimation_Ex>();
         angel.PrefabSprSheni.AddComponent<AngelMainShenLiSpr>().Speed = 600;
-        angel.PrefabLblSheni = NewObject("PowerPrice");
+        angel.PrefabLblSheni = Prefab("PowerPrice");
         angel.PrefabLblSheni.AddComponent<UILabel>();
         angel.PrefabLblSheni.AddComponent<AngelmainShenLiLbL>();
         AngelMainCallupBtn callUp = Widget<AngelMainCallupBtn>(screen, "CallUp");
