@@ -23,4 +23,33 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         Client.ClientRole.godpower_piece = piece.int_value;
         Client.DoGodPowerChanged();
     }
+
+    /// <summary>
+    /// The role's fairies after any change to them.
+    /// </summary>
+    private void HandleSpriteUpdate(CNetRecvMsg msg)
+    {
+        S2CSprites sprites = msg.DeSerializeProtocol<S2CSprites>();
+        Client.FairyMgr.Init(sprites.sprites);
+        Client.DoSpriteUPdate();
+    }
+
+    /// <summary>
+    /// A fairy passive skill learned or upgraded.
+    /// </summary>
+    private void HandleSpriteSkill(CNetRecvMsg msg)
+    {
+        Skill skill = msg.DeSerializeProtocol<Skill>();
+        Client.RoleSkills.SetFairyPassiveSkillInfo(skill.skill_id, skill.level);
+        Client.DoSkillDataUpdate(skill.skill_id);
+    }
+
+    /// <summary>
+    /// The system cooldowns (equipment strengthening; skill upgrade) as the enter data carries them.
+    /// </summary>
+    private void HandleSystemCD(CNetRecvMsg msg)
+    {
+        PBString cd = msg.DeSerializeProtocol<PBString>();
+        Client.SysCDGroup.Init(cd.str_value);
+    }
 }

@@ -371,6 +371,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -453,6 +456,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.RoleBattle.Battle = resp.data.battle_attr;
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.InitFiarySkill();
 		}
 		Client.DoEnterResp();
 	}

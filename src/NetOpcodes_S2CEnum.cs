@@ -369,6 +369,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_WORLD_WAR_PVI_END = 200359;
 	public static readonly int S2C_GOD_POWER_UPDATE = 200551;
 	public static readonly int S2C_GOD_POWER_PIECE = 200552;
+	public static readonly int S2C_SPRITE_UPDATE = 200553;
+	public static readonly int S2C_SPRITE_SKILL = 200554;
+	public static readonly int S2C_SYSTEM_CD = 200555;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>

@@ -233,6 +233,28 @@ namespace net_protocol
         }
     }
 
+    /// <summary>
+    /// Every fairy the role owns; the last one is the fairy in battle.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CSprites")]
+    public class S2CSprites : global::ProtoBuf.IExtensible
+    {
+        public S2CSprites() {}
+
+        private readonly global::System.Collections.Generic.List<PBSprite> _sprites = new global::System.Collections.Generic.List<PBSprite>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"sprites", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBSprite> sprites
+        {
+            get { return _sprites; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CSpriteStirps")]
     public class S2CSpriteStirps : global::ProtoBuf.IExtensible
     {

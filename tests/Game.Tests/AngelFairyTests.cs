@@ -23,6 +23,17 @@ public class AngelFairyTests : GameSession
         "C2S_ENTER:PBLong S2C_GOD_POWER_PIECE PBInt {\"int_value\":30}\n" +
         "C2S_GODPOWER_CRAFT S2C_GOD_POWER_CRAFT PBInt {\"int_value\":30003}\n" +
         "C2S_POWER_EXCHANGE:PBInt S2C_GOD_POWER_PIECE PBInt {\"int_value\":10}\n" +
+        "C2S_ENTER:PBLong S2C_SPRITE_UPDATE S2CSprites {\"sprites\":[" + Fairy(4001) + "]}\n" +
+        "C2S_SPRITE_ADVANCE:PBInt S2C_SPRITE_ADVANCE S2CSpriteAdvance {\"bag\":0,\"sprite_id\":4002,\"experience\":0,\"advance_probability\":0,\"display_sprite\":4002}\n" +
+        "C2S_SPRITE_ADVANCE:PBInt S2C_SPRITE_UPDATE S2CSprites {\"sprites\":[" + Fairy(4002) + "]}\n" +
+        "C2S_ENTER:PBLong S2C_SPRITE_SKILL Skill {\"skill_id\":7001,\"level\":1,\"pos\":-1}\n" +
+        "C2S_ENTER:PBLong S2C_SPRITE_SKILL Skill {\"skill_id\":7002,\"level\":1,\"pos\":-1}\n" +
+        "C2S_ENTER:PBLong S2C_SPRITE_SKILL Skill {\"skill_id\":7003,\"level\":1,\"pos\":-1}\n" +
+        "C2S_ENTER:PBLong S2C_SPRITE_SKILL Skill {\"skill_id\":7004,\"level\":1,\"pos\":-1}\n" +
+        "C2S_SKILL_UPDATE:PBInt S2C_SPRITE_SKILL Skill {\"skill_id\":\"$request.int_value\",\"level\":2,\"pos\":-1}\n" +
+        "C2S_SKILL_UPDATE:PBInt S2C_SYSTEM_CD PBString {\"str_value\":\"0,0,0;125,1,0\"}\n" +
+        "C2S_UNFREEZE_SYSCD S2C_SYSTEM_CD PBString {\"str_value\":\"0,0,0;0,0,0\"}\n" +
+        "C2S_SPRITE_SKILL_GEN:PBInt S2C_GEN_SPRITE_SKILL Skill {\"skill_id\":7101,\"level\":1,\"pos\":\"$request.int_value\"}\n" +
         "C2S_POWER_SELL:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,0,0,0],\"powers\":[30001],\"seq\":[1],\"op\":2}\n" +
         "C2S_POWER_ENABLE_NPC S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,1,1],\"powers\":[30001,30002]}\n" +
         "C2S_POWER_ENABLE_NPC S2C_DAILY_COUNT PBDailyCount {\"id\":1,\"count\":1}\n")
@@ -145,6 +156,172 @@ public class AngelFairyTests : GameSession
         RunUntil(delegate() { return chips.Count.text == "[e3bf8f]10[-]"; });
         Assert.Contains("C2S_POWER_EXCHANGE (100133) PBInt {\"int_value\":30001}", ServerLog());
         Assert.False(rows[0].CashButton.enable);
+    }
+
+    [Fact]
+    public void AFairyEvolvesOnlyAtItsLevelCap()
+    {
+        EnterHallScene();
+        GameObject screen = BuildFairyScreen();
+        FairyHeartUI heart = BuildHeartPanel(screen);
+        FairyHeartComposeBtn compose = Widget<FairyHeartComposeBtn>(screen, "Compose");
+        Assert.Equal("10", heart.NeedLevelLabel.text);
+        Assert.Equal(Color.white, heart.NeedLevelLabel.color);
+        Assert.Equal("Blaze", heart.EvolveLabel.text);
+        Assert.Equal("+15", heart.StrengthLabel.text);
+
+        compose.SendMessage("OnClick");
+        RunUntil(delegate() { return heart.EvolveLabel.text == "Inferno"; });
+        Assert.Contains("C2S_SPRITE_ADVANCE (100240) PBInt {\"int_value\":4001}", ServerLog());
+        Assert.Equal(4002, Client.FairyMgr.GetFairy().ID);
+        Assert.Equal(4002, Client.FairyMgr.DisplaySpriteID);
+        Assert.Equal("20", heart.NeedLevelLabel.text);
+        Assert.Equal(Color.red, heart.NeedLevelLabel.color);
+        Assert.Equal("eidolonheart_blue", heart.Heart_Sprite.spriteName);
+
+        compose.SendMessage("OnClick");
+        Assert.Equal(new List<string> { "Your level is too low." }, m_Tips);
+        Assert.Equal(1, Count(ServerLog(), "C2S_SPRITE_ADVANCE ("));
+    }
+
+    [Fact]
+    public void AFairySkillUpgradeNeedsLevelGoldAndHonorAndWaitsOutItsCooldown()
+    {
+        EnterHallScene();
+        HandInMessageBox(Prefab("MessageBox"));
+        FairyPassiveSkillUI skills = BuildSkillPanel(BuildFairyScreen());
+        RunUntil(delegate() { return Client.RoleSkills.GetFairyPassiveSkillData(7004).skill_level == 1; });
+
+        ChooseSkill(skills, 7002);
+        Assert.Equal("[ff0000]Level 15[-]", skills.role_lv_need.text);
+        skills.SendMessage("OnSkillUpBtnPress");
+        ChooseSkill(skills, 7003);
+        Assert.Equal("[ff0000]500[-]", skills.money_lv_need.text);
+        skills.SendMessage("OnSkillUpBtnPress");
+        ChooseSkill(skills, 7004);
+        Assert.Equal("[ff0000]50[-]", skills.hornor_need.text);
+        skills.SendMessage("OnSkillUpBtnPress");
+        Assert.Equal(new List<string> { "Your level is too low.", "You do not have enough gold.", "You do not have enough honor." }, m_Tips);
+
+        ChooseSkill(skills, 7001);
+        Assert.Equal("0", skills.money_lv_need.text);
+        skills.SendMessage("OnSkillUpBtnPress");
+        RunUntil(delegate() { return Client.SysCDGroup.GetWaterCup(SystemCD2.skill_lv_up).Forbid; });
+        Assert.Contains("C2S_SKILL_UPDATE (100221) PBInt {\"int_value\":7001}", ServerLog());
+        Assert.Equal(2, (int)Client.RoleSkills.GetFairyPassiveSkillData(7001).skill_level);
+        Engine.Tick(0.02f);
+        Assert.Equal("2:05", skills.remainML.text);
+        Assert.Equal("Cooling down", skills.upgrade_btn.label.text);
+
+        skills.SendMessage("OnSkillUpBtnPress");
+        Assert.Equal("Clear the cooldown for 3 coin?", ConfirmMessageBox());
+        RunUntil(delegate() { return !Client.SysCDGroup.GetWaterCup(SystemCD2.skill_lv_up).Forbid; });
+        Assert.Contains("C2S_UNFREEZE_SYSCD (", ServerLog());
+        Assert.Equal(1, Count(ServerLog(), "C2S_SKILL_UPDATE ("));
+    }
+
+    [Fact]
+    public void RollingAnActiveSlotCostsTenCoinAndFillsTheChosenSlot()
+    {
+        EnterHallScene();
+        HandInMessageBox(Prefab("MessageBox"));
+        FairyPassiveSkillUI skills = BuildSkillPanel(BuildFairyScreen());
+        skills.OutSkills[2].SendMessage("OnClick");
+        Assert.True(skills.callup_btn.gameObject.activeSelf);
+
+        skills.SendMessage("OnSkillCallUp");
+        Assert.Equal("Roll a new skill for 10 coin?", ConfirmMessageBox());
+        Assert.True(skills.FairyCollider.activeSelf);
+        RunUntil(delegate() { return !skills.FairyCollider.activeSelf; });
+        Assert.Contains("C2S_SPRITE_SKILL_GEN (", ServerLog());
+        Assert.Contains("PBInt {\"int_value\":2}", ServerLog());
+        Assert.Equal(2, Client.RoleSkills.GetFairyActivesSkillData(7101).skillPos);
+    }
+
+    private static string Fairy(int id)
+    {
+        return "{\"sprite_id\":" + id + ",\"bag\":0,\"level\":10,\"exp\":0,\"experience\":40,\"selected\":1,\"advance_probability\":30,\"trainingValue\":{\"attr0\":1,\"attr1\":2,\"attr2\":3,\"grow\":1}}";
+    }
+
+    private static void ChooseSkill(FairyPassiveSkillUI skills, int id)
+    {
+        foreach (SkillIconController slot in skills.InSkills)
+        {
+            if (slot.SkillData != null && slot.SkillData.GetID() == id)
+            {
+                slot.SendMessage("OnChooseButton");
+            }
+        }
+    }
+
+    private GameObject BuildFairyScreen()
+    {
+        GameObject screen = NewObject("FairyUI");
+        screen.AddComponent<FairyUIControl>();
+        return screen;
+    }
+
+    private FairyHeartUI BuildHeartPanel(GameObject screen)
+    {
+        GameObject panel = Widget<UISprite>(screen, "Heart").gameObject;
+        panel.SetActive(false);
+        FairyHeartUI heart = panel.AddComponent<FairyHeartUI>();
+        heart.ItemCells = new FairyMaterialItemCellController[0];
+        heart.PullulationLabel = Widget<UILabel>(panel, "Pullulation");
+        heart.StrengthLabel = Widget<UILabel>(panel, "Strength");
+        heart.IntellectLabel = Widget<UILabel>(panel, "Intellect");
+        heart.StuntLabel = Widget<UILabel>(panel, "Stunt");
+        heart.Heart_Sprite = Widget<UISprite>(panel, "HeartSprite");
+        heart.EvolveLabel = Widget<UILabel>(panel, "Evolve");
+        heart.NeedLevelLabel = Widget<UILabel>(panel, "NeedLevel");
+        panel.SetActive(true);
+        return heart;
+    }
+
+    private FairyPassiveSkillUI BuildSkillPanel(GameObject screen)
+    {
+        GameObject panel = Widget<UISprite>(screen, "FairyPassive").gameObject;
+        panel.SetActive(false);
+        FairyPassiveSkillUI skills = panel.AddComponent<FairyPassiveSkillUI>();
+        skills.InSkills = new SkillIconController[4];
+        skills.six_star = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            skills.InSkills[i] = Widget<SkillIconController>(panel, "In" + i);
+            skills.InSkills[i].icon = Widget<UITexture>(skills.InSkills[i].gameObject, "Icon");
+            skills.six_star[i] = Widget<UISprite>(panel, "Star" + i).gameObject;
+        }
+        skills.OutSkills = new SkillIconController[3];
+        for (int i = 0; i < 3; i++)
+        {
+            skills.OutSkills[i] = Widget<SkillIconController>(panel, "Out" + i);
+            skills.OutSkills[i].icon = Widget<UITexture>(skills.OutSkills[i].gameObject, "Icon");
+            FairyOutActiveSkill slot = skills.OutSkills[i].gameObject.AddComponent<FairyOutActiveSkill>();
+            slot.index = i;
+            slot.SkillUI = skills;
+        }
+        skills.skill_name = Widget<UILabel>(panel, "Name");
+        skills.skill_desc = Widget<UILabel>(panel, "Desc");
+        skills.money_lv_need = Widget<UILabel>(panel, "Money");
+        skills.money_lv_needC = Widget<UILabel>(panel, "MoneyC");
+        skills.role_lv_need = Widget<UILabel>(panel, "Level");
+        skills.role_lv_needC = Widget<UILabel>(panel, "LevelC");
+        skills.hornor_need = Widget<UILabel>(panel, "Honor");
+        skills.hornor_needC = Widget<UILabel>(panel, "HonorC");
+        skills.curr_hornor_need = Widget<UILabel>(panel, "CurrentHonor");
+        skills.curr_hornor_needC = Widget<UILabel>(panel, "CurrentHonorC");
+        skills.mSelectIcon = Widget<UISprite>(panel, "Selected").gameObject;
+        skills.remainML = Widget<UILabel>(panel, "Remain");
+        skills.mSkillExpain = Widget<UILabel>(panel, "Explain");
+        skills.upgrade_btn = Widget<UIButtonText>(panel, "Upgrade");
+        skills.upgrade_btn.gameObject.AddComponent<UIImageButton>();
+        skills.upgrade_btn.label = Widget<UILabel>(skills.upgrade_btn.gameObject, "Label");
+        skills.callup_btn = Widget<UIButtonText>(panel, "CallUp");
+        skills.FairyCollider = Widget<UISprite>(panel, "Collider").gameObject;
+        skills.mStudyLabel = Widget<UILabel>(panel, "Study");
+        panel.SetActive(true);
+        Engine.Tick(0.02f);
+        return skills;
     }
 
     /// <summary>
