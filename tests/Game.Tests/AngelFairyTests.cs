@@ -34,6 +34,7 @@ public class AngelFairyTests : GameSession
         "C2S_SKILL_UPDATE:PBInt S2C_SYSTEM_CD PBString {\"str_value\":\"0,0,0;125,1,0\"}\n" +
         "C2S_UNFREEZE_SYSCD S2C_SYSTEM_CD PBString {\"str_value\":\"0,0,0;0,0,0\"}\n" +
         "C2S_SPRITE_SKILL_GEN:PBInt S2C_GEN_SPRITE_SKILL Skill {\"skill_id\":7101,\"level\":1,\"pos\":\"$request.int_value\"}\n" +
+        "C2S_SPRITE_TOTEM_MERGE S2C_TOTEM_MERGE S2CSpriteTotemEmble {\"itemId\":32003,\"num\":1}\n" +
         "C2S_POWER_SELL:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,0,0,0],\"powers\":[30001],\"seq\":[1],\"op\":2}\n" +
         "C2S_POWER_ENABLE_NPC S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,1,1],\"powers\":[30001,30002]}\n" +
         "C2S_POWER_ENABLE_NPC S2C_DAILY_COUNT PBDailyCount {\"id\":1,\"count\":1}\n")
@@ -236,6 +237,93 @@ public class AngelFairyTests : GameSession
         Assert.Contains("C2S_SPRITE_SKILL_GEN (", ServerLog());
         Assert.Contains("PBInt {\"int_value\":2}", ServerLog());
         Assert.Equal(2, Client.RoleSkills.GetFairyActivesSkillData(7101).skillPos);
+    }
+
+    [Fact]
+    public void FourTotemsFromTheBagMergeAfterAConfirmation()
+    {
+        EnterHallScene();
+        HandInMessageBox(Prefab("MessageBox"));
+        CItem shards = PutInBag(0, 32001, 3, 801);
+        CItem sliver = PutInBag(1, 32002, 1, 802);
+        FairyTotemMergeController merge = BuildTotemMerge();
+
+        for (int i = 0; i < 3; i++)
+        {
+            ItemOperator.UseOrder(shards, (int)ItemOperCode.E_IOC_TotemMerge);
+        }
+        merge.SendMessage("OnMergeSprite");
+        Assert.Null(ConfirmMessageBox());
+        ItemOperator.UseOrder(sliver, (int)ItemOperCode.E_IOC_TotemMerge);
+        Assert.Equal(802, merge.items[3].GetItem().m_lItemID);
+        merge.SendMessage("OnMergeSprite");
+        Assert.Equal("Merge these four totems?", ConfirmMessageBox());
+        RunUntil(delegate() { return merge.m_itemName.text == "Totem Stone"; });
+
+        Assert.Contains("C2S_SPRITE_TOTEM_MERGE (107063) C2SSpriteTotemMerge {\"item_ids\":[801,801,801,802]}", ServerLog());
+        Assert.Equal("1", merge.m_UpdateStoneCount.text);
+        Assert.Null(merge.items[0].GetItem());
+        Assert.Equal(new List<string> { "Fill all four slots to merge." }, m_Tips);
+    }
+
+    [Fact]
+    public void TheTotemSlotsTakeOnlyTotemsTheBagHolds()
+    {
+        EnterHallScene();
+        CItem shards = PutInBag(0, 32001, 3, 801);
+        PutInBag(1, 32002, 1, 802);
+        CItem draught = PutInBag(2, 5001, 5, 803);
+        FairyTotemMergeController merge = BuildTotemMerge();
+
+        for (int i = 0; i < 4; i++)
+        {
+            ItemOperator.UseOrder(shards, (int)ItemOperCode.E_IOC_TotemMerge);
+        }
+        Assert.Equal(new List<string> { "You do not have enough of that totem." }, m_Tips);
+        Assert.Null(merge.items[3].GetItem());
+
+        merge.SendMessage("OnPutSpriteIn");
+        RunUntil(delegate() { return merge.items[3].GetItem() != null; });
+        Assert.Equal(32002, merge.items[3].GetItem().GetID());
+        merge.SendMessage("OnPutSpriteIn");
+        Client.DoItemDeleted(draught, 2);
+        Assert.NotNull(merge.items[0].GetItem());
+        Client.DoItemDeleted(shards, 0);
+        Assert.Null(merge.items[0].GetItem());
+        Assert.NotNull(merge.items[3].GetItem());
+        Assert.Equal("The totem slots are full.", m_Tips[1]);
+    }
+
+    private static CItem PutInBag(int slot, int id, int count, long itemId)
+    {
+        CItem item = new CItem();
+        item.Init(id, count, 0, string.Empty);
+        item.m_lItemID = itemId;
+        item.m_nSlot = slot;
+        Client.Inventory.GetMainBag().SetItem(slot, item);
+        return item;
+    }
+
+    private FairyTotemMergeController BuildTotemMerge()
+    {
+        GameObject screen = NewObject("FairyTotemMergeUI");
+        screen.SetActive(false);
+        screen.AddComponent<FairyUIControl>();
+        FairyTotemMergeController merge = screen.AddComponent<FairyTotemMergeController>();
+        merge.items = new FairyTotemSpriteItemController[4];
+        for (int i = 0; i < 4; i++)
+        {
+            merge.items[i] = Widget<FairyTotemSpriteItemController>(screen, "Slot" + i);
+            merge.items[i].m_Icon = Widget<UITexture>(merge.items[i].gameObject, "Icon");
+        }
+        merge.MergeAnim = Prefab("MergeAnim");
+        merge.m_PrefabParent = Widget<UISprite>(screen, "Effects").gameObject;
+        merge.m_UpdateStoneLogo = Widget<UITexture>(screen, "StoneLogo");
+        merge.m_UpdateStoneCount = Widget<UILabel>(screen, "StoneCount");
+        merge.m_itemName = Widget<UILabel>(screen, "StoneName");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return merge;
     }
 
     private static string Fairy(int id)
