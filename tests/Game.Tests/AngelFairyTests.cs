@@ -17,7 +17,7 @@ public class AngelFairyTests : GameSession
         "C2S_ENTER:PBLong S2C_INCREASE_ANGEL_BAG PBInt {\"int_value\":2}\n" +
         "C2S_POWER_GENERATE:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30001,30002,30001],\"seq\":[2]}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30002,30001],\"seq\":[0],\"op\":1}\n" +
-        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":2}\n" +
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
         "C2S_ENTER:PBLong S2C_DAILY_COUNT_RESET S2CDailyCount {\"daily_count\":[{\"id\":1,\"count\":0}]}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":150}]}\n" +
         "C2S_ENTER:PBLong S2C_GOD_POWER_PIECE PBInt {\"int_value\":30}\n" +
@@ -113,7 +113,7 @@ public class AngelFairyTests : GameSession
         Assert.Equal(150, Client.ClientRole.coin);
         callUp.SendMessage("OnClick");
         Assert.Null(ConfirmMessageBox());
-        Assert.Equal(new List<string> { "You do not have enough coin." }, m_Tips);
+        Assert.Equal(new List<string> { CDataMgr.GetText(5205) }, m_Tips);
 
         Client.ClientRole.coin = 200;
         callUp.SendMessage("OnClick");
@@ -181,7 +181,7 @@ public class AngelFairyTests : GameSession
         Assert.Equal("eidolonheart_blue", heart.Heart_Sprite.spriteName);
 
         compose.SendMessage("OnClick");
-        Assert.Equal(new List<string> { "Your level is too low." }, m_Tips);
+        Assert.Equal(new List<string> { CDataMgr.GetText(1100) }, m_Tips);
         Assert.Equal(1, Count(ServerLog(), "C2S_SPRITE_ADVANCE ("));
     }
 
@@ -202,7 +202,7 @@ public class AngelFairyTests : GameSession
         ChooseSkill(skills, 7004);
         Assert.Equal("[ff0000]50[-]", skills.hornor_need.text);
         skills.SendMessage("OnSkillUpBtnPress");
-        Assert.Equal(new List<string> { "Your level is too low.", "You do not have enough gold.", "You do not have enough honor." }, m_Tips);
+        Assert.Equal(new List<string> { CDataMgr.GetText(1100), CDataMgr.GetText(1102), CDataMgr.GetText(1101) }, m_Tips);
 
         ChooseSkill(skills, 7001);
         Assert.Equal("0", skills.money_lv_need.text);

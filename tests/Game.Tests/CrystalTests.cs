@@ -13,7 +13,7 @@ public class CrystalTests : GameSession
 {
     public CrystalTests() : base(
         "C2S_ENTER:PBLong S2C_ENCHANT_PIECE PBInt {\"int_value\":30}\n" +
-        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":2}\n" +
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
         "C2S_ENCHANT_PIECE_CRAFT:PBInt S2C_ENCHANT_PIECE PBInt {\"int_value\":10}\n" +
         "C2S_ENCHANT_POWERINFUSION:PBLong S2C_ENCHANT_POWER_INFUSION PBInt {\"int_value\":1234}\n" +
         "C2S_ENCHANT_REFINE S2C_ENCHANT_REFINE S2CEnchantRefine {\"process\":1,\"isSuc\":1}\n" +
