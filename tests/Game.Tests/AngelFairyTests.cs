@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using net_protocol;
 using UnityEngine;
 using Xunit;
 
@@ -77,12 +76,8 @@ public class AngelFairyTests : GameSession
         EnterHallScene();
         OpenScene("Angel", EClientState.E_CS_Angel);
         AngelMainUI angel = BuildAngelScreen();
-        for (int i = 0; i < 2; i++)
-        {
-            CItem owned = new CItem();
-            owned.Init(30003, 1, 0, string.Empty);
-            Client.Inventory.GetAngleBag().SetItem(i, owned);
-        }
+        PutInBag(InventoryFormula.AngelBag, 0, 30003, 1, 501);
+        PutInBag(InventoryFormula.AngelBag, 1, 30003, 1, 502);
 
         angel.ShenLiBtn[0].SendMessage("OnClick");
         Assert.Equal(new List<string> { "The angel bag is full." }, m_Tips);
@@ -134,14 +129,8 @@ public class AngelFairyTests : GameSession
 
         merge.SendMessage("OnMergeGod");
         Assert.Equal(new List<string> { "Put both powers in to merge them." }, m_Tips);
-        int[] owned = new int[] { 30001, 30002 };
-        for (int i = 0; i < owned.Length; i++)
-        {
-            CItem power = new CItem();
-            power.Init(owned[i], 1, 0, string.Empty);
-            power.m_lItemID = 501 + i;
-            Client.Inventory.GetAngleBag().SetItem(i, power);
-        }
+        PutInBag(InventoryFormula.AngelBag, 0, 30001, 1, 501);
+        PutInBag(InventoryFormula.AngelBag, 1, 30002, 1, 502);
         merge.m_CellParent.GetComponentsInChildren<AngelMergeCellUI>(true)[0].OnClick();
         merge.SendMessage("OnMergeGod");
         RunUntil(delegate() { return ServerLog().Contains("-> S2C_GOD_POWER_CRAFT"); });
@@ -244,8 +233,8 @@ public class AngelFairyTests : GameSession
     {
         EnterHallScene();
         HandInMessageBox(Prefab("MessageBox"));
-        CItem shards = PutInBag(0, 32001, 3, 801);
-        CItem sliver = PutInBag(1, 32002, 1, 802);
+        CItem shards = PutInBag(InventoryFormula.MainBag, 0, 32001, 3, 801);
+        CItem sliver = PutInBag(InventoryFormula.MainBag, 1, 32002, 1, 802);
         FairyTotemMergeController merge = BuildTotemMerge();
 
         for (int i = 0; i < 3; i++)
@@ -270,9 +259,9 @@ public class AngelFairyTests : GameSession
     public void TheTotemSlotsTakeOnlyTotemsTheBagHolds()
     {
         EnterHallScene();
-        CItem shards = PutInBag(0, 32001, 3, 801);
-        PutInBag(1, 32002, 1, 802);
-        CItem draught = PutInBag(2, 5001, 5, 803);
+        CItem shards = PutInBag(InventoryFormula.MainBag, 0, 32001, 3, 801);
+        PutInBag(InventoryFormula.MainBag, 1, 32002, 1, 802);
+        CItem draught = PutInBag(InventoryFormula.MainBag, 2, 5001, 5, 803);
         FairyTotemMergeController merge = BuildTotemMerge();
 
         for (int i = 0; i < 4; i++)
@@ -294,13 +283,16 @@ public class AngelFairyTests : GameSession
         Assert.Equal("The totem slots are full.", m_Tips[1]);
     }
 
-    private static CItem PutInBag(int slot, int id, int count, long itemId)
+    /// <summary>
+    /// An item the server has put in a bag (the bag handlers are another job's).
+    /// </summary>
+    private static CItem PutInBag(int bag, int slot, int id, int count, long itemId)
     {
         CItem item = new CItem();
         item.Init(id, count, 0, string.Empty);
         item.m_lItemID = itemId;
-        item.m_nSlot = slot;
-        Client.Inventory.GetMainBag().SetItem(slot, item);
+        item.m_nSlot = (bag << 16) | slot;
+        Client.Inventory.GetContainerEx(bag).SetItem(slot, item);
         return item;
     }
 
