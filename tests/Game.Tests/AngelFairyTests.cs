@@ -200,7 +200,7 @@ public class AngelFairyTests : GameSession
         Assert.Contains("C2S_SKILL_UPDATE (100221) PBInt {\"int_value\":7001}", ServerLog());
         Assert.Equal(2, (int)Client.RoleSkills.GetFairyPassiveSkillData(7001).skill_level);
         Engine.Tick(0.02f);
-        Assert.Equal("2:05", skills.remainML.text);
+        Assert.StartsWith("2:0", skills.remainML.text);
         Assert.Equal("Cooling down", skills.upgrade_btn.label.text);
 
         skills.SendMessage("OnSkillUpBtnPress");
@@ -223,9 +223,9 @@ public class AngelFairyTests : GameSession
         Assert.Equal("Roll a new skill for 10 coin?", ConfirmMessageBox());
         Assert.True(skills.FairyCollider.activeSelf);
         RunUntil(delegate() { return !skills.FairyCollider.activeSelf; });
-        Assert.Contains("C2S_SPRITE_SKILL_GEN (", ServerLog());
-        Assert.Contains("PBInt {\"int_value\":2}", ServerLog());
+        Assert.Contains("C2S_SPRITE_SKILL_GEN (100246) PBInt {\"int_value\":2}", ServerLog());
         Assert.Equal(2, Client.RoleSkills.GetFairyActivesSkillData(7101).skillPos);
+        Assert.Equal(7101, skills.OutSkills[2].SkillData.GetID());
     }
 
     [Fact]

@@ -92,7 +92,7 @@ public class CrystalTests : GameSession
         RunUntil(delegate() { return hardening.goldCost.text == "3000"; });
         Assert.True(hardening.m_processSprite[1].activeSelf);
         Assert.False(hardening.m_processSprite[2].activeSelf);
-        Advance(1.2f);
+        Advance(0.5f);
         Assert.Equal(1, Count(ServerLog(), "C2S_ENCHANT_REFINE_BATCH ("));
 
         RunUntil(delegate() { return Count(ServerLog(), "C2S_ENCHANT_REFINE_BATCH (") == 10; });
