@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         private static string m_rootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
         private static Dictionary<string, Object> m_loaded = new Dictionary<string, Object>();
+        private static Dictionary<string, Object> m_prefabs = new Dictionary<string, Object>();
 
         /// <summary>The folder that stands for the game's Resources; the host or a test sets it.</summary>
         public static string RootPath
@@ -21,10 +22,23 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
+        /// <summary>
+        /// Puts an object that the host or a test built in place of a prefab file under a path, as the
+        /// engine would load it from the prefab (no prefab files are shipped).
+        /// </summary>
+        public static void AddPrefab(string path, Object prefab)
+        {
+            m_prefabs[path] = prefab;
+        }
+
+        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
         public static Object Load(string path)
         {
             Object asset;
+            if (m_prefabs.TryGetValue(path, out asset) && asset != null)
+            {
+                return asset;
+            }
             if (m_loaded.TryGetValue(path, out asset) && asset != null)
             {
                 return asset;
