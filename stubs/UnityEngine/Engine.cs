@@ -97,6 +97,20 @@ namespace UnityEngine
             s_objects.Add(go);
         }
 
+        /// <summary>Takes an object and its children out of the scene, as an asset: they are no longer found or updated.</summary>
+        internal static void MakeAsset(GameObject go)
+        {
+            foreach (Transform child in go.transform.Children())
+            {
+                MakeAsset(child.gameObject);
+            }
+            foreach (Component c in go.m_components)
+            {
+                s_behaviours.Remove(c as Behaviour);
+            }
+            s_objects.Remove(go);
+        }
+
         internal static GameObject[] Objects()
         {
             return s_objects.ToArray();

@@ -26,8 +26,9 @@ namespace UnityEngine
         /// Puts an object that the host or a test built in place of a prefab file under a path, as the
         /// engine would load it from the prefab (no prefab files are shipped).
         /// </summary>
-        public static void AddPrefab(string path, Object prefab)
+        public static void AddPrefab(string path, GameObject prefab)
         {
+            Engine.MakeAsset(prefab);
             m_prefabs[path] = prefab;
         }
 

@@ -54,6 +54,7 @@ public class GameSession : IDisposable
 
         Application.dataPath = m_DataFolder;
         Resources.RootPath = m_DataFolder;
+        AddMessageBoxPrefabs();
         Application.onLevelLoaded += OnLevelLoaded;
         Singleton<Client>.Instance.TishiCentreDisplay += OnTip;
     }
@@ -134,6 +135,31 @@ public class GameSession : IDisposable
         create.input_data.text = "Brin";
         create.SendMessage("OnCreateRole");
         RunUntil(delegate() { return Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Hall; });
+    }
+
+    /// <summary>
+    /// The message box prefabs, built as their files would hold them.
+    /// </summary>
+    private static void AddMessageBoxPrefabs()
+    {
+        foreach (string path in new string[] { "Prefab/UI/MessageBox", "Prefab/UI/MessageBoxSingle", "Prefab/UI/MessageBoxLarge" })
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController controller = box.AddComponent<UIMessageBoxController>();
+            controller.m_LabelMessage = Widget<UILabel>(box, "Message");
+            controller.m_OkBtn = Widget<UIImageButton>(box, "OK");
+            controller.m_CancelBtn = Widget<UIImageButton>(box, "Cancel");
+            controller.OK_Sprite = Widget<UISprite>(box, "OKSprite");
+            Resources.AddPrefab(path, box);
+        }
+    }
+
+    /// <summary>
+    /// The message box on screen, if any.
+    /// </summary>
+    protected static UIMessageBoxController MessageBoxShown()
+    {
+        return (UIMessageBoxController)UnityEngine.Object.FindObjectOfType(typeof(UIMessageBoxController));
     }
 
     protected GameObject NewObject(string name)
