@@ -369,6 +369,17 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY] = HandleInventory;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_ADD_ITEM] = HandleInventoryAddItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_DEL_ITEM] = HandleInventoryDelItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_EQUIP] = HandleSoulEquip;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_DISPLAY] = HandleSoulDisplay;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CONSTELLATION_STAR_LEVELUP] = HandleStarLevelUp;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_OPEN] = HandlePandoraBoxOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_CHANGE] = HandlePandoraBoxChange;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_ADD_DIAMOND] = HandlePandoraBoxAddDiamond;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_SMELT] = HandlePandoraBoxSmelt;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_NEW_OCCUPATION_TASK_SUBMIT] = HandleOccupationTaskSubmit;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -449,6 +460,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();
 	}

@@ -367,6 +367,17 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_WORLD_COUSUME_RANK_LIST = 200357;
 	public static readonly int S2C_WORLD_WAR_ENTER_PVP = 200358;
 	public static readonly int S2C_WORLD_WAR_PVI_END = 200359;
+	public static readonly int S2C_INVENTORY = 200651;
+	public static readonly int S2C_INVENTORY_ADD_ITEM = 200652;
+	public static readonly int S2C_INVENTORY_DEL_ITEM = 200653;
+	public static readonly int S2C_SOUL_EQUIP = 200654;
+	public static readonly int S2C_SOUL_DISPLAY = 200655;
+	public static readonly int S2C_CONSTELLATION_STAR_LEVELUP = 200656;
+	public static readonly int S2C_PANDORABOX_OPEN = 200657;
+	public static readonly int S2C_PANDORABOX_CHANGE = 200658;
+	public static readonly int S2C_PANDORABOX_ADD_DIAMOND = 200659;
+	public static readonly int S2C_PANDORABOX_SMELT = 200660;
+	public static readonly int S2C_NEW_OCCUPATION_TASK_SUBMIT = 200661;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>
