@@ -7,7 +7,7 @@ using Xunit;
 /// the server's item messages change the bags, and the refused actions send nothing.
 /// </summary>
 [Collection("Game singletons")]
-public class BagTests : HallSession
+public class BagTests : GameSession
 {
     const int HelmSlot = (InventoryFormula.EquipBag << 16) | EquipSlot.HEAD;
 
@@ -52,7 +52,7 @@ public class BagTests : HallSession
     public void TheServerFillsTheBagAndItsItemMessagesFollowTheItemActions()
     {
         List<string> events = new List<string>();
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Client.Inventory.GetMainBag().GetFreeCount() == 0; });
         CItem draught = Client.Inventory.GetMainBag().LookItem(0);
         Assert.Equal(52001, draught.GetID());
@@ -102,7 +102,7 @@ public class BagTests : HallSession
     [Fact]
     public void RefusedItemActionsSendNothing()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Client.Inventory.GetMainBag().GetFreeCount() == 0; });
         CItem relic = Held(102);
         CItem tonic = Held(103);

@@ -79,6 +79,13 @@ public class GameSession : IDisposable
         {
             new GameObject("Loading").AddComponent<LoadingSceneController>();
         }
+        else if (name == "GameHall")
+        {
+            GameObject hall = new GameObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
+        }
     }
 
     private void OnTip(int textId, string text, int color)
@@ -121,7 +128,8 @@ public class GameSession : IDisposable
     }
 
     /// <summary>
-    /// Boots, logs in and creates a role, which the client enters: the session is then in the hall state.
+    /// Boots, logs in and creates a role, which the client enters: the session is then in the hall, whose
+    /// GameHall script runs the client's frame update.
     /// </summary>
     protected void EnterHall()
     {
@@ -134,7 +142,8 @@ public class GameSession : IDisposable
         Engine.Tick(0.02f);
         create.input_data.text = "Brin";
         create.SendMessage("OnCreateRole");
-        RunUntil(delegate() { return Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Hall; });
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        Engine.Tick(0.02f);
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ using Xunit;
 /// the goddess prayer and the occupation challenges, each driven through its screen script.
 /// </summary>
 [Collection("Game singletons")]
-public class GrowthTests : HallSession
+public class GrowthTests : GameSession
 {
     public GrowthTests() : base(string.Join("\n", new string[]
     {
@@ -122,7 +122,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void TheEquippedSoulIsShownAndTamedWithMaterialThenOfferedForDiamonds()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Client.GhostMar.GetEquipGhostItem() != null && Client.VipMgr.Vip.Level == 1; });
         GhostUI ghost = BuildGhostScreen();
 
@@ -162,7 +162,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void PremiumTameNeedsTheVipLevelAndSubScreensNeedAnEquippedSoul()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Client.GhostMar.GetEquipGhostItem() != null && Client.VipMgr.Vip.Level == 1; });
         GhostUI ghost = BuildGhostScreen();
 
@@ -220,7 +220,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void AStarShowsItsLevelAndBonusesAndRisesOnLevelUp()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Client.StarMgr.GetStone() == 120; });
         StarUpgradeUIController upgrade = BuildStarScreen();
 
@@ -247,7 +247,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void AStarThatDidNotRiseGivesATipAndAFullStarIsRefused()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Client.StarMgr.GetStone() == 120; });
         StarUpgradeUIController upgrade = BuildStarScreen();
 
@@ -300,7 +300,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void AShardLaidInTheMagicBoxSmeltsIntoTheResult()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Held(9003) != null; });
         MagicBoxUIController box = BuildMagicBox(NewObject("MagicBoxUI"));
         RunUntil(delegate() { return Client.MagicBoxManager.MagicData.Count == 3; });
@@ -329,7 +329,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void ThePrayerScreenShowsTheGoddessesThePrayedOneAndTheCountdown()
     {
-        EnterHallScene();
+        EnterHall();
         GameObject cellPrefab = NewObject("GoddessCell");
         cellPrefab.SetActive(false);
         GoddessCellController cell = cellPrefab.AddComponent<GoddessCellController>();
@@ -373,7 +373,7 @@ public class GrowthTests : HallSession
     [Fact]
     public void TheChallengeListOpensTheQuestsForTheRoleAndASubmittedOneIsFinished()
     {
-        EnterHallScene();
+        EnterHall();
         GameObject cellPrefab = NewObject("ChallengeCell");
         ChallengeCell cellScript = cellPrefab.AddComponent<ChallengeCell>();
         cellScript.m_label = Label(cellPrefab, "Title");
@@ -447,7 +447,7 @@ public class GrowthTests : HallSession
 /// smelt waits for the player's confirmation.
 /// </summary>
 [Collection("Game singletons")]
-public class MagicBoxLimitTests : HallSession
+public class MagicBoxLimitTests : GameSession
 {
     public MagicBoxLimitTests() : base(
         "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[" + GrowthTests.Item(9003, 2, 52007, 4, "") + "]}\n" +
@@ -458,7 +458,7 @@ public class MagicBoxLimitTests : HallSession
     [Fact]
     public void AFullBoxTakesNothingMoreAndARichSmeltWaitsForConfirmation()
     {
-        EnterHallScene();
+        EnterHall();
         CItem shard;
         RunUntil(delegate() { Client.ItemCollector.FindItem(9003, out shard); return shard != null; });
         Client.ItemCollector.FindItem(9003, out shard);
