@@ -374,6 +374,17 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY] = HandleInventory;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_ADD_ITEM] = HandleInventoryAddItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_DEL_ITEM] = HandleInventoryDelItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_EQUIP] = HandleSoulEquip;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_DISPLAY] = HandleSoulDisplay;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CONSTELLATION_STAR_LEVELUP] = HandleStarLevelUp;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_OPEN] = HandlePandoraBoxOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_CHANGE] = HandlePandoraBoxChange;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_ADD_DIAMOND] = HandlePandoraBoxAddDiamond;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_SMELT] = HandlePandoraBoxSmelt;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_NEW_OCCUPATION_TASK_SUBMIT] = HandleOccupationTaskSubmit;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -458,6 +469,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
 			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
 			Client.RoleSkills.InitFiarySkill();
+			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();
 	}
