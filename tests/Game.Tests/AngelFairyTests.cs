@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -11,11 +10,18 @@ using Xunit;
 [Collection("Game singletons")]
 public class AngelFairyTests : GameSession
 {
+    const int AngelSlot = InventoryFormula.AngelBag << 16;
+
     public AngelFairyTests() : base(
         "C2S_ENTER:PBLong S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,0,0,0],\"powers\":[30001,30002]}\n" +
-        "C2S_ENTER:PBLong S2C_INCREASE_ANGEL_BAG PBInt {\"int_value\":2}\n" +
+        "C2S_ENTER:PBLong S2C_INCREASE_ANGEL_BAG PBInt {\"int_value\":3}\n" +
+        "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[" + Item(501, AngelSlot + 0, 30001, 1) + "," + Item(502, AngelSlot + 1, 30002, 1) + "," +
+            Item(801, 0, 32001, 3) + "," + Item(802, 1, 32002, 1) + "," + Item(803, 2, 5001, 5) + "]}\n" +
         "C2S_POWER_GENERATE:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30001,30002,30001],\"seq\":[2]}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30002,30001],\"seq\":[0],\"op\":1}\n" +
+        "C2S_POWER_COLLECT:PBInt S2C_INVENTORY_ADD_ITEM S2CInventoryAddItem " + Item(503, AngelSlot + 2, 30001, 1) + "\n" +
+        "C2S_POWER_SELL_IN_BAG:PBInt S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":502,\"hide_msg\":false,\"destroy\":true}\n" +
+        "C2S_SOLD_ITEM:C2SItemSlot S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":\"$request.item_id\",\"hide_msg\":false,\"destroy\":true}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
         "C2S_ENTER:PBLong S2C_DAILY_COUNT_RESET S2CDailyCount {\"daily_count\":[{\"id\":1,\"count\":0}]}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":150}]}\n" +
@@ -34,7 +40,7 @@ public class AngelFairyTests : GameSession
         "C2S_UNFREEZE_SYSCD S2C_SYSTEM_CD PBString {\"str_value\":\"0,0,0;0,0,0\"}\n" +
         "C2S_SPRITE_SKILL_GEN:PBInt S2C_GEN_SPRITE_SKILL Skill {\"skill_id\":7101,\"level\":1,\"pos\":\"$request.int_value\"}\n" +
         "C2S_SPRITE_TOTEM_MERGE S2C_TOTEM_MERGE S2CSpriteTotemEmble {\"itemId\":32003,\"num\":1}\n" +
-        "C2S_POWER_SELL:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,0,0,0],\"powers\":[30001],\"seq\":[1],\"op\":2}\n" +
+        "C2S_POWER_SELL:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,0,0,0],\"powers\":[30001],\"seq\":[\"$request.int_value\"],\"op\":2}\n" +
         "C2S_POWER_ENABLE_NPC S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,1,1],\"powers\":[30001,30002]}\n" +
         "C2S_POWER_ENABLE_NPC S2C_DAILY_COUNT PBDailyCount {\"id\":1,\"count\":1}\n")
     {
@@ -67,6 +73,8 @@ public class AngelFairyTests : GameSession
         Assert.Contains("C2S_POWER_COLLECT (100130) PBInt {\"int_value\":0}", ServerLog());
         Assert.False(angel.ShenLiBtn[2].gameObject.activeSelf);
         Assert.Equal(1, angel.PanelMove.transform.childCount);
+        RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(2) != null; });
+        Assert.Equal(30001, Client.Inventory.GetAngleBag().LookItem(2).GetID());
         Assert.Empty(m_Tips);
     }
 
@@ -76,16 +84,16 @@ public class AngelFairyTests : GameSession
         EnterHallScene();
         OpenScene("Angel", EClientState.E_CS_Angel);
         AngelMainUI angel = BuildAngelScreen();
-        PutInBag(InventoryFormula.AngelBag, 0, 30003, 1, 501);
-        PutInBag(InventoryFormula.AngelBag, 1, 30003, 1, 502);
-
         angel.ShenLiBtn[0].SendMessage("OnClick");
-        Assert.Equal(new List<string> { "The angel bag is full." }, m_Tips);
+        RunUntil(delegate() { return Client.Inventory.GetAngleBag().GetFreeCount() == 0 && Label(angel.ShenLiBtn[1]).text == "Ember of Valor"; });
+
         angel.ShenLiBtn[1].SendMessage("OnClick");
+        Assert.Equal(new List<string> { "The angel bag is full." }, m_Tips);
+        angel.ShenLiBtn[0].SendMessage("OnClick");
         RunUntil(delegate() { return !angel.ShenLiBtn[1].gameObject.activeSelf; });
-        Assert.Contains("C2S_POWER_SELL (100140) PBInt {\"int_value\":1}", ServerLog());
+        Assert.Contains("C2S_POWER_SELL (100140) PBInt {\"int_value\":0}", ServerLog());
         Assert.Equal("+120 gold", angel.GetComponentsInChildren<AngelmainShenLiLbL>(true)[0].GetComponent<UILabel>().text);
-        Assert.Equal(0, Count(ServerLog(), "C2S_POWER_COLLECT ("));
+        Assert.Equal(1, Count(ServerLog(), "C2S_POWER_COLLECT ("));
     }
 
     [Fact]
@@ -93,7 +101,6 @@ public class AngelFairyTests : GameSession
     {
         EnterHallScene();
         OpenScene("Angel", EClientState.E_CS_Angel);
-        HandInMessageBox(Prefab("MessageBox"));
         AngelMainUI angel = BuildAngelScreen();
         AngelMainCallupBtn callUp = angel.btnCallUp.GetComponent<AngelMainCallupBtn>();
         Assert.True(angel.btnCallUp.activeSelf);
@@ -121,20 +128,20 @@ public class AngelFairyTests : GameSession
     {
         EnterHallScene();
         OpenScene("Angel", EClientState.E_CS_Angel);
-        HandInMessageBox(Prefab("MessageBox"));
         AngelMergeUI merge = BuildMergeScreen();
         Assert.Equal("[ff0000]40[-]", merge.m_Expend.text);
-        Assert.Equal("[808080]Ember of Valor[-]", merge.m_ItemCells[0].m_NameLabel.text);
         Assert.Equal(30003, merge.m_ItemCells[2].GetItem().GetID());
-
-        merge.SendMessage("OnMergeGod");
-        Assert.Equal(new List<string> { "Put both powers in to merge them." }, m_Tips);
-        PutInBag(InventoryFormula.AngelBag, 0, 30001, 1, 501);
-        PutInBag(InventoryFormula.AngelBag, 1, 30002, 1, 502);
-        merge.m_CellParent.GetComponentsInChildren<AngelMergeCellUI>(true)[0].OnClick();
         merge.SendMessage("OnMergeGod");
         RunUntil(delegate() { return ServerLog().Contains("-> S2C_GOD_POWER_CRAFT"); });
         Assert.Contains("C2S_GODPOWER_CRAFT (100359) C2SGodPowerCraft {\"id\":30003,\"item_id1\":501,\"item_id2\":502}", ServerLog());
+
+        ItemOperator.UseOrder(Client.Inventory.GetAngleBag().LookItem(1), (int)ItemOperCode.E_IOC_PowerSell);
+        RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(1) == null; });
+        merge.m_CellParent.GetComponentsInChildren<AngelMergeCellUI>(true)[0].OnClick();
+        Assert.Equal("[808080]Dim Mote[-]", merge.m_ItemCells[1].m_NameLabel.text);
+        merge.SendMessage("OnMergeGod");
+        Assert.Equal(new List<string> { "Put both powers in to merge them." }, m_Tips);
+        Assert.Equal(1, Count(ServerLog(), "C2S_GODPOWER_CRAFT ("));
 
         AngelChipControl chips = BuildChipScreen();
         AngelChipCashItem[] rows = chips.Grid.GetComponentsInChildren<AngelChipCashItem>(true);
@@ -178,7 +185,6 @@ public class AngelFairyTests : GameSession
     public void AFairySkillUpgradeNeedsLevelGoldAndHonorAndWaitsOutItsCooldown()
     {
         EnterHallScene();
-        HandInMessageBox(Prefab("MessageBox"));
         FairyPassiveSkillUI skills = BuildSkillPanel(BuildFairyScreen());
         RunUntil(delegate() { return Client.RoleSkills.GetFairyPassiveSkillData(7004).skill_level == 1; });
 
@@ -214,7 +220,6 @@ public class AngelFairyTests : GameSession
     public void RollingAnActiveSlotCostsTenCoinAndFillsTheChosenSlot()
     {
         EnterHallScene();
-        HandInMessageBox(Prefab("MessageBox"));
         FairyPassiveSkillUI skills = BuildSkillPanel(BuildFairyScreen());
         skills.OutSkills[2].SendMessage("OnClick");
         Assert.True(skills.callup_btn.gameObject.activeSelf);
@@ -232,9 +237,8 @@ public class AngelFairyTests : GameSession
     public void FourTotemsFromTheBagMergeAfterAConfirmation()
     {
         EnterHallScene();
-        HandInMessageBox(Prefab("MessageBox"));
-        CItem shards = PutInBag(InventoryFormula.MainBag, 0, 32001, 3, 801);
-        CItem sliver = PutInBag(InventoryFormula.MainBag, 1, 32002, 1, 802);
+        CItem shards = Client.Inventory.GetMainBag().LookItem(0);
+        CItem sliver = Client.Inventory.GetMainBag().LookItem(1);
         FairyTotemMergeController merge = BuildTotemMerge();
 
         for (int i = 0; i < 3; i++)
@@ -259,9 +263,8 @@ public class AngelFairyTests : GameSession
     public void TheTotemSlotsTakeOnlyTotemsTheBagHolds()
     {
         EnterHallScene();
-        CItem shards = PutInBag(InventoryFormula.MainBag, 0, 32001, 3, 801);
-        PutInBag(InventoryFormula.MainBag, 1, 32002, 1, 802);
-        CItem draught = PutInBag(InventoryFormula.MainBag, 2, 5001, 5, 803);
+        CItem shards = Client.Inventory.GetMainBag().LookItem(0);
+        CItem draught = Client.Inventory.GetMainBag().LookItem(2);
         FairyTotemMergeController merge = BuildTotemMerge();
 
         for (int i = 0; i < 4; i++)
@@ -275,25 +278,19 @@ public class AngelFairyTests : GameSession
         RunUntil(delegate() { return merge.items[3].GetItem() != null; });
         Assert.Equal(32002, merge.items[3].GetItem().GetID());
         merge.SendMessage("OnPutSpriteIn");
-        Client.DoItemDeleted(draught, 2);
-        Assert.NotNull(merge.items[0].GetItem());
-        Client.DoItemDeleted(shards, 0);
-        Assert.Null(merge.items[0].GetItem());
-        Assert.NotNull(merge.items[3].GetItem());
         Assert.Equal("The totem slots are full.", m_Tips[1]);
+        ItemOperator.UseOrder(draught, (int)ItemOperCode.E_IOC_Sale);
+        RunUntil(delegate() { return Client.Inventory.GetMainBag().LookItem(2) == null; });
+        Assert.NotNull(merge.items[0].GetItem());
+        ItemOperator.UseOrder(shards, (int)ItemOperCode.E_IOC_Sale);
+        RunUntil(delegate() { return merge.items[0].GetItem() == null; });
+        Assert.Null(merge.items[2].GetItem());
+        Assert.Equal(802, merge.items[3].GetItem().m_lItemID);
     }
 
-    /// <summary>
-    /// An item the server has put in a bag (the bag handlers are another job's).
-    /// </summary>
-    private static CItem PutInBag(int bag, int slot, int id, int count, long itemId)
+    private static string Item(long id, int slot, int itemIndex, int count)
     {
-        CItem item = new CItem();
-        item.Init(id, count, 0, string.Empty);
-        item.m_lItemID = itemId;
-        item.m_nSlot = (bag << 16) | slot;
-        Client.Inventory.GetContainerEx(bag).SetItem(slot, item);
-        return item;
+        return "{\"item_id\":" + id + ",\"item_slot\":" + slot + ",\"item_data\":{\"item_id\":" + itemIndex + ",\"item_num\":" + count + ",\"die_time\":0}}";
     }
 
     private FairyTotemMergeController BuildTotemMerge()
@@ -408,7 +405,7 @@ public class AngelFairyTests : GameSession
     /// An object standing for a prefab: kept under an inactive holder, so it is not live itself and
     /// its clones are.
     /// </summary>
-    internal GameObject Prefab(string name)
+    private GameObject Prefab(string name)
     {
         GameObject holder = NewObject(name + "Prefab");
         holder.SetActive(false);
@@ -418,34 +415,18 @@ public class AngelFairyTests : GameSession
     }
 
     /// <summary>
-    /// The two-button message box prefab the screens load from Resources, built as its prefab holds it.
-    /// </summary>
-    internal static void HandInMessageBox(GameObject prefab)
-    {
-        UIMessageBoxController box = prefab.AddComponent<UIMessageBoxController>();
-        box.m_LabelMessage = Widget<UILabel>(prefab, "Message");
-        box.m_LabelMessage.font = new UIFont();
-        box.m_OkBtn = Widget<UIImageButton>(prefab, "OK");
-        box.m_CancelBtn = Widget<UIImageButton>(prefab, "Cancel");
-        FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
-        ((Dictionary<string, UnityEngine.Object>)loaded.GetValue(null))["Prefab/UI/MessageBox"] = prefab;
-    }
-
-    /// <summary>
     /// Presses OK on the open message box and gives its text; null when no box is open.
     /// </summary>
     internal static string ConfirmMessageBox()
     {
-        foreach (UIMessageBoxController box in Resources.FindObjectsOfTypeAll(typeof(UIMessageBoxController)))
+        UIMessageBoxController box = MessageBoxShown();
+        if (box == null)
         {
-            if (box.gameObject.activeInHierarchy)
-            {
-                string text = box.Message;
-                box.SendMessage("OnClickOK");
-                return text;
-            }
+            return null;
         }
-        return null;
+        string text = box.Message;
+        box.SendMessage("OnClickOK");
+        return text;
     }
 
     protected override void OnLevelLoaded(string name)
@@ -466,7 +447,7 @@ public class AngelFairyTests : GameSession
     private void EnterHallScene()
     {
         EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall" && Client.Inventory.GetAngleBag().GetCapability() == 2; });
+        RunUntil(delegate() { return Client.Inventory.GetMainBag().LookItem(2) != null; });
     }
 
     private static UILabel Label(AngelMainShenLiBtn slot)

@@ -14,6 +14,8 @@ public class CrystalTests : GameSession
     public CrystalTests() : base(
         "C2S_ENTER:PBLong S2C_ENCHANT_PIECE PBInt {\"int_value\":30}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
+        "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[{\"item_id\":901,\"item_slot\":" + ((InventoryFormula.EquipBag << 16) | EquipSlot.NECKLACE) +
+            ",\"item_data\":{\"item_id\":34001,\"item_num\":1,\"die_time\":0,\"item_data\":\"sid=33001#slv=3#sexp=120\"}}]}\n" +
         "C2S_ENCHANT_PIECE_CRAFT:PBInt S2C_ENCHANT_PIECE PBInt {\"int_value\":10}\n" +
         "C2S_ENCHANT_POWERINFUSION:PBLong S2C_ENCHANT_POWER_INFUSION PBInt {\"int_value\":1234}\n" +
         "C2S_ENCHANT_REFINE S2C_ENCHANT_REFINE S2CEnchantRefine {\"process\":1,\"isSuc\":1}\n" +
@@ -25,7 +27,6 @@ public class CrystalTests : GameSession
     public void CraftingACrystalSpendsShardsAndIsRefusedWhenTheyAreShort()
     {
         EnterCrystalScene();
-        AngelFairyTests.HandInMessageBox(Prefab("MessageBox"));
         CrystalMergeUI merge = BuildMergeScreen();
         Assert.Equal("[6fff20]20[-]", merge.m_Expend.text);
         Assert.True(merge.mergeBtn.enable);
@@ -51,11 +52,6 @@ public class CrystalTests : GameSession
     public void TheCrystalBonusOnAWornStatIsRoundedUpAndInfusionShowsThePower()
     {
         EnterCrystalScene();
-        CItem necklace = new CItem();
-        necklace.Init(34001, 1, 0, "sid=33001#slv=3#sexp=120");
-        necklace.m_lItemID = 901;
-        necklace.m_nSlot = (InventoryFormula.EquipBag << 16) | EquipSlot.NECKLACE;
-        Client.Inventory.GetEquipBag().SetItem(EquipSlot.NECKLACE, necklace);
         CrystalEquipController equip = BuildEquipScreen();
 
         Assert.Equal("+7%", equip.CrystalLabelNum.text);
@@ -115,7 +111,7 @@ public class CrystalTests : GameSession
     private void EnterCrystalScene()
     {
         EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall" && Client.ClientRole.enchant_piece == 30; });
+        RunUntil(delegate() { return Client.ClientRole.enchant_piece == 30 && Client.Inventory.GetEquipBag().LookItem(EquipSlot.NECKLACE) != null; });
         Singleton<Client>.Instance.AsyncLoadLevel("Crystal", EClientState.E_CS_Crystal);
         RunUntil(delegate() { return Application.loadedLevelName == "Crystal"; });
     }
