@@ -371,6 +371,22 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_ENTER_NOTIFY] = HandleCityEnterNotify;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_QUIT] = HandleCityQuit;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY] = HandleInventory;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_ADD_ITEM] = HandleInventoryAddItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_DEL_ITEM] = HandleInventoryDelItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_EQUIP] = HandleSoulEquip;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_DISPLAY] = HandleSoulDisplay;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CONSTELLATION_STAR_LEVELUP] = HandleStarLevelUp;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_OPEN] = HandlePandoraBoxOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_CHANGE] = HandlePandoraBoxChange;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_ADD_DIAMOND] = HandlePandoraBoxAddDiamond;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_SMELT] = HandlePandoraBoxSmelt;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_NEW_OCCUPATION_TASK_SUBMIT] = HandleOccupationTaskSubmit;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -452,6 +468,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
 			Singleton<Client>.Instance.m_OfflineHangSceneID = resp.data.hang_scene_id;
+			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
+			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.InitFiarySkill();
+			InitBagAndGrowth(resp.data);
 		}
 		Singleton<Client>.Instance.Info.ServerTime.SendGetServerTime();
 		Client.DoEnterResp();
