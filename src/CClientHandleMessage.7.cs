@@ -369,6 +369,12 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_LIST] = HandleQuestList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_STATE] = HandleQuestState;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST] = HandleDailyQuest;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_STATE] = HandleDailyQuestState;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_REFRESH] = HandleDailyQuestRefresh;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ACHI_COMPLETE] = HandleAchiComplete;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

@@ -367,6 +367,12 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_WORLD_COUSUME_RANK_LIST = 200357;
 	public static readonly int S2C_WORLD_WAR_ENTER_PVP = 200358;
 	public static readonly int S2C_WORLD_WAR_PVI_END = 200359;
+	public static readonly int S2C_QUEST_LIST = 200701;
+	public static readonly int S2C_QUEST_STATE = 200702;
+	public static readonly int S2C_DAILY_QUEST = 200703;
+	public static readonly int S2C_DAILY_QUEST_STATE = 200704;
+	public static readonly int S2C_DAILY_QUEST_REFRESH = 200705;
+	public static readonly int S2C_ACHI_COMPLETE = 200706;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>

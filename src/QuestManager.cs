@@ -111,6 +111,70 @@ public class QuestManager
         return quest;
     }
 
+    /// <summary>
+    /// The server's full quest list: each quest goes into the list of its state.
+    /// </summary>
+    public void SetQuests(List<PBQuestState> quests)
+    {
+        m_CannotAcceptQuests.Clear();
+        m_AcceptedQuests.Clear();
+        m_FinishableQuests.Clear();
+        m_FinishedQuests.Clear();
+        foreach (PBQuestState quest in quests)
+        {
+            SetState(quest.quest_id, (QuestState)quest.state);
+        }
+    }
+
+    /// <summary>
+    /// Today's daily quests with their states and star levels.
+    /// </summary>
+    public void SetDailyQuests(List<PBQuestState> quests)
+    {
+        m_DailyQuests.Clear();
+        foreach (PBQuestState quest in quests)
+        {
+            m_DailyQuests.Add(quest.quest_id);
+            SetState(quest.quest_id, (QuestState)quest.state);
+            SetLevel(quest.quest_id, quest.level);
+        }
+    }
+
+    /// <summary>
+    /// Moves the quest into the list of the new state; an acceptable quest is in none.
+    /// </summary>
+    public void SetState(int questId, QuestState state)
+    {
+        m_CannotAcceptQuests.Remove(questId);
+        m_AcceptedQuests.Remove(questId);
+        m_FinishableQuests.Remove(questId);
+        m_FinishedQuests.Remove(questId);
+        switch (state)
+        {
+            case QuestState.QS_CanotAccept:
+                m_CannotAcceptQuests.Add(questId);
+                break;
+            case QuestState.QS_Accepted:
+                m_AcceptedQuests.Add(questId);
+                break;
+            case QuestState.QS_Finishable:
+                m_FinishableQuests.Add(questId);
+                break;
+            case QuestState.QS_Finished:
+                m_FinishedQuests.Add(questId);
+                break;
+        }
+    }
+
+    public void SetLevel(int questId, int level)
+    {
+        Quest quest = GetQuest(questId);
+        if (quest != null)
+        {
+            quest.Level = level;
+        }
+    }
+
     public void AcceptedDailyQuest(int questId)
     {
         SendQuestId(NetOpcodes_C2SEnum.C2S_QUEST_TAKE_DAILY_QUEST, questId);

@@ -98,6 +98,13 @@ namespace net_protocol
     {
         public S2CDailyQuest() {}
 
+        private readonly global::System.Collections.Generic.List<PBQuestState> _quests = new global::System.Collections.Generic.List<PBQuestState>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"quests", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBQuestState> quests
+        {
+            get { return _quests; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
@@ -290,6 +297,41 @@ namespace net_protocol
     {
         public S2CAchievements() {}
 
+        private readonly global::System.Collections.Generic.List<PBAchievement> _achievements = new global::System.Collections.Generic.List<PBAchievement>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"achievements", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBAchievement> achievements
+        {
+            get { return _achievements; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PBAchievement")]
+    public class PBAchievement : global::ProtoBuf.IExtensible
+    {
+        public PBAchievement() {}
+
+        private int _id;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private long _time;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"time", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long time
+        {
+            get { return _time; }
+            set { _time = value; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
@@ -301,6 +343,31 @@ namespace net_protocol
     public class PBQuestState : global::ProtoBuf.IExtensible
     {
         public PBQuestState() {}
+
+        private int _quest_id;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"quest_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int quest_id
+        {
+            get { return _quest_id; }
+            set { _quest_id = value; }
+        }
+
+        private int _state;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int state
+        {
+            get { return _state; }
+            set { _state = value; }
+        }
+
+        private int _level;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(0)]
+        public int level
+        {
+            get { return _level; }
+            set { _level = value; }
+        }
 
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

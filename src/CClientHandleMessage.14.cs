@@ -1,0 +1,106 @@
+using UnityEngine;
+using System.Collections.Generic;
+using net_protocol;
+
+public partial class CClientHandleMessage : ILogicHandleMessage
+{
+	#region Quests
+	/// <summary>
+	/// The role's main quests, each in the list of its state.
+	/// </summary>
+	private void HandleQuestList(CNetRecvMsg msg)
+	{
+		S2CQuests quests = msg.DeSerializeProtocol<S2CQuests>();
+		Client.QuestMgr.SetQuests(quests.quests);
+	}
+
+	private void HandleQuestState(CNetRecvMsg msg)
+	{
+		PBQuestState quest = msg.DeSerializeProtocol<PBQuestState>();
+		QuestState state = (QuestState)quest.state;
+		Client.QuestMgr.SetState(quest.quest_id, state);
+		switch (state)
+		{
+			case QuestState.QS_Acceptable:
+				Client.DoQuestAccpetable(quest.quest_id);
+				break;
+			case QuestState.QS_Accepted:
+				Client.DoQuestAccpeted(quest.quest_id);
+				break;
+			case QuestState.QS_Finishable:
+				Client.DoQuestFinishable(quest.quest_id);
+				break;
+			case QuestState.QS_Finished:
+				Client.DoQuestFinished(quest.quest_id);
+				break;
+		}
+	}
+
+	/// <summary>
+	/// Today's daily quests with their states and star levels.
+	/// </summary>
+	private void HandleDailyQuest(CNetRecvMsg msg)
+	{
+		S2CDailyQuest daily = msg.DeSerializeProtocol<S2CDailyQuest>();
+		Client.QuestMgr.SetDailyQuests(daily.quests);
+		Client.DoGetDailyQuest();
+	}
+
+	/// <summary>
+	/// A daily quest taken, abandoned (acceptable again), done or handed in.
+	/// </summary>
+	private void HandleDailyQuestState(CNetRecvMsg msg)
+	{
+		PBQuestState quest = msg.DeSerializeProtocol<PBQuestState>();
+		QuestState state = (QuestState)quest.state;
+		Client.QuestMgr.SetState(quest.quest_id, state);
+		switch (state)
+		{
+			case QuestState.QS_Acceptable:
+				Client.DoDailyQuestAbandon(quest.quest_id);
+				break;
+			case QuestState.QS_Accepted:
+				Client.DoDailyQuestAccepted(quest.quest_id);
+				break;
+			case QuestState.QS_Finishable:
+				Client.DoDailyQuestFinishable(quest.quest_id);
+				break;
+			case QuestState.QS_Finished:
+				Client.DoDailyQuestFinished(quest.quest_id);
+				break;
+		}
+	}
+
+	/// <summary>
+	/// New stars for a daily quest (a refresh or full stars).
+	/// </summary>
+	private void HandleDailyQuestRefresh(CNetRecvMsg msg)
+	{
+		PBQuestState quest = msg.DeSerializeProtocol<PBQuestState>();
+		Client.QuestMgr.SetState(quest.quest_id, (QuestState)quest.state);
+		Client.QuestMgr.SetLevel(quest.quest_id, quest.level);
+		Client.DoDailyQuestRefresh(quest.quest_id, quest.state, quest.level);
+	}
+	#endregion
+
+	/// <summary>
+	/// Achievements completed (the whole list after entering, or one new one): each counts once.
+	/// </summary>
+	private void HandleAchiComplete(CNetRecvMsg msg)
+	{
+		S2CAchievements achis = msg.DeSerializeProtocol<S2CAchievements>();
+		AchiMgr mgr = Client.AchiMgr;
+		if (mgr.TotalCount == 0 && CDataMgr.Achi != null)
+		{
+			mgr.Init();
+		}
+		foreach (PBAchievement achi in achis.achievements)
+		{
+			AchiDataClient data;
+			if (mgr.m_Data.TryGetValue(achi.id, out data) && !data.finished)
+			{
+				Client.DoAchiChanged(mgr.CompleteAchi(achi.id, achi.time));
+			}
+		}
+	}
+}

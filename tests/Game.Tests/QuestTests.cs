@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using net_protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Main and daily quests: the server's quest lists fill QuestManager, the guide leads to the quest's NPC, and the
+/// daily quest rows keep to one active quest and to the VIP rights and coin their paid actions need.
+/// </summary>
+[Collection("Game singletons")]
+public class QuestTests : GameSession
+{
+    private const string Replies =
+        "C2S_ENTER:PBLong S2C_QUEST_LIST S2CQuests {\"quests\":[{\"quest_id\":1001,\"state\":4},{\"quest_id\":1002,\"state\":3},{\"quest_id\":1004,\"state\":0}]}\n" +
+        "C2S_ENTER:PBLong S2C_DAILY_QUEST S2CDailyQuest {\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2},{\"quest_id\":2002,\"state\":1,\"level\":3}]}\n" +
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":1}\n" +
+        "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8}]}\n" +
+        "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
+        "C2S_QUEST_TAKE_DAILY_QUEST:PBInt S2C_DAILY_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2}\n" +
+        "C2S_QUEST_FINISH_DAILY_QUEST_DIRECT:PBInt S2C_DAILY_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
+        "C2S_QUEST_DAILY_QUEST_FULLSTAR:PBInt S2C_DAILY_QUEST_REFRESH PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2,\"level\":5}\n" +
+        "C2S_QUEST_UPDATE_LEVEL:PBInt S2C_DAILY_QUEST_REFRESH PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2,\"level\":4}\n";
+
+    public QuestTests() : base(Replies)
+    {
+    }
+
+    [Fact]
+    public void TheServersQuestListFillsTheListsAndTheGuideWalksToTheQuestsNpc()
+    {
+        EnterInHall();
+        Assert.Equal(new List<int> { 1001 }, Client.QuestMgr.FinishedQuests);
+        Assert.Equal(new List<int> { 1002 }, Client.QuestMgr.FinishableQuests);
+        Assert.Equal(new List<int> { 1004 }, Client.QuestMgr.CannotAcceptQuests);
+        Assert.Equal(new List<int> { 2001, 2002 }, Client.QuestMgr.DailyQuests);
+        NpcDialog dialog = BuildCity();
+        UILabel label;
+        QuestGuide guide = BuildGuide(out label);
+        Assert.Equal("The Elder's Errand", label.text);
+
+        guide.SendMessage("OnClick");
+        Assert.True(dialog.gameObject.activeSelf);
+        Assert.Equal("Captain Ilse", dialog.NameLabel.text);
+
+        dialog.gameObject.SetActive(false);
+        PBInt handIn = new PBInt();
+        handIn.int_value = 1002;
+        Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_QUEST_COMPLETE_QUEST, handIn);
+        RunUntil(delegate() { return label.text == "Beyond the Walls"; });
+        Assert.Equal(new List<int> { 1001, 1002 }, Client.QuestMgr.FinishedQuests);
+        guide.SendMessage("OnClick");
+        Assert.Equal("Harbor Guard Tomas", dialog.NameLabel.text);
+    }
+
+    [Fact]
+    public void TheGuideTakesTheQuestFurthestOnAndOtherwiseShowsTheNextUnlockLevel()
+    {
+        EnterInHall();
+        BuildCity();
+        UILabel label;
+        QuestGuide guide = BuildGuide(out label);
+        QuestManager quests = Client.QuestMgr;
+
+        quests.SetState(1002, QuestState.QS_Acceptable);
+        quests.SetState(1003, QuestState.QS_Accepted);
+        Assert.Equal(QuestState.QS_Acceptable, quests.GetQuest(1002).State);
+        Assert.Equal(1003, quests.GuideQuestId);
+        quests.SetState(1003, QuestState.QS_Acceptable);
+        Assert.Equal(1002, quests.GuideQuestId);
+        Assert.Equal(QuestState.QS_CanotAccept, quests.GetQuest(1003).State);
+
+        quests.SetState(1002, QuestState.QS_Finished);
+        quests.SetState(1003, QuestState.QS_Finished);
+        Assert.Equal(QuestState.QS_CanotAccept, quests.GetQuest(1004).State);
+        Assert.Equal(0, quests.GuideQuestId);
+        guide.SendMessage("OnGuideUpdate");
+        Assert.Equal(string.Empty, label.text);
+        guide.SendMessage("OnClick");
+        Assert.Equal(new List<string> { "Reach level 30 to unlock Ruins of Vel." }, m_Tips);
+    }
+
+    [Fact]
+    public void OnlyOneDailyQuestIsActiveAndPaidActionsNeedTheVipRightAndTheCoin()
+    {
+        EnterInHall();
+        QuestDailyItem wolves = BuildDailyRow("Wolves");
+        QuestDailyItem herbs = BuildDailyRow("Herbs");
+        wolves.InitItem(Client.QuestMgr.GetQuest(2001), false);
+        herbs.InitItem(Client.QuestMgr.GetQuest(2002), false);
+        Assert.True(wolves.m_AcceptBtn.activeSelf);
+
+        wolves.SendMessage("OnAcceptBtnClick");
+        RunUntil(delegate() { return Client.QuestMgr.AcceptedQuests.Contains(2001); });
+        herbs.SendMessage("OnAcceptBtnClick");
+        Assert.Equal(new List<string> { "Only one daily quest can be taken at a time." }, m_Tips);
+        Assert.Equal(1, Count(ServerLog(), "C2S_QUEST_TAKE_DAILY_QUEST ("));
+
+        wolves.InitItem(Client.QuestMgr.GetQuest(2001), false);
+        Assert.Equal(2, CountLit(wolves));
+        Assert.True(wolves.m_DiamondBtn.activeSelf);
+        Assert.False(wolves.m_FullBtn.activeSelf);
+        Assert.True(wolves.m_AbandonBtn.activeSelf);
+
+        wolves.SendMessage("OnFullBtnClick");
+        wolves.SendMessage("OnDiamondBtnClick");
+        Assert.Null(wolves.GetComponentInChildren<UIMessageBoxController>());
+
+        wolves.SendMessage("OnRefreshBtnClick");
+        UIMessageBoxController box = wolves.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Spend 5 diamonds to Refresh stars?", box.Message);
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return Client.QuestMgr.GetQuest(2001).Level == 4; });
+        Assert.Equal(4, CountLit(wolves));
+
+        string log = ServerLog();
+        Assert.Contains("C2S_QUEST_UPDATE_LEVEL (100167) PBInt {\"int_value\":2001}", log);
+        Assert.Equal(0, Count(log, "C2S_QUEST_FINISH_DAILY_QUEST_DIRECT ("));
+        Assert.Equal(0, Count(log, "C2S_QUEST_DAILY_QUEST_FULLSTAR ("));
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            GameObject hall = NewObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
+        }
+    }
+
+    private void EnterInHall()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall" && Client.QuestMgr.DailyQuests.Count > 0 && Client.ClientRole.coin > 0; });
+        TestPrefabs.Register("Prefab/UI/MessageBox", TestPrefabs.MessageBox(NewObject("MessageBoxPrefab")));
+        GameObject star = NewObject("QuestStarPrefab");
+        QuestStarDisplay display = star.AddComponent<QuestStarDisplay>();
+        display.m_Star = Widget<UISprite>(star, "Star");
+        display.m_NoStar = Widget<UISprite>(star, "NoStar");
+        TestPrefabs.Register("prefab/UI/QuestStar", star);
+    }
+
+    private static int CountLit(QuestDailyItem row)
+    {
+        int count = 0;
+        foreach (UISprite sprite in row.GetComponentsInChildren<UISprite>(false))
+        {
+            if (sprite.name == "Star")
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    private NpcDialog BuildCity()
+    {
+        GameObject city = NewObject("City");
+        city.SetActive(false);
+        CityControl control = city.AddComponent<CityControl>();
+        GameObject dialogObject = NewObject("NpcDialog");
+        NpcDialog dialog = dialogObject.AddComponent<NpcDialog>();
+        dialog.NameLabel = Widget<UILabel>(dialogObject, "Name");
+        dialog.DialogLabel = Widget<UILabel>(dialogObject, "Dialog");
+        dialogObject.SetActive(false);
+        control.NpcDialog = dialog;
+        city.SetActive(true);
+        Engine.Tick(0.02f);
+        return dialog;
+    }
+
+    private QuestGuide BuildGuide(out UILabel label)
+    {
+        GameObject go = NewObject("QuestGuide");
+        go.SetActive(false);
+        QuestGuide guide = go.AddComponent<QuestGuide>();
+        Widget<UITexture>(go, "Portrait").material = new Material((Shader)null);
+        label = Widget<UILabel>(go, "Name");
+        go.SetActive(true);
+        return guide;
+    }
+
+    private QuestDailyItem BuildDailyRow(string name)
+    {
+        GameObject go = NewObject(name);
+        go.SetActive(false);
+        go.AddComponent<LKUITableViewCell>();
+        QuestDailyItem row = go.AddComponent<QuestDailyItem>();
+        row.m_Back = Widget<UISlicedSprite>(go, "Back");
+        row.m_BackGround = Widget<UISlicedSprite>(go, "BackGround");
+        row.m_BigSprite = "quest_big";
+        row.m_ActiveSprite = "quest_small";
+        row.m_TodayCount = Widget<UILabel>(go, "TodayCount");
+        row.m_QuestName = Widget<UILabel>(go, "QuestName");
+        row.m_Award = Widget<UILabel>(go, "Award");
+        row.m_AwardTitle = Widget<UILabel>(go, "AwardTitle");
+        row.m_QuestDesc = Widget<UILabel>(go, "QuestDesc");
+        row.m_Button = Widget<UILabel>(go, "Button");
+        row.m_DiamondBtn = Widget<UISprite>(go, "DiamondBtn").gameObject;
+        row.m_AbandonBtn = Widget<UISprite>(go, "AbandonBtn").gameObject;
+        row.m_AcceptBtn = Widget<UISprite>(go, "AcceptBtn").gameObject;
+        row.m_RefreshBtn = Widget<UISprite>(go, "RefreshBtn").gameObject;
+        row.m_FullBtn = Widget<UISprite>(go, "FullBtn").gameObject;
+        row.m_Line = Widget<UISprite>(go, "Line");
+        go.SetActive(true);
+        return row;
+    }
+}
+
+/// <summary>
+/// Prefabs the screens load by path, built here as the prefab files hold them and handed to the engine's resource
+/// cache under that path.
+/// </summary>
+internal static class TestPrefabs
+{
+    public static void Register(string path, GameObject prefab)
+    {
+        FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
+        ((Dictionary<string, UnityEngine.Object>)loaded.GetValue(null))[path] = prefab;
+    }
+
+    public static GameObject MessageBox(GameObject go)
+    {
+        UIMessageBoxController box = go.AddComponent<UIMessageBoxController>();
+        GameObject label = new GameObject("Message");
+        label.transform.parent = go.transform;
+        box.m_LabelMessage = label.AddComponent<UILabel>();
+        box.m_LabelMessage.font = new UIFont();
+        GameObject ok = new GameObject("OK");
+        ok.transform.parent = go.transform;
+        box.m_OkBtn = ok.AddComponent<UIImageButton>();
+        GameObject tick = new GameObject("Tick");
+        tick.transform.parent = go.transform;
+        box.OK_Sprite = tick.AddComponent<UISprite>();
+        return go;
+    }
+}
