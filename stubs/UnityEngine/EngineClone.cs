@@ -92,13 +92,26 @@ namespace UnityEngine
                     {
                         continue;
                     }
-                    if (t.Assembly != engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false))
+                    if (t.Assembly != engine && ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || !Serialized(f.FieldType)))
                     {
                         continue;
                     }
                     f.SetValue(to, MapValue(f.GetValue(from), map));
                 }
             }
+        }
+
+        /// <summary>
+        /// The serializer leaves out collections other than arrays and List&lt;T&gt; (ArrayList, dictionaries, sets):
+        /// a script's copy keeps what its own field initializers give.
+        /// </summary>
+        private static bool Serialized(Type type)
+        {
+            if (type.IsArray || type == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(type))
+            {
+                return true;
+            }
+            return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
         }
 
         private static object MapValue(object value, Dictionary<Object, Object> map)

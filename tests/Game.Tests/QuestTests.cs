@@ -17,7 +17,9 @@ public class QuestTests : GameSession
         "C2S_ENTER:PBLong S2C_DAILY_QUEST S2CDailyQuest {\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2},{\"quest_id\":2002,\"state\":1,\"level\":3}]}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":1}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8}]}\n" +
+        "C2S_ENTER:PBLong S2C_ACHI_COMPLETE S2CAchievements {\"achievements\":[{\"id\":1,\"time\":1700000000},{\"id\":3,\"time\":1700000100}]}\n" +
         "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
+        "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_ACHI_COMPLETE S2CAchievements {\"achievements\":[{\"id\":2,\"time\":\"$now\"},{\"id\":1,\"time\":\"$now\"}]}\n" +
         "C2S_QUEST_TAKE_DAILY_QUEST:PBInt S2C_DAILY_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2}\n" +
         "C2S_QUEST_FINISH_DAILY_QUEST_DIRECT:PBInt S2C_DAILY_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
         "C2S_QUEST_DAILY_QUEST_FULLSTAR:PBInt S2C_DAILY_QUEST_REFRESH PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2,\"level\":5}\n" +
@@ -118,6 +120,104 @@ public class QuestTests : GameSession
         Assert.Contains("C2S_QUEST_UPDATE_LEVEL (100167) PBInt {\"int_value\":2001}", log);
         Assert.Equal(0, Count(log, "C2S_QUEST_FINISH_DAILY_QUEST_DIRECT ("));
         Assert.Equal(0, Count(log, "C2S_QUEST_DAILY_QUEST_FULLSTAR ("));
+    }
+
+    [Fact]
+    public void AchievementsCountPointsOnceAndFoldOutOneCategoryAtATime()
+    {
+        EnterInHall();
+        RunUntil(delegate() { return Client.AchiMgr.CompleteCount == 2; });
+        AchiUIController achievements = BuildAchievements();
+        Assert.Equal("40", achievements.label_CurrentAchiPoint.text);
+        Assert.Equal("2/5", achievements.label_CurrentCompletedValue.text);
+        Assert.Equal("40%", achievements.label_CurrentCompletedPercent.text);
+        AchiOneController[] rows = achievements.achi_node_moveable.GetComponentsInChildren<AchiOneController>(false);
+        Assert.Equal(new string[] { "First Steps", "Errand Runner" }, new string[] { rows[0].achi_name.text, rows[1].achi_name.text });
+        Assert.Equal(new string[] { "Finished", "In progress" }, new string[] { rows[0].achi_finished.text, rows[1].achi_finished.text });
+
+        PBInt handIn = new PBInt();
+        handIn.int_value = 1002;
+        Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_QUEST_COMPLETE_QUEST, handIn);
+        RunUntil(delegate() { return achievements.label_CurrentAchiPoint.text == "60"; });
+        Engine.Tick(0.02f);
+        Assert.Equal(3, Client.AchiMgr.CompleteCount);
+        Assert.Equal("3/5", achievements.label_CurrentCompletedValue.text);
+        Assert.Equal("60%", achievements.label_CurrentCompletedPercent.text);
+        rows = achievements.achi_node_moveable.GetComponentsInChildren<AchiOneController>(false);
+        Assert.Equal("Finished", rows[1].achi_finished.text);
+
+        AchiType1Controller first = (AchiType1Controller)achievements.achi_type1[0];
+        AchiType1Controller second = (AchiType1Controller)achievements.achi_type1[1];
+        Assert.Equal(4, ActiveRows(first));
+        Assert.Equal(0, ActiveRows(second));
+        second.SendMessage("OnClick");
+        for (int i = 0; i < 30; i++)
+        {
+            Engine.Tick(0.02f);
+        }
+        Assert.Equal(0, ActiveRows(first));
+        Assert.Equal(2, ActiveRows(second));
+        Assert.True(second.GetType2Opened());
+        Assert.False(first.GetType2Opened());
+    }
+
+    private static int ActiveRows(AchiType1Controller category)
+    {
+        int count = 0;
+        foreach (GameObject row in category.achi_type2)
+        {
+            if (row.activeSelf)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    private AchiUIController BuildAchievements()
+    {
+        GameObject type2 = NewObject("AchiType2Prefab");
+        type2.AddComponent<UIDragObject>();
+        UIRadioLableButton radio = type2.AddComponent<UIRadioLableButton>();
+        radio.label = Widget<UILabel>(type2, "Label");
+        Widget<UISprite>(type2, "Back").transform.localScale = new Vector3(1f, 30f, 1f);
+
+        GameObject type1 = NewObject("AchiType1Prefab");
+        type1.AddComponent<UIDragObject>();
+        AchiType1Controller category = type1.AddComponent<AchiType1Controller>();
+        Widget<UILabel>(type1, "Label");
+        category.bg = Widget<UISprite>(type1, "Back");
+        category.bg.transform.localScale = new Vector3(1f, 40f, 1f);
+        category.type_collect = Widget<UIWidget>(type1, "Rows").gameObject;
+        category.type2_prefeb = type2;
+        category.type2_start_postion = -40f;
+        category.type2_space = -40f;
+
+        GameObject node = NewObject("AchiNodePrefab");
+        node.AddComponent<UIDragObject>();
+        AchiOneController one = node.AddComponent<AchiOneController>();
+        one.achi_icon = Widget<UISprite>(node, "Icon");
+        one.achi_name = Widget<UILabel>(node, "Name");
+        one.achi_desc = Widget<UILabel>(node, "Desc");
+        one.achi_finished = Widget<UILabel>(node, "Finished");
+        one.achi_point = Widget<UILabel>(node, "Point");
+        one.achi_point_bg = Widget<UISprite>(node, "PointBack");
+
+        GameObject screen = NewObject("Achievement");
+        screen.SetActive(false);
+        AchiUIController ui = screen.AddComponent<AchiUIController>();
+        ui.achi_type1_prefeb = type1;
+        ui.achi_node = node;
+        ui.panel = screen.AddComponent<UIPanel>();
+        ui.left_box_moveable = Widget<UIWidget>(screen, "Left").transform;
+        ui.achi_node_moveable = Widget<UIWidget>(screen, "Right").transform;
+        ui.label_CurrentAchiPoint = Widget<UILabel>(screen, "Point");
+        ui.label_CurrentCompletedValue = Widget<UILabel>(screen, "Completed");
+        ui.label_CurrentCompletedPercent = Widget<UILabel>(screen, "Percent");
+        ui.slider_AchiPointPercent = Widget<UISlider>(screen, "Slider");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return ui;
     }
 
     protected override void OnLevelLoaded(string name)
