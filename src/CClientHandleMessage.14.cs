@@ -103,4 +103,46 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			}
 		}
 	}
+
+	#region Tarot cards
+	/// <summary>
+	/// The 16 cards of the board with the refresh and sell prices.
+	/// </summary>
+	private void HandleTLShow(CNetRecvMsg msg)
+	{
+		Client.DoTLShow(msg.DeSerializeProtocol<S2CTLCardList>());
+	}
+
+	private void HandleTLOpen(CNetRecvMsg msg)
+	{
+		Client.DoTLOpen(msg.DeSerializeProtocol<S2CTLCard>());
+	}
+
+	/// <summary>
+	/// The board turned face down again: the refreshes used today out of the limit.
+	/// </summary>
+	private void HandleTLRefresh(CNetRecvMsg msg)
+	{
+		S2CTLCardList board = msg.DeSerializeProtocol<S2CTLCardList>();
+		Client.DoTLReSet(board.refreshCount, board.refreshLtd);
+	}
+
+	private void HandleTLSell(CNetRecvMsg msg)
+	{
+		Client.DoTLSell();
+	}
+
+	private void HandleTLAwardShow(CNetRecvMsg msg)
+	{
+		Client.DoTLAwardShow(msg.DeSerializeProtocol<S2CTLAwardList>());
+	}
+
+	/// <summary>
+	/// A set award claimed: the board after the set cards were handed in.
+	/// </summary>
+	private void HandleTLAwardGet(CNetRecvMsg msg)
+	{
+		Client.DoTLAwardGet(msg.DeSerializeProtocol<S2CTLCardList>());
+	}
+	#endregion
 }

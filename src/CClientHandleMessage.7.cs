@@ -375,6 +375,12 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_STATE] = HandleDailyQuestState;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_REFRESH] = HandleDailyQuestRefresh;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ACHI_COMPLETE] = HandleAchiComplete;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SHOW] = HandleTLShow;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_OPEN] = HandleTLOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_REFRESH] = HandleTLRefresh;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SELL] = HandleTLSell;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_SHOW] = HandleTLAwardShow;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_GET] = HandleTLAwardGet;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

@@ -373,6 +373,12 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_DAILY_QUEST_STATE = 200704;
 	public static readonly int S2C_DAILY_QUEST_REFRESH = 200705;
 	public static readonly int S2C_ACHI_COMPLETE = 200706;
+	public static readonly int S2C_TL_SHOW = 200707;
+	public static readonly int S2C_TL_OPEN = 200708;
+	public static readonly int S2C_TL_REFRESH = 200709;
+	public static readonly int S2C_TL_SELL = 200710;
+	public static readonly int S2C_TLAWARD_SHOW = 200711;
+	public static readonly int S2C_TLAWARD_GET = 200712;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>
