@@ -145,4 +145,28 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		Client.DoTLAwardGet(msg.DeSerializeProtocol<S2CTLCardList>());
 	}
 	#endregion
+
+	#region Slot machine
+	/// <summary>
+	/// The paid start and the three multiplier prices (type 1 blue or red diamonds, type 5 red only).
+	/// </summary>
+	private void HandleSlotMachinePrice(CNetRecvMsg msg)
+	{
+		Client.DoGetSlotMachinePrice(msg.DeSerializeProtocol<S2CSlotMachinePrice>());
+	}
+
+	private void HandleSlotAwardList(CNetRecvMsg msg)
+	{
+		Client.DoTigerLog(msg.DeSerializeProtocol<S2CSlotAwardList>().awards);
+	}
+
+	/// <summary>
+	/// One round of VIP auto-play: its award and whether the server lets the next round start.
+	/// </summary>
+	private void HandleSlotSingleOper(CNetRecvMsg msg)
+	{
+		S2CSlotSingleOper round = msg.DeSerializeProtocol<S2CSlotSingleOper>();
+		Client.DoVipSingleStart(round.awardType, round.awardCount, round.isContinue);
+	}
+	#endregion
 }

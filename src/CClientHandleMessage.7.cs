@@ -381,6 +381,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SELL] = HandleTLSell;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_SHOW] = HandleTLAwardShow;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_GET] = HandleTLAwardGet;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_MACHINE_PRICE] = HandleSlotMachinePrice;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_AWARD_LIST] = HandleSlotAwardList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_SINGLE_OPER] = HandleSlotSingleOper;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

@@ -379,6 +379,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_TL_SELL = 200710;
 	public static readonly int S2C_TLAWARD_SHOW = 200711;
 	public static readonly int S2C_TLAWARD_GET = 200712;
+	public static readonly int S2C_SLOT_MACHINE_PRICE = 200713;
+	public static readonly int S2C_SLOT_AWARD_LIST = 200714;
+	public static readonly int S2C_SLOT_SINGLE_OPER = 200715;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>

@@ -457,6 +457,61 @@ namespace net_protocol
         }
     }
 
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CSlotAwardList")]
+    public class S2CSlotAwardList : global::ProtoBuf.IExtensible
+    {
+        public S2CSlotAwardList() {}
+
+        private readonly global::System.Collections.Generic.List<S2CSlotAward> _awards = new global::System.Collections.Generic.List<S2CSlotAward>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"awards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<S2CSlotAward> awards
+        {
+            get { return _awards; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CSlotSingleOper")]
+    public class S2CSlotSingleOper : global::ProtoBuf.IExtensible
+    {
+        public S2CSlotSingleOper() {}
+
+        private int _awardType;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"awardType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int awardType
+        {
+            get { return _awardType; }
+            set { _awardType = value; }
+        }
+
+        private long _awardCount;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"awardCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long awardCount
+        {
+            get { return _awardCount; }
+            set { _awardCount = value; }
+        }
+
+        private bool _isContinue;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"isContinue", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public bool isContinue
+        {
+            get { return _isContinue; }
+            set { _isContinue = value; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CTLCard")]
     public class S2CTLCard : global::ProtoBuf.IExtensible
     {

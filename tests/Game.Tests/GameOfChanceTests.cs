@@ -16,7 +16,13 @@ public class GameOfChanceTests : GameSession
         "C2S_TL_SHOW S2C_TL_SHOW S2CTLCardList " + TarotBoard() + "\n" +
         "C2S_TL_OPEN:PBInt S2C_TL_OPEN S2CTLCard {\"group\":0,\"itemId\":50002,\"count\":3,\"bopen\":true,\"isavailable\":false}\n" +
         "C2S_TL_SELL S2C_TL_SELL -\n" +
-        "C2S_TL_REFRESH S2C_TL_REFRESH S2CTLCardList {\"refreshCount\":3,\"refreshLtd\":3}\n";
+        "C2S_TL_REFRESH S2C_TL_REFRESH S2CTLCardList {\"refreshCount\":3,\"refreshLtd\":3}\n" +
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":1}]},\"scene_day_count\":{}}\n" +
+        "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8},{\"subject\":2,\"amount\":20}]}\n" +
+        "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_STATE S2CSlotMachineStatus {\"status\":0}\n" +
+        "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_PRICE S2CSlotMachinePrice {\"start_price\":{\"type\":5,\"value\":12},\"price_list\":[{\"type\":1,\"value\":5},{\"type\":5,\"value\":10},{\"type\":1,\"value\":30}]}\n" +
+        "C2S_SLOTMACHINE_NEW S2C_SLOT_MACHINE_NEW_OPER S2CSlotMachineNewOper {\"slot\":5,\"op\":\"$request.op_code\"}\n" +
+        "C2S_SLOTMACHINE_NEW S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":1,\"count\":0}\n";
 
     public GameOfChanceTests() : base(Replies)
     {
@@ -97,6 +103,59 @@ public class GameOfChanceTests : GameSession
         Assert.Contains("C2S_TL_OPEN (101013) PBInt {\"int_value\":2}", log);
     }
 
+    [Fact]
+    public void TheSlotMachineSpinsItsFreeRoundReelByReelThenAsksThePriceOfItsType()
+    {
+        EnterInHall();
+        TigerMachine tiger = BuildTiger();
+        RunUntil(delegate() { return tiger.Lbl_Input_3.text == "30"; });
+        Assert.Equal("Free spins left: 1", tiger.Times.GetComponentsInChildren<UILabel>(true)[0].text);
+        Assert.Equal(new string[] { "dymond", "dymond_red", "dymond" }, new string[] { tiger.CostSprite_1.spriteName, tiger.CostSprite_2.spriteName, tiger.CostSprite_3.spriteName });
+
+        tiger.StartBtnController.SendMessage("OnClick");
+        RunUntil(delegate() { return tiger.CossBlueDiamondy.activeSelf && !tiger.Times.activeSelf; });
+        for (int reel = 0; reel < 4; reel++)
+        {
+            GroupMoving group = tiger.Groups[reel];
+            RunUntil(delegate() { return tiger.Trigger.enabled && group.RollState == GroupMoving.State.Loop; });
+            tiger.SendMessage("OnStopGroupMove");
+            RunUntil(delegate() { return group.IsStop(); });
+            Assert.Equal("10000", group.mImages[1].GetComponent<TigerSpriteController>().spriteLable.text);
+        }
+        RunUntil(delegate() { return tiger.StartBtnController.IsStartState(); });
+        Assert.False(tiger.Trigger.enabled);
+
+        tiger.StartBtnController.SendMessage("OnClick");
+        Engine.Tick(0.02f);
+        string log = ServerLog();
+        Assert.Equal(1, Count(log, "C2SSlotMachineNew {\"op_code\":10024}"));
+        for (int op = 10025; op <= 10028; op++)
+        {
+            Assert.Equal(1, Count(log, "C2SSlotMachineNew {\"op_code\":" + op + "}"));
+        }
+        Assert.Equal(5, Count(log, "C2S_SLOTMACHINE_NEW ("));
+    }
+
+    [Fact]
+    public void AMultiplierIsPaidWithBlueOrRedDiamondsForType1AndRedOnlyForType5()
+    {
+        EnterInHall();
+        TigerMachine tiger = BuildTiger();
+        RunUntil(delegate() { return tiger.Lbl_Input_3.text == "30"; });
+        Assert.Equal(8, Client.RedDiamond);
+
+        tiger.gameObject.SendMessage("OnMachineButton", (object)tiger.Check[1].transform.localPosition.x);
+        tiger.gameObject.SendMessage("OnMachineButton", (object)tiger.Check[2].transform.localPosition.x);
+        Engine.Tick(0.02f);
+        Assert.Equal(0, Count(ServerLog(), "C2S_SLOTMACHINE_NEW ("));
+        tiger.gameObject.SendMessage("OnMachineButton", (object)tiger.Check[0].transform.localPosition.x);
+        RunUntil(delegate() { return tiger.mAddInputTimes == 2; });
+        Assert.Equal("Stake X 2", tiger.Award.text);
+        Assert.True(tiger.Check[0].okSprite.gameObject.activeSelf);
+        Assert.False(tiger.Check[1].okSprite.gameObject.activeSelf);
+        Assert.Equal(1, Count(ServerLog(), "C2SSlotMachineNew {\"op_code\":10029}"));
+    }
+
     protected override void OnLevelLoaded(string name)
     {
         base.OnLevelLoaded(name);
@@ -112,8 +171,81 @@ public class GameOfChanceTests : GameSession
     private void EnterInHall()
     {
         EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall" && Client.RedDiamond > 0; });
         TestPrefabs.Register("Prefab/UI/MessageBox", TestPrefabs.MessageBox(NewObject("MessageBoxPrefab")));
+    }
+
+    private static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    private static BoultAnimation Animation(GameObject parent, string name)
+    {
+        BoultAnimation animation = Widget<UISprite>(parent, name).gameObject.AddComponent<BoultAnimation>();
+        return animation;
+    }
+
+    private TigerMachine BuildTiger()
+    {
+        GameObject screen = NewObject("Tiger");
+        screen.SetActive(false);
+        TigerMachine tiger = screen.AddComponent<TigerMachine>();
+        tiger.Times = Child(screen, "Times");
+        Widget<UILabel>(tiger.Times, "Label");
+        tiger.Award = Widget<UILabel>(screen, "Award");
+        tiger.Trigger = Child(screen, "Handle").AddComponent<BoxCollider>();
+        tiger.CossBlueDiamondy = Child(screen, "Cost");
+        Widget<UILabel>(tiger.CossBlueDiamondy, "Price");
+        Widget<UISprite>(tiger.CossBlueDiamondy, "Diamond");
+        tiger.mTriangle = Child(screen, "Triangle").AddComponent<SpeedTriangle>();
+        tiger.mTriangle.left = new UISprite[4];
+        tiger.mTriangle.right = new UISprite[4];
+        for (int i = 0; i < 4; i++)
+        {
+            tiger.mTriangle.left[i] = Widget<UISprite>(tiger.mTriangle.gameObject, "Left" + i);
+            tiger.mTriangle.right[i] = Widget<UISprite>(tiger.mTriangle.gameObject, "Right" + i);
+            GroupMoving group = Child(screen, "Reel" + i).AddComponent<GroupMoving>();
+            for (int j = 0; j < 3; j++)
+            {
+                TigerSpriteController cell = Child(group.gameObject, "Cell" + j).AddComponent<TigerSpriteController>();
+                cell.spriteLable = Widget<UILabel>(cell.gameObject, "Count");
+                cell.spriteCell = Widget<UISprite>(cell.gameObject, "Prize");
+                group.mImages[j] = cell.gameObject;
+            }
+            group.ASpeed = 50f;
+            group.DesSpeed = 50f;
+            group.LimitEnd = 100f;
+            tiger.Groups[i] = group;
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            TigerMachineButtonClick check = Child(screen, "Check" + i).AddComponent<TigerMachineButtonClick>();
+            check.transform.localPosition = new Vector3(-100f + 100f * i, -200f, 0f);
+            check.normalSprite = Widget<UISprite>(check.gameObject, "Normal");
+            check.checkSprite = Widget<UISprite>(check.gameObject, "Checked");
+            check.okSprite = Widget<UISprite>(check.gameObject, "OK");
+            check.SpriteAnimation = Animation(check.gameObject, "Flash");
+            check.eventReceiver = screen;
+            tiger.Check[i] = check;
+        }
+        tiger.TigerTips = Child(screen, "Tips").AddComponent<UIPanel>();
+        tiger.StartBtnController = Child(screen, "Start").AddComponent<TigerStartBtnController>();
+        tiger.StartBtnController.NormalSprite = Widget<UISprite>(tiger.StartBtnController.gameObject, "Normal");
+        tiger.StartBtnController.CheckSprite = Widget<UISprite>(tiger.StartBtnController.gameObject, "Checked");
+        tiger.StartBtnController.SpriteAnimation = Animation(tiger.StartBtnController.gameObject, "Flash");
+        tiger.StartBtnController.Target = screen;
+        tiger.StartBtnController.VipBtn = Child(screen, "Vip").AddComponent<UIImageButton>();
+        tiger.Lbl_Input_1 = Widget<UILabel>(screen, "Input1");
+        tiger.Lbl_Input_2 = Widget<UILabel>(screen, "Input2");
+        tiger.Lbl_Input_3 = Widget<UILabel>(screen, "Input3");
+        tiger.CostSprite_1 = Widget<UISprite>(screen, "Cost1");
+        tiger.CostSprite_2 = Widget<UISprite>(screen, "Cost2");
+        tiger.CostSprite_3 = Widget<UISprite>(screen, "Cost3");
+        screen.SetActive(true);
+        return tiger;
     }
 
     private static GameObject Card(TaLuoUIController tarot, int position)
