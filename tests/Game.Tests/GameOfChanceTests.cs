@@ -17,12 +17,16 @@ public class GameOfChanceTests : GameSession
         "C2S_TL_OPEN:PBInt S2C_TL_OPEN S2CTLCard {\"group\":0,\"itemId\":50002,\"count\":3,\"bopen\":true,\"isavailable\":false}\n" +
         "C2S_TL_SELL S2C_TL_SELL -\n" +
         "C2S_TL_REFRESH S2C_TL_REFRESH S2CTLCardList {\"refreshCount\":3,\"refreshLtd\":3}\n" +
-        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":1}]},\"scene_day_count\":{}}\n" +
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":1},{\"type\":2,\"count\":0},{\"type\":3,\"count\":0}]},\"scene_day_count\":{}}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8},{\"subject\":2,\"amount\":20}]}\n" +
         "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_STATE S2CSlotMachineStatus {\"status\":0}\n" +
         "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_PRICE S2CSlotMachinePrice {\"start_price\":{\"type\":5,\"value\":12},\"price_list\":[{\"type\":1,\"value\":5},{\"type\":5,\"value\":10},{\"type\":1,\"value\":30}]}\n" +
         "C2S_SLOTMACHINE_NEW S2C_SLOT_MACHINE_NEW_OPER S2CSlotMachineNewOper {\"slot\":5,\"op\":\"$request.op_code\"}\n" +
-        "C2S_SLOTMACHINE_NEW S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":1,\"count\":0}\n";
+        "C2S_SLOTMACHINE_NEW S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":1,\"count\":0}\n" +
+        "C2S_ROULETTE_SHOW S2C_ROULETTE_SHOW S2CRouletteShow " + RouletteWheel() + "\n" +
+        "C2S_ROULETTE_BUY S2C_ROULETTE_BUY S2CRouletteBuy {\"posStart\":1,\"posEnd\":4,\"direct\":0,\"awardList\":[{\"type\":3,\"param1\":50002,\"param2\":2},{\"type\":7,\"param1\":10,\"param2\":0}]}\n" +
+        "C2S_ROULETTE_BUY S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":2,\"count\":1}\n" +
+        "C2S_ROULETTE_BUY S2C_ROULETTE_SCORE PBInt {\"int_value\":40}\n";
 
     public GameOfChanceTests() : base(Replies)
     {
@@ -39,6 +43,111 @@ public class GameOfChanceTests : GameSession
             cards.Append(",{\"group\":0,\"itemId\":95000,\"count\":0,\"bopen\":false,\"isavailable\":false}");
         }
         return "{\"cards\":[" + cards + "],\"refreshCost\":20,\"refreshCount\":0,\"refreshLtd\":3,\"singleCardPrice\":15}";
+    }
+
+    /// <summary>
+    /// Eight slots from the cursor at slot 1; slot 4 is a lucky slot (type 2); one free spin a day, then 20 diamonds.
+    /// </summary>
+    private static string RouletteWheel()
+    {
+        StringBuilder items = new StringBuilder();
+        for (int pos = 1; pos <= 8; pos++)
+        {
+            items.Append(pos > 1 ? "," : string.Empty);
+            items.Append("{\"pos\":" + pos + ",\"type\":" + (pos == 4 ? 2 : 0) + ",\"itemId\":50002,\"name\":\"Slot " + pos + "\",\"des\":\"\"}");
+        }
+        return "{\"pos\":1,\"freeTime\":1,\"cost\":20,\"maxPayTime\":10,\"score\":30,\"itemList\":[" + items + "]}";
+    }
+
+    [Fact]
+    public void TheRouletteCursorRunsTwoLapsFromTheServersStartToItsPrizeSlowingAtBothEnds()
+    {
+        EnterInHall();
+        GameObject tip = NewObject("TextTipPrefab");
+        Widget<UILabel>(tip, "Text");
+        TestPrefabs.Register("Prefab/UI/TextTip", tip);
+        RouletteController roulette = BuildRoulette();
+        RunUntil(delegate() { return roulette.m_myScore.text == "Points: 30"; });
+        Assert.Equal("Free spins 1/1", roulette.m_freeTips.text);
+        Assert.Equal(new List<int> { 1 }, Lit(roulette));
+
+        roulette.SendMessage("StartRoulette");
+        roulette.SendMessage("StartRoulette");
+        RunUntil(delegate() { return Lit(roulette).Count == 1 && Lit(roulette)[0] == 2; });
+        List<int> path = new List<int> { 2 };
+        List<float> times = new List<float> { Time.time };
+        string result = null;
+        for (int frame = 0; frame < 2000 && result == null; frame++)
+        {
+            Engine.Tick(0.005f);
+            List<int> lit = Lit(roulette);
+            if (lit.Count == 1 && path[path.Count - 1] != lit[0])
+            {
+                path.Add(lit[0]);
+                times.Add(Time.time);
+            }
+            TextTip shown = roulette.m_BeginButton.GetComponentInChildren<TextTip>();
+            if (shown != null)
+            {
+                result = shown.m_Label.text;
+            }
+        }
+
+        List<int> expected = new List<int> { 2, 3, 4, 5, 6, 7, 8 };
+        for (int lap = 0; lap < 2; lap++)
+        {
+            expected.AddRange(new int[] { 1, 2, 3, 4, 5, 6, 7, 8 });
+        }
+        expected.AddRange(new int[] { 1, 2, 3, 4 });
+        Assert.Equal(expected, path);
+        Assert.InRange(times[2] - times[1], 0.249f, 0.261f);
+        Assert.InRange(times[11] - times[10], 0.049f, 0.061f);
+        Assert.InRange(times[26] - times[25], 0.399f, 0.411f);
+        Assert.Equal("You got Healing Draught x2\n Roulette points x10", result);
+        Assert.Equal("A lucky slot!", roulette.m_gridTips.text);
+        Assert.Equal("Points: 40", roulette.m_myScore.text);
+        Assert.Equal("Spin for 20 diamonds (10/10 left today)", roulette.m_freeTips.text);
+        Assert.Equal(1, Count(ServerLog(), "C2S_ROULETTE_BUY ("));
+
+        roulette.SendMessage("StartRoulette");
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_ROULETTE_BUY (") == 2; });
+    }
+
+    private static List<int> Lit(RouletteController roulette)
+    {
+        List<int> lit = new List<int>();
+        foreach (RouletteItemController grid in roulette.m_grids)
+        {
+            if (grid.m_cursor.activeSelf)
+            {
+                lit.Add(grid.m_gridID);
+            }
+        }
+        return lit;
+    }
+
+    private RouletteController BuildRoulette()
+    {
+        GameObject screen = NewObject("Roulette");
+        screen.SetActive(false);
+        RouletteController roulette = screen.AddComponent<RouletteController>();
+        roulette.m_myScore = Widget<UILabel>(screen, "Score");
+        roulette.m_gridTips = Widget<UILabel>(screen, "GridTips");
+        roulette.m_freeTips = Widget<UILabel>(screen, "FreeTips");
+        roulette.m_BeginButton = Child(screen, "Begin");
+        roulette.m_awardLog = Child(screen, "AwardLog");
+        roulette.m_awards = Child(screen, "Awards");
+        roulette.m_grids = new RouletteItemController[8];
+        for (int i = 0; i < 8; i++)
+        {
+            RouletteItemController grid = Child(screen, "Grid" + (i + 1)).AddComponent<RouletteItemController>();
+            grid.m_gridID = i + 1;
+            grid.m_cursor = Child(grid.gameObject, "Cursor");
+            grid.m_logo = Widget<UITexture>(grid.gameObject, "Logo");
+            roulette.m_grids[i] = grid;
+        }
+        screen.SetActive(true);
+        return roulette;
     }
 
     [Fact]
