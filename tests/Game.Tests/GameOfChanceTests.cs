@@ -17,7 +17,7 @@ public class GameOfChanceTests : GameSession
         "C2S_TL_OPEN:PBInt S2C_TL_OPEN S2CTLCard {\"group\":0,\"itemId\":50002,\"count\":3,\"bopen\":true,\"isavailable\":false}\n" +
         "C2S_TL_SELL S2C_TL_SELL -\n" +
         "C2S_TL_REFRESH S2C_TL_REFRESH S2CTLCardList {\"refreshCount\":3,\"refreshLtd\":3}\n" +
-        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":1},{\"type\":2,\"count\":0},{\"type\":3,\"count\":0}]},\"scene_day_count\":{}}\n" +
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":1},{\"type\":2,\"count\":0},{\"type\":3,\"count\":0},{\"type\":6,\"count\":1},{\"type\":7,\"count\":2}]},\"scene_day_count\":{}}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8},{\"subject\":2,\"amount\":20}]}\n" +
         "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_STATE S2CSlotMachineStatus {\"status\":0}\n" +
         "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_PRICE S2CSlotMachinePrice {\"start_price\":{\"type\":5,\"value\":12},\"price_list\":[{\"type\":1,\"value\":5},{\"type\":5,\"value\":10},{\"type\":1,\"value\":30}]}\n" +
@@ -26,7 +26,10 @@ public class GameOfChanceTests : GameSession
         "C2S_ROULETTE_SHOW S2C_ROULETTE_SHOW S2CRouletteShow " + RouletteWheel() + "\n" +
         "C2S_ROULETTE_BUY S2C_ROULETTE_BUY S2CRouletteBuy {\"posStart\":1,\"posEnd\":4,\"direct\":0,\"awardList\":[{\"type\":3,\"param1\":50002,\"param2\":2},{\"type\":7,\"param1\":10,\"param2\":0}]}\n" +
         "C2S_ROULETTE_BUY S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":2,\"count\":1}\n" +
-        "C2S_ROULETTE_BUY S2C_ROULETTE_SCORE PBInt {\"int_value\":40}\n";
+        "C2S_ROULETTE_BUY S2C_ROULETTE_SCORE PBInt {\"int_value\":40}\n" +
+        "C2S_CONVOY_ENTER S2C_CONVOY_ENTER S2CConvoyPlayers {\"player\":{\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":1,\"left_time\":125,\"wrest_count\":1},\"convoy_players\":[{\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":1,\"left_time\":125,\"wrest_count\":1}]}\n" +
+        "C2S_CONVOY_REFRESH S2C_CONVOY_REFRESH S2CConvoyPlayers {\"convoy_players\":[]}\n" +
+        "C2S_CONVOY_DIRECT_COMPLETE S2C_CONVOY_DIRECT_COMPLETE PBConvoyPlayer {\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":2,\"left_time\":0,\"wrest_count\":1}\n";
 
     public GameOfChanceTests() : base(Replies)
     {
@@ -111,6 +114,100 @@ public class GameOfChanceTests : GameSession
 
         roulette.SendMessage("StartRoulette");
         RunUntil(delegate() { return Count(ServerLog(), "C2S_ROULETTE_BUY (") == 2; });
+    }
+
+    [Fact]
+    public void TheConvoyCountdownRunsDownAndRefreshesTheMapWhenItExpires()
+    {
+        EnterInHall();
+        GuardianShipController convoy = BuildConvoy();
+        RunUntil(delegate() { return convoy.m_TimeLabel.text == "Time left: 00:02:05"; });
+        Assert.Equal("Convoys today: 1/3", convoy.m_ConvoyNumLabel.text);
+        Assert.Equal("Robberies today: 2/5", convoy.m_RobOtherNumLabel.text);
+        Assert.Equal("Robbed: 1/2", convoy.m_RobMeNumLabel.text);
+        Assert.True(convoy.m_ClearCDBtn.activeSelf);
+        Assert.False(convoy.m_AwardBtn.enable);
+        PeopleFlagController[] flags = convoy.m_wayParent.GetComponentsInChildren<PeopleFlagController>(false);
+        Assert.Equal(3, flags.Length);
+        Assert.Equal("Ayla", flags[0].NameLabel.text);
+
+        for (int i = 0; i < 60; i++)
+        {
+            Engine.Tick(0.5f);
+        }
+        Assert.Equal("Time left: 00:01:36", convoy.m_TimeLabel.text);
+        Assert.Equal(0, Count(ServerLog(), "C2S_CONVOY_REFRESH ("));
+        for (int i = 0; i < 200 && m_Tips.Count == 0; i++)
+        {
+            Engine.Tick(0.5f);
+        }
+        Assert.Equal(new List<string> { "Your convoy has arrived." }, m_Tips);
+        Assert.Equal("Time left: not escorting", convoy.m_TimeLabel.text);
+        Assert.Equal("Robbed: 0/2", convoy.m_RobMeNumLabel.text);
+        Assert.False(convoy.m_ClearCDBtn.activeSelf);
+        Assert.True(convoy.m_AwardBtn.enable);
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_CONVOY_REFRESH (") == 1; });
+    }
+
+    [Fact]
+    public void ClearingTheConvoyCooldownCostsEachStartedMinuteAndWaitsForTheConfirmation()
+    {
+        EnterInHall();
+        GuardianShipController convoy = BuildConvoy();
+        RunUntil(delegate() { return convoy.m_TimeLabel.text == "Time left: 00:02:05"; });
+
+        convoy.SendMessage("OnClearCD");
+        UIMessageBoxController box = convoy.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Finish the convoy now for 6 diamonds?", box.Message);
+        box.SendMessage("OnClickCancel");
+        for (int i = 0; i < 10; i++)
+        {
+            Engine.Tick(0.5f);
+        }
+        convoy.SendMessage("OnClearCD");
+        box = convoy.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Finish the convoy now for 4 diamonds?", box.Message);
+        Assert.Equal(0, Count(ServerLog(), "C2S_CONVOY_DIRECT_COMPLETE ("));
+
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return m_Tips.Count == 1; });
+        Assert.True(convoy.m_AwardBtn.enable);
+        Assert.False(convoy.m_ClearCDBtn.activeSelf);
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_CONVOY_REFRESH (") == 1; });
+        Assert.Equal(1, Count(ServerLog(), "C2S_CONVOY_DIRECT_COMPLETE ("));
+    }
+
+    private GuardianShipController BuildConvoy()
+    {
+        GameObject point = NewObject("WayPointPrefab");
+        point.AddComponent<UISprite>();
+        GameObject flag = NewObject("WayFlagPrefab");
+        flag.AddComponent<UISprite>();
+        GameObject people = NewObject("PeoplePrefab");
+        PeopleFlagController person = people.AddComponent<PeopleFlagController>();
+        person.NameLabel = Widget<UILabel>(people, "Name");
+        person.LevelLabel = Widget<UILabel>(people, "Level");
+        person.ConvoySprite = Widget<UISprite>(people, "Convoy");
+
+        GameObject screen = NewObject("Convoy");
+        screen.SetActive(false);
+        GuardianShipController convoy = screen.AddComponent<GuardianShipController>();
+        convoy.m_ConvoyPeopleUI = Child(screen, "PeopleUI");
+        convoy.m_ConvoyLogUI = Child(screen, "LogUI");
+        convoy.m_TimeLabel = Widget<UILabel>(screen, "Time");
+        convoy.m_ConvoyNumLabel = Widget<UILabel>(screen, "ConvoyNum");
+        convoy.m_RobMeNumLabel = Widget<UILabel>(screen, "RobMeNum");
+        convoy.m_RobOtherNumLabel = Widget<UILabel>(screen, "RobOtherNum");
+        convoy.m_ClearCDBtn = Child(screen, "ClearCD");
+        convoy.m_AwardBtn = Child(screen, "Award").AddComponent<UIImageButton>();
+        convoy.m_background = Widget<UITexture>(screen, "Background");
+        convoy.m_background.material = new Material((Shader)null);
+        convoy.m_wayPointPrefab = point;
+        convoy.m_wayFlagPrefab = flag;
+        convoy.m_peoplePrefab = people;
+        convoy.m_wayParent = Child(screen, "Map");
+        screen.SetActive(true);
+        return convoy;
     }
 
     private static List<int> Lit(RouletteController roulette)
