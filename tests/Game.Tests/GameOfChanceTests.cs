@@ -19,6 +19,9 @@ public class GameOfChanceTests : GameSession
         "C2S_TL_REFRESH S2C_TL_REFRESH S2CTLCardList {\"refreshCount\":3,\"refreshLtd\":3}\n" +
         "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":1},{\"type\":2,\"count\":0},{\"type\":3,\"count\":0},{\"type\":6,\"count\":1},{\"type\":7,\"count\":2}]},\"scene_day_count\":{}}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8},{\"subject\":2,\"amount\":20}]}\n" +
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":2}\n" +
+        "C2S_SLOT_MACHINE_BATCH_COST S2C_SLOT_MACHINE_BATCH_COST S2CSlotMachineBatchCost {\"blue_diamond\":10,\"red_diamond\":5}\n" +
+        "C2S_SLOT_SINGLE_OPER S2C_SLOT_SINGLE_OPER S2CSlotSingleOper {\"awardType\":0,\"awardCount\":800,\"isContinue\":true}\n" +
         "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_STATE S2CSlotMachineStatus {\"status\":0}\n" +
         "C2S_SLOT_MACHINE_STATUS S2C_SLOT_MACHINE_PRICE S2CSlotMachinePrice {\"start_price\":{\"type\":5,\"value\":12},\"price_list\":[{\"type\":1,\"value\":5},{\"type\":5,\"value\":10},{\"type\":1,\"value\":30}]}\n" +
         "C2S_SLOTMACHINE_NEW S2C_SLOT_MACHINE_NEW_OPER S2CSlotMachineNewOper {\"slot\":5,\"op\":\"$request.op_code\"}\n" +
@@ -360,6 +363,43 @@ public class GameOfChanceTests : GameSession
         Assert.True(tiger.Check[0].okSprite.gameObject.activeSelf);
         Assert.False(tiger.Check[1].okSprite.gameObject.activeSelf);
         Assert.Equal(1, Count(ServerLog(), "C2SSlotMachineNew {\"op_code\":10029}"));
+    }
+
+    [Fact]
+    public void VipAutoPlayRunsTheConfiguredRoundsAtEightfoldAfterTheCostIsConfirmed()
+    {
+        EnterInHall();
+        TigerMachine tiger = BuildTiger();
+        GameObject vipButton = tiger.StartBtnController.VipBtn.gameObject;
+        vipButton.SetActive(false);
+        Widget<UILabel>(vipButton, "Label");
+        TigerVipStart vip = vipButton.AddComponent<TigerVipStart>();
+        vip.Target = tiger;
+        vip.m_Block = Child(tiger.gameObject, "Block").AddComponent<BoxCollider>();
+        vipButton.SetActive(true);
+        Assert.Equal("Auto-play 20 rounds", vipButton.GetComponentsInChildren<UILabel>(true)[0].text);
+
+        vipButton.SendMessage("OnClick");
+        RunUntil(delegate() { return vipButton.GetComponentInChildren<UIMessageBoxController>() != null; });
+        UIMessageBoxController box = vipButton.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Play 20 rounds at x8 for 10 blue diamonds[ff0000]5 red diamonds[-]?", box.Message);
+        box.SendMessage("OnClickOK");
+        Assert.True(vip.m_Block.enabled);
+        string award = null;
+        for (int i = 0; i < 3000 && vip.m_Block.enabled; i++)
+        {
+            Engine.Tick(0.05f);
+            System.Threading.Thread.Sleep(1);
+            if (tiger.Award.text.StartsWith("You got"))
+            {
+                award = tiger.Award.text;
+            }
+        }
+        Assert.False(vip.m_Block.enabled);
+        Assert.Equal(20, Count(ServerLog(), "C2S_SLOT_SINGLE_OPER ("));
+        Assert.Equal("You got100X8=800 gold", award);
+        Assert.Equal("Stake X 0", tiger.Award.text);
+        Assert.True(tiger.StartBtnController.IsStartState());
     }
 
     protected override void OnLevelLoaded(string name)

@@ -116,8 +116,19 @@ public class QuestTests : GameSession
         RunUntil(delegate() { return Client.QuestMgr.GetQuest(2001).Level == 4; });
         Assert.Equal(4, CountLit(wolves));
 
+        CContainer bag = Client.Inventory.GetMainBag();
+        bag.IncreaseCapability(1);
+        CItem biscuit = new CItem();
+        biscuit.Init(50001, 2, 0, string.Empty);
+        bag.SetItem(0, biscuit);
+        wolves.SendMessage("OnRefreshBtnClick");
+        box = wolves.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Use 1 Star Biscuit to refresh the stars?", box.Message);
+        box.SendMessage("OnClickCancel");
+
         string log = ServerLog();
         Assert.Contains("C2S_QUEST_UPDATE_LEVEL (100167) PBInt {\"int_value\":2001}", log);
+        Assert.Equal(1, Count(log, "C2S_QUEST_UPDATE_LEVEL ("));
         Assert.Equal(0, Count(log, "C2S_QUEST_FINISH_DAILY_QUEST_DIRECT ("));
         Assert.Equal(0, Count(log, "C2S_QUEST_DAILY_QUEST_FULLSTAR ("));
     }
