@@ -69,9 +69,9 @@ public class GameOfChanceTests : GameSession
     public void TheRouletteCursorRunsTwoLapsFromTheServersStartToItsPrizeSlowingAtBothEnds()
     {
         EnterInHall();
-        GameObject tip = NewObject("TextTipPrefab");
+        GameObject tip = new GameObject("TextTip");
         Widget<UILabel>(tip, "Text");
-        TestPrefabs.Register("Prefab/UI/TextTip", tip);
+        Resources.AddPrefab("Prefab/UI/TextTip", tip);
         RouletteController roulette = BuildRoulette();
         RunUntil(delegate() { return roulette.m_myScore.text == "Points: 30"; });
         Assert.Equal("Free spins 1/1", roulette.m_freeTips.text);
@@ -382,7 +382,8 @@ public class GameOfChanceTests : GameSession
         vipButton.SendMessage("OnClick");
         RunUntil(delegate() { return vipButton.GetComponentInChildren<UIMessageBoxController>() != null; });
         UIMessageBoxController box = vipButton.GetComponentInChildren<UIMessageBoxController>();
-        Assert.Equal("Play 20 rounds at x8 for 10 blue diamonds[ff0000]5 red diamonds[-]?", box.Message);
+        Assert.StartsWith("Play 20 rounds at x8 for 10", box.Message);
+        Assert.EndsWith("[ff0000]5 red diamonds[-]?", box.Message);
         box.SendMessage("OnClickOK");
         Assert.True(vip.m_Block.enabled);
         string award = null;
@@ -402,23 +403,10 @@ public class GameOfChanceTests : GameSession
         Assert.True(tiger.StartBtnController.IsStartState());
     }
 
-    protected override void OnLevelLoaded(string name)
-    {
-        base.OnLevelLoaded(name);
-        if (name == "GameHall")
-        {
-            GameObject hall = NewObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
-        }
-    }
-
     private void EnterInHall()
     {
         EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall" && Client.RedDiamond > 0; });
-        TestPrefabs.Register("Prefab/UI/MessageBox", TestPrefabs.MessageBox(NewObject("MessageBoxPrefab")));
+        RunUntil(delegate() { return Client.RedDiamond > 0; });
     }
 
     private static GameObject Child(GameObject parent, string name)

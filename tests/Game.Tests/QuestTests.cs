@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using net_protocol;
 using UnityEngine;
 using Xunit;
@@ -231,28 +230,15 @@ public class QuestTests : GameSession
         return ui;
     }
 
-    protected override void OnLevelLoaded(string name)
-    {
-        base.OnLevelLoaded(name);
-        if (name == "GameHall")
-        {
-            GameObject hall = NewObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
-        }
-    }
-
     private void EnterInHall()
     {
         EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall" && Client.QuestMgr.DailyQuests.Count > 0 && Client.ClientRole.coin > 0; });
-        TestPrefabs.Register("Prefab/UI/MessageBox", TestPrefabs.MessageBox(NewObject("MessageBoxPrefab")));
-        GameObject star = NewObject("QuestStarPrefab");
+        RunUntil(delegate() { return Client.QuestMgr.DailyQuests.Count > 0 && Client.ClientRole.coin > 0; });
+        GameObject star = new GameObject("QuestStar");
         QuestStarDisplay display = star.AddComponent<QuestStarDisplay>();
         display.m_Star = Widget<UISprite>(star, "Star");
         display.m_NoStar = Widget<UISprite>(star, "NoStar");
-        TestPrefabs.Register("prefab/UI/QuestStar", star);
+        Resources.AddPrefab("prefab/UI/QuestStar", star);
     }
 
     private static int CountLit(QuestDailyItem row)
@@ -319,34 +305,5 @@ public class QuestTests : GameSession
         row.m_Line = Widget<UISprite>(go, "Line");
         go.SetActive(true);
         return row;
-    }
-}
-
-/// <summary>
-/// Prefabs the screens load by path, built here as the prefab files hold them and handed to the engine's resource
-/// cache under that path.
-/// </summary>
-internal static class TestPrefabs
-{
-    public static void Register(string path, GameObject prefab)
-    {
-        FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
-        ((Dictionary<string, UnityEngine.Object>)loaded.GetValue(null))[path] = prefab;
-    }
-
-    public static GameObject MessageBox(GameObject go)
-    {
-        UIMessageBoxController box = go.AddComponent<UIMessageBoxController>();
-        GameObject label = new GameObject("Message");
-        label.transform.parent = go.transform;
-        box.m_LabelMessage = label.AddComponent<UILabel>();
-        box.m_LabelMessage.font = new UIFont();
-        GameObject ok = new GameObject("OK");
-        ok.transform.parent = go.transform;
-        box.m_OkBtn = ok.AddComponent<UIImageButton>();
-        GameObject tick = new GameObject("Tick");
-        tick.transform.parent = go.transform;
-        box.OK_Sprite = tick.AddComponent<UISprite>();
-        return go;
     }
 }
