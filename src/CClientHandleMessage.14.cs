@@ -1,5 +1,3 @@
-using UnityEngine;
-using System.Collections.Generic;
 using net_protocol;
 
 public partial class CClientHandleMessage : ILogicHandleMessage

@@ -362,7 +362,7 @@ namespace net_protocol
 
         private int _level;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(0)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
         public int level
         {
             get { return _level; }
