@@ -111,7 +111,7 @@ public class GameOfChanceTests : GameSession
         Assert.InRange(times[26] - times[25], 0.399f, 0.411f);
         Assert.Equal("You got Healing Draught x2\n Roulette points x10", result);
         Assert.Equal("A lucky slot!", roulette.m_gridTips.text);
-        Assert.Equal("Points: 40", roulette.m_myScore.text);
+        RunUntil(delegate() { return roulette.m_myScore.text == "Points: 40"; });
         Assert.Equal("Spin for 20 diamonds (10/10 left today)", roulette.m_freeTips.text);
         Assert.Equal(1, Count(ServerLog(), "C2S_ROULETTE_BUY ("));
 
