@@ -442,6 +442,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			return;
 		}
 		Client.RoleList = auth.roles;
+		Singleton<Client>.Instance.Info.ServerTime.SendGetServerTime();
 		Client.DoLoginSuccess();
 		Client.DoRoleListUpdate(true);
 	}
@@ -489,7 +490,6 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}
-		Singleton<Client>.Instance.Info.ServerTime.SendGetServerTime();
 		Client.DoEnterResp();
 	}
 

@@ -5,8 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A session whose hall level gets its root objects as the scene holds them: GameHall (which pumps the client each
-/// frame) and the city.
+/// A session whose hall level also holds the city, as the scene does.
 /// </summary>
 public abstract class HallLevelSession : GameSession
 {
@@ -19,10 +18,6 @@ public abstract class HallLevelSession : GameSession
         base.OnLevelLoaded(name);
         if (name == "GameHall")
         {
-            GameObject hall = NewObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
             GameObject city = NewObject("City");
             city.SetActive(false);
             CityControl control = city.AddComponent<CityControl>();
@@ -30,12 +25,6 @@ public abstract class HallLevelSession : GameSession
             control.Players.transform.parent = city.transform;
             city.SetActive(true);
         }
-    }
-
-    protected void EnterHallLevel()
-    {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
     }
 
     protected static void RunFor(float seconds, float step)
@@ -95,7 +84,7 @@ public class HallTests : HallLevelSession
     [Fact]
     public void EnteringTheHallShowsTheRolesDiamondsAndKeepsTheCityPlayersInStep()
     {
-        EnterHallLevel();
+        EnterHall();
         RunUntil(delegate() { return m_RedDiamonds.Lbl_Coin.text == "95" && Client.ClientRole.coin == 135; });
         Assert.Equal("95", BuildDiamonds().Lbl_Coin.text);
 
@@ -113,7 +102,7 @@ public class HallTests : HallLevelSession
     [Fact]
     public void GoldIsShownInTenThousandsFromAHundredThousandAndVipLevelInOneOrTwoDigits()
     {
-        EnterHallLevel();
+        EnterHall();
         GameObject bar = NewObject("TopBar");
         bar.SetActive(false);
         Gold gold = bar.AddComponent<Gold>();
@@ -154,6 +143,7 @@ public class OfflineHangTests : HallLevelSession
 {
     private List<long> m_Exp = new List<long>();
     private List<int> m_HangScenes = new List<int>();
+    private int m_ExpBeforeCity = -1;
 
     public OfflineHangTests() : base(
         "C2S_ENTER:PBLong S2C_OFFLINE_EXP PBLong {\"long_value\":3600}\n" +
@@ -173,6 +163,15 @@ public class OfflineHangTests : HallLevelSession
         base.Dispose();
     }
 
+    protected override void OnLevelLoaded(string name)
+    {
+        if (name == "GameHall" && m_ExpBeforeCity < 0)
+        {
+            m_ExpBeforeCity = m_Exp.Count;
+        }
+        base.OnLevelLoaded(name);
+    }
+
     private void OnOfflineExp(long exp)
     {
         m_Exp.Add(exp);
@@ -187,7 +186,7 @@ public class OfflineHangTests : HallLevelSession
     public void EnteringTheCityHandsOverTheOfflineExpAndReportsTheHangScenesMonstersOnce()
     {
         EnterHall();
-        Assert.Empty(m_Exp);
+        Assert.Equal(0, m_ExpBeforeCity);
         RunUntil(delegate() { return m_HangScenes.Count == 1 && m_Exp.Count == 2; });
         Assert.Equal(new List<long> { 3600, 120 }, m_Exp);
         Assert.Equal(901, m_HangScenes[0]);

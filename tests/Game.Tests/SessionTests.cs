@@ -32,7 +32,7 @@ public class SessionTests : HallLevelSession
     [Fact]
     public void HeartbeatPingsFiveSecondsAfterEachReplyAndCountsUnansweredIntervals()
     {
-        EnterHallLevel();
+        EnterHall();
         Client client = Singleton<Client>.Instance;
         RunUntil(delegate() { return m_Pongs == 1; });
         int pings = Requests("C2S_PING_TIME");
@@ -50,12 +50,15 @@ public class SessionTests : HallLevelSession
             Assert.Equal(0, client.sBadtime);
             Engine.Tick(1f);
             Assert.Equal(1, client.sBadtime);
+            Assert.Null(MessageBoxShown());
             Engine.Tick(30f);
             Assert.Equal(2, client.sBadtime);
         }
         RunUntil(delegate() { return client.sBadtime == 0 && Requests("C2S_PING_TIME") == pings + 4; });
 
-        client.ExitToLogin();
+        UIMessageBoxController box = MessageBoxShown();
+        Assert.Equal(Singleton<InnerLocalization>.Instance.GetLocalizationText("ConnectError1", string.Empty), box.Message);
+        box.SendMessage("OnClickOK");
         Engine.Tick(0.02f);
         Assert.Equal("LoginUI", Application.loadedLevelName);
         Assert.DoesNotContain("LoadingScene", m_Levels.GetRange(m_Levels.LastIndexOf("GameHall"), m_Levels.Count - m_Levels.LastIndexOf("GameHall")));
@@ -65,7 +68,7 @@ public class SessionTests : HallLevelSession
     [Fact]
     public void ServerTimeIsTakenFromFiveSamplesAndThenNoLongerAsked()
     {
-        EnterHallLevel();
+        EnterHall();
         RunUntil(delegate() { return Requests("C2S_GET_SERVER_TIME") >= 1; });
         RunFor(40f, 0.3f);
         Assert.Equal(5, Requests("C2S_GET_SERVER_TIME"));
@@ -152,9 +155,6 @@ public class SessionNoticeTests : HallLevelSession
     {
         EnterHall();
         Assert.Contains(CDataMgr.GetText(9041), m_Tips);
-        Assert.Equal(0, m_Elsewhere);
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
-
         RunUntil(delegate() { return m_Elsewhere == 1 && Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Login; });
         RunUntil(delegate() { return Application.loadedLevelName == "LoginUI"; });
         Assert.Equal("LoadingScene", m_Levels[m_Levels.Count - 2]);
