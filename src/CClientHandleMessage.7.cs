@@ -449,6 +449,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			Client.ClientRanks = resp.data.rank_list;
+			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
 		}
 		Client.DoEnterResp();
 	}
