@@ -30,10 +30,14 @@ public abstract class HallSession : GameSession
     }
 
     /// <summary>
-    /// Hands a prefab to Resources.Load(path, typeof(GameObject)) as the asset the build would hold.
+    /// Hands a prefab to Resources.Load(path, typeof(GameObject)) as the asset the build would hold; it is
+    /// kept under an inactive holder, out of the running scene.
     /// </summary>
-    protected static void Prefab(string path, GameObject prefab)
+    protected void Prefab(string path, GameObject prefab)
     {
+        GameObject holder = NewObject("Prefabs");
+        holder.SetActive(false);
+        prefab.transform.parent = holder.transform;
         FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
         ((Dictionary<string, UnityEngine.Object>)loaded.GetValue(null))[path] = prefab;
     }
@@ -379,9 +383,8 @@ public class SocialTests : HallSession
         gang.Btns[5].SendMessage("OnClick");
         Box(gang.gameObject).SendMessage("OnClickOK");
         Box(gang.gameObject).SendMessage("OnClickOK");
-        RunUntil(delegate() { return Client.gangManager.CurGang == null; });
+        RunUntil(delegate() { return Client.gangManager.CurGang == null && ServerLog().Contains("C2S_GANG_ENTER"); });
         Assert.Equal(1, Count(ServerLog(), "C2S_GANG_DISBAND"));
-        Assert.Contains("C2S_GANG_ENTER", ServerLog());
         Assert.Contains(CDataMgr.GetText(9018), m_Tips);
     }
 
