@@ -6,7 +6,7 @@ using Xunit;
 /// The help screen, the GM support panel, the new-player guide, and the sound settings.
 /// </summary>
 [Collection("Game singletons")]
-public class GuideSettingsTests : HallSession
+public class GuideSettingsTests : GameSession
 {
     private int m_ShopClicks;
     private int m_QuestClicks;
@@ -32,7 +32,7 @@ public class GuideSettingsTests : HallSession
         radio.NormalSprite = Widget<UISprite>(tab, "Normal");
         radio.CheckSprite = Widget<UISprite>(tab, "Check");
         tab.AddComponent<UIDragObject>();
-        Prefab("Prefab/UI/NewHelp/LeftBtnCell", tab);
+        Resources.AddPrefab("Prefab/UI/NewHelp/LeftBtnCell", tab);
 
         GameObject cell = NewObject("NewCell");
         HelpInfoCellNew info = cell.AddComponent<HelpInfoCellNew>();
@@ -42,13 +42,13 @@ public class GuideSettingsTests : HallSession
         info.DescLabel = Widget<UILabel>(cell, "Desc");
         info.JoinBtn = Widget<UIImageButton>(cell, "Join").gameObject;
         Widget<ItemCellImageData>(cell, "Icon").m_Texture = Widget<UITexture>(cell, "Texture");
-        Prefab("Prefab/UI/NewHelp/NewCell", cell);
+        Resources.AddPrefab("Prefab/UI/NewHelp/NewCell", cell);
 
         GameObject award = NewObject("LabelAndStar");
         HelpLabelAndStars stars = award.AddComponent<HelpLabelAndStars>();
         stars.TextLabel = Widget<UILabel>(award, "Text");
         stars.Stars = new GameObject[] { Widget<UISprite>(award, "Star0").gameObject, Widget<UISprite>(award, "Star1").gameObject, Widget<UISprite>(award, "Star2").gameObject };
-        Prefab("Prefab/UI/NewHelp/LabelAndStar", award);
+        Resources.AddPrefab("Prefab/UI/NewHelp/LabelAndStar", award);
 
         GameObject helpUI = Widget<UISprite>(mainPanel, "HelpUI").gameObject;
         helpUI.SetActive(false);
@@ -79,7 +79,7 @@ public class GuideSettingsTests : HallSession
     [Fact]
     public void HelpEntriesOpenTheirScreenOrSceneWithinTheirGates()
     {
-        EnterGameHall();
+        EnterHall();
         GameObject mainPanel = NewObject("MainUIPanel");
         mainPanel.AddComponent<UIViewController>();
         GameObject shop = Widget<UISprite>(mainPanel, "ShopUI").gameObject;
@@ -124,7 +124,7 @@ public class GuideSettingsTests : HallSession
     [Fact]
     public void SupportPanelHidesWhatThePlatformLacksAndOpensTheGmContacts()
     {
-        EnterGameHall();
+        EnterHall();
         GameObject mainPanel = NewObject("MainUIPanel");
         mainPanel.AddComponent<UIViewController>();
         GameObject contacts = Widget<UISprite>(mainPanel, "GMrelationUI").gameObject;
@@ -186,13 +186,13 @@ public class GuideSettingsTests : HallSession
         hint.m_labelAutoCloseDesc = Widget<UILabel>(box, "AutoClose");
         hint.m_SpIcon = Widget<UISprite>(box, "Icon");
         box.AddComponent<UIFade>();
-        Prefab("Prefab/UI/GuideHintBox", box);
+        Resources.AddPrefab("Prefab/UI/GuideHintBox", box);
     }
 
     [Fact]
     public void GuideWalksThePlayerThroughItsPopUpsAndIsKeptAsDone()
     {
-        EnterGameHall();
+        EnterHall();
         GuideHintBoxPrefab();
         GameObject bar = BuildHallButtons();
         GuideViewController view = BuildGuideView(bar);
@@ -226,7 +226,7 @@ public class GuideSettingsTests : HallSession
     public void DoneGuidesReopenTheirButtonsAndLaterGuidesWaitForTheirLevel()
     {
         PlayerPrefs.SetString("Guide10002", "1");
-        EnterGameHall();
+        EnterHall();
         GameObject bar = BuildHallButtons();
         GuideViewController view = BuildGuideView(bar);
         for (int i = 0; i < 5; i++)
@@ -247,7 +247,7 @@ public class GuideSettingsTests : HallSession
     [Fact]
     public void HintBoxClicksItsLinkButtonsOneEveryFifteenFrames()
     {
-        EnterGameHall();
+        EnterHall();
         GuideHintBoxPrefab();
         BuildHallButtons();
         GameObject parent = NewObject("HintParent");

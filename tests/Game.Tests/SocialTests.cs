@@ -1,74 +1,14 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using net_protocol;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A session that goes on into the hall level, with the prefabs the screens load handed in.
-/// </summary>
-[Collection("Game singletons")]
-public abstract class HallSession : GameSession
-{
-    protected HallSession(string replies) : base(replies)
-    {
-    }
-
-    /// <summary>
-    /// The hall level's root as its scene holds it: the GameHall script pumps the client each frame.
-    /// </summary>
-    protected void EnterGameHall()
-    {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
-        GameObject hall = NewObject("GameHall");
-        hall.AddComponent<ChatWindow>();
-        hall.AddComponent<ScreenEffect>();
-        hall.AddComponent<GameHall>();
-        Engine.Tick(0.02f);
-    }
-
-    /// <summary>
-    /// Hands a prefab to Resources.Load(path, typeof(GameObject)) as the asset the build would hold; it is
-    /// kept under an inactive holder, out of the running scene.
-    /// </summary>
-    protected void Prefab(string path, GameObject prefab)
-    {
-        GameObject holder = NewObject("Prefabs");
-        holder.SetActive(false);
-        prefab.transform.parent = holder.transform;
-        FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
-        ((Dictionary<string, UnityEngine.Object>)loaded.GetValue(null))[path] = prefab;
-    }
-
-    protected void MessageBoxPrefab()
-    {
-        GameObject box = NewObject("MessageBox");
-        UIMessageBoxController controller = box.AddComponent<UIMessageBoxController>();
-        controller.m_LabelMessage = Widget<UILabel>(box, "Message");
-        controller.m_LabelMessage.font = new UIFont();
-        controller.m_OkBtn = Widget<UIImageButton>(box, "Ok");
-        controller.m_CancelBtn = Widget<UIImageButton>(box, "Cancel");
-        Prefab("Prefab/UI/MessageBox", box);
-    }
-
-    /// <summary>
-    /// The one message box open under parent.
-    /// </summary>
-    protected static UIMessageBoxController Box(GameObject parent)
-    {
-        UIMessageBoxController[] boxes = parent.GetComponentsInChildren<UIMessageBoxController>(false);
-        Assert.Single(boxes);
-        return boxes[0];
-    }
-}
-
-/// <summary>
 /// Friends, flowers, the guild and the gang PVE ranking, from a session in the hall.
 /// </summary>
 [Collection("Game singletons")]
-public class SocialTests : HallSession
+public class SocialTests : GameSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong S2C_GANG_GET PBGang {\"gang_id\":501,\"gang_name\":\"Owls\",\"leader_id\":10002,\"gang_level\":2,\"gang_exp\":300,\"intro\":\"Hunt at dusk\"}\n"
@@ -130,7 +70,7 @@ public class SocialTests : HallSession
     [Fact]
     public void FriendListShowsOnlineFriendsFirstThenByLevel()
     {
-        EnterGameHall();
+        EnterHall();
         FrinedsUIController friends = BuildFriendsScreen();
         friends.gameObject.SetActive(true);
         RunUntil(delegate() { return Client.FriendList.Inited; });
@@ -211,7 +151,7 @@ public class SocialTests : HallSession
         rankCell.Lbl_Name = Widget<UILabel>(cell, "Name");
         rankCell.Lbl_Flower = Widget<UILabel>(cell, "Flower");
         rankCell.sprite = Widget<UISprite>(cell, "Back");
-        Prefab("Prefab/UI/Flower/FlowerRankCell", cell);
+        Resources.AddPrefab("Prefab/UI/Flower/FlowerRankCell", cell);
 
         GameObject screen = NewObject("FlowerRank");
         screen.SetActive(false);
@@ -248,7 +188,7 @@ public class SocialTests : HallSession
     [Fact]
     public void FlowerRankShowsTheRankingAndTogglesTheBlockBits()
     {
-        EnterGameHall();
+        EnterHall();
         FlowerRankController rank = BuildFlowerRankScreen();
         rank.gameObject.SetActive(true);
         RunUntil(delegate() { return rank.Lbl_RankNum.text == "612"; });
@@ -280,14 +220,13 @@ public class SocialTests : HallSession
     [Fact]
     public void FlowerGiftIsCheckedAgainstTheFlowersHeldOnConfirm()
     {
-        EnterGameHall();
-        MessageBoxPrefab();
+        EnterHall();
         GameObject cell = NewObject("FlowerCell");
         FlowerCell flowerCell = cell.AddComponent<FlowerCell>();
         flowerCell.m_NumLabel = Widget<UILabel>(cell, "Num");
         flowerCell.m_CostLabel = Widget<UILabel>(cell, "Cost");
         flowerCell.m_ExpLabel = Widget<UILabel>(cell, "Exp");
-        Prefab("Prefab/UI/Flower/FlowerCell", cell);
+        Resources.AddPrefab("Prefab/UI/Flower/FlowerCell", cell);
         Singleton<Client>.Instance.CurFlowerPresentRole = 33;
         Singleton<Client>.Instance.CurFlowerPresentName = "Edda";
 
@@ -310,11 +249,11 @@ public class SocialTests : HallSession
         Assert.Equal(string.Empty, cells[0].m_CostLabel.text);
 
         cells[1].SendMessage("OnClick");
-        Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+0 exp)", Box(screen).Message);
-        Box(screen).SendMessage("OnClickOK");
+        Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+0 exp)", MessageBoxShown().Message);
+        MessageBoxShown().SendMessage("OnClickOK");
         cells[0].SendMessage("OnClick");
-        Assert.Equal("Give Edda 1 flowers for free? (+0 exp)", Box(screen).Message);
-        Box(screen).SendMessage("OnClickOK");
+        Assert.Equal("Give Edda 1 flowers for free? (+0 exp)", MessageBoxShown().Message);
+        MessageBoxShown().SendMessage("OnClickOK");
         Engine.Tick(0.02f);
         Assert.Equal(new List<string> { CDataMgr.GetText(7336), CDataMgr.GetText(7336) }, m_Tips);
         Assert.DoesNotContain("C2S_FLOWER_GRANT", ServerLog());
@@ -353,8 +292,7 @@ public class SocialTests : HallSession
     [Fact]
     public void GuildLeaderSeesTheGuildAndDisbandsOnlyAfterTwoConfirmations()
     {
-        EnterGameHall();
-        MessageBoxPrefab();
+        EnterHall();
         RunUntil(delegate() { return Client.gangManager.Me != null; });
         GangMainUIcontroller gang = BuildGuildScreen();
         gang.gameObject.SetActive(true);
@@ -373,16 +311,16 @@ public class SocialTests : HallSession
         Assert.Equal(1, Count(ServerLog(), "C2S_GANG_APPLY_LIST"));
 
         gang.Btns[5].SendMessage("OnClick");
-        Assert.Equal(CDataMgr.GetText(9004), Box(gang.gameObject).Message);
-        Box(gang.gameObject).SendMessage("OnClickOK");
-        Assert.Equal(CDataMgr.GetText(9005), Box(gang.gameObject).Message);
+        Assert.Equal(CDataMgr.GetText(9004), MessageBoxShown().Message);
+        MessageBoxShown().SendMessage("OnClickOK");
+        Assert.Equal(CDataMgr.GetText(9005), MessageBoxShown().Message);
         Assert.DoesNotContain("C2S_GANG_DISBAND", ServerLog());
-        Box(gang.gameObject).SendMessage("OnClickCancel");
+        MessageBoxShown().SendMessage("OnClickCancel");
         Assert.DoesNotContain("C2S_GANG_DISBAND", ServerLog());
 
         gang.Btns[5].SendMessage("OnClick");
-        Box(gang.gameObject).SendMessage("OnClickOK");
-        Box(gang.gameObject).SendMessage("OnClickOK");
+        MessageBoxShown().SendMessage("OnClickOK");
+        MessageBoxShown().SendMessage("OnClickOK");
         RunUntil(delegate() { return Client.gangManager.CurGang == null && ServerLog().Contains("C2S_GANG_ENTER"); });
         Assert.Equal(1, Count(ServerLog(), "C2S_GANG_DISBAND"));
         Assert.Contains(CDataMgr.GetText(9018), m_Tips);
@@ -391,8 +329,7 @@ public class SocialTests : HallSession
     [Fact]
     public void OnlyTheLeaderEditsTheNoticeAndOnlyAfterConfirming()
     {
-        EnterGameHall();
-        MessageBoxPrefab();
+        EnterHall();
         RunUntil(delegate() { return Client.gangManager.Me != null; });
         GameObject camera = NewObject("Camera");
         camera.AddComponent<Camera>();
@@ -405,13 +342,13 @@ public class SocialTests : HallSession
         Assert.Equal("Hunt at dusk", input.text);
         input.text = "Meet at noon";
         notice.SendMessage("OnSelect", false);
-        Assert.Equal(CDataMgr.GetText(9049), Box(camera).Message);
-        Box(camera).SendMessage("OnClickCancel");
+        Assert.Equal(CDataMgr.GetText(9049), MessageBoxShown().Message);
+        MessageBoxShown().SendMessage("OnClickCancel");
         Assert.Equal("Hunt at dusk", input.text);
 
         input.text = "Meet at noon";
         notice.SendMessage("OnSelect", false);
-        Box(camera).SendMessage("OnClickOK");
+        MessageBoxShown().SendMessage("OnClickOK");
         RunUntil(delegate() { return Client.gangManager.CurGang.intro == "Meet at noon"; });
         Assert.Contains("C2S_GANG_INTRO_MODIFY (100092) PBString {\"str_value\":\"Meet at noon\"}", ServerLog());
         Assert.Contains(CDataMgr.GetText(9019), m_Tips);
@@ -429,7 +366,7 @@ public class SocialTests : HallSession
     [Fact]
     public void GangPveRankingListsTheHighestFloorFirst()
     {
-        EnterGameHall();
+        EnterHall();
         GameObject row = NewObject("TopItem");
         TopItem item = row.AddComponent<TopItem>();
         item.NameLabel = Widget<UILabel>(row, "Name");
@@ -458,7 +395,7 @@ public class SocialTests : HallSession
 /// A player without a guild: the guild list and applying to join.
 /// </summary>
 [Collection("Game singletons")]
-public class GuildJoinTests : HallSession
+public class GuildJoinTests : GameSession
 {
     private const string Replies =
         "C2S_GANG_LIST:PBInt S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":\"$request.int_value\",\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
@@ -471,7 +408,7 @@ public class GuildJoinTests : HallSession
     [Fact]
     public void JoiningNeedsASelectedGuildAndTheListLoadsPageByPage()
     {
-        EnterGameHall();
+        EnterHall();
         Client.gangManager.ClearGangList();
         CClientSendMessage.SendGangGetList(1);
         RunUntil(delegate() { return Client.gangManager.GangListInited; });
@@ -525,7 +462,7 @@ public class GuildJoinTests : HallSession
 /// chat cooldown.
 /// </summary>
 [Collection("Game singletons")]
-public class ServerNoticeTests : HallSession
+public class ServerNoticeTests : GameSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},"
@@ -581,7 +518,7 @@ public class ServerNoticeTests : HallSession
     [Fact]
     public void BroadcastsNoticesAndGmMailReachThePlayer()
     {
-        EnterGameHall();
+        EnterHall();
         RunUntil(delegate() { return m_GmButtons == 1; });
 
         Assert.Equal(new List<string> { "Maintenance at noon", "Ayla opened Sun Blade!", "Ayla won 5 gold coins." }, m_Pretty);
@@ -592,7 +529,7 @@ public class ServerNoticeTests : HallSession
     [Fact]
     public void RoomBroadcastHandsTheInnerMessageToItsHandler()
     {
-        EnterGameHall();
+        EnterHall();
         m_Pretty.Clear();
         CClientHandleMessage handler = new CClientHandleMessage();
         handler.HandleMessage(RoomBroadcast(NetOpcodes_S2CEnum.S2C_BROADCAST, "Relayed to the room"));
@@ -618,7 +555,7 @@ public class ServerNoticeTests : HallSession
     [Fact]
     public void EachChatChannelWaitsOutItsOwnCooldown()
     {
-        EnterGameHall();
+        EnterHall();
         ChatSpeed speed = Client.ChatSpeedControl;
         Assert.True(speed.canChat(0));
         speed.MarkTime(0);
@@ -636,7 +573,7 @@ public class ServerNoticeTests : HallSession
     [Fact]
     public void RankUpdatesSetTheRolesStoredRanksAndTitlesFollowTheirRole()
     {
-        EnterGameHall();
+        EnterHall();
         RunUntil(delegate() { return m_GmButtons == 1; });
 
         Assert.Equal(2, Client.ClientRanks.Count);
