@@ -11,7 +11,10 @@ using Xunit;
 public class SocialTests : GameSession
 {
     private const string Replies =
-        "C2S_ENTER:PBLong S2C_GANG_GET PBGang {\"gang_id\":501,\"gang_name\":\"Owls\",\"leader_id\":10002,\"gang_level\":2,\"gang_exp\":300,\"intro\":\"Hunt at dusk\"}\n"
+        "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[{\"item_id\":901,\"item_slot\":0,\"item_data\":{\"item_id\":52101,\"item_num\":3,\"die_time\":0}}]}\n"
+        + "C2S_FLOWER_GRANT:C2SSendFlower S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":901,\"hide_msg\":true,\"destroy\":true}\n"
+        + "C2S_FLOWER_GRANT:C2SSendFlower S2C_PRESSENT_FLOWER -\n"
+        + "C2S_ENTER:PBLong S2C_GANG_GET PBGang {\"gang_id\":501,\"gang_name\":\"Owls\",\"leader_id\":10002,\"gang_level\":2,\"gang_exp\":300,\"intro\":\"Hunt at dusk\"}\n"
         + "C2S_GANG_GET_MEMBER_DATA:PBLong S2C_GANG_MEMBER_LIST S2CGangMemberList {\"member\":["
         + "{\"gang_id\":501,\"gang_position\":9,\"member_role_id\":10002,\"member_role_name\":\"Ayla\"},"
         + "{\"gang_id\":501,\"gang_position\":0,\"member_role_id\":41,\"member_role_name\":\"Fenn\"}]}\n"
@@ -197,7 +200,7 @@ public class SocialTests : GameSession
         string log = ServerLog();
         Assert.Contains("C2S_FLOWER_LIST (106016) PBInt {\"int_value\":1}", log);
         Assert.Contains("C2S_RANK_FLOWER", log);
-        Assert.Equal("You have 0 flowers.", rank.Lbl_FlowerNum.text);
+        Assert.Equal("You have 3 flowers.", rank.Lbl_FlowerNum.text);
         Assert.Equal("45", rank.Lbl_Flower.text);
         Assert.Equal(CDataMgr.GetText(7026), rank.Lbl_TiShi.text);
         Assert.Equal(new List<string> { "1 Iris 900 crystal", "2 Ayla 800 crystal_red_small" }, RankRows(rank));
@@ -221,6 +224,7 @@ public class SocialTests : GameSession
     public void FlowerGiftIsCheckedAgainstTheFlowersHeldOnConfirm()
     {
         EnterHall();
+        RunUntil(delegate() { return Client.Inventory.GetMainBag().LookItem(0) != null; });
         GameObject cell = NewObject("FlowerCell");
         FlowerCell flowerCell = cell.AddComponent<FlowerCell>();
         flowerCell.m_NumLabel = Widget<UILabel>(cell, "Num");
@@ -242,21 +246,31 @@ public class SocialTests : GameSession
         screen.SetActive(true);
         Engine.Tick(0.02f);
 
+        Assert.Equal("You have 3 flowers.", present.Lbl_FlowerNum.text);
         FlowerCell[] cells = present.FlowerParent.GetComponentsInChildren<FlowerCell>(false);
         Assert.Equal(2, cells.Length);
         Assert.Equal("9", cells[1].m_NumLabel.text);
         Assert.Equal("20 red diamonds", cells[1].m_CostLabel.text);
         Assert.Equal(string.Empty, cells[0].m_CostLabel.text);
+        cells[0].SendMessage("OnClick");
+        Assert.Equal("Give Edda 1 flowers for free? (+0 exp)", MessageBoxShown().Message);
+        MessageBoxShown().SendMessage("OnClickCancel");
 
         cells[1].SendMessage("OnClick");
         Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+0 exp)", MessageBoxShown().Message);
         MessageBoxShown().SendMessage("OnClickOK");
-        cells[0].SendMessage("OnClick");
-        Assert.Equal("Give Edda 1 flowers for free? (+0 exp)", MessageBoxShown().Message);
+        RunUntil(delegate() { return !screen.activeSelf; });
+        Assert.Contains("C2S_FLOWER_GRANT (106015) C2SSendFlower {\"role_id_to\":33,\"type\":2}", ServerLog());
+        Assert.Null(Client.Inventory.GetMainBag().LookItem(0));
+
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        Assert.Equal("You have 0 flowers.", present.Lbl_FlowerNum.text);
+        present.FlowerParent.GetComponentsInChildren<FlowerCell>(false)[1].SendMessage("OnClick");
         MessageBoxShown().SendMessage("OnClickOK");
         Engine.Tick(0.02f);
-        Assert.Equal(new List<string> { CDataMgr.GetText(7336), CDataMgr.GetText(7336) }, m_Tips);
-        Assert.DoesNotContain("C2S_FLOWER_GRANT", ServerLog());
+        Assert.Equal(new List<string> { CDataMgr.GetText(7336) }, m_Tips);
+        Assert.Equal(1, Count(ServerLog(), "C2S_FLOWER_GRANT ("));
     }
 
     private GangMainUIcontroller BuildGuildScreen()
