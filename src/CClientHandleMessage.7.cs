@@ -369,6 +369,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_END_BATCH] = HandleAuthurMapEndBatch;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_LIST_AWARD] = HandleAuthurMapListAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_COUNT_AWARD] = HandleAuthurMapCountAward;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

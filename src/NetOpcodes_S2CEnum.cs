@@ -367,6 +367,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_WORLD_COUSUME_RANK_LIST = 200357;
 	public static readonly int S2C_WORLD_WAR_ENTER_PVP = 200358;
 	public static readonly int S2C_WORLD_WAR_PVI_END = 200359;
+	public static readonly int S2C_AUTHUR_MAP_END_BATCH = 200501;
+	public static readonly int S2C_AUTHUR_MAP_LIST_AWARD = 200502;
+	public static readonly int S2C_AUTHUR_MAP_COUNT_AWARD = 200503;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>

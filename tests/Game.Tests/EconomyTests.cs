@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using net_protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Alchemy, the shops and the sea-voyage board: what each screen asks the server and shows of its answer.
+/// </summary>
+[Collection("Game singletons")]
+public class EconomyTests : GameSession
+{
+    private const string Replies =
+        "C2S_ENTER:PBLong  S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":1,\"money\":0}\n" +
+        "C2S_ENTER:PBLong  S2C_VIP_LEVEL_UPDATE  PBLong  {\"long_value\":1}\n" +
+        "C2S_ENTER:PBLong  S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":45}]}\n" +
+        "C2S_ENTER:PBLong  S2C_AUTHUR_DATA_LOAD  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":2,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
+        "C2S_ALCHEMY       S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":3,\"money\":1500}\n" +
+        "C2S_AUTHUR_MAP_RECOVERY_NOTIFY  S2C_ENTER_STORE_HOUSE  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":1,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
+        "C2S_AUTHUR_MAP            S2C_PLAY_BOULT  S2CAuthurMap  {\"awardId\":5,\"count\":3,\"awardValue\":100,\"dam\":1,\"buff\":0,\"buffAward\":0,\"endBatch\":0}\n" +
+        "C2S_AUTHUR_MAP_PAY        S2C_BUY_BOAT_HP  PBInt  {\"int_value\":1}\n" +
+        "C2S_AUTHUR_MAP_PAY        S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":25}]}\n" +
+        "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n";
+
+    private StoreHouseUI m_Board;
+    private AutoRideClick m_AutoRide;
+    private AutoRideTenClick m_AutoRideTen;
+
+    public EconomyTests() : base(Replies)
+    {
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            GameObject hall = NewObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
+        }
+        if (name == "StoreHouse")
+        {
+            BuildStoreHouse();
+        }
+    }
+
+    private void BuildStoreHouse()
+    {
+        NewObject("BackMusic").AddComponent<BackMusic>();
+        GameObject root = NewObject("StoreHouseUI");
+        root.SetActive(false);
+        m_Board = root.AddComponent<StoreHouseUI>();
+        m_Board.m_boat = Widget<UISprite>(root, "Boat").gameObject;
+        m_Board.m_littleBoat = Widget<UISprite>(root, "LittleBoat").gameObject;
+        m_Board.m_bigBoat = Widget<UISprite>(root, "BigBoat").gameObject;
+        m_Board.m_bigBoat.AddComponent<BoxCollider>();
+        m_Board.m_RuleTips = Widget<UISprite>(root, "RuleTips").gameObject;
+        m_Board.m_LogUI = Widget<UISprite>(root, "LogUI").gameObject;
+        m_Board.m_HpSprite = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            m_Board.m_HpSprite[i] = Widget<UISprite>(root, "Hp" + i).gameObject;
+        }
+        m_Board.m_RoomSprite = new UISprite[8];
+        for (int i = 0; i < 8; i++)
+        {
+            m_Board.m_RoomSprite[i] = Widget<UISprite>(root, "Room" + i);
+            m_Board.m_RoomSprite[i].transform.localPosition = new Vector3(100f * i, 50f, 0f);
+            m_Board.m_RoomSprite[i].spriteName = "sea";
+        }
+        m_Board.m_boult = Widget<BoultAnimation>(root, "Boult");
+        m_Board.m_boult.gameObject.AddComponent<UISprite>();
+        m_Board.m_boult.gameObject.AddComponent<BoxCollider>();
+        m_Board.m_circle = Widget<UISprite>(root, "Circle").gameObject;
+        m_Board.m_Buff = Widget<UISprite>(root, "Buff").gameObject;
+        m_Board.m_ChangeBtn = Widget<UIImageButton>(root, "ChangeBtn");
+        Widget<UILabel>(m_Board.m_ChangeBtn.gameObject, "Label");
+        m_Board.m_background = Widget<UITexture>(root, "Background");
+
+        UIImageButton autoButton = Widget<UIImageButton>(root, "AutoRide");
+        Widget<UILabel>(autoButton.gameObject, "Label");
+        UIImageButton tenButton = Widget<UIImageButton>(root, "AutoRideTen");
+        Widget<UILabel>(tenButton.gameObject, "Label");
+        m_AutoRide = autoButton.gameObject.AddComponent<AutoRideClick>();
+        m_AutoRide.m_AutoRideBtn = autoButton;
+        m_AutoRide.m_AutoRideTenBtn = tenButton;
+        m_AutoRide.target = root;
+        m_AutoRide.functionName1 = "OnStartAutoRide";
+        m_AutoRide.functionName2 = "OnEndAutoRide";
+        m_AutoRideTen = tenButton.gameObject.AddComponent<AutoRideTenClick>();
+        m_AutoRideTen.m_AutoRideBtn = autoButton;
+        m_AutoRideTen.m_AutoRideTenBtn = tenButton;
+        m_AutoRideTen.target = root;
+        m_AutoRideTen.functionName = "OnAutoRideTen";
+        root.SetActive(true);
+    }
+
+    private void SailToStoreHouse()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        Singleton<Client>.Instance.AsyncLoadLevel("StoreHouse", EClientState.E_CS_StoreHouse);
+        RunUntil(delegate() { return m_Board != null && Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY (") == 1; });
+        RunUntil(delegate() { return ActiveHp() == 1; });
+    }
+
+    /// <summary>
+    /// Runs frames for a tenth of a second, long enough for a request sent to reach the server's log.
+    /// </summary>
+    private static void Settle()
+    {
+        for (int i = 0; i < 20; i++)
+        {
+            Engine.Tick(0.02f);
+            Thread.Sleep(5);
+        }
+    }
+
+    private int ActiveHp()
+    {
+        int count = 0;
+        foreach (GameObject hp in m_Board.m_HpSprite)
+        {
+            if (hp.activeSelf)
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    [Fact]
+    public void AlchemyTurnsDiamondsIntoGoldUntilTheDayIsUsedUp()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        GameObject panel = NewObject("Dymond2Money");
+        panel.SetActive(false);
+        Dymond2Money alchemy = panel.AddComponent<Dymond2Money>();
+        alchemy.m_Dymond = Widget<Gold>(panel, "Dymond");
+        alchemy.m_Dymond.Lbl_Gold = Widget<UILabel>(alchemy.m_Dymond.gameObject, "Label");
+        alchemy.m_Moneny = Widget<Gold>(panel, "Money");
+        alchemy.m_Moneny.Lbl_Gold = Widget<UILabel>(alchemy.m_Moneny.gameObject, "Label");
+        alchemy.Back_tex = Widget<UITexture>(panel, "Back");
+        alchemy.Back_tex.material = new Material(Shader.Find("Unlit/Texture"));
+        panel.SetActive(true);
+        Engine.Tick(0.02f);
+
+        Assert.Equal(1, Singleton<Client>.Instance.CurAlchemyCountOfDay);
+        Assert.Equal("4", alchemy.m_Dymond.Lbl_Gold.text);
+        Assert.Equal("1500", alchemy.m_Moneny.Lbl_Gold.text);
+
+        alchemy.SendMessage("OnClickOK");
+        RunUntil(delegate() { return Singleton<Client>.Instance.CurAlchemyCountOfDay == 3; });
+        Assert.Equal("8", alchemy.m_Dymond.Lbl_Gold.text);
+
+        alchemy.SendMessage("OnClickOK");
+        Settle();
+        Assert.Equal(1, Count(ServerLog(), "C2S_ALCHEMY ("));
+
+        Client.ClientRole.level = 95;
+        panel.SetActive(false);
+        panel.SetActive(true);
+        Assert.Equal("3000", alchemy.m_Moneny.Lbl_Gold.text);
+    }
+
+    [Fact]
+    public void StoreHouseRollSailsTheBoatToTheServersRoomAndNeedsALife()
+    {
+        SailToStoreHouse();
+        Assert.Equal(m_Board.m_RoomSprite[1].transform.localPosition, m_Board.m_boat.transform.localPosition);
+
+        m_Board.SendMessage("OnPlayBoult");
+        RunUntil(delegate() { return m_Board.m_circle.activeSelf; });
+        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP ("));
+        Assert.False(m_Board.m_boat.activeSelf);
+        Assert.Equal(m_Board.m_RoomSprite[4].transform.localPosition, m_Board.m_circle.transform.localPosition);
+        Assert.Equal("room_gold_open", m_Board.m_RoomSprite[4].spriteName);
+        Assert.Equal("room_gold", m_Board.m_RoomSprite[2].spriteName);
+
+        m_Board.SendMessage("OnPlayBoult");
+        m_Board.SendMessage("OnAutoBuyHp");
+        RunUntil(delegate() { return Client.RedDiamond == 25; });
+        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP ("));
+        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP_PAY ("));
+        m_Board.SendMessage("OnPlayBoult");
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP (") == 2; });
+    }
+
+    [Fact]
+    public void AutoRideTenBuysLivesWithRedDiamondsAndEndsAfterTheConfiguredRides()
+    {
+        SailToStoreHouse();
+        Assert.False(m_Board.m_ChangeBtn.gameObject.activeSelf);
+        Assert.True(m_AutoRideTen.gameObject.activeSelf);
+        Assert.Equal("Ride 3 times", m_AutoRideTen.GetComponentInChildren<UILabel>().text);
+
+        m_AutoRideTen.SendMessage("OnClick");
+        Assert.False(m_AutoRide.m_AutoRideBtn.enable);
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP_END_BATCH (") == 1; });
+        RunUntil(delegate() { return m_AutoRide.m_AutoRideBtn.enable; });
+
+        string log = ServerLog();
+        Assert.Equal(1, Count(log, "C2S_AUTHUR_MAP_START_BATCH ("));
+        Assert.Equal(3, Count(log, "C2S_AUTHUR_MAP ("));
+        Assert.Equal(2, Count(log, "C2S_AUTHUR_MAP_PAY ("));
+        Assert.Equal(25, Client.RedDiamond);
+        Assert.True(m_Board.m_boult.collider.enabled);
+    }
+}
