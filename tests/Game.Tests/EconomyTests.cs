@@ -21,7 +21,9 @@ public class EconomyTests : GameSession
         "C2S_AUTHUR_MAP            S2C_PLAY_BOULT  S2CAuthurMap  {\"awardId\":5,\"count\":3,\"awardValue\":100,\"dam\":1,\"buff\":0,\"buffAward\":0,\"endBatch\":0}\n" +
         "C2S_AUTHUR_MAP_PAY        S2C_BUY_BOAT_HP  PBInt  {\"int_value\":1}\n" +
         "C2S_AUTHUR_MAP_PAY        S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":25}]}\n" +
-        "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n";
+        "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n" +
+        "C2S_SHOP_BUY_ITEM         S2C_BUY_ITEM_SUCCESS  -\n" +
+        "C2S_KING_SHOP_CHARGE:PBInt  S2C_KING_SHOP_CHARGE  PBInt  {\"int_value\":\"$request.int_value\"}\n";
 
     private StoreHouseUI m_Board;
     private AutoRideClick m_AutoRide;
@@ -209,5 +211,124 @@ public class EconomyTests : GameSession
         Assert.Equal(2, Count(log, "C2S_AUTHUR_MAP_PAY ("));
         Assert.Equal(25, Client.RedDiamond);
         Assert.True(m_Board.m_boult.collider.enabled);
+    }
+
+    [Fact]
+    public void ShopListsTheGoodsForTheRolesProfessionVipAndLevelAndBuyingAsksTheServer()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        GameObject prefabs = NewObject("Prefabs");
+        prefabs.SetActive(false);
+        GameObject pagePrefab = Widget<UIDragXPage>(prefabs, "ShopPage").gameObject;
+        ShopItemCell cellPrefab = Widget<ShopItemCell>(prefabs, "ShopCell");
+        cellPrefab.m_ItemName = Widget<UILabel>(cellPrefab.gameObject, "Name");
+        cellPrefab.m_ItemLogo = Widget<UITexture>(cellPrefab.gameObject, "Logo");
+        cellPrefab.m_ItemExpend = Widget<UILabel>(cellPrefab.gameObject, "Price");
+        cellPrefab.m_ExpendLogo = Widget<UISprite>(cellPrefab.gameObject, "CostIcon");
+
+        GameObject screen = NewObject("ShopUI");
+        ShopUI shop = screen.AddComponent<ShopUI>();
+        shop.m_UIPageController = Widget<UIPageController>(screen, "Pages");
+        shop.m_UIPageController.EventReceiver = screen;
+        shop.m_PreButton = Widget<UISprite>(screen, "Pre").gameObject;
+        shop.m_NextButton = Widget<UISprite>(screen, "Next").gameObject;
+        shop.m_ShopPagePrefab = pagePrefab;
+        shop.m_ShopCellPrefab = cellPrefab.gameObject;
+        shop.m_PlayerMoney = Widget<UISprite>(screen, "PlayerMoney").gameObject;
+        shop.m_moneyNumber = Widget<UILabel>(shop.m_PlayerMoney, "Number");
+        shop.m_ShopLabel = Widget<UILabel>(screen, "ShopLabel");
+        shop.m_TitleLabel = Widget<UILabel>(screen, "Title");
+        shop.posX = -200;
+        shop.posY = 100;
+        shop.offsetX = 200;
+        shop.offsetY = 120;
+
+        Client.DoOpenShop((int)ShopTypes.ST_Equip);
+        Assert.Equal("Equipment shop", shop.m_TitleLabel.text);
+        Assert.False(shop.m_PlayerMoney.activeSelf);
+        GameObject[] pages = shop.m_UIPageController.pages;
+        Assert.Equal(2, pages.Length);
+        Assert.True(pages[0].activeSelf);
+        Assert.False(pages[1].activeSelf);
+        ShopItemCell[] first = pages[0].GetComponentsInChildren<ShopItemCell>(true);
+        ShopItemCell[] second = pages[1].GetComponentsInChildren<ShopItemCell>(true);
+        Assert.Equal(9, first.Length);
+        Assert.Single(second);
+        Assert.Contains("Iron Sword", first[0].m_ItemName.text);
+        Assert.Equal("120", first[0].m_ItemExpend.text);
+        Assert.Equal("diamond", first[0].m_ExpendLogo.spriteName);
+        Assert.Contains("Healing Potion", first[1].m_ItemName.text);
+        Assert.Equal("gold", first[1].m_ExpendLogo.spriteName);
+        Assert.Contains("Iron Shield", first[2].m_ItemName.text);
+        Assert.Equal(new Vector3(200f, -20f, 0f), first[5].transform.localPosition);
+        Assert.Contains("Travel Cape", second[0].m_ItemName.text);
+        Assert.Equal(new Vector3(-200f, 100f, 0f), second[0].transform.localPosition);
+
+        CItemProto shown = null;
+        Client.OnShopItemToolTips tooltip = delegate(CItemProto item, Vector3 position, float offset) { shown = item; };
+        bool bought = false;
+        Client.OnTipsBtnBuySuccess success = delegate() { bought = true; };
+        Singleton<Client>.Instance.ShopItemToolTips += tooltip;
+        Singleton<Client>.Instance.TipsBtnBuySuccess += success;
+        try
+        {
+            first[0].SendMessage("OnClick");
+            Assert.Equal(2001, shown.GetID());
+            ItemOperator.UseOrder(shown, (int)ItemOperCode.E_IOC_EQUIPBUY);
+            RunUntil(delegate() { return bought; });
+        }
+        finally
+        {
+            Singleton<Client>.Instance.ShopItemToolTips -= tooltip;
+            Singleton<Client>.Instance.TipsBtnBuySuccess -= success;
+        }
+        Assert.Contains("C2S_SHOP_BUY_ITEM (" + NetOpcodes_C2SEnum.C2S_SHOP_BUY_ITEM + ") C2SShopBuyItem {\"item_id\":2001,\"count\":1}", ServerLog());
+    }
+
+    [Fact]
+    public void GvGShopSellsOutOnlyTheGoodTheServerConfirms()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        GameObject screen = NewObject("GvGShop");
+        GvGShopItemController sword = BuildGvGGood(screen, "Sword");
+        GvGShopItemController potion = BuildGvGGood(screen, "Potion");
+        sword.SetShopData(2001, 3, 80, false);
+        potion.SetShopData(2003, 5, 20, false);
+        Assert.Equal("80", sword.m_ItemExpend.text);
+        Assert.Equal("3", sword.m_AmountLabel.text);
+
+        List<CItemProto> shown = new List<CItemProto>();
+        Client.OnShopItemToolTips tooltip = delegate(CItemProto item, Vector3 position, float offset) { shown.Add(item); };
+        Singleton<Client>.Instance.ShopItemToolTips += tooltip;
+        try
+        {
+            sword.OnClick();
+            Assert.Equal(13, ((CItem)shown[0]).m_shopType);
+            ItemOperator.UseOrder(shown[0], (int)ItemOperCode.E_IOC_GvGShopBuy);
+            RunUntil(delegate() { return sword.m_ItemExpend.text == "Sold out"; });
+            Assert.Equal("0", sword.m_AmountLabel.text);
+            Assert.False(sword.m_ExpendLogo.enabled);
+            Assert.Equal("20", potion.m_ItemExpend.text);
+            Assert.Equal("5", potion.m_AmountLabel.text);
+            sword.OnClick();
+            Assert.Single(shown);
+        }
+        finally
+        {
+            Singleton<Client>.Instance.ShopItemToolTips -= tooltip;
+        }
+    }
+
+    private static GvGShopItemController BuildGvGGood(GameObject screen, string name)
+    {
+        GvGShopItemController good = Widget<GvGShopItemController>(screen, name);
+        good.m_AmountLabel = Widget<UILabel>(good.gameObject, "Amount");
+        good.m_ItemName = Widget<UILabel>(good.gameObject, "Name");
+        good.m_ItemExpend = Widget<UILabel>(good.gameObject, "Price");
+        good.m_ItemLogo = Widget<UITexture>(good.gameObject, "Logo");
+        good.m_ExpendLogo = Widget<UISprite>(good.gameObject, "CostIcon");
+        return good;
     }
 }
