@@ -1,8 +1,8 @@
 /// <summary>
-/// Activity ids as the server sends them, from 1.
+/// Activity ids as the server sends them.
 /// </summary>
 public enum EActivity
 {
-    ETA_MonsterCity = 1,
-    ETA_PVPZSZZ = 2
+    ETA_MonsterCity = 6,
+    ETA_PVPZSZZ = 9
 }
