@@ -13,7 +13,7 @@ public class EconomyTests : GameSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong  S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":1,\"money\":0}\n" +
-        "C2S_ENTER:PBLong  S2C_VIP_LEVEL_UPDATE  PBLong  {\"long_value\":1}\n" +
+        "C2S_ENTER:PBLong  S2C_VIP_LEVEL_UPDATE  PBLong  {\"long_value\":5}\n" +
         "C2S_ENTER:PBLong  S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":45}]}\n" +
         "C2S_ENTER:PBLong  S2C_AUTHUR_DATA_LOAD  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":2,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
         "C2S_ALCHEMY       S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":3,\"money\":1500}\n" +
@@ -196,7 +196,8 @@ public class EconomyTests : GameSession
     public void AutoRideTenBuysLivesWithRedDiamondsAndEndsAfterTheConfiguredRides()
     {
         SailToStoreHouse();
-        Assert.False(m_Board.m_ChangeBtn.gameObject.activeSelf);
+        Assert.True(m_Board.m_ChangeBtn.gameObject.activeSelf);
+        Assert.Equal("Great sea", m_Board.m_ChangeBtn.GetComponentInChildren<UILabel>().text);
         Assert.True(m_AutoRideTen.gameObject.activeSelf);
         Assert.Equal("Ride 3 times", m_AutoRideTen.GetComponentInChildren<UILabel>().text);
 
