@@ -16,6 +16,7 @@ public class EconomyTests : GameSession
         "C2S_ENTER:PBLong  S2C_VIP_LEVEL_UPDATE  PBLong  {\"long_value\":5}\n" +
         "C2S_ENTER:PBLong  S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":45}]}\n" +
         "C2S_ENTER:PBLong  S2C_AUTHUR_DATA_LOAD  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":2,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
+        "C2S_ENTER:PBLong  S2C_AUTHUR_DATA_LOAD  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":1,\"life\":4,\"buff\":1,\"position\":7,\"recovery\":0}\n" +
         "C2S_ALCHEMY       S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":3,\"money\":1500}\n" +
         "C2S_AUTHUR_MAP_RECOVERY_NOTIFY  S2C_ENTER_STORE_HOUSE  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":1,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
         "C2S_AUTHUR_MAP            S2C_PLAY_BOULT  S2CAuthurMap  {\"awardId\":5,\"count\":3,\"awardValue\":100,\"dam\":1,\"buff\":0,\"buffAward\":0,\"endBatch\":0}\n" +
@@ -212,6 +213,24 @@ public class EconomyTests : GameSession
         Assert.Equal(2, Count(log, "C2S_AUTHUR_MAP_PAY ("));
         Assert.Equal(25, Client.RedDiamond);
         Assert.True(m_Board.m_boult.collider.enabled);
+    }
+
+    [Fact]
+    public void GreatSeaBoardShowsItsOwnShipRoomsAndLives()
+    {
+        SailToStoreHouse();
+        Assert.Equal("room_gold", m_Board.m_RoomSprite[0].spriteName);
+
+        m_Board.SendMessage("OnChangeStatusClick");
+        Assert.False(Client.StoreHouseMgr.isEasy);
+        Assert.Equal("Small sea", m_Board.m_ChangeBtn.GetComponentInChildren<UILabel>().text);
+        Assert.Equal("superbigboat", m_Board.m_bigBoat.GetComponent<UISprite>().spriteName);
+        Assert.Equal(4, ActiveHp());
+        Assert.True(m_Board.m_Buff.activeSelf);
+        Assert.Equal(m_Board.m_RoomSprite[6].transform.localPosition, m_Board.m_boat.transform.localPosition);
+        Assert.Equal("deep_gold", m_Board.m_RoomSprite[0].spriteName);
+        Assert.Equal(200, Client.StoreHouseMgr.GetDiamondNumber());
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY (") == 2; });
     }
 
     [Fact]
