@@ -9,7 +9,7 @@ using Xunit;
 /// The hall's bonus buttons and award rings, the running activities and the New-Year festival screen.
 /// </summary>
 [Collection("Game singletons")]
-public class ActivityTests : GameSession
+public class ActivityTests : HallSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong  S2C_DAILY_DATA_RESET  S2CDailyDataReset  {\"alchemy\":{\"max_count\":3,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":2}]},\"scene_day_count\":{\"scene_day_count\":[]}}\n" +
@@ -22,35 +22,22 @@ public class ActivityTests : GameSession
         "C2S_GIFTPKG_CONTENT  S2C_GIFT_INFO_CONTENT  PBString  {\"str_value\":\"Gifts for the first days of the server\"}\n" +
         "C2S_GET_LEVEL_AWARD:PBInt  S2C_LEVEL_DAY_AWARD  S2CLevelAwardUpdate  {\"elemList\":[{\"awardId\":1,\"status\":2},{\"awardId\":2,\"status\":2}],\"awardId\":\"$request.int_value\"}\n" +
         "C2S_NEW_YEAR_GIFT  S2C_NEW_YEAR_GIFT  S2CNewYearGift  {\"gifts\":[{\"giftId\":3002,\"count\":4},{\"giftId\":3009,\"count\":7}]}\n" +
+        "C2S_NEW_YEAR_GIFT_EXCHANGE:PBInt  S2C_NEW_YEAR_GIFT_EXCHANGE_SUCC  PBInt  {\"int_value\":\"$request.int_value\"}\n" +
+        "C2S_NEW_YEAR_GIFT_EXCHANGE:PBInt  S2C_NEW_YEAR_GIFT  S2CNewYearGift  {\"gifts\":[{\"giftId\":3002,\"count\":2},{\"giftId\":3003,\"count\":1}]}\n" +
         "C2S_NEWTIGER_BUY:PBInt  S2C_NEW_TIGER_BUY  PBInt  {\"int_value\":\"$request.int_value\"}\n" +
         "C2S_NEWTIGER_BUY:PBInt  S2C_DAY_COUNT_UPDATE  PBDayCount  {\"type\":1,\"count\":1}\n";
 
     public ActivityTests() : base(Replies)
     {
-    }
-
-    protected override void OnLevelLoaded(string name)
-    {
-        base.OnLevelLoaded(name);
-        if (name == "GameHall")
-        {
-            GameObject hall = NewObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
-        }
-    }
-
-    private void EnterGameHall()
-    {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        GameObject tip = new GameObject("TextTip");
+        tip.AddComponent<TextTip>().m_Label = Widget<UILabel>(tip, "Label");
+        Resources.AddPrefab("Prefab/UI/TextTip", tip);
     }
 
     [Fact]
     public void BonusButtonsLineUpByIndexAndRingTheAwardsThatAreReady()
     {
-        EnterGameHall();
+        EnterHallScene();
         RunUntil(delegate() { return Count(ServerLog(), "C2S_GIFTPKG_CONTENT (") == 1; });
         GameObject column = NewObject("MarketBtns");
         column.SetActive(false);
@@ -101,7 +88,7 @@ public class ActivityTests : GameSession
     [Fact]
     public void RunningActivitiesFollowTheServersListStartsAndEnds()
     {
-        EnterGameHall();
+        EnterHallScene();
         RunUntil(delegate() { return !Client.ActivityMgr.HasRunActivity(9); });
         Assert.True(Client.ActivityMgr.HasRunActivity(6));
         Assert.False(Client.ActivityMgr.AttackCity.BDoing);
@@ -112,7 +99,7 @@ public class ActivityTests : GameSession
     [Fact]
     public void FestivalShowsTheLanternsHeldAndGivesTheTigersGiftsWhileTheDayAllows()
     {
-        EnterGameHall();
+        EnterHallScene();
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         TaLuoCellController lanternCell = Widget<TaLuoCellController>(prefabs, "LanternCell");
@@ -163,6 +150,16 @@ public class ActivityTests : GameSession
         Assert.Equal("Festival Chest x1", prizes[0].Lbl_Award.text);
         Assert.Equal(2, prizes[1].CurIndex);
 
+        prizes[1].SendMessage("OnAwardBtn");
+        UIMessageBoxController trade = MessageBoxShown();
+        Assert.Equal("Trade these lanterns for the prize?", trade.Message);
+        trade.SendMessage("OnClickOK");
+        RunUntil(delegate() { return held[2].Lbl_Count.text == "1"; });
+        Assert.Contains("C2S_NEW_YEAR_GIFT_EXCHANGE (" + NetOpcodes_C2SEnum.C2S_NEW_YEAR_GIFT_EXCHANGE + ") PBInt {\"int_value\":2}", ServerLog());
+        Assert.Equal("2", held[1].Lbl_Count.text);
+        Assert.Equal(3, lanterns.m_ItemParent.GetComponentsInChildren<TaLuoCellController>(true).Length);
+        Assert.Equal("Traded!", prizes[1].GetComponentInChildren<TextTip>().m_Label.text);
+
         festival.SendMessage("OnNewYearBtnActive");
         Assert.Equal(1, festival.m_UIPageController.GetLastPage());
         Assert.Equal("Festival gifts left today: 2", tiger.m_tigerCount.text);
@@ -174,6 +171,7 @@ public class ActivityTests : GameSession
         tiger.m_tigerGifts[3].SendMessage("OnObtainGift");
         tiger.m_tigerGifts[0].SendMessage("OnObtainGift");
         RunUntil(delegate() { return tiger.m_tigerCount.text == "Festival gifts left today: 1"; });
+        Assert.Equal("You received [ffffff]Lucky Coin[-]!", tiger.m_tigerGifts[0].m_btn.GetComponentInChildren<TextTip>().m_Label.text);
         string log = ServerLog();
         Assert.Equal(1, Count(log, "C2S_NEWTIGER_BUY ("));
         Assert.Contains("PBInt {\"int_value\":1}", log);

@@ -9,7 +9,7 @@ using Xunit;
 /// Alchemy, the shops and the sea-voyage board: what each screen asks the server and shows of its answer.
 /// </summary>
 [Collection("Game singletons")]
-public class EconomyTests : GameSession
+public class EconomyTests : HallSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong  S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":1,\"money\":0}\n" +
@@ -20,7 +20,7 @@ public class EconomyTests : GameSession
         "C2S_ALCHEMY       S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":3,\"money\":1500}\n" +
         "C2S_AUTHUR_MAP_RECOVERY_NOTIFY  S2C_ENTER_STORE_HOUSE  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":1,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
         "C2S_AUTHUR_MAP            S2C_PLAY_BOULT  S2CAuthurMap  {\"awardId\":5,\"count\":3,\"awardValue\":100,\"dam\":1,\"buff\":0,\"buffAward\":0,\"endBatch\":0}\n" +
-        "C2S_AUTHUR_MAP_PAY        S2C_BUY_BOAT_HP  PBInt  {\"int_value\":1}\n" +
+        "C2S_AUTHUR_MAP_PAY        S2C_BUY_BOAT_HP  PBInt  {\"int_value\":5}\n" +
         "C2S_AUTHUR_MAP_PAY        S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":25}]}\n" +
         "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n" +
         "C2S_SHOP_BUY_ITEM         S2C_BUY_ITEM_SUCCESS  -\n" +
@@ -32,18 +32,20 @@ public class EconomyTests : GameSession
 
     public EconomyTests() : base(Replies)
     {
+        GameObject tip = new GameObject("TextTip");
+        tip.AddComponent<TextTip>().m_Label = Widget<UILabel>(tip, "Label");
+        Resources.AddPrefab("Prefab/UI/TextTip", tip);
+        GameObject box = new GameObject("StoreHouseBox");
+        StoreHouseBoxController controller = box.AddComponent<StoreHouseBoxController>();
+        controller.boxContent = Widget<UILabel>(box, "Content");
+        controller.hpContent = Widget<UILabel>(box, "Hp");
+        controller.titleLabel = Widget<UILabel>(box, "Title");
+        Resources.AddPrefab("Prefab/UI/StoreHouseBox", box);
     }
 
     protected override void OnLevelLoaded(string name)
     {
         base.OnLevelLoaded(name);
-        if (name == "GameHall")
-        {
-            GameObject hall = NewObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
-        }
         if (name == "StoreHouse")
         {
             BuildStoreHouse();
@@ -103,8 +105,7 @@ public class EconomyTests : GameSession
 
     private void SailToStoreHouse()
     {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        EnterHallScene();
         Singleton<Client>.Instance.AsyncLoadLevel("StoreHouse", EClientState.E_CS_StoreHouse);
         RunUntil(delegate() { return m_Board != null && Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY (") == 1; });
         RunUntil(delegate() { return ActiveHp() == 1; });
@@ -138,8 +139,7 @@ public class EconomyTests : GameSession
     [Fact]
     public void AlchemyTurnsDiamondsIntoGoldUntilTheDayIsUsedUp()
     {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        EnterHallScene();
         GameObject panel = NewObject("Dymond2Money");
         panel.SetActive(false);
         Dymond2Money alchemy = panel.AddComponent<Dymond2Money>();
@@ -159,8 +159,10 @@ public class EconomyTests : GameSession
         alchemy.SendMessage("OnClickOK");
         RunUntil(delegate() { return Singleton<Client>.Instance.CurAlchemyCountOfDay == 3; });
         Assert.Equal("8", alchemy.m_Dymond.Lbl_Gold.text);
+        Assert.Equal("You got 1500 gold.", panel.GetComponentInChildren<TextTip>().m_Label.text);
 
         alchemy.SendMessage("OnClickOK");
+        Assert.Equal("No alchemy left today.", MessageBoxShown().Message);
         Settle();
         Assert.Equal(1, Count(ServerLog(), "C2S_ALCHEMY ("));
 
@@ -177,20 +179,29 @@ public class EconomyTests : GameSession
         Assert.Equal(m_Board.m_RoomSprite[1].transform.localPosition, m_Board.m_boat.transform.localPosition);
 
         m_Board.SendMessage("OnPlayBoult");
-        RunUntil(delegate() { return m_Board.m_circle.activeSelf; });
-        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP ("));
+        Assert.False(m_Board.m_boult.collider.enabled);
+        RunUntil(delegate() { return m_Board.GetComponentInChildren<StoreHouseBoxController>() != null; });
+        StoreHouseBoxController award = m_Board.GetComponentInChildren<StoreHouseBoxController>();
+        Assert.Equal("You found 100 gold.", award.boxContent.text);
+        Assert.Equal("The boat lost a life.", award.hpContent.text);
         Assert.False(m_Board.m_boat.activeSelf);
         Assert.Equal(m_Board.m_RoomSprite[4].transform.localPosition, m_Board.m_circle.transform.localPosition);
         Assert.Equal("room_gold_open", m_Board.m_RoomSprite[4].spriteName);
         Assert.Equal("room_gold", m_Board.m_RoomSprite[2].spriteName);
+        award.SendMessage("OnOKClicked");
+        Assert.Equal(0, ActiveHp());
+        Assert.True(m_Board.m_boult.collider.enabled);
 
         m_Board.SendMessage("OnPlayBoult");
-        m_Board.SendMessage("OnAutoBuyHp");
-        RunUntil(delegate() { return Client.RedDiamond == 25; });
-        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP ("));
-        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP_PAY ("));
+        UIMessageBoxController buy = MessageBoxShown();
+        Assert.Equal("Buy a life for 20 diamonds?", buy.Message);
+        buy.SendMessage("OnClickOK");
+        RunUntil(delegate() { return ActiveHp() == 5; });
+        m_Board.SendMessage("OnBuyHp");
+        Assert.Null(MessageBoxShown());
         m_Board.SendMessage("OnPlayBoult");
         RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP (") == 2; });
+        Assert.Equal(1, Count(ServerLog(), "C2S_AUTHUR_MAP_PAY ("));
     }
 
     [Fact]
@@ -210,7 +221,7 @@ public class EconomyTests : GameSession
         string log = ServerLog();
         Assert.Equal(1, Count(log, "C2S_AUTHUR_MAP_START_BATCH ("));
         Assert.Equal(3, Count(log, "C2S_AUTHUR_MAP ("));
-        Assert.Equal(2, Count(log, "C2S_AUTHUR_MAP_PAY ("));
+        Assert.Equal(1, Count(log, "C2S_AUTHUR_MAP_PAY ("));
         Assert.Equal(25, Client.RedDiamond);
         Assert.True(m_Board.m_boult.collider.enabled);
     }
@@ -236,8 +247,7 @@ public class EconomyTests : GameSession
     [Fact]
     public void ShopListsTheGoodsForTheRolesProfessionVipAndLevelAndBuyingAsksTheServer()
     {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        EnterHallScene();
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         GameObject pagePrefab = Widget<UIDragXPage>(prefabs, "ShopPage").gameObject;
@@ -309,8 +319,7 @@ public class EconomyTests : GameSession
     [Fact]
     public void GvGShopSellsOutOnlyTheGoodTheServerConfirms()
     {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        EnterHallScene();
         GameObject screen = NewObject("GvGShop");
         GvGShopItemController sword = BuildGvGGood(screen, "Sword");
         GvGShopItemController potion = BuildGvGGood(screen, "Potion");
