@@ -23,6 +23,7 @@ public class EconomyTests : HallSession
         "C2S_AUTHUR_MAP_PAY        S2C_BUY_BOAT_HP  PBInt  {\"int_value\":5}\n" +
         "C2S_AUTHUR_MAP_PAY        S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":25}]}\n" +
         "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n" +
+        "C2S_AUTHUR_MAP_COUNT_AWARD  S2C_AUTHUR_MAP_COUNT_AWARD  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300},{\"item_id\":99,\"item_count\":3}]}\n" +
         "C2S_SHOP_BUY_ITEM         S2C_BUY_ITEM_SUCCESS  -\n" +
         "C2S_KING_SHOP_CHARGE:PBInt  S2C_KING_SHOP_CHARGE  PBInt  {\"int_value\":\"$request.int_value\"}\n";
 
@@ -41,6 +42,12 @@ public class EconomyTests : HallSession
         controller.hpContent = Widget<UILabel>(box, "Hp");
         controller.titleLabel = Widget<UILabel>(box, "Title");
         Resources.AddPrefab("Prefab/UI/StoreHouseBox", box);
+        GameObject row = new GameObject("AwardLogCell");
+        AwardLogCell cell = row.AddComponent<AwardLogCell>();
+        cell.m_name = Widget<UILabel>(row, "Name");
+        cell.m_count = Widget<UILabel>(row, "Count");
+        row.AddComponent<UIDragObject>();
+        Resources.AddPrefab("Prefab/UI/AwardLogCell", row);
     }
 
     protected override void OnLevelLoaded(string name)
@@ -63,7 +70,9 @@ public class EconomyTests : HallSession
         m_Board.m_bigBoat = Widget<UISprite>(root, "BigBoat").gameObject;
         m_Board.m_bigBoat.AddComponent<BoxCollider>();
         m_Board.m_RuleTips = Widget<UISprite>(root, "RuleTips").gameObject;
-        m_Board.m_LogUI = Widget<UISprite>(root, "LogUI").gameObject;
+        AwardLog log = Widget<AwardLog>(root, "LogUI");
+        log.m_CellList = Widget<UISprite>(log.gameObject, "Cells").gameObject;
+        m_Board.m_LogUI = log.gameObject;
         m_Board.m_HpSprite = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {
@@ -224,6 +233,14 @@ public class EconomyTests : HallSession
         Assert.Equal(1, Count(log, "C2S_AUTHUR_MAP_PAY ("));
         Assert.Equal(25, Client.RedDiamond);
         Assert.True(m_Board.m_boult.collider.enabled);
+
+        m_Board.SendMessage("OnViewSumLog");
+        Assert.True(m_Board.m_LogUI.activeSelf);
+        RunUntil(delegate() { return m_Board.m_LogUI.GetComponentsInChildren<AwardLogCell>(true).Length == 2; });
+        AwardLogCell[] rows = m_Board.m_LogUI.GetComponentsInChildren<AwardLogCell>(true);
+        Assert.Equal("Gold", rows[0].m_name.text);
+        Assert.Equal("300", rows[0].m_count.text);
+        Assert.Equal("Rides: 3", rows[1].m_count.text);
     }
 
     [Fact]
