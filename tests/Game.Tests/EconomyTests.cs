@@ -244,7 +244,7 @@ public class EconomyTests : HallSession
     }
 
     [Fact]
-    public void GreatSeaBoardShowsItsOwnShipRoomsAndLives()
+    public void GreatSeaBoardHasItsOwnShipAndEndsAnAutoRideWhenALifeCostsMoreThanTheRedDiamonds()
     {
         SailToStoreHouse();
         Assert.Equal("room_gold", m_Board.m_RoomSprite[0].spriteName);
@@ -258,7 +258,18 @@ public class EconomyTests : HallSession
         Assert.Equal(m_Board.m_RoomSprite[6].transform.localPosition, m_Board.m_boat.transform.localPosition);
         Assert.Equal("deep_gold", m_Board.m_RoomSprite[0].spriteName);
         Assert.Equal(200, Client.StoreHouseMgr.GetDiamondNumber());
-        RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY (") == 2; });
+        RunUntil(delegate() { return ActiveHp() == 1; });
+        Assert.Equal(2, Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY ("));
+
+        m_AutoRide.SendMessage("OnClick");
+        Assert.Equal("Stop", m_AutoRide.GetComponentInChildren<UILabel>().text);
+        Assert.False(m_AutoRide.m_AutoRideTenBtn.enable);
+        RunUntil(delegate() { return m_AutoRide.m_AutoRideTenBtn.enable; });
+        string log = ServerLog();
+        Assert.Equal(1, Count(log, "C2S_AUTHUR_MAP ("));
+        Assert.Equal(0, Count(log, "C2S_AUTHUR_MAP_PAY ("));
+        Assert.Equal(1, Count(log, "C2S_AUTHUR_MAP_END_BATCH ("));
+        Assert.Equal("Auto ride", m_AutoRide.GetComponentInChildren<UILabel>().text);
     }
 
     [Fact]
