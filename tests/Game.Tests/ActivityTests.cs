@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Threading;
 using net_protocol;
 using UnityEngine;
 using Xunit;
