@@ -372,6 +372,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_END_BATCH] = HandleAuthurMapEndBatch;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_LIST_AWARD] = HandleAuthurMapListAward;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_COUNT_AWARD] = HandleAuthurMapCountAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY] = HandleInventory;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_ADD_ITEM] = HandleInventoryAddItem;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_DEL_ITEM] = HandleInventoryDelItem;
@@ -463,6 +468,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
+			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();

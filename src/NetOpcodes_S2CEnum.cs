@@ -370,6 +370,11 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_AUTHUR_MAP_END_BATCH = 200501;
 	public static readonly int S2C_AUTHUR_MAP_LIST_AWARD = 200502;
 	public static readonly int S2C_AUTHUR_MAP_COUNT_AWARD = 200503;
+	public static readonly int S2C_GOD_POWER_UPDATE = 200551;
+	public static readonly int S2C_GOD_POWER_PIECE = 200552;
+	public static readonly int S2C_SPRITE_UPDATE = 200553;
+	public static readonly int S2C_SPRITE_SKILL = 200554;
+	public static readonly int S2C_SYSTEM_CD = 200555;
 	public static readonly int S2C_INVENTORY = 200651;
 	public static readonly int S2C_INVENTORY_ADD_ITEM = 200652;
 	public static readonly int S2C_INVENTORY_DEL_ITEM = 200653;
