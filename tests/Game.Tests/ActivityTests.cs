@@ -6,7 +6,7 @@ using Xunit;
 /// The hall's bonus buttons and award rings, the running activities and the New-Year festival screen.
 /// </summary>
 [Collection("Game singletons")]
-public class ActivityTests : HallSession
+public class ActivityTests : GameSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong  S2C_DAILY_DATA_RESET  S2CDailyDataReset  {\"alchemy\":{\"max_count\":3,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":1,\"count\":2}]},\"scene_day_count\":{\"scene_day_count\":[]}}\n" +
@@ -34,7 +34,7 @@ public class ActivityTests : HallSession
     [Fact]
     public void BonusButtonsLineUpByIndexAndRingTheAwardsThatAreReady()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return Count(ServerLog(), "C2S_GIFTPKG_CONTENT (") == 1; });
         GameObject column = NewObject("MarketBtns");
         column.SetActive(false);
@@ -85,7 +85,7 @@ public class ActivityTests : HallSession
     [Fact]
     public void RunningActivitiesFollowTheServersListStartsAndEnds()
     {
-        EnterHallScene();
+        EnterHall();
         RunUntil(delegate() { return !Client.ActivityMgr.HasRunActivity(9); });
         Assert.True(Client.ActivityMgr.HasRunActivity(6));
         Assert.False(Client.ActivityMgr.AttackCity.BDoing);
@@ -96,7 +96,7 @@ public class ActivityTests : HallSession
     [Fact]
     public void FestivalShowsTheLanternsHeldAndGivesTheTigersGiftsWhileTheDayAllows()
     {
-        EnterHallScene();
+        EnterHall();
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         TaLuoCellController lanternCell = Widget<TaLuoCellController>(prefabs, "LanternCell");

@@ -8,7 +8,7 @@ using Xunit;
 /// Alchemy, the shops and the sea-voyage board: what each screen asks the server and shows of its answer.
 /// </summary>
 [Collection("Game singletons")]
-public class EconomyTests : HallSession
+public class EconomyTests : GameSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong  S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":1,\"money\":0}\n" +
@@ -113,7 +113,7 @@ public class EconomyTests : HallSession
 
     private void SailToStoreHouse()
     {
-        EnterHallScene();
+        EnterHall();
         Singleton<Client>.Instance.AsyncLoadLevel("StoreHouse", EClientState.E_CS_StoreHouse);
         RunUntil(delegate() { return m_Board != null && Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY (") == 1; });
         RunUntil(delegate() { return ActiveHp() == 1; });
@@ -147,7 +147,7 @@ public class EconomyTests : HallSession
     [Fact]
     public void AlchemyTurnsDiamondsIntoGoldUntilTheDayIsUsedUp()
     {
-        EnterHallScene();
+        EnterHall();
         GameObject panel = NewObject("Dymond2Money");
         panel.SetActive(false);
         Dymond2Money alchemy = panel.AddComponent<Dymond2Money>();
@@ -274,7 +274,7 @@ public class EconomyTests : HallSession
     [Fact]
     public void ShopListsTheGoodsForTheRolesProfessionVipAndLevelAndBuyingAsksTheServer()
     {
-        EnterHallScene();
+        EnterHall();
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         GameObject pagePrefab = Widget<UIDragXPage>(prefabs, "ShopPage").gameObject;
@@ -346,7 +346,7 @@ public class EconomyTests : HallSession
     [Fact]
     public void GvGShopSellsOutOnlyTheGoodTheServerConfirms()
     {
-        EnterHallScene();
+        EnterHall();
         GameObject screen = NewObject("GvGShop");
         GvGShopItemController sword = BuildGvGGood(screen, "Sword");
         GvGShopItemController potion = BuildGvGGood(screen, "Potion");
