@@ -449,6 +449,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
 		}
 		Client.DoEnterResp();
 	}

@@ -79,8 +79,16 @@ public class GrowthSession : GameSession
         controller.CheckBox.transform.parent = box.transform;
         controller.OK_Sprite = Widget<UISprite>(controller.CheckBox, "Tick");
         controller.OK_Sprite.gameObject.SetActive(false);
+        HandIn("Prefab/UI/MessageBox", box);
+    }
+
+    /// <summary>
+    /// Resources.Load(path) answers prefab, as it would with the prefab file.
+    /// </summary>
+    protected static void HandIn(string path, GameObject prefab)
+    {
         FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
-        ((Dictionary<string, Object>)loaded.GetValue(null))["Prefab/UI/MessageBox"] = box;
+        ((Dictionary<string, Object>)loaded.GetValue(null))[path] = prefab;
     }
 
     /// <summary>

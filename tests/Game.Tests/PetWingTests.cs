@@ -1,0 +1,327 @@
+using System.Collections;
+using System.Collections.Generic;
+using net_protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The pet (hatching, deploying, follow, feeding, list order) and the wing (show and hide, god
+/// light, virtue upgrade).
+/// </summary>
+[Collection("Game singletons")]
+public class PetWingTests : GrowthSession
+{
+    public PetWingTests() : base(
+        "C2S_USE_ITEM        S2C_PET_CREATE    S2CPet   {\"petId\":1,\"dbIndex\":1,\"petLevel\":3,\"currExp\":300,\"qualifi\":[{\"effectId\":1,\"currQualifi\":12},{\"effectId\":4,\"currQualifi\":20}]}\n" +
+        "C2S_PET_DOMEST:PBInt S2C_PET_DOMEST   PBInt    {\"int_value\":\"$request.int_value\"}\n" +
+        "C2S_PET_FOLLOW      S2C_PET_FOLLOW    PBInt    {\"int_value\":1}\n" +
+        "C2S_PET_FEED        S2C_PET_FEED      S2CPet   {\"petId\":1,\"dbIndex\":1,\"petLevel\":4,\"currExp\":100}\n" +
+        "C2S_WING_GET_DATA   S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{\"day_count\":[{\"type\":12,\"count\":1},{\"type\":13,\"count\":0}]},\"scene_day_count\":{}}\n" +
+        "C2S_WING_GET_DATA   S2C_ENTER_WING_SCENE S2CWingData {\"level\":2,\"godFeatherNum\":30,\"displayWing\":0,\"treble\":false,\"virtues\":[{\"id\":1,\"level\":1,\"godPoint\":50,\"bless\":true}],\"lights\":[{\"lightId\":1,\"state\":1},{\"lightId\":2,\"state\":1},{\"lightId\":3,\"state\":0}]}\n" +
+        "C2S_WING_HIDE:PBInt S2C_HIDE_WING     PBInt    {\"int_value\":\"$request.int_value\"}\n" +
+        "C2S_WING_COLLECT_GOD_LIGHT:PBInt S2C_SELECT_WING_LIGHT S2CCollectGodLight {\"lightId\":\"$request.int_value\",\"addNum\":5,\"treble\":false}\n" +
+        "C2S_WING_COLLECT_GOD_LIGHT:PBInt S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":12,\"count\":0}\n" +
+        "C2S_WING_UPGRADE_VIRTUE:C2SUpgradeVirtue S2C_UPGRADE_WING_VIRTUE S2CUpgradeVirtue {\"virtue\":{\"id\":\"$request.id\",\"level\":2,\"godPoint\":0,\"bless\":false},\"result\":1,\"godFeatherNum\":12}\n")
+    {
+    }
+
+    [Fact]
+    public void HatchedPetIsDeployedFollowsAndIsFedFromEveryStack()
+    {
+        EnterGameHall();
+        CItem egg = Give(InventoryFormula.MainBag, 0, 9501, 60001, 1);
+        Give(InventoryFormula.MainBag, 3, 9502, 60101, 4);
+        Give(InventoryFormula.MainBag, 7, 9503, 60101, 6);
+        PetUI pet = BuildPetScreen();
+
+        Assert.True(ItemOperator.UseOrder(egg, (int)ItemOperCode.E_IOC_OpenPetEgg));
+        RunUntil(delegate() { return Client.PetMgr.PetList.Count == 1; });
+        Assert.Equal(new List<string> { "New pet: [" + CItemProto.QuanlityColorString[3] + "]Ember Fox[-]" }, m_Tips);
+
+        Client.PetMgr.ViewItemID = 1;
+        Client.DoRefreshPetUI();
+        Assert.True(pet.BattleBtn.activeSelf);
+        Assert.False(pet.FollowBtn.activeSelf);
+        pet.SendMessage("OnBattle");
+        RunUntil(delegate() { return Client.PetMgr.CurEquipItemID == 1; });
+        Assert.Contains("C2S_PET_DOMEST (" + NetOpcodes_C2SEnum.C2S_PET_DOMEST + ") PBInt {\"int_value\":1}", ServerLog());
+        Assert.False(pet.BattleBtn.activeSelf);
+        Assert.True(pet.FollowBtn.activeSelf);
+        Assert.Equal("Follow", pet.FollowBtn.GetComponentsInChildren<UILabel>(true)[0].text);
+        Assert.Equal("3", pet.m_PetLevelLabel.text);
+        Assert.Equal("36", pet.m_StrengthAttr.text);
+        Assert.Equal("180", pet.m_LifeAttr.text);
+        Assert.Equal("[" + CItemProto.QuanlityColorString[3] + "]Rare[-]", pet.m_Quality.text);
+
+        pet.SendMessage("OnPetDisPlay");
+        RunUntil(delegate() { return Client.PetMgr.DisplayPet == 1; });
+        Assert.Equal("Stand by", pet.FollowBtn.GetComponentsInChildren<UILabel>(true)[0].text);
+        Assert.Equal("show_close", pet.FollowBtn.GetComponentsInChildren<UISlicedSprite>(true)[0].spriteName);
+
+        pet.SendMessage("OnUpdate");
+        UpdateUI feed = pet.UpdateUI.GetComponent<UpdateUI>();
+        Assert.Equal("300/1200", feed.expLbl.text);
+        Assert.Equal(0.25f, feed.expBar.sliderValue);
+        Assert.Equal("10", feed.cell.m_Count.text);
+        feed.SendMessage("OnUpdatePet");
+        RunUntil(delegate() { return feed.levelLbl.text == "4"; });
+        Assert.Equal("100/1500", feed.expLbl.text);
+        Assert.Equal("4", pet.m_PetLevelLabel.text);
+        Assert.Equal(1, m_Tips.Count);
+    }
+
+    [Fact]
+    public void ExpBarIsFullAtTheCapAndWithoutANextStepAndTheListPutsTheDeployedPetFirst()
+    {
+        EnterGameHall();
+        List<S2CPet> pets = new List<S2CPet> { NewPet(1, 1, 9), NewPet(2, 2, 5), NewPet(3, 3, 9), NewPet(4, 1, 7) };
+        Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(pets);
+        PetUI pet = BuildPetScreen();
+        UpdateUI feed = pet.UpdateUI.GetComponent<UpdateUI>();
+
+        Client.PetMgr.CurEquipItemID = 2;
+        pet.SendMessage("OnUpdate");
+        Assert.Equal("1500/1500", feed.expLbl.text);
+        Assert.Equal(1f, feed.expBar.sliderValue);
+        Assert.Equal("0", feed.cell.m_Count.text);
+        pet.SendMessage("OnCloseUpdate");
+
+        Client.PetMgr.CurEquipItemID = 1;
+        pet.SendMessage("OnUpdate");
+        Assert.Equal("2700/2700", feed.expLbl.text);
+        Assert.Equal(1f, feed.expBar.sliderValue);
+
+        Client.PetMgr.CurEquipItemID = 4;
+        ArrayList order = new ArrayList(Client.PetMgr.PetList);
+        order.Sort(new PetListCompare());
+        List<int> ids = new List<int>();
+        foreach (Pet one in order)
+        {
+            ids.Add(one.PetID);
+        }
+        Assert.Equal(new List<int> { 4, 3, 1, 2 }, ids);
+    }
+
+    [Fact]
+    public void WingIsShownOnlyWhenReachedAndChosenAndHiddenAgain()
+    {
+        EnterGameHall();
+        List<string> nodes = new List<string>();
+        Singleton<Client>.Instance.UINodeShow += delegate(string node, bool open) { nodes.Add(node); };
+        WingSelectUIController select = BuildWingSelect();
+        select.SendMessage("OnShowBtn");
+
+        NewObject("WingEnter").AddComponent<WingEnterNotify>().bOpen = true;
+        GameObject.Find("WingEnter").SendMessage("OnClick");
+        RunUntil(delegate() { return nodes.Contains("WingUI"); });
+        Assert.Equal(2, Client.WingMgr.CurWing.Level);
+        select.gameObject.SetActive(false);
+        Engine.Tick(0.02f);
+        select.gameObject.SetActive(true);
+        WingSelectCell[] cells = select.ListParent.GetComponentsInChildren<WingSelectCell>(true);
+        Assert.Equal(3, cells.Length);
+        Assert.Equal("[e3bf8f]Wing of Noon[-]", cells[1].m_Name.text);
+        Assert.Equal("[686868]Wing of Night[-]", cells[2].m_Name.text);
+        select.SendMessage("OnShowBtn");
+        cells[2].SendMessage("OnClick");
+        select.SendMessage("OnShowBtn");
+        Assert.Equal(new List<string> { CDataMgr.GetText(7269), CDataMgr.GetText(7302), CDataMgr.GetText(7302) }, m_Tips);
+        Assert.DoesNotContain("C2S_WING_HIDE", ServerLog());
+
+        cells[1].SendMessage("OnClick");
+        Assert.True(cells[1].m_Selected.activeSelf);
+        Assert.Equal("[fff8e7]Wing of Noon[-]", cells[1].m_Name.text);
+        select.SendMessage("OnShowBtn");
+        RunUntil(delegate() { return !select.gameObject.activeSelf; });
+        Assert.Contains("C2S_WING_HIDE (" + NetOpcodes_C2SEnum.C2S_WING_HIDE + ") PBInt {\"int_value\":2}", ServerLog());
+        Assert.True(Client.WingMgr.CurWing.bShow);
+        Assert.Equal(2, Client.WingMgr.CurWing.DisPlayWing);
+
+        Engine.Tick(0.02f);
+        select.gameObject.SetActive(true);
+        cells = select.ListParent.GetComponentsInChildren<WingSelectCell>(true);
+        Assert.True(cells[1].m_Selected.activeSelf);
+        select.SendMessage("OnHideBtn");
+        RunUntil(delegate() { return !Client.WingMgr.CurWing.bShow; });
+        Assert.Contains("PBInt {\"int_value\":0}", ServerLog());
+        Assert.Equal(3, m_Tips.Count);
+    }
+
+    [Fact]
+    public void GodLightIsCollectedWhileTriesLastAndAVirtueUpgradeWithDiamondsAsksFirst()
+    {
+        EnterGameHall();
+        GameObject mark = Widget<UISprite>(NewObject("LightPrefabs"), "WingMapVirtue").gameObject;
+        mark.transform.parent.gameObject.SetActive(false);
+        mark.AddComponent<WingMapVirtue>().m_Sprite = mark.GetComponent<UISprite>();
+        HandIn("Prefab/UI/Wing/WingMapVirtue", mark);
+        NewObject("WingEnter").AddComponent<WingEnterNotify>().bOpen = true;
+        GameObject.Find("WingEnter").SendMessage("OnClick");
+        RunUntil(delegate() { return Client.WingMgr.CurWing.Level == 2; });
+
+        WingLightUIController light = BuildWingLight();
+        WingMapVirtue[] lights = light.ParentGo.GetComponentsInChildren<WingMapVirtue>(true);
+        Assert.Equal(2, lights.Length);
+        Assert.Equal("Tries left: 1", light.Lbl_TimeNum.text);
+        Assert.Equal("30", light.Lbl_Light.text);
+        lights[0].SendMessage("OnClick");
+        RunUntil(delegate() { return light.Lbl_Light.text == "35"; });
+        Assert.Contains("C2S_WING_COLLECT_GOD_LIGHT (" + NetOpcodes_C2SEnum.C2S_WING_COLLECT_GOD_LIGHT + ") PBInt {\"int_value\":1}", ServerLog());
+        Assert.False(lights[0].gameObject.activeSelf);
+        RunUntil(delegate() { return !light.Lbl_TimeNum.gameObject.activeSelf; });
+        lights[1].SendMessage("OnClick");
+        UIMessageBoxController box = MessageBoxUnder(light.gameObject);
+        Assert.Equal("Buy one more try for 20 red diamonds?", box.Message);
+        Assert.Equal(1, Count(ServerLog(), "C2S_WING_COLLECT_GOD_LIGHT ("));
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_WING_COLLECT_GOD_LIGHT (") == 2; });
+
+        UpgradeVirtueUIController upgrade = BuildVirtueUpgrade();
+        WingVirtueCell cell = Widget<WingVirtueCell>(upgrade.gameObject, "Virtue");
+        cell.PicSprite = Widget<UISprite>(cell.gameObject, "Pic");
+        cell.OutSprite = Widget<UISprite>(cell.gameObject, "Out");
+        cell.Lbl_lb = Widget<UILabel>(cell.gameObject, "Name");
+        St_Virtue valour = new St_Virtue();
+        valour.ID = 1;
+        valour.Level = 1;
+        valour.GodPoint = 50;
+        valour.bBless = true;
+        cell.SetData(valour, upgrade.SetData);
+        cell.SendMessage("OnClick");
+        Assert.Equal("[ffff00]Fair[-]", upgrade.Lbl_SuccessNum.text);
+        Assert.Equal("25w", upgrade.Lbl_MoneyCost.text);
+        Assert.Equal("God points 50/100", upgrade.Lbl_UpgradeNum.text);
+        Assert.True(upgrade.BlessBtn.activeSelf);
+
+        upgrade.SendMessage("OnDymondBtn");
+        box = MessageBoxUnder(upgrade.gameObject);
+        Assert.Equal("Upgrade with 20 diamonds and 120k gold?", box.Message);
+        Assert.DoesNotContain("C2S_WING_UPGRADE_VIRTUE", ServerLog());
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return upgrade.Lbl_WingName.text == "Adept"; });
+        Assert.Contains("C2SUpgradeVirtue {\"id\":1,\"isUseDiamond\":true}", ServerLog());
+        Assert.Equal("12", upgrade.Lbl_WingLightNum.text);
+        Assert.Equal("God points 0/200", upgrade.Lbl_UpgradeNum.text);
+        Assert.False(upgrade.BlessBtn.activeSelf);
+    }
+
+    private WingSelectUIController BuildWingSelect()
+    {
+        GameObject prefabs = NewObject("WingPrefabs");
+        prefabs.SetActive(false);
+        GameObject cellPrefab = Widget<UIDragObject>(prefabs, "WingCell").gameObject;
+        WingSelectCell cell = cellPrefab.AddComponent<WingSelectCell>();
+        cell.m_Name = Widget<UILabel>(cellPrefab, "Name");
+        cell.m_Selected = Widget<UISprite>(cellPrefab, "Selected").gameObject;
+
+        GameObject screen = NewObject("WingSelectUI");
+        screen.SetActive(false);
+        WingSelectUIController select = screen.AddComponent<WingSelectUIController>();
+        select.CellPrafab = cellPrefab;
+        select.ListParent = Widget<UIGrid>(screen, "List").gameObject;
+        screen.SetActive(true);
+        return select;
+    }
+
+    private WingLightUIController BuildWingLight()
+    {
+        GameObject screen = NewObject("WingLightUI");
+        screen.SetActive(false);
+        WingLightUIController light = screen.AddComponent<WingLightUIController>();
+        light.MapBack = Widget<UITexture>(screen, "MapBack");
+        light.ParentGo = Widget<UISprite>(screen, "Lights").gameObject;
+        light.TrebleGo = Widget<UISprite>(screen, "Treble").gameObject;
+        light.EffectParent = Widget<UISprite>(screen, "Effects").gameObject;
+        light.TargetPos = Widget<UISprite>(screen, "Target").transform;
+        light.Lbl_Light = Widget<UILabel>(screen, "Light");
+        light.Lbl_Money = Widget<UILabel>(screen, "Money");
+        light.Lbl_Dymond = Widget<UILabel>(screen, "Diamond");
+        light.Lbl_Cost = Widget<UILabel>(screen, "Cost");
+        light.Lbl_TimeNum = Widget<UILabel>(screen, "Tries");
+        light.Lbl_Tishi = Widget<UILabel>(screen, "Hint");
+        light.RefreshBtn = Widget<UISelectButton>(screen, "Refresh");
+        light.speed = 400f;
+        screen.SetActive(true);
+        return light;
+    }
+
+    private UpgradeVirtueUIController BuildVirtueUpgrade()
+    {
+        GameObject screen = NewObject("UpgradeVirtueUI");
+        screen.SetActive(false);
+        UpgradeVirtueUIController upgrade = screen.AddComponent<UpgradeVirtueUIController>();
+        upgrade.Lbl_WingName = Widget<UILabel>(screen, "WingName");
+        upgrade.Lbl_VirtueName = Widget<UILabel>(screen, "VirtueName");
+        upgrade.Lbl_Attr_01 = Widget<UILabel>(screen, "Attr1");
+        upgrade.Lbl_Attr_02 = Widget<UILabel>(screen, "Attr2");
+        upgrade.Lbl_SuccessNum = Widget<UILabel>(screen, "Success");
+        upgrade.Lbl_CostNum = Widget<UILabel>(screen, "Cost");
+        upgrade.Lbl_MoneyCost = Widget<UILabel>(screen, "MoneyCost");
+        upgrade.Lbl_WingLightNum = Widget<UILabel>(screen, "Feathers");
+        upgrade.Lbl_UpgradeNum = Widget<UILabel>(screen, "GodPoints");
+        upgrade.Lbl_Money = Widget<UILabel>(screen, "Money");
+        upgrade.VirtueSp = Widget<UISprite>(screen, "Virtue");
+        upgrade.Slider = Widget<UISlider>(screen, "Slider");
+        upgrade.BlessBtn = Widget<UISprite>(screen, "BlessBtn").gameObject;
+        upgrade.RedBtn = Widget<UISprite>(screen, "RedBtn").gameObject;
+        upgrade.BlueBtn = Widget<UISprite>(screen, "BlueBtn").gameObject;
+        upgrade.TipParent = Widget<UISprite>(screen, "Tips").gameObject;
+        screen.SetActive(true);
+        return upgrade;
+    }
+
+    private static S2CPet NewPet(int petId, int dbIndex, int level)
+    {
+        S2CPet pet = new S2CPet();
+        pet.petId = petId;
+        pet.dbIndex = dbIndex;
+        pet.petLevel = level;
+        return pet;
+    }
+
+    private PetUI BuildPetScreen()
+    {
+        GameObject screen = NewObject("PetUI");
+        screen.SetActive(false);
+        PetUI pet = screen.AddComponent<PetUI>();
+        pet.m_PetName = Widget<UILabel>(screen, "Name");
+        pet.m_PetLevelLabel = Widget<UILabel>(screen, "Level");
+        pet.m_StrengthAttr = Widget<UILabel>(screen, "StrengthAttr");
+        pet.m_BrainAttr = Widget<UILabel>(screen, "BrainAttr");
+        pet.m_StuntAttr = Widget<UILabel>(screen, "StuntAttr");
+        pet.m_LifeAttr = Widget<UILabel>(screen, "LifeAttr");
+        pet.m_StrengthIntel = Widget<UILabel>(screen, "StrengthIntel");
+        pet.m_BrainIntel = Widget<UILabel>(screen, "BrainIntel");
+        pet.m_StuntIntel = Widget<UILabel>(screen, "StuntIntel");
+        pet.m_LifeIntel = Widget<UILabel>(screen, "LifeIntel");
+        pet.m_PetExplain = Widget<UILabel>(screen, "Explain");
+        pet.m_LevelLimit = Widget<UILabel>(screen, "LevelLimit");
+        pet.m_Quality = Widget<UILabel>(screen, "Quality");
+        pet.m_AvatarParent = Widget<UISprite>(screen, "AvatarParent").gameObject;
+        pet.m_texture = Widget<UITexture>(screen, "Avatar");
+        pet.BattleBtn = Widget<UISprite>(screen, "BattleBtn").gameObject;
+        pet.FollowBtn = Widget<UISlicedSprite>(screen, "FollowBtn").gameObject;
+        Widget<UILabel>(pet.FollowBtn, "Label");
+        pet.UpdateBtn = Widget<UISprite>(screen, "UpdateBtn").gameObject;
+        pet.IntelligentBtn = Widget<UISprite>(screen, "IntelligentBtn").gameObject;
+        pet.SellBtn = Widget<UISprite>(screen, "SellBtn").gameObject;
+        pet.SkillBtn = Widget<UISprite>(screen, "SkillBtn").gameObject;
+
+        GameObject feedScreen = Widget<UISprite>(screen, "UpdateUI").gameObject;
+        feedScreen.SetActive(false);
+        UpdateUI feed = feedScreen.AddComponent<UpdateUI>();
+        feed.petName = Widget<UILabel>(feedScreen, "Name");
+        feed.levelLbl = Widget<UILabel>(feedScreen, "Level");
+        feed.qualityLbl = Widget<UILabel>(feedScreen, "Quality");
+        feed.expBar = Widget<UISlider>(feedScreen, "ExpBar");
+        feed.expLbl = Widget<UILabel>(feedScreen, "ExpLbl");
+        feed.cell = Widget<ItemCell>(feedScreen, "Food");
+        feed.cell.m_Count = Widget<UILabel>(feed.cell.gameObject, "Count");
+        feed.m_AvatarParent = Widget<UISprite>(feedScreen, "AvatarParent").gameObject;
+        feed.UpdateObj = Widget<UISprite>(feedScreen, "UpdateObj").gameObject;
+        pet.PetDetailAvatar = Widget<UISprite>(screen, "PetDetailAvatar").gameObject;
+        pet.UpdateUI = feedScreen;
+        screen.SetActive(true);
+        return pet;
+    }
+}
