@@ -15,6 +15,8 @@ public class PetWingTests : GrowthSession
         "C2S_USE_ITEM        S2C_PET_CREATE    S2CPet   {\"petId\":1,\"dbIndex\":1,\"petLevel\":3,\"currExp\":300,\"qualifi\":[{\"effectId\":1,\"currQualifi\":12},{\"effectId\":4,\"currQualifi\":20}]}\n" +
         "C2S_PET_DOMEST:PBInt S2C_PET_DOMEST   PBInt    {\"int_value\":\"$request.int_value\"}\n" +
         "C2S_PET_FOLLOW      S2C_PET_FOLLOW    PBInt    {\"int_value\":1}\n" +
+        "C2S_PET_SKILL_LOCK:PBInt S2C_PET_SKILL_LOCK PBPetSkill {\"slot\":\"$request.int_value\",\"isLocked\":true}\n" +
+        "C2S_PET_TRAIN_UPGRADE:PBInt S2C_PET_TRAIN_UPDATE PBPetTraining {\"dbIndex\":\"$request.int_value\",\"level\":2,\"currPerc\":0}\n" +
         "C2S_PET_FEED        S2C_PET_FEED      S2CPet   {\"petId\":1,\"dbIndex\":1,\"petLevel\":4,\"currExp\":100}\n" +
         "C2S_WING_GET_DATA   S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{\"day_count\":[{\"type\":12,\"count\":1},{\"type\":13,\"count\":0}]},\"scene_day_count\":{}}\n" +
         "C2S_WING_GET_DATA   S2C_ENTER_WING_SCENE S2CWingData {\"level\":2,\"godFeatherNum\":30,\"displayWing\":0,\"treble\":false,\"virtues\":[{\"id\":1,\"level\":1,\"godPoint\":50,\"bless\":true}],\"lights\":[{\"lightId\":1,\"state\":1},{\"lightId\":2,\"state\":1},{\"lightId\":3,\"state\":0}]}\n" +
@@ -100,6 +102,150 @@ public class PetWingTests : GrowthSession
             ids.Add(one.PetID);
         }
         Assert.Equal(new List<int> { 4, 3, 1, 2 }, ids);
+    }
+
+    [Fact]
+    public void SkillIsLockedOnlyOnceChosenAndTheLockCountTurnsRedAtTheLimit()
+    {
+        EnterGameHall();
+        S2CPet fox = NewPet(1, 1, 3);
+        PBPetSkillList group = new PBPetSkillList();
+        group.isActivited = true;
+        int[] skills = new int[] { 70001, 70002, 0, 0 };
+        for (int i = 0; i < skills.Length; i++)
+        {
+            PBPetSkill skill = new PBPetSkill();
+            skill.slot = i;
+            skill.skillItemId = skills[i];
+            skill.enabled = true;
+            group.petSkill.Add(skill);
+        }
+        fox.petSkillList.Add(group);
+        Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(new List<S2CPet> { fox });
+        Client.PetMgr.ViewItemID = 1;
+        SkillUI skillUI = BuildSkillScreen();
+        Assert.True(skillUI.m_petSkillArray[3].gameObject.activeSelf);
+        Assert.False(skillUI.m_petSkillArray[4].gameObject.activeSelf);
+        Assert.Equal("[" + CItemProto.QuanlityColorString[4] + "]Fire Breath[-]", skillUI.m_petSkillArray[1].SkillName.text);
+        Assert.Equal("Open", skillUI.m_petSkillArray[2].OpenLbl.text);
+        Assert.True(skillUI.m_petSkillArray[3].isLock.enabled);
+        Assert.Equal("Locked [6fff20]0[-]/1", skillUI.m_LockLbl.text);
+
+        skillUI.SendMessage("OnLock");
+        Assert.Equal(new List<string> { CDataMgr.GetText(10651) }, m_Tips);
+        skillUI.m_petSkillArray[1].SendMessage("OnClick");
+        skillUI.SendMessage("OnLock");
+        RunUntil(delegate() { return skillUI.m_petSkillArray[1].lockSprite.enabled; });
+        Assert.Contains("C2S_PET_SKILL_LOCK (" + NetOpcodes_C2SEnum.C2S_PET_SKILL_LOCK + ") PBInt {\"int_value\":1}", ServerLog());
+        Assert.True(Client.PetMgr.FindPet(1).GetActivePetSkillList().petSkill[1].isLocked);
+        Assert.Equal("Locked [ff0000]1[-]/1", skillUI.m_LockLbl.text);
+        Assert.Single(m_Tips);
+    }
+
+    private SkillUI BuildSkillScreen()
+    {
+        GameObject screen = NewObject("Skill");
+        screen.SetActive(false);
+        SkillUI skillUI = screen.AddComponent<SkillUI>();
+        skillUI.m_LockLbl = Widget<UILabel>(screen, "LockLbl");
+        skillUI.lockBtnLbl = Widget<UILabel>(screen, "LockBtnLbl");
+        skillUI.GroupNum = Widget<UILabel>(screen, "GroupNum");
+        skillUI.Background_1 = Widget<UISlicedSprite>(screen, "Background1");
+        skillUI.Background_2 = Widget<UISlicedSprite>(screen, "Background2");
+        skillUI.ChangeBtn = Widget<BoxCollider>(screen, "ChangeBtn").gameObject;
+        skillUI.m_AvatarParent = Widget<UISprite>(screen, "AvatarParent").gameObject;
+        skillUI.m_petSkillArray = new PetSkillCell[6];
+        skillUI.m_petSkillCircle = new UISlicedSprite[6];
+        skillUI.m_petSkillBackground = new GameObject[6];
+        for (int i = 0; i < 6; i++)
+        {
+            PetSkillCell cell = Widget<PetSkillCell>(screen, "Skill" + i);
+            cell.Slot = i;
+            cell.gameObject.AddComponent<BoxCollider>();
+            cell.gameObject.AddComponent<UIRadioButton>();
+            cell.petSkillTex = Widget<UITexture>(cell.gameObject, "Icon");
+            cell.SkillName = Widget<UILabel>(cell.gameObject, "Name");
+            cell.OpenLbl = Widget<UILabel>(cell.gameObject, "Open");
+            cell.isLock = Widget<UISprite>(cell.gameObject, "Closed");
+            cell.lockSprite = Widget<UISprite>(cell.gameObject, "Locked");
+            skillUI.m_petSkillArray[i] = cell;
+            skillUI.m_petSkillCircle[i] = Widget<UISlicedSprite>(screen, "Circle" + i);
+            skillUI.m_petSkillBackground[i] = Widget<UISprite>(screen, "Back" + i).gameObject;
+        }
+        screen.SetActive(true);
+        return skillUI;
+    }
+
+    [Fact]
+    public void TrainingShowsOddsAndCostFromEveryStackUntilTheTopLevel()
+    {
+        EnterGameHall();
+        Give(InventoryFormula.MainBag, 2, 9601, 60201, 3);
+        Give(InventoryFormula.MainBag, 5, 9602, 60201, 4);
+        Client.PetMgr.TrainList = new List<PBPetTraining> { Training(1, 1, 500), Training(2, 0, 0), Training(3, 3, 0), Training(4, 0, 0) };
+        TrainUI train = BuildTrainScreen();
+        Assert.Equal("Lv. 1", train.Level.text);
+        Assert.Equal("Attack +2%, Defence +60", train.Explain.text);
+        Assert.Equal("50%+[6fff20]5%[-]", train.Success.text);
+        Assert.Equal("7", train.cell.m_Count.text);
+
+        train.SendMessage("OnAttr2");
+        Assert.Equal("Training raises Defence and Attack.", train.Explain.text);
+        Assert.Equal("80%", train.Success.text);
+        train.SendMessage("OnAttr3");
+        Assert.Equal("Top level reached", train.MaxLbl.text);
+        Assert.False(train.UpdateBtn.enable);
+        Assert.Equal(string.Empty, train.Success.text);
+
+        train.SendMessage("OnAttr1");
+        train.SendMessage("OnUpdate");
+        Assert.False(train.UpdateBtn.collider.enabled);
+        RunUntil(delegate() { return train.Level.text == "Lv. 2"; });
+        Assert.Contains("C2S_PET_TRAIN_UPGRADE (" + NetOpcodes_C2SEnum.C2S_PET_TRAIN_UPGRADE + ") PBInt {\"int_value\":1}", ServerLog());
+        Assert.Equal("40%", train.Success.text);
+        Assert.Equal("Success", train.GetComponentsInChildren<Crystallbl>(true)[0].GetComponent<UILabel>().text);
+    }
+
+    private static PBPetTraining Training(int attr, int level, int percent)
+    {
+        PBPetTraining training = new PBPetTraining();
+        training.dbIndex = attr;
+        training.level = level;
+        training.currPerc = percent;
+        return training;
+    }
+
+    private TrainUI BuildTrainScreen()
+    {
+        GameObject prefabs = NewObject("TrainPrefabs");
+        prefabs.SetActive(false);
+        GameObject label = Widget<UILabel>(prefabs, "LblUpdate").gameObject;
+        label.AddComponent<Crystallbl>();
+        GameObject screen = NewObject("TrainUI");
+        screen.SetActive(false);
+        TrainUI train = screen.AddComponent<TrainUI>();
+        train.PrefabLblUpdate = label;
+        train.Name = Widget<UILabel>(screen, "Name");
+        train.Level = Widget<UILabel>(screen, "Level");
+        train.Explain = Widget<UILabel>(screen, "Explain");
+        train.Success = Widget<UILabel>(screen, "Success");
+        train.cell = Widget<ItemCell>(screen, "Item");
+        train.cell.m_Count = Widget<UILabel>(train.cell.gameObject, "Count");
+        train.texture = new UITexture[4];
+        for (int i = 0; i < 4; i++)
+        {
+            train.texture[i] = Widget<UITexture>(screen, "Attr" + i);
+        }
+        train.curTrexture = Widget<UITexture>(screen, "Current");
+        train.buttonLbl = Widget<UILabel>(screen, "ButtonLbl");
+        train.costLbl = Widget<UILabel>(screen, "CostLbl");
+        train.UpdateLbl = Widget<UILabel>(screen, "UpdateLbl");
+        train.SuccessLbl = Widget<UILabel>(screen, "SuccessLbl");
+        train.MaxLbl = Widget<UILabel>(screen, "MaxLbl");
+        train.UpdateBtn = Widget<UIImageButton>(screen, "UpdateBtn");
+        train.UpdateBtn.gameObject.AddComponent<BoxCollider>();
+        screen.SetActive(true);
+        return train;
     }
 
     [Fact]
