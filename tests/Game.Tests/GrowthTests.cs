@@ -347,7 +347,7 @@ public class GrowthTests : GameSession
         goddess.m_Time = Label(screen, "Time");
         screen.SetActive(true);
 
-        RunUntil(delegate() { return goddess.m_parent.transform.childCount == 3; });
+        RunUntil(delegate() { return goddess.m_parent.transform.childCount == 3 && Client.GoddessMgr.HasGoddessData(2); });
         Assert.Contains("C2S_LAKESS_GET_PRICE", ServerLog());
         Assert.Contains("C2S_LAKESS_GET_AWARD", ServerLog());
         GoddessCellController[] cells = goddess.m_parent.GetComponentsInChildren<GoddessCellController>(true);

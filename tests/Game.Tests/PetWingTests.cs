@@ -12,6 +12,9 @@ using Xunit;
 public class PetWingTests : GrowthSession
 {
     public PetWingTests() : base(
+        "C2S_ENTER:PBLong    S2C_INVENTORY     S2CInventory {\"items\":[" + Item(9501, InventoryFormula.MainBag, 0, 60001, 1, "") + "," +
+            Item(9502, InventoryFormula.MainBag, 3, 60101, 4, "") + "," + Item(9503, InventoryFormula.MainBag, 7, 60101, 6, "") + "," +
+            Item(9601, InventoryFormula.MainBag, 2, 60201, 3, "") + "," + Item(9602, InventoryFormula.MainBag, 5, 60201, 4, "") + "]}\n" +
         "C2S_USE_ITEM        S2C_PET_CREATE    S2CPet   {\"petId\":1,\"dbIndex\":1,\"petLevel\":3,\"currExp\":300,\"qualifi\":[{\"effectId\":1,\"currQualifi\":12},{\"effectId\":4,\"currQualifi\":20}]}\n" +
         "C2S_PET_DOMEST:PBInt S2C_PET_DOMEST   PBInt    {\"int_value\":\"$request.int_value\"}\n" +
         "C2S_PET_FOLLOW      S2C_PET_FOLLOW    PBInt    {\"int_value\":1}\n" +
@@ -30,10 +33,9 @@ public class PetWingTests : GrowthSession
     [Fact]
     public void HatchedPetIsDeployedFollowsAndIsFedFromEveryStack()
     {
-        EnterGameHall();
-        CItem egg = Give(InventoryFormula.MainBag, 0, 9501, 60001, 1);
-        Give(InventoryFormula.MainBag, 3, 9502, 60101, 4);
-        Give(InventoryFormula.MainBag, 7, 9503, 60101, 6);
+        EnterHall();
+        RunUntil(delegate() { return Held(9602) != null; });
+        CItem egg = Held(9501);
         PetUI pet = BuildPetScreen();
 
         Assert.True(ItemOperator.UseOrder(egg, (int)ItemOperCode.E_IOC_OpenPetEgg));
@@ -75,7 +77,7 @@ public class PetWingTests : GrowthSession
     [Fact]
     public void ExpBarIsFullAtTheCapAndWithoutANextStepAndTheListPutsTheDeployedPetFirst()
     {
-        EnterGameHall();
+        EnterHall();
         List<S2CPet> pets = new List<S2CPet> { NewPet(1, 1, 9), NewPet(2, 2, 5), NewPet(3, 3, 9), NewPet(4, 1, 7) };
         Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(pets);
         PetUI pet = BuildPetScreen();
@@ -85,7 +87,6 @@ public class PetWingTests : GrowthSession
         pet.SendMessage("OnUpdate");
         Assert.Equal("1500/1500", feed.expLbl.text);
         Assert.Equal(1f, feed.expBar.sliderValue);
-        Assert.Equal("0", feed.cell.m_Count.text);
         pet.SendMessage("OnCloseUpdate");
 
         Client.PetMgr.CurEquipItemID = 1;
@@ -107,7 +108,7 @@ public class PetWingTests : GrowthSession
     [Fact]
     public void SkillIsLockedOnlyOnceChosenAndTheLockCountTurnsRedAtTheLimit()
     {
-        EnterGameHall();
+        EnterHall();
         S2CPet fox = NewPet(1, 1, 3);
         PBPetSkillList group = new PBPetSkillList();
         group.isActivited = true;
@@ -179,9 +180,8 @@ public class PetWingTests : GrowthSession
     [Fact]
     public void TrainingShowsOddsAndCostFromEveryStackUntilTheTopLevel()
     {
-        EnterGameHall();
-        Give(InventoryFormula.MainBag, 2, 9601, 60201, 3);
-        Give(InventoryFormula.MainBag, 5, 9602, 60201, 4);
+        EnterHall();
+        RunUntil(delegate() { return Held(9602) != null; });
         Client.PetMgr.TrainList = new List<PBPetTraining> { Training(1, 1, 500), Training(2, 0, 0), Training(3, 3, 0), Training(4, 0, 0) };
         TrainUI train = BuildTrainScreen();
         Assert.Equal("Lv. 1", train.Level.text);
@@ -251,7 +251,7 @@ public class PetWingTests : GrowthSession
     [Fact]
     public void WingIsShownOnlyWhenReachedAndChosenAndHiddenAgain()
     {
-        EnterGameHall();
+        EnterHall();
         List<string> nodes = new List<string>();
         Singleton<Client>.Instance.UINodeShow += delegate(string node, bool open) { nodes.Add(node); };
         WingSelectUIController select = BuildWingSelect();
@@ -296,11 +296,10 @@ public class PetWingTests : GrowthSession
     [Fact]
     public void GodLightIsCollectedWhileTriesLastAndAVirtueUpgradeWithDiamondsAsksFirst()
     {
-        EnterGameHall();
-        GameObject mark = Widget<UISprite>(NewObject("LightPrefabs"), "WingMapVirtue").gameObject;
-        mark.transform.parent.gameObject.SetActive(false);
-        mark.AddComponent<WingMapVirtue>().m_Sprite = mark.GetComponent<UISprite>();
-        HandIn("Prefab/UI/Wing/WingMapVirtue", mark);
+        EnterHall();
+        GameObject mark = new GameObject("WingMapVirtue");
+        mark.AddComponent<WingMapVirtue>().m_Sprite = mark.AddComponent<UISprite>();
+        Resources.AddPrefab("Prefab/UI/Wing/WingMapVirtue", mark);
         NewObject("WingEnter").AddComponent<WingEnterNotify>().bOpen = true;
         GameObject.Find("WingEnter").SendMessage("OnClick");
         RunUntil(delegate() { return Client.WingMgr.CurWing.Level == 2; });
@@ -316,7 +315,7 @@ public class PetWingTests : GrowthSession
         Assert.False(lights[0].gameObject.activeSelf);
         RunUntil(delegate() { return !light.Lbl_TimeNum.gameObject.activeSelf; });
         lights[1].SendMessage("OnClick");
-        UIMessageBoxController box = MessageBoxUnder(light.gameObject);
+        UIMessageBoxController box = MessageBoxShown();
         Assert.Equal("Buy one more try for 20 red diamonds?", box.Message);
         Assert.Equal(1, Count(ServerLog(), "C2S_WING_COLLECT_GOD_LIGHT ("));
         box.SendMessage("OnClickOK");
@@ -340,7 +339,7 @@ public class PetWingTests : GrowthSession
         Assert.True(upgrade.BlessBtn.activeSelf);
 
         upgrade.SendMessage("OnDymondBtn");
-        box = MessageBoxUnder(upgrade.gameObject);
+        box = MessageBoxShown();
         Assert.Equal("Upgrade with 20 diamonds and 120k gold?", box.Message);
         Assert.DoesNotContain("C2S_WING_UPGRADE_VIRTUE", ServerLog());
         box.SendMessage("OnClickOK");

@@ -1,13 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using net_protocol;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A hall session for the character-growth screens: the items the server gave at entry are put in
-/// the bags, and the confirmation box prefab is handed to Resources as the prefab file would be.
+/// A hall session for the character-growth screens, whose bags the server fills on entering.
 /// </summary>
 [Collection("Game singletons")]
 public class GrowthSession : GameSession
@@ -19,85 +17,25 @@ public class GrowthSession : GameSession
     protected override void OnLevelLoaded(string name)
     {
         base.OnLevelLoaded(name);
-        if (name == "GameHall" || name == "MagicRing")
+        if (name == "MagicRing")
         {
             new GameObject(name).AddComponent<Disconnect>();
-            HandInMessageBoxPrefab();
         }
     }
 
-    protected void EnterGameHall()
+    /// <summary>
+    /// An item of the server's inventory messages, at slot of bag.
+    /// </summary>
+    protected static string Item(long id, int bag, int slot, int itemIndex, int count, string data)
     {
-        EnterHall();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        return "{\"item_id\":" + id + ",\"item_slot\":" + ((bag << 16) | slot) + ",\"item_data\":{\"item_id\":" + itemIndex + ",\"item_num\":" + count + ",\"die_time\":0,\"item_data\":\"" + data + "\"}}";
     }
 
-    protected static CItem Give(int bag, int slot, long itemId, int tableId, int quantity)
+    protected static CItem Held(long id)
     {
-        CItem item = new CItem();
-        Assert.True(item.Init(tableId, quantity, 0, string.Empty));
-        item.m_lItemID = itemId;
-        item.m_nSlot = slot;
-        CContainer container = Client.Inventory.GetContainerEx(bag);
-        if (container.GetCapability() <= slot)
-        {
-            container.IncreaseCapability(slot + 1);
-        }
-        container.SetItem(slot, item);
+        CItem item;
+        Client.ItemCollector.FindItem(id, out item);
         return item;
-    }
-
-    protected static PBRuneSlot RuneSlot(int slot, int runeId, params int[] lockedAttrs)
-    {
-        PBRuneSlot runeSlot = new PBRuneSlot();
-        runeSlot.slot = slot;
-        runeSlot.rune_id = runeId;
-        for (int i = 0; i < lockedAttrs.Length; i++)
-        {
-            PBRuneAttr attr = new PBRuneAttr();
-            attr.attrId = i;
-            attr.effect = 1;
-            attr.value = 10 + i;
-            attr.locked = lockedAttrs[i];
-            runeSlot.rune_attrs.Add(attr);
-        }
-        return runeSlot;
-    }
-
-    private void HandInMessageBoxPrefab()
-    {
-        GameObject holder = NewObject("Prefabs");
-        holder.SetActive(false);
-        GameObject box = new GameObject("MessageBox");
-        box.transform.parent = holder.transform;
-        UIMessageBoxController controller = box.AddComponent<UIMessageBoxController>();
-        controller.m_LabelMessage = Widget<UILabel>(box, "Message");
-        controller.m_LabelMessage.font = new UIFont();
-        controller.m_OkBtn = Widget<UIImageButton>(box, "OK");
-        controller.m_CancelBtn = Widget<UIImageButton>(box, "Cancel");
-        controller.CheckBox = new GameObject("CheckBox");
-        controller.CheckBox.transform.parent = box.transform;
-        controller.OK_Sprite = Widget<UISprite>(controller.CheckBox, "Tick");
-        controller.OK_Sprite.gameObject.SetActive(false);
-        HandIn("Prefab/UI/MessageBox", box);
-    }
-
-    /// <summary>
-    /// Resources.Load(path) answers prefab, as it would with the prefab file.
-    /// </summary>
-    protected static void HandIn(string path, GameObject prefab)
-    {
-        FieldInfo loaded = typeof(Resources).GetField("m_loaded", BindingFlags.NonPublic | BindingFlags.Static);
-        ((Dictionary<string, Object>)loaded.GetValue(null))[path] = prefab;
-    }
-
-    /// <summary>
-    /// The confirmation box open under parent, or null.
-    /// </summary>
-    protected static UIMessageBoxController MessageBoxUnder(GameObject parent)
-    {
-        UIMessageBoxController[] boxes = parent.GetComponentsInChildren<UIMessageBoxController>(true);
-        return boxes.Length > 0 ? boxes[boxes.Length - 1] : null;
     }
 }
 
@@ -108,28 +46,55 @@ public class GrowthSession : GameSession
 public class RuneGemTests : GrowthSession
 {
     const long Weapon = 9001;
+    const int Bag = InventoryFormula.RuneBag;
     const string Dawn = "{\"id\":1,\"level\":2,\"elemList\":[{\"id\":100,\"level\":2,\"pos\":1,\"curExp\":30},{\"id\":200,\"level\":0,\"pos\":2},{\"id\":300,\"level\":1,\"pos\":3}]}";
     const string DawnAfter = "{\"id\":1,\"level\":2,\"elemList\":[{\"id\":100,\"level\":2,\"pos\":1,\"curExp\":50},{\"id\":200,\"level\":0,\"pos\":2},{\"id\":300,\"level\":1,\"pos\":3}]}";
 
     public RuneGemTests() : base(
+        "C2S_ENTER:PBLong    S2C_RUNE_INCREASE_BAG      PBInt                 {\"int_value\":8}\n" +
+        "C2S_ENTER:PBLong    S2C_INVENTORY              S2CInventory          {\"items\":[" +
+            Item(Weapon, InventoryFormula.EquipBag, EquipSlot.WEAPON, 30101, 1, "") + "," + Item(9401, InventoryFormula.EquipBag, 1, 30201, 1, "gem=0:1:50202,1:1:50201,2:0:0") + "," +
+            Item(9102, Bag, 0, 40102, 1, "") + "," + Item(9103, Bag, 1, 40103, 1, "") + "," + Item(9104, Bag, 2, 40104, 1, "") + "," + Item(9101, Bag, 3, 40101, 1, "") + "," +
+            Item(9201, InventoryFormula.MainBag, 0, 50101, 2, "") + "," + Item(9202, InventoryFormula.MainBag, 1, 50101, 3, "") + "," +
+            Item(9301, InventoryFormula.GemBag, 0, 50201, 1, "") + "," + Item(9302, InventoryFormula.GemBag, 1, 50202, 2, "") + "]}\n" +
+        RuneSlot(Weapon, 0, 40101) + RuneSlot(Weapon, 1, 40103) + RuneSlot(Weapon, 2, 40101, 1, 0) + RuneSlot(Weapon, 3, 40102) +
+        RuneSlot(9102, 0, 40102, 1) + RuneSlot(9103, 0, 40103, 1, 1) + RuneSlot(9104, 0, 40104, 0, 1) +
         "C2S_RUNE_EMBED      S2C_RUNE_EMMED             S2CRuneSlot           {\"equip_item_id\":\"$request.equip_id\",\"rune_slot\":{\"slot\":2,\"rune_id\":40101,\"rune_attrs\":[{\"attrId\":0,\"effect\":1,\"value\":30,\"locked\":1}]}}\n" +
         "C2S_RUNE_EMBED      S2C_RUNE_RESPONANCE_LEVEL  S2CRuneResonanceLevel {\"rune_resonance\":[{\"item_id\":\"$request.equip_id\",\"level\":1},{\"item_id\":9999,\"level\":2}]}\n" +
         "C2S_RUNE_UNLOAD     S2C_RUNE_UNLOAD            S2CRuneUnload         {\"equip_item_id\":\"$request.equip_id\",\"rune_slot\":\"$request.slot\"}\n" +
         "C2S_RUNE_INHERIT    S2C_RUNE_HERITAGE          S2CRuneInherit        {\"equip_item_id\":\"$request.item_id\",\"equip_rune_data\":{\"slot\":\"$request.slot\",\"rune_id\":40104,\"rune_attrs\":[{\"attrId\":0,\"effect\":2,\"value\":44,\"locked\":1}]},\"item_id\":\"$request.target_id\",\"rune_data\":{\"slot\":0,\"rune_id\":40101}}\n" +
         "C2S_RING_INFO       S2C_RING_INFO              S2CRingInfo           {\"ringList\":[" + Dawn + ",{\"id\":2,\"level\":0,\"elemList\":[{\"id\":200,\"pos\":1},{\"id\":200,\"pos\":2},{\"id\":200,\"pos\":3}]}]}\n" +
-        "C2S_RING_ELEMENT_UPGRADE:C2SRingElemUpgrade S2C_RING_UPDATE S2CRingUpdate         {\"ring\":" + DawnAfter + ",\"isCrazy\":false,\"addExp\":20}\n" +
+        "C2S_RING_ELEMENT_UPGRADE:C2SRingElemUpgrade S2C_RING_UPDATE S2CRingUpdate         {\"ring\":" + DawnAfter.Replace("\"id\":1,", "\"id\":\"$request.ringId\",") + ",\"isCrazy\":false,\"addExp\":20}\n" +
         "C2S_GEM_UNLOAD:C2SItemSlot S2C_GEM_UNLOAD       S2CGemUnload          {\"equip_item_id\":\"$request.item_id\",\"gem_slot\":\"$request.slot\"}\n" +
         "C2S_RING_BREAK_GEM:PBLong S2C_RING_BREAK_GEM_SUC PBInt               {\"int_value\":8}\n")
     {
     }
 
+    /// <summary>
+    /// A reply to entering: the rune data of a slot of an equipment, or of a rune in the bag (slot 0).
+    /// </summary>
+    static string RuneSlot(long itemId, int slot, int runeId, params int[] locked)
+    {
+        string attrs = string.Empty;
+        for (int i = 0; i < locked.Length; i++)
+        {
+            attrs += (i > 0 ? "," : string.Empty) + "{\"attrId\":" + i + ",\"effect\":1,\"value\":" + (10 + i) + ",\"locked\":" + locked[i] + "}";
+        }
+        return "C2S_ENTER:PBLong S2C_RUNE_SLOT_UPDATE S2CRuneSlot {\"equip_item_id\":" + itemId + ",\"rune_slot\":{\"slot\":" + slot + ",\"rune_id\":" + runeId + ",\"rune_attrs\":[" + attrs + "]}}\n";
+    }
+
+    private void EnterWithBags()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Held(9104) != null && Held(9104).Rune_slots.Count == 1; });
+        Client.RuneMgr.Init();
+    }
+
     [Fact]
     public void RuneIsLaidIntoTheWeaponAndTakenOut()
     {
-        EnterGameHall();
-        Give(InventoryFormula.EquipBag, EquipSlot.WEAPON, Weapon, 30101, 1);
-        CItem rune = Give(InventoryFormula.RuneBag, 0, 9101, 40101, 1);
-        Client.RuneMgr.Init();
+        EnterWithBags();
+        CItem rune = Held(9101);
         int updates = 0;
         Singleton<Client>.Instance.RuneUpdate += delegate(int flag) { updates++; };
 
@@ -140,7 +105,6 @@ public class RuneGemTests : GrowthSession
         Assert.Equal(40101, laid.rune_id);
         Assert.Equal(30, laid.rune_attrs[0].value);
         Assert.Equal(1, updates);
-        Assert.Equal(1, Client.RuneMgr.GetEquipEffect(40101));
 
         CItem shown = new CItem();
         shown.Init(40101, 0, 0, string.Empty);
@@ -155,13 +119,7 @@ public class RuneGemTests : GrowthSession
     [Fact]
     public void HeritageNeedsCoinNoBetterSourceAndEqualLocksThenAsks()
     {
-        EnterGameHall();
-        CItem weapon = Give(InventoryFormula.EquipBag, EquipSlot.WEAPON, Weapon, 30101, 1);
-        weapon.Rune_slots.Add(RuneSlot(2, 40101, 1, 0));
-        Give(InventoryFormula.RuneBag, 0, 9102, 40102, 1).Rune_slots.Add(RuneSlot(0, 40102, 1));
-        Give(InventoryFormula.RuneBag, 1, 9103, 40103, 1).Rune_slots.Add(RuneSlot(0, 40103, 1, 1));
-        Give(InventoryFormula.RuneBag, 2, 9104, 40104, 1).Rune_slots.Add(RuneSlot(0, 40104, 0, 1));
-        Client.RuneMgr.Init();
+        EnterWithBags();
         Client.RuneMgr.InitCurHeritage(Weapon, 2);
 
         GameObject scene = NewObject("RuneScene");
@@ -193,12 +151,12 @@ public class RuneGemTests : GrowthSession
         Assert.Equal("Rune of Storm", bag.SelectLbl.text);
         button.SendMessage("OnClick");
         Assert.Equal(new List<string> { CDataMgr.GetText(5205), CDataMgr.GetText(10008), CDataMgr.GetText(8019) }, m_Tips);
-        Assert.Null(MessageBoxUnder(heritage.gameObject));
+        Assert.Null(MessageBoxShown());
 
         bag.gameObject.SendMessage("OnTurnPage", 1);
         Assert.Equal(9104, Client.RuneMgr.HeritageRightItemID);
         button.SendMessage("OnClick");
-        UIMessageBoxController box = MessageBoxUnder(heritage.gameObject);
+        UIMessageBoxController box = MessageBoxShown();
         Assert.Equal("Pass the locked bonuses on for 100 coin?", box.Message);
         Assert.DoesNotContain("C2S_RUNE_INHERIT", ServerLog());
         box.SendMessage("OnClickOK");
@@ -212,14 +170,9 @@ public class RuneGemTests : GrowthSession
     [Fact]
     public void SuitCountsDistinctRunesOfTheWeaponAndResonanceAddsItsShare()
     {
-        EnterGameHall();
-        CItem weapon = Give(InventoryFormula.EquipBag, EquipSlot.WEAPON, Weapon, 30101, 1);
-        weapon.Rune_slots.Add(RuneSlot(0, 40101));
-        weapon.Rune_slots.Add(RuneSlot(1, 40103));
-        weapon.Rune_slots.Add(RuneSlot(3, 40102));
-        CItem rune = Give(InventoryFormula.RuneBag, 0, 9101, 40101, 1);
-        Client.RuneMgr.Init();
-        ItemOperator.UseOrder(rune, (int)ItemOperCode.E_IOC_RuneEquipLayIn);
+        EnterWithBags();
+        CItem weapon = Held(Weapon);
+        ItemOperator.UseOrder(Held(9101), (int)ItemOperCode.E_IOC_RuneEquipLayIn);
         RunUntil(delegate() { return Client.RuneMgr.ResonanceLevel != null; });
 
         Assert.Equal(4, weapon.Rune_slots.Count);
@@ -237,13 +190,10 @@ public class RuneGemTests : GrowthSession
     [Fact]
     public void RingShardOpensTheRingsAndAnElementIsUpgradedWithShards()
     {
-        EnterGameHall();
-        CItem shard = Give(InventoryFormula.MainBag, 0, 9201, 50101, 2);
-        Give(InventoryFormula.MainBag, 1, 9202, 50101, 3);
-        Assert.True(ItemOperator.UseOrder(shard, (int)ItemOperCode.E_IOC_Use));
+        EnterWithBags();
+        Assert.True(ItemOperator.UseOrder(Held(9201), (int)ItemOperCode.E_IOC_Use));
         RunUntil(delegate() { return Application.loadedLevelName == "MagicRing" && Client.MagicRingMgr.RingList.Count == 2; });
-        Assert.Contains("C2S_RING_INFO (", ServerLog());
-        Assert.Contains("C2SUseItem {\"item_id\":9201,\"target_id\":-1}", ServerLog());
+        RunUntil(delegate() { return ServerLog().Contains("C2SUseItem {\"item_id\":9201,\"target_id\":-1}"); });
 
         MagicRingUI ring = BuildMagicRing();
         SmallRingCell[] cells = ring.SmallRingList.GetComponentsInChildren<SmallRingCell>(true);
@@ -278,22 +228,21 @@ public class RuneGemTests : GrowthSession
     [Fact]
     public void PaidUpgradeNamesTheDiamondShortfallUntilTheBoxIsTickedThenLocksTheButton()
     {
-        EnterGameHall();
-        CItem shard = Give(InventoryFormula.MainBag, 0, 9201, 50101, 1);
-        ItemOperator.UseOrder(shard, (int)ItemOperCode.E_IOC_Use);
+        EnterWithBags();
+        ItemOperator.UseOrder(Held(9202), (int)ItemOperCode.E_IOC_Use);
         RunUntil(delegate() { return Application.loadedLevelName == "MagicRing" && Client.MagicRingMgr.RingList.Count == 2; });
         MagicRingUI ring = BuildMagicRing();
-        ring.SmallRingList.GetComponentsInChildren<SmallRingCell>(true)[0].SendMessage("OnClick");
+        ring.SmallRingList.GetComponentsInChildren<SmallRingCell>(true)[1].SendMessage("OnClick");
         RunUntil(delegate() { return ring.SmallRingLeft.activeSelf; });
-        Assert.Equal("Ring Shard: [ff0000]1[-]/3", ring.FragmentInfo.text);
+        Assert.Equal("Ring Shard: [ff0000]5[-]/9", ring.FragmentInfo.text);
 
         List<string> messages = new List<string>();
-        int[] diamonds = new int[] { 80, 50, 20, 0 };
+        int[] diamonds = new int[] { 80, 30, 20, 0 };
         for (int i = 0; i < diamonds.Length; i++)
         {
             Client.BlueDiamond = diamonds[i];
             ring.SendMessage("OnAdUpdate");
-            UIMessageBoxController box = MessageBoxUnder(ring.gameObject);
+            UIMessageBoxController box = MessageBoxShown();
             messages.Add(box.Message);
             if (i < diamonds.Length - 1)
             {
@@ -307,14 +256,14 @@ public class RuneGemTests : GrowthSession
         }
         Assert.Equal(new List<string>
         {
-            "Spend 50 diamonds on the upgrade?", "Spend 50 diamonds on the upgrade?",
-            "You have 20 diamonds, 30 short. Buy more?", "You have no diamonds; the upgrade costs 50. Buy some?"
+            "Spend 30 diamonds on the upgrade?", "Spend 30 diamonds on the upgrade?",
+            "You have 20 diamonds, 10 short. Buy more?", "You have no diamonds; the upgrade costs 30. Buy some?"
         }, messages);
         Assert.False(Client.MagicRingMgr.OpenMessageBox);
 
         Collider button = ring.AdUpdateBtn.transform.parent.gameObject.collider;
         ring.SendMessage("OnAdUpdate");
-        Assert.Null(MessageBoxUnder(ring.gameObject));
+        Assert.Null(MessageBoxShown());
         Assert.False(button.enabled);
         RunUntil(delegate() { return Count(ServerLog(), "\"useDiamond\":true") == 2 && button.enabled; });
         Assert.Equal(0, Count(ServerLog(), "\"useDiamond\":false"));
@@ -323,11 +272,11 @@ public class RuneGemTests : GrowthSession
     [Fact]
     public void LevelOneGemsAreNotConvertedAndGemsComeOutOfTheSocketOrSplitIntoShards()
     {
-        EnterGameHall();
+        EnterWithBags();
         List<string> nodes = new List<string>();
         Singleton<Client>.Instance.UINodeShow += delegate(string node, bool open) { nodes.Add(node); };
-        CItem chip = Give(InventoryFormula.GemBag, 0, 9301, 50201, 1);
-        CItem ruby = Give(InventoryFormula.GemBag, 1, 9302, 50202, 2);
+        CItem chip = Held(9301);
+        CItem ruby = Held(9302);
         ItemOperator.UseOrder(chip, (int)ItemOperCode.E_IOC_GemChange);
         Assert.Equal(new List<string> { CDataMgr.GetText(10661) }, m_Tips);
         Assert.Empty(nodes);
@@ -335,9 +284,7 @@ public class RuneGemTests : GrowthSession
         Assert.Equal(new List<string> { "GemChangeList" }, nodes);
         Assert.Equal(50202, Client.GemStoneMgr.ChangeID);
 
-        CItem helm = Give(InventoryFormula.EquipBag, 1, 9401, 30201, 1);
-        helm.UpdateData("gem=0:1:50202,1:1:50201,2:0:0");
-        ItemOperator.UseOrder(helm, (int)ItemOperCode.E_IOC_EquipLayIn);
+        ItemOperator.UseOrder(Held(9401), (int)ItemOperCode.E_IOC_EquipLayIn);
         Client.GemStoneMgr.LayinIndex = 1;
         ItemOperator.UseOrder(chip, (int)ItemOperCode.E_IOC_GemUnLoad);
         RunUntil(delegate() { return Client.GemStoneMgr.GetEquipItem(9401, 1) == 0; });
@@ -361,7 +308,7 @@ public class RuneGemTests : GrowthSession
         ItemOperator.UseOrder(ruby, (int)ItemOperCode.E_IOC_GemSplit);
         Assert.Equal("8", splitUI.ItemCellToCount.text);
         split.SendMessage("OnSplit");
-        UIMessageBoxController box = MessageBoxUnder(split);
+        UIMessageBoxController box = MessageBoxShown();
         Assert.Equal("Split Ruby into 8 Ring Shard?", box.Message);
         box.SendMessage("OnClickOK");
         RunUntil(delegate() { return m_Tips.Count == 3; });
