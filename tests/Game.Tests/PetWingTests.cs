@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The pet (hatching, deploying, follow, feeding, list order) and the wing (show and hide, god
-/// light, virtue upgrade).
+/// The pet (hatching, deploying, follow, feeding, list order, skill locks, training) and the wing
+/// (show and hide, god light, virtue upgrade).
 /// </summary>
 [Collection("Game singletons")]
 public class PetWingTests : GrowthSession
