@@ -483,6 +483,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
 			Client.ClientRanks = resp.data.rank_list;
 			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
