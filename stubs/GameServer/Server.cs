@@ -79,6 +79,9 @@ namespace GameServer
 			catch (ObjectDisposedException)
 			{
 			}
+			catch (InvalidOperationException)
+			{
+			}
 		}
 
 		private void Serve(TcpClient client)
