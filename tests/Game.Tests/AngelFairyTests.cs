@@ -402,19 +402,6 @@ public class AngelFairyTests : GameSession
     }
 
     /// <summary>
-    /// An object standing for a prefab: kept under an inactive holder, so it is not live itself and
-    /// its clones are.
-    /// </summary>
-    private GameObject Prefab(string name)
-    {
-        GameObject holder = NewObject(name + "Prefab");
-        holder.SetActive(false);
-        GameObject prefab = new GameObject(name);
-        prefab.transform.parent = holder.transform;
-        return prefab;
-    }
-
-    /// <summary>
     /// Presses OK on the open message box and gives its text; null when no box is open.
     /// </summary>
     internal static string ConfirmMessageBox()

@@ -125,15 +125,6 @@ public class CrystalTests : GameSession
         }
     }
 
-    private GameObject Prefab(string name)
-    {
-        GameObject holder = NewObject(name + "Prefab");
-        holder.SetActive(false);
-        GameObject prefab = new GameObject(name);
-        prefab.transform.parent = holder.transform;
-        return prefab;
-    }
-
     private CrystalMergeUI BuildMergeScreen()
     {
         GameObject screen = NewObject("CrystalMergeUI");

@@ -409,13 +409,6 @@ public class GameOfChanceTests : GameSession
         RunUntil(delegate() { return Client.RedDiamond > 0; });
     }
 
-    private static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
     private static BoultAnimation Animation(GameObject parent, string name)
     {
         BoultAnimation animation = Widget<UISprite>(parent, name).gameObject.AddComponent<BoultAnimation>();

@@ -178,6 +178,23 @@ public class GameSession : IDisposable
         return go;
     }
 
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    /// <summary>
+    /// An object to be copied as a prefab, under an inactive holder so that it does not run itself.
+    /// </summary>
+    protected GameObject Prefab(string name)
+    {
+        GameObject holder = NewObject(name + "Prefab");
+        holder.SetActive(false);
+        return Child(holder, name);
+    }
+
     protected static T Widget<T>(GameObject parent, string name) where T : Component
     {
         GameObject go = new GameObject(name);

@@ -55,13 +55,6 @@ public class GrowthTests : GameSession
         return Widget<UILabel>(parent, name);
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
     #region soul companion
     GhostUI BuildGhostScreen()
     {
