@@ -380,6 +380,24 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_ADD_DIAMOND] = HandlePandoraBoxAddDiamond;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_SMELT] = HandlePandoraBoxSmelt;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_NEW_OCCUPATION_TASK_SUBMIT] = HandleOccupationTaskSubmit;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_CREATED] = HandlePvpRoomCreated;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_FAST_ENTERED] = HandlePvpRoomFastEntered;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_PLAYERS] = HandlePvpRoomPlayers;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_OUTED] = HandlePvpRoomOuted;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_KICK_ROLE] = HandlePvpRoomKickRole;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_LIST] = HandlePvpRoomList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_SEAT_MOVED] = HandlePvpRoomSeatMoved;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_PLAYER_READY] = HandlePvpPlayerReady;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_PLAYER_UNREADY] = HandlePvpPlayerUnready;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_AWARD] = HandlePvpAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_OPEN] = HandleArenaOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_RECORD] = HandleArenaRecord;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_END] = HandleArenaEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_COUNT] = HandlePvpCount;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_COUNT] = HandleArenaCount;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ENTER_ZSZZ] = HandlePvpEnterZSZZ;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_QUIT_ZSZZ] = HandlePvpQuitZSZZ;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_MATCH_SUCCESS] = HandlePvpMatchSuccess;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

@@ -378,6 +378,24 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_PANDORABOX_ADD_DIAMOND = 200659;
 	public static readonly int S2C_PANDORABOX_SMELT = 200660;
 	public static readonly int S2C_NEW_OCCUPATION_TASK_SUBMIT = 200661;
+	public static readonly int S2C_PVP_ROOM_CREATED = 200361;
+	public static readonly int S2C_PVP_ROOM_FAST_ENTERED = 200362;
+	public static readonly int S2C_PVP_ROOM_PLAYERS = 200363;
+	public static readonly int S2C_PVP_ROOM_OUTED = 200364;
+	public static readonly int S2C_PVP_ROOM_KICK_ROLE = 200365;
+	public static readonly int S2C_PVP_ROOM_LIST = 200366;
+	public static readonly int S2C_PVP_ROOM_SEAT_MOVED = 200367;
+	public static readonly int S2C_PVP_PLAYER_READY = 200368;
+	public static readonly int S2C_PVP_PLAYER_UNREADY = 200369;
+	public static readonly int S2C_PVP_AWARD = 200370;
+	public static readonly int S2C_ARENA_OPEN = 200371;
+	public static readonly int S2C_ARENA_RECORD = 200372;
+	public static readonly int S2C_ARENA_END = 200373;
+	public static readonly int S2C_PVP_COUNT = 200374;
+	public static readonly int S2C_ARENA_COUNT = 200375;
+	public static readonly int S2C_PVP_ENTER_ZSZZ = 200376;
+	public static readonly int S2C_PVP_QUIT_ZSZZ = 200377;
+	public static readonly int S2C_PVP_MATCH_SUCCESS = 200378;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The arena scene: the hall lists the rooms, a room is joined from the list and its seats follow
+/// the server's room messages; the ready button readies a guest and lets the master start only a
+/// full and ready room; extra fights are bought at a price that grows with the fights bought.
+/// </summary>
+[Collection("Game singletons")]
+public class PvpTests : GameSession
+{
+    const long Me = 10002;
+
+    public PvpTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":9}",
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":8,\"count\":116}]},\"scene_day_count\":{}}",
+        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":\"$request.room_type\",\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "," + Room(9, "Four winds", 4, 3) + "]}",
+        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_PLAYER_UNREADY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20001,\"master_id\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20003, "Cara", false, false) + "]}",
+        "C2S_PLAYER_PING_TIME:PBInt S2C_PVP_PLAYER_READY PBLong {\"long_value\":20003}",
+        "C2S_ROOM_START_GAME S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20003,\"master_id\":" + Me + "}",
+        "C2S_ROOM_OUT_ROOM S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":" + Me + ",\"master_id\":20001}",
+        "C2S_PVP_ADD_DAYCOUNT S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":8,\"count\":120}",
+        "C2S_PVP_ADD_DAYCOUNT S2C_PVP_COUNT PBInt {\"int_value\":6}"
+    }))
+    {
+    }
+
+    static string Room(int id, string name, int size, int players)
+    {
+        return "{\"id\":" + id + ",\"name\":\"" + name + "\",\"level\":1,\"size\":" + size + ",\"playerCount\":" + players + ",\"state\":1}";
+    }
+
+    static string Seat(int seat, long roleId, string name, bool master, bool ready)
+    {
+        return "{\"seat\":" + seat + ",\"isMaster\":" + (master ? 1 : 0) + ",\"isReday\":" + (ready ? 1 : 0) + ",\"life\":0,\"maxLife\":0,"
+            + "\"player\":{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":20,\"occupation\":2}}";
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    PVPHall m_Hall;
+    PVPRoom m_Room;
+    PVPReady m_Ready;
+
+    /// <summary>
+    /// The arena scene as its file holds it: the hall on show, the room hidden, the room row and
+    /// seat prefabs kept under an inactive holder.
+    /// </summary>
+    void BuildArenaScene()
+    {
+        GameObject prefabs = NewObject("Prefabs");
+        prefabs.SetActive(false);
+        GameObject row = Child(prefabs, "RoomItem");
+        row.AddComponent<UIDragObject>();
+        PVPRoomItem item = row.AddComponent<PVPRoomItem>();
+        item.m_IDLabel = Widget<UILabel>(row, "ID");
+        item.m_NameLabel = Widget<UILabel>(row, "Name");
+        item.m_LimitLabel = Widget<UILabel>(row, "Limit");
+        item.m_StateLabel = Widget<UILabel>(row, "State");
+        item.m_NumLabel = Widget<UILabel>(row, "Num");
+        item.m_Back = Widget<UISprite>(row, "Back");
+        GameObject seat = Child(prefabs, "Seat");
+        PVPRoomPlayer player = seat.AddComponent<PVPRoomPlayer>();
+        player.m_SpriteRole = Widget<UISprite>(seat, "Role");
+        player.NameLabel = Widget<UILabel>(seat, "Name");
+        player.LevelLabel = Widget<UILabel>(seat, "Level");
+        player.MasterMark = Child(seat, "Master");
+        player.ReadyMark = Child(seat, "Ready");
+        player.EmptyMark = Child(seat, "Empty");
+        Widget<PVPPing>(seat, "Ping").m_Label = Widget<UILabel>(seat, "PingLabel");
+
+        GameObject scene = NewObject("PvPUI");
+        scene.SetActive(false);
+        PVPUIController ui = scene.AddComponent<PVPUIController>();
+        GameObject hallGo = Child(scene, "PVPHall");
+        m_Hall = hallGo.AddComponent<PVPHall>();
+        GameObject roomGo = Child(scene, "PVPRoom");
+        roomGo.SetActive(false);
+        m_Room = roomGo.AddComponent<PVPRoom>();
+        ui.m_Hall = m_Hall;
+        ui.m_Room = m_Room;
+
+        m_Hall.m_RoomPrefab = row;
+        m_Hall.m_UIGrid = Widget<UIGrid>(hallGo, "Grid");
+        m_Hall.pvpRoom = m_Room;
+        m_Hall.m_RoleName = Widget<UILabel>(hallGo, "RoleName");
+        m_Hall.m_RoleLevel = Widget<UILabel>(hallGo, "RoleLevel");
+        m_Hall.m_RoleNobility = Widget<UILabel>(hallGo, "Nobility");
+        m_Hall.m_RoleWinCount = Widget<UILabel>(hallGo, "WinCount");
+        m_Hall.m_RolePKCount = Widget<UILabel>(hallGo, "PKCount");
+        m_Hall.m_RoleSprite = Widget<UISprite>(hallGo, "RoleSprite");
+        m_Hall.VipAddNumBtn = Child(hallGo, "AddNum");
+        m_Hall.PvpZSZZBtn = Widget<UIImageButton>(hallGo, "ZSZZ").gameObject;
+        m_Hall.PvpPracticeBtn = Child(hallGo, "Practice");
+        m_Hall.Lbl_RoomTitle = Widget<UILabel>(hallGo, "RoomTitle");
+
+        m_Room.m_PvpBack = Child(scene, "Back");
+        m_Room.m_PvpBack.SetActive(false);
+        m_Room.m_PvpHall = hallGo;
+        m_Room.m_PvpRoleInfo = Child(scene, "RoleInfo");
+        m_Room.m_PvpCreate = Child(scene, "Create");
+        m_Room.m_PvpCreate.SetActive(false);
+        m_Room.m_PlayerPrefab = seat;
+        m_Room.m_RoomName = Widget<UILabel>(roomGo, "RoomName");
+        GameObject readyBtn = Child(roomGo, "ReadyBtn");
+        m_Ready = readyBtn.AddComponent<PVPReady>();
+        m_Ready.m_Ready = Widget<UILabel>(readyBtn, "Label");
+        m_Room.m_PvpReady = m_Ready.m_Ready;
+        Child(roomGo, "QuitBtn").AddComponent<PVPQuit>();
+        m_Room.kakaoFriCon = Child(roomGo, "Friends");
+        scene.SetActive(true);
+        Engine.Tick(0.02f);
+    }
+
+    PVPRoomPlayer SeatOf(int seat)
+    {
+        return Client.Pvp.Players[seat];
+    }
+
+    /// <summary>
+    /// Frames of a millisecond each, so the room's ping timer does not come round while waiting.
+    /// </summary>
+    static void Await(Func<bool> done)
+    {
+        for (int i = 0; i < 2000 && !done(); i++)
+        {
+            Engine.Tick(0.001f);
+            System.Threading.Thread.Sleep(2);
+        }
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void AGuestJoinsARoomFromTheHallListGetsReadyAndLeavesBackToTheHall()
+    {
+        EnterHall();
+        BuildArenaScene();
+        Assert.Equal("Ayla", m_Hall.m_RoleName.text);
+        RunUntil(delegate() { return m_Hall.m_UIGrid.transform.childCount == 2; });
+        Assert.Contains("C2S_ROOM_LIST (900006) C2SRoomList {\"index\":0,\"room_type\":0}", ServerLog());
+        PVPRoomItem[] rows = m_Hall.m_UIGrid.GetComponentsInChildren<PVPRoomItem>(false);
+        Assert.Equal("7", rows[0].m_IDLabel.text);
+        Assert.Equal("Duel at dawn", rows[0].m_NameLabel.text);
+        Assert.Equal("1/2", rows[0].m_NumLabel.text);
+        Assert.Equal("Open to all", rows[0].m_LimitLabel.text);
+        Assert.Equal("Waiting", rows[1].m_StateLabel.text);
+
+        rows[0].SendMessage("OnClick");
+        RunUntil(delegate() { return m_Room.gameObject.activeSelf; });
+        float entered = Time.time;
+        Assert.Contains("C2S_ROOM_ENTER_ROOM (900004) C2SRoomEnter {\"room_id\":7,\"room_type\":0}", ServerLog());
+        Assert.False(m_Hall.gameObject.activeSelf);
+        Assert.Equal("Room7", m_Room.m_RoomName.text);
+        Assert.Equal(2, Client.Pvp.Players.Count);
+        Assert.Equal("Odo", SeatOf(0).NameLabel.text);
+        Assert.True(SeatOf(0).MasterMark.activeSelf);
+        Assert.Equal("Ayla", SeatOf(1).NameLabel.text);
+        Assert.False(SeatOf(1).ReadyMark.activeSelf);
+        Assert.False(Client.Pvp.IsMaster);
+
+        m_Ready.SendMessage("OnClick");
+        RunUntil(delegate() { return Client.Pvp.IsReady; });
+        Assert.True(SeatOf(1).ReadyMark.activeSelf);
+        Assert.Equal("Cancel", m_Ready.m_Ready.text);
+        Assert.DoesNotContain("C2S_ROOM_START_GAME", ServerLog());
+
+        while (Time.time - entered < 4f)
+        {
+            Engine.Tick(0.5f);
+        }
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_PLAYER_PING_TIME") == 2; });
+        Assert.Equal(2, Count(ServerLog(), "C2S_ROOM_BROADCAST"));
+        Assert.Equal(Singleton<Client>.Instance.netPing + "ms", SeatOf(1).GetComponentInChildren<PVPPing>().m_Label.text);
+
+        m_Room.transform.Find("QuitBtn").SendMessage("OnClick");
+        RunUntil(delegate() { return m_Hall.gameObject.activeSelf; });
+        Assert.False(m_Room.gameObject.activeSelf);
+        Assert.Empty(Client.Pvp.Players);
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_ROOM_LIST") == 3; });
+        Assert.Empty(m_Tips);
+    }
+
+    [Fact]
+    public void TheMasterStartsOnlyAFullRoomWhoseSeatsAreAllReady()
+    {
+        EnterHall();
+        BuildArenaScene();
+        RunUntil(delegate() { return m_Hall.m_UIGrid.transform.childCount == 2; });
+        m_Hall.m_UIGrid.GetComponentsInChildren<PVPRoomItem>(false)[0].SendMessage("OnClick");
+        Await(delegate() { return m_Room.gameObject.activeSelf; });
+        m_Ready.SendMessage("OnClick");
+        Await(delegate() { return Client.Pvp.IsReady; });
+        m_Ready.SendMessage("OnClick");
+        Await(delegate() { return SeatOf(0).m_Attr != null && SeatOf(0).m_Attr.name == "Cara"; });
+        Assert.True(Client.Pvp.IsMaster);
+        Assert.True(SeatOf(1).MasterMark.activeSelf);
+        Assert.Equal("Start", m_Ready.m_Ready.text);
+
+        m_Ready.SendMessage("OnClick");
+        Assert.Equal(new List<string> { "Every player must be ready before the fight can start." }, m_Tips);
+
+        Engine.Tick(1f);
+        RunUntil(delegate() { return SeatOf(0).m_bReady; });
+        m_Ready.SendMessage("OnClick");
+        RunUntil(delegate() { return SeatOf(0).m_Attr == null; });
+        Assert.Contains("C2S_ROOM_START_GAME", ServerLog());
+        Assert.True(SeatOf(0).EmptyMark.activeSelf);
+
+        m_Ready.SendMessage("OnClick");
+        Engine.Tick(0.02f);
+        Assert.Equal("Every seat must be taken before the fight can start.", m_Tips[1]);
+        Assert.Equal(1, Count(ServerLog(), "C2S_ROOM_START_GAME"));
+        Assert.Equal(1, Count(ServerLog(), "C2S_ROOM_PLAYER_READY"));
+    }
+
+    [Fact]
+    public void AnExtraFightCostsFiveMoreEveryThreeBoughtUpToTwoHundred()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Client.QueryDayCountByType(DayCountEnum.DC_PVP_COUNT_BUY) == 116; });
+        BuildArenaScene();
+        Assert.True(m_Hall.VipAddNumBtn.activeSelf);
+
+        m_Hall.SendMessage("AddPvpCount");
+        UIMessageBoxController box = MessageBoxShown();
+        Assert.Equal("Buy one more fight for 195 diamonds?", box.m_LabelMessage.text);
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return Client.Pvp.PvpCount == 6; });
+        Assert.Contains("C2S_PVP_ADD_DAYCOUNT", ServerLog());
+        Assert.Equal("Fights left today: 6", m_Hall.m_RolePKCount.text);
+        Assert.Equal(120, Client.QueryDayCountByType(DayCountEnum.DC_PVP_COUNT_BUY));
+
+        Engine.Tick(0.02f);
+        m_Hall.SendMessage("AddPvpCount");
+        box = MessageBoxShown();
+        Assert.Equal("Buy one more fight for 200 diamonds?", box.m_LabelMessage.text);
+        box.SendMessage("OnClickCancel");
+        Engine.Tick(0.02f);
+        Assert.Equal(1, Count(ServerLog(), "C2S_PVP_ADD_DAYCOUNT"));
+    }
+}
