@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Root script of the arena scene: hands the room events of Client.Pvp to the hall and the room
-/// screens for as long as the scene lives.
+/// Root script of the arena scene: drives the client's per frame update and hands the room events
+/// of Client.Pvp to the hall and the room screens for as long as the scene lives.
 /// </summary>
 public class PVPUIController : MonoBehaviour
 {
@@ -20,6 +20,11 @@ public class PVPUIController : MonoBehaviour
         Client.Pvp.KickRole += m_Room.OnKickRole;
         Client.Pvp.SeatMoved += m_Room.OnSeatMoved;
         Client.Pvp.PlayerReadyed += m_Room.OnPlayerReadyed;
+    }
+
+    void Update()
+    {
+        Singleton<Client>.Instance.Update();
     }
 
     void OnDestroy()

@@ -55,11 +55,13 @@ public class PvpTests : GameSession
     PVPReady m_Ready;
 
     /// <summary>
-    /// The arena scene as its file holds it: the hall on show, the room hidden, the room row and
+    /// The arena level as its scene file holds it: the hall on show, the room hidden, the room row and
     /// seat prefabs kept under an inactive holder.
     /// </summary>
     void BuildArenaScene()
     {
+        Singleton<Client>.Instance.AsyncLoadLevel("PvPUI", EClientState.E_CS_PVPUI);
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPUI"; });
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         GameObject row = Child(prefabs, "RoomItem");
