@@ -340,7 +340,7 @@ public class PvStrideManager
     private static int Compare(net_protocol.PBRoomPlayer a, net_protocol.PBRoomPlayer b)
     {
         if (a.seat < b.seat)
-            return 1;
+            return -1;
 
         if (a.seat > b.seat)
             return 1;

@@ -253,3 +253,166 @@ public class PvpTests : GameSession
         Assert.Equal(1, Count(ServerLog(), "C2S_PVP_ADD_DAYCOUNT"));
     }
 }
+
+/// <summary>
+/// A session that enters the cross-server tournament: the points stage, with the role in a two
+/// against two waiting room.
+/// </summary>
+public abstract class PvsSession : GameSession
+{
+    protected PvsSession(string replies) : base(string.Join("\n", new string[]
+    {
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PV_STRIDE_INTEGRAL WorldS2CScoreUIData {\"worldwar_attr\":{\"war_area_id\":1,\"score\":1280,\"score_game_winner_streak\":3,"
+            + "\"playerAttr\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12,\"occupation\":1,\"server_name\":\"Ironvale\"}},\"score_rank\":{\"self_index\":5}}",
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PVS_INTERGRAL_ROOM PBInt {\"int_value\":2}",
+        "C2S_WORLDWAR_SCOREGAME_MATCH_CANCEL S2C_QUIT_PVS_INTEGRAL_ROOM -",
+        "C2S_WORLDWAR_QUIT S2C_QUIT_PV_STRIDE -",
+        replies
+    }))
+    {
+    }
+
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    protected PvSRoomController m_Room;
+    protected PvStrideNotify m_Leave;
+
+    /// <summary>
+    /// The tournament button of the hall.
+    /// </summary>
+    protected void EnterTournament()
+    {
+        EnterHall();
+        GameObject button = NewObject("PvStrideBtn");
+        button.AddComponent<PvStrideNotify>().bOpen = true;
+        button.SendMessage("OnClick");
+    }
+
+    /// <summary>
+    /// The tournament level as its scene file holds it: the waiting room panel with its leave
+    /// button, hidden; the room seat prefab.
+    /// </summary>
+    protected void BuildTournamentScene()
+    {
+        GameObject seat = new GameObject("PvsRoomSeat");
+        PvsRoomSeatController controller = seat.AddComponent<PvsRoomSeatController>();
+        controller.RoleTex = Widget<UITexture>(seat, "Role");
+        controller.infoPanel = Child(seat, "Info");
+        controller.Lbl_Area = Widget<UILabel>(controller.infoPanel, "Area");
+        controller.Lbl_Name = Widget<UILabel>(controller.infoPanel, "Name");
+        controller.Lbl_KillNum = Widget<UILabel>(controller.infoPanel, "KillNum");
+        controller.Lbl_Integral = Widget<UILabel>(controller.infoPanel, "Integral");
+        controller.Lbl_Level = Widget<UILabel>(controller.infoPanel, "Level");
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRoomSeat", seat);
+
+        GameObject scene = NewObject("PvPStrideServer");
+        scene.SetActive(false);
+        PvStrideUIController root = scene.AddComponent<PvStrideUIController>();
+        root.m_Room = Child(scene, "PvsRoom");
+        root.m_Room.SetActive(false);
+        m_Room = root.m_Room.AddComponent<PvSRoomController>();
+        foreach (string name in new string[] { "Lbl_RoomTitle", "Lbl_RankBlance", "Lbl_RankRule", "Lbl_RankTime", "Lbl_RankTimeTitle", "Lbl_IntegralTime", "Lbl_IntegralTimeNum", "Lbl_IntegralTimeTitle", "Lbl_Tishi" })
+        {
+            typeof(PvSRoomController).GetField(name).SetValue(m_Room, Widget<UILabel>(root.m_Room, name));
+        }
+        m_Leave = Child(root.m_Room, "LeaveBtn").AddComponent<PvStrideNotify>();
+        scene.SetActive(true);
+        Engine.Tick(0.02f);
+    }
+}
+
+/// <summary>
+/// The cross-server tournament: the hall's button enters it, the points stage opens its scene with
+/// the waiting room the role is in, cancelling the match leaves the room and quitting leaves the
+/// tournament for the hall.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsTests : PvsSession
+{
+    public PvsTests() : base(string.Empty)
+    {
+    }
+
+    [Fact]
+    public void ThePointsStageShowsTheWaitingRoomWhichTheRoleLeavesBeforeLeavingTheTournament()
+    {
+        EnterTournament();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
+        Assert.Contains("C2S_WORLDWAR_ENTER (900003)", ServerLog());
+        Assert.Equal(EClientState.E_CS_PVPStride, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(PVS_State.Pvs_IntegralBattle, Client.PvStrideMgr.CurPvsState);
+
+        BuildTournamentScene();
+        RunUntil(delegate() { return m_Room.gameObject.activeSelf; });
+        Assert.Equal(PvS_Type.PvS_PvsTwo, Client.PvStrideMgr.CurPvsType);
+        Assert.Equal("Points match", m_Room.Lbl_RoomTitle.text);
+        Assert.False(m_Room.Lbl_RankTime.gameObject.activeSelf);
+        PvsRoomSeatController[] seats = m_Room.GetComponentsInChildren<PvsRoomSeatController>(false);
+        Assert.Equal(4, seats.Length);
+        Assert.True(seats[0].bSelf);
+        Assert.Equal("Ironvale", seats[0].Lbl_Area.text);
+        Assert.Equal("Ayla", seats[0].Lbl_Name.text);
+        Assert.Equal("3", seats[0].Lbl_KillNum.text);
+        Assert.Equal("1280", seats[0].Lbl_Integral.text);
+        Assert.Equal("???", seats[3].Lbl_Name.text);
+        Assert.Equal("00:00", m_Room.Lbl_IntegralTimeNum.text);
+        RunUntil(delegate() { return m_Room.Lbl_IntegralTimeNum.text == "00:01"; });
+
+        m_Leave.SendMessage("OnClick");
+        RunUntil(delegate() { return !m_Room.gameObject.activeSelf; });
+        Assert.Contains("C2S_WORLDWAR_SCOREGAME_MATCH_CANCEL", ServerLog());
+        Assert.False(Client.PvStrideMgr.bAtPvsRoom);
+        Assert.Empty(m_Room.GetComponentsInChildren<PvsRoomSeatController>(true));
+
+        GameObject quit = NewObject("QuitBtn");
+        quit.AddComponent<PvStrideNotify>();
+        quit.SendMessage("OnClick");
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        Assert.Contains("C2S_WORLDWAR_QUIT", ServerLog());
+        Assert.Equal(EClientState.E_CS_Hall, Singleton<Client>.Instance.CurrentState);
+    }
+}
+
+/// <summary>
+/// A points match found while the role waits: a two against two fight lists its players team by
+/// team (even seats, then odd seats), each team by seat, and takes the role out of the waiting
+/// room into the fight.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsBattleTests : PvsSession
+{
+    public PvsBattleTests() : base("C2S_WORLDWAR_ENTER S2C_WORLD_WAR_ENTER_PVP WORLDS2CEnterPvpRoom {\"roomType\":1,\"scene\":3101,\"isUnionFight\":false,\"players\":{\"players\":["
+        + Seat(0, 20001, "Odo") + "," + Seat(3, 20004, "Dax") + "," + Seat(2, 10002, "Ayla") + "," + Seat(1, 20002, "Bryn") + "]}}")
+    {
+    }
+
+    static string Seat(int seat, long roleId, string name)
+    {
+        return "{\"seat\":" + seat + ",\"isMaster\":0,\"isReday\":1,\"life\":0,\"maxLife\":0,\"player\":{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":20,\"occupation\":2}}";
+    }
+
+    [Fact]
+    public void ATwoAgainstTwoFightListsItsPlayersTeamByTeam()
+    {
+        EnterTournament();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
+        BuildTournamentScene();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPScene"; });
+        Assert.Equal(EClientState.E_CS_PVP, Singleton<Client>.Instance.CurrentState);
+        List<string> names = new List<string>();
+        foreach (net_protocol.PlayerAttr player in Client.PlayerList)
+        {
+            names.Add(player.name);
+        }
+        Assert.Equal(new List<string> { "Odo", "Ayla", "Bryn", "Dax" }, names);
+        Assert.Equal(3101, Client.CurrentScene.ID);
+        Assert.Equal(2, Client.CurrentScene.Type);
+        Assert.False(Client.PvStrideMgr.bAtPvsRoom);
+        Assert.True(Client.PvStrideMgr.bPvsBattle);
+    }
+}
