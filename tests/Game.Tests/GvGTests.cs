@@ -5,23 +5,31 @@ using Xunit;
 /// <summary>
 /// The kingdom war: the kingdom map in the hall opens the war scene with the server's kingdoms,
 /// union and monster raid; its menu gates the panels by level and by condition; the raid is entered
-/// only while it is on and its award taken only when there is one; a farm plot is unlocked after a
-/// confirmation and harvested only with the stamina it costs.
+/// only while it is on and its award taken only when there is one; the union answers the gangs that
+/// ask to join; a farm plot is unlocked after a confirmation and harvested only with the stamina it
+/// costs.
 /// </summary>
 [Collection("Game singletons")]
 public class GvGTests : GameSession
 {
     const string Raid = "{\"remainTime\":125,\"monsterNum\":6,\"inbreakNum\":2,\"killNum\":0}";
 
+    const string Union = "{\"id\":7,\"money\":1200,\"prestige\":300,\"unionMember\":[{\"gang_id\":401,\"union_job\":1,\"prestige\":900}],\"unionApply\":["
+        + "{\"union_id\":7,\"gang_id\":501,\"gang_name\":\"Red Oars\",\"gang_level\":3,\"gang_prestige\":120,\"server_name\":\"Ironvale\"},"
+        + "{\"union_id\":7,\"gang_id\":502,\"gang_name\":\"Salt Hounds\",\"gang_level\":2,\"gang_prestige\":80,\"server_name\":\"Ironvale\"}]}";
+
     public GvGTests() : base(string.Join("\n", new string[]
     {
         "C2S_ENTER:PBLong S2C_STAMINA PBLong {\"long_value\":25}",
         "C2S_KING_ENTER S2C_KING_LAND S2CKingLand {\"allKingdom\":[" + Kingdom(1, "Crownhold", 30001) + "," + Kingdom(2, "Greywater", 0) + "],"
-            + "\"roleKingPrestige\":350,\"kingdom\":" + Kingdom(2, "Greywater", 0) + ",\"kingGve\":" + Raid + "}",
+            + "\"roleKingPrestige\":350,\"kingdom\":" + Kingdom(2, "Greywater", 0) + ",\"kingGve\":" + Raid + ",\"union\":" + Union + "}",
         "C2S_KING_POWER_INFO S2C_KING_POWER_INFO S2CKingPowerInfo {\"step\":0}",
         "C2S_KING_GVE_ENTER_SCENE S2C_KING_GVE_ENTER_SCENE PBInt {\"int_value\":501}",
         "C2S_KING_GVE_RANK S2C_KING_GVE_UPDATE S2CKingGveUpdate {\"kingGve\":" + RaidOver(4) + "}",
         "C2S_KING_GVE_GET_AWARD S2C_KING_GVE_UPDATE S2CKingGveUpdate {\"kingGve\":" + RaidOver(0) + "}",
+        "C2S_KING_APPLY_UNION_ACCEPT:PBLong S2C_KING_ADD_ACCEPT_UNION S2CAddUnionMember {\"unionMember\":{\"gang_id\":\"$request.long_value\",\"union_job\":4,\"prestige\":0}}",
+        "C2S_KING_APPLY_UNION_ACCEPT:PBLong S2C_KING_DEL_ACCEPT_UNION S2CDeleteUnionApply {\"gang_id\":\"$request.long_value\"}",
+        "C2S_KING_APPLY_UNION_REFUSE:PBLong S2C_KING_DEL_ACCEPT_UNION S2CDeleteUnionApply {\"gang_id\":\"$request.long_value\"}",
         "C2S_FARM_BUY_LAND:C2SFarm S2C_FARM_BUY_LAND_DATA S2CLandList {}",
         "C2S_FARM_HARVEST:C2SFarm S2C_STAMINA PBLong {\"long_value\":5}"
     }))
@@ -186,6 +194,53 @@ public class GvGTests : GameSession
         Assert.Equal("There is no award to collect yet.", m_Tips[1]);
         Assert.Equal(1, Count(ServerLog(), "C2S_KING_GVE_GET_AWARD"));
         Assert.DoesNotContain("C2S_KING_GVE_ENTER_SCENE", ServerLog());
+    }
+
+    GvGAllianceApplyInfoUI[] Applications(GvGAllianceApplyController panel)
+    {
+        return panel.m_tableView.GetComponentsInChildren<GvGAllianceApplyInfoUI>(false);
+    }
+
+    [Fact]
+    public void TheUnionLeaderAnswersTheGangsAskingToJoin()
+    {
+        OpenKingdomWar();
+        BuildWarScene();
+        GameObject prefabs = NewObject("Prefabs");
+        prefabs.SetActive(false);
+        GameObject row = Child(prefabs, "ApplyCell");
+        row.AddComponent<LKUITableViewCell>().identifier = "unionApply";
+        GvGAllianceApplyInfoUI info = row.AddComponent<GvGAllianceApplyInfoUI>();
+        info.Lbl_GangName = Widget<UILabel>(row, "GangName");
+        info.Lbl_ServerName = Widget<UILabel>(row, "ServerName");
+        info.Lbl_Level = Widget<UILabel>(row, "Level");
+        info.Lbl_Prestige = Widget<UILabel>(row, "Prestige");
+        GameObject go = Child(m_Panels[0].transform.parent.gameObject, "AllianceApply");
+        go.SetActive(false);
+        GvGAllianceApplyController panel = go.AddComponent<GvGAllianceApplyController>();
+        panel.m_cellPrefab = row;
+        panel.m_tableView = Widget<LKUITableView>(go, "Table");
+        go.SetActive(true);
+
+        GvGAllianceApplyInfoUI[] rows = Applications(panel);
+        Assert.Equal(2, rows.Length);
+        Assert.Equal("Red Oars", rows[0].Lbl_GangName.text);
+        Assert.Equal("Ironvale", rows[0].Lbl_ServerName.text);
+        Assert.Equal("120", rows[0].Lbl_Prestige.text);
+        Assert.Equal("Salt Hounds", rows[1].Lbl_GangName.text);
+
+        rows[1].SendMessage("OnRefuse");
+        RunUntil(delegate() { return Applications(panel).Length == 1; });
+        Assert.Contains("C2S_KING_APPLY_UNION_REFUSE (" + NetOpcodes_C2SEnum.C2S_KING_APPLY_UNION_REFUSE + ") PBLong {\"long_value\":502}", ServerLog());
+        Assert.Single(Client.GVGMgr.m_MyUnion.unionMember);
+
+        Applications(panel)[0].SendMessage("OnAccept");
+        RunUntil(delegate() { return Applications(panel).Length == 0; });
+        Assert.Contains("C2S_KING_APPLY_UNION_ACCEPT (" + NetOpcodes_C2SEnum.C2S_KING_APPLY_UNION_ACCEPT + ") PBLong {\"long_value\":501}", ServerLog());
+        Assert.Empty(Client.GVGMgr.m_MyUnion.unionApply);
+        Assert.Equal(2, Client.GVGMgr.m_MyUnion.unionMember.Count);
+        Assert.Equal(501, Client.GVGMgr.m_MyUnion.unionMember[1].gang_id);
+        Assert.Equal(4, Client.GVGMgr.m_MyUnion.unionMember[1].union_job);
     }
 
     /// <summary>
