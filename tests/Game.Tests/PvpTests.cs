@@ -255,19 +255,24 @@ public class PvpTests : GameSession
 }
 
 /// <summary>
-/// A session that enters the cross-server tournament: the points stage, with the role in a two
-/// against two waiting room.
+/// A session that enters the cross-server tournament and leaves its rooms and the tournament.
 /// </summary>
 public abstract class PvsSession : GameSession
 {
+    /// <summary>
+    /// The points stage, with the role in a two against two waiting room.
+    /// </summary>
+    protected const string PointsStage =
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PV_STRIDE_INTEGRAL WorldS2CScoreUIData {\"worldwar_attr\":{\"war_area_id\":1,\"score\":1280,\"score_game_winner_streak\":3,"
+        + "\"playerAttr\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12,\"occupation\":1,\"server_name\":\"Ironvale\"}},\"score_rank\":{\"self_index\":5}}\n"
+        + "C2S_WORLDWAR_ENTER S2C_ENTER_PVS_INTERGRAL_ROOM PBInt {\"int_value\":2}";
+
     protected PvsSession(string replies) : base(string.Join("\n", new string[]
     {
-        "C2S_WORLDWAR_ENTER S2C_ENTER_PV_STRIDE_INTEGRAL WorldS2CScoreUIData {\"worldwar_attr\":{\"war_area_id\":1,\"score\":1280,\"score_game_winner_streak\":3,"
-            + "\"playerAttr\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12,\"occupation\":1,\"server_name\":\"Ironvale\"}},\"score_rank\":{\"self_index\":5}}",
-        "C2S_WORLDWAR_ENTER S2C_ENTER_PVS_INTERGRAL_ROOM PBInt {\"int_value\":2}",
+        replies,
         "C2S_WORLDWAR_SCOREGAME_MATCH_CANCEL S2C_QUIT_PVS_INTEGRAL_ROOM -",
-        "C2S_WORLDWAR_QUIT S2C_QUIT_PV_STRIDE -",
-        replies
+        "C2S_WORLDWAR_RANKINGGAME_READY_CANCEL S2C_QUIT_PVS_RANK_ROOM -",
+        "C2S_WORLDWAR_QUIT S2C_QUIT_PV_STRIDE -"
     }))
     {
     }
@@ -334,7 +339,7 @@ public abstract class PvsSession : GameSession
 [Collection("Game singletons")]
 public class PvsTests : PvsSession
 {
-    public PvsTests() : base(string.Empty)
+    public PvsTests() : base(PointsStage)
     {
     }
 
@@ -386,7 +391,7 @@ public class PvsTests : PvsSession
 [Collection("Game singletons")]
 public class PvsBattleTests : PvsSession
 {
-    public PvsBattleTests() : base("C2S_WORLDWAR_ENTER S2C_WORLD_WAR_ENTER_PVP WORLDS2CEnterPvpRoom {\"roomType\":1,\"scene\":3101,\"isUnionFight\":false,\"players\":{\"players\":["
+    public PvsBattleTests() : base(PointsStage + "\nC2S_WORLDWAR_ENTER S2C_WORLD_WAR_ENTER_PVP WORLDS2CEnterPvpRoom {\"roomType\":1,\"scene\":3101,\"isUnionFight\":false,\"players\":{\"players\":["
         + Seat(0, 20001, "Odo") + "," + Seat(3, 20004, "Dax") + "," + Seat(2, 10002, "Ayla") + "," + Seat(1, 20002, "Bryn") + "]}}")
     {
     }
@@ -414,5 +419,58 @@ public class PvsBattleTests : PvsSession
         Assert.Equal(2, Client.CurrentScene.Type);
         Assert.False(Client.PvStrideMgr.bAtPvsRoom);
         Assert.True(Client.PvStrideMgr.bPvsBattle);
+    }
+}
+
+/// <summary>
+/// The ranking stage: its waiting room shows both players with the series score and counts down to
+/// the fight; leaving it cancels the ready.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsRankTests : PvsSession
+{
+    public PvsRankTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PV_STRIDE_RANK_BATTLE WorldS2CRankingUIData {\"state\":2,\"countdown\":3725,\"curr_order\":1,\"ranking_game_group\":1,\"support_shutdown\":0,\"ticket_num\":3,"
+            + "\"player_attr\":" + Player(10002, "Ayla", 12, "Ironvale") + ",\"score_rank\":{\"self_index\":5}}",
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PVS_RANK_ROOM WorldS2CRankingReady {\"countdown\":62,\"left\":" + Player(20001, "Odo", 30, "Stonecrest")
+            + ",\"right\":" + Player(10002, "Ayla", 12, "Ironvale") + ",\"left_win_num\":1,\"right_win_num\":0}"
+    }))
+    {
+    }
+
+    static string Player(long roleId, string name, int level, string server)
+    {
+        return "{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":" + level + ",\"occupation\":2,\"server_name\":\"" + server + "\"}";
+    }
+
+    [Fact]
+    public void TheRankingRoomShowsBothPlayersAndCountsDownUntilTheRoleLeavesIt()
+    {
+        EnterTournament();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
+        BuildTournamentScene();
+        RunUntil(delegate() { return m_Room.gameObject.activeSelf; });
+        Assert.Equal(PVS_State.Pvs_RankBattle, Client.PvStrideMgr.CurPvsState);
+        Assert.True(Client.PvStrideMgr.bCanSupport);
+        Assert.Equal("Ranking match", m_Room.Lbl_RoomTitle.text);
+        Assert.Equal("1 : 0", m_Room.Lbl_RankBlance.text);
+        Assert.False(m_Room.Lbl_IntegralTimeNum.gameObject.activeSelf);
+        PvsRoomSeatController[] seats = m_Room.GetComponentsInChildren<PvsRoomSeatController>(false);
+        Assert.Equal(2, seats.Length);
+        Assert.Equal("Odo", seats[0].Lbl_Name.text);
+        Assert.Equal("Stonecrest", seats[0].Lbl_Area.text);
+        Assert.Equal("30", seats[0].Lbl_Level.text);
+        Assert.False(seats[0].bSelf);
+        Assert.True(seats[1].bSelf);
+        Assert.Equal("00:01:02", m_Room.Lbl_RankTime.text);
+        RunUntil(delegate() { return Client.PvStrideMgr.pvsRankTimeCount == 60; });
+        Assert.Equal("00:01:01", m_Room.Lbl_RankTime.text);
+
+        m_Leave.SendMessage("OnClick");
+        RunUntil(delegate() { return !m_Room.gameObject.activeSelf; });
+        Assert.Contains("C2S_WORLDWAR_RANKINGGAME_READY_CANCEL", ServerLog());
+        Assert.DoesNotContain("C2S_WORLDWAR_SCOREGAME_MATCH_CANCEL", ServerLog());
+        Assert.DoesNotContain("C2S_WORLDWAR_QUIT", ServerLog());
     }
 }
