@@ -175,7 +175,7 @@ public class PvpTests : GameSession
         m_Ready.SendMessage("OnClick");
         RunUntil(delegate() { return Client.Pvp.IsReady; });
         Assert.True(SeatOf(1).ReadyMark.activeSelf);
-        Assert.Equal("Cancel", m_Ready.m_Ready.text);
+        Assert.Equal("Stand by", m_Ready.m_Ready.text);
         Assert.DoesNotContain("C2S_ROOM_START_GAME", ServerLog());
 
         while (Time.time - entered < 4f)
