@@ -369,6 +369,29 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_END_BATCH] = HandleAuthurMapEndBatch;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_LIST_AWARD] = HandleAuthurMapListAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_COUNT_AWARD] = HandleAuthurMapCountAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_LIST] = HandleQuestList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_STATE] = HandleQuestState;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST] = HandleDailyQuest;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_STATE] = HandleDailyQuestState;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_REFRESH] = HandleDailyQuestRefresh;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ACHI_COMPLETE] = HandleAchiComplete;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SHOW] = HandleTLShow;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_OPEN] = HandleTLOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_REFRESH] = HandleTLRefresh;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SELL] = HandleTLSell;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_SHOW] = HandleTLAwardShow;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_GET] = HandleTLAwardGet;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_MACHINE_PRICE] = HandleSlotMachinePrice;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_AWARD_LIST] = HandleSlotAwardList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_SINGLE_OPER] = HandleSlotSingleOper;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY] = HandleInventory;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_ADD_ITEM] = HandleInventoryAddItem;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_DEL_ITEM] = HandleInventoryDelItem;
@@ -478,6 +501,12 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			Client.ClientRanks = resp.data.rank_list;
+			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
+			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
+			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();
