@@ -371,6 +371,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_ENTER_NOTIFY] = HandleCityEnterNotify;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_QUIT] = HandleCityQuit;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_END_BATCH] = HandleAuthurMapEndBatch;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_LIST_AWARD] = HandleAuthurMapListAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_COUNT_AWARD] = HandleAuthurMapCountAward;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_LIST] = HandleQuestList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_STATE] = HandleQuestState;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST] = HandleDailyQuest;
@@ -402,6 +405,24 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_ADD_DIAMOND] = HandlePandoraBoxAddDiamond;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_SMELT] = HandlePandoraBoxSmelt;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_NEW_OCCUPATION_TASK_SUBMIT] = HandleOccupationTaskSubmit;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_CREATED] = HandlePvpRoomCreated;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_FAST_ENTERED] = HandlePvpRoomFastEntered;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_PLAYERS] = HandlePvpRoomPlayers;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_OUTED] = HandlePvpRoomOuted;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_KICK_ROLE] = HandlePvpRoomKickRole;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_LIST] = HandlePvpRoomList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_SEAT_MOVED] = HandlePvpRoomSeatMoved;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_PLAYER_READY] = HandlePvpPlayerReady;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_PLAYER_UNREADY] = HandlePvpPlayerUnready;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_AWARD] = HandlePvpAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_OPEN] = HandleArenaOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_RECORD] = HandleArenaRecord;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_END] = HandleArenaEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_COUNT] = HandlePvpCount;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_COUNT] = HandleArenaCount;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ENTER_ZSZZ] = HandlePvpEnterZSZZ;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_QUIT_ZSZZ] = HandlePvpQuitZSZZ;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_MATCH_SUCCESS] = HandlePvpMatchSuccess;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -484,6 +505,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
 			Singleton<Client>.Instance.m_OfflineHangSceneID = resp.data.hang_scene_id;
+			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
+			Client.ClientRanks = resp.data.rank_list;
+			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
 			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
