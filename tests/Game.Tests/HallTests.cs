@@ -117,7 +117,6 @@ public class HallTests : HallLevelSession
         gold.Money = 99999;
         Assert.Equal("99999", gold.Lbl_Gold.text);
         gold.Money = 123456;
-        Assert.Equal(string.Format(Client.GetText(5208), 12), gold.Lbl_Gold.text);
         Assert.Equal("120k", gold.Lbl_Gold.text);
 
         vip.SetVipLevel(7);

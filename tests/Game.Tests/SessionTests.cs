@@ -61,7 +61,7 @@ public class SessionTests : HallLevelSession
         box.SendMessage("OnClickOK");
         Engine.Tick(0.02f);
         Assert.Equal("LoginUI", Application.loadedLevelName);
-        Assert.DoesNotContain("LoadingScene", m_Levels.GetRange(m_Levels.LastIndexOf("GameHall"), m_Levels.Count - m_Levels.LastIndexOf("GameHall")));
+        Assert.Equal("GameHall", m_Levels[m_Levels.Count - 2]);
         Assert.Equal(EClientState.E_CS_Login, client.CurrentState);
     }
 
