@@ -73,6 +73,7 @@ namespace EasyMotion2D
         }
     }
 
+    [RequireComponent(typeof(SpriteRenderer))]
     public class SpriteAnimation : MonoBehaviour
     {
         public delegate void SpriteAnimatonDelegate(SpriteAnimation animation);

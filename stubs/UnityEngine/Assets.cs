@@ -25,6 +25,11 @@ namespace UnityEngine
             get { return DecodeText(m_bytes); }
         }
 
+        public override string ToString()
+        {
+            return text;
+        }
+
         internal static string DecodeText(byte[] bytes)
         {
             if (bytes == null)

@@ -32,7 +32,7 @@ namespace UnityEngine
             get { return s_quitRequested; }
         }
 
-        /// <summary>One frame: Start for new behaviours, Update, invokes, coroutines, LateUpdate, then pending destroys and level load.</summary>
+        /// <summary>One frame: Start for new behaviours, Update, invokes, coroutines, LateUpdate, OnRenderObject, then pending destroys and level load.</summary>
         public static void Tick(float deltaTime)
         {
             s_inTick = true;
@@ -62,6 +62,13 @@ namespace UnityEngine
                     if (b.m_live && b.m_started && !b.m_destroyed)
                     {
                         CallMessage(b, "LateUpdate");
+                    }
+                }
+                foreach (Behaviour b in behaviours)
+                {
+                    if (b.m_live && b.m_started && !b.m_destroyed)
+                    {
+                        CallMessage(b, "OnRenderObject");
                     }
                 }
                 Input.EndFrame();

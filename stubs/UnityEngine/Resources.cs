@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         private static string m_rootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
         private static Dictionary<string, Object> m_loaded = new Dictionary<string, Object>();
+        private static Dictionary<string, Object> m_added = new Dictionary<string, Object>();
 
         /// <summary>The folder that stands for the game's Resources; the host or a test sets it.</summary>
         public static string RootPath
@@ -18,13 +19,24 @@ namespace UnityEngine
             {
                 m_rootPath = value;
                 m_loaded.Clear();
+                m_added.Clear();
             }
         }
 
-        /// <summary>The file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
+        /// <summary>Puts an asset the host or a test built (a prefab, which no file on disk holds) at path, until RootPath changes.</summary>
+        public static void Add(string path, Object asset)
+        {
+            m_added[path] = asset;
+        }
+
+        /// <summary>The asset added at path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
         public static Object Load(string path)
         {
             Object asset;
+            if (m_added.TryGetValue(path, out asset))
+            {
+                return asset;
+            }
             if (m_loaded.TryGetValue(path, out asset) && asset != null)
             {
                 return asset;
