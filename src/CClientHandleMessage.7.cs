@@ -369,6 +369,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_COUSUME_RANK_LIST] = HandleWorldCousumeRankList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_ENTER_PVP] = HandleWorldWarEnterPvP;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SCENE_ENTER_SCENE] = HandleSceneEnterScene;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PLAYER_BATTLE_ATTR] = HandlePlayerBattleAttr;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SCENE_PASSED] = HandleScenePassed;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -449,6 +452,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		{
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
+			Client.BattleMgr.Init(resp.data.pass_scene_info);
+			Singleton<Client>.Instance.m_HeroDayCountList = resp.data.scene_day_count != null ? resp.data.scene_day_count.scene_day_count : new List<PBCount>();
 		}
 		Client.DoEnterResp();
 	}

@@ -367,6 +367,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_WORLD_COUSUME_RANK_LIST = 200357;
 	public static readonly int S2C_WORLD_WAR_ENTER_PVP = 200358;
 	public static readonly int S2C_WORLD_WAR_PVI_END = 200359;
+	public static readonly int S2C_SCENE_ENTER_SCENE = 200451;
+	public static readonly int S2C_PLAYER_BATTLE_ATTR = 200452;
+	public static readonly int S2C_SCENE_PASSED = 200453;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>
