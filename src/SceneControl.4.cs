@@ -374,7 +374,7 @@ public partial class SceneControl : MonoBehaviour{
 				// Session ids come from one increasing counter, so every spawned enemy gets a
 				// unique key in EnemyGamObjs.
 				m_lCurrMonsterSession += 1;
-				gamObj.SetTarget((int)ETargetType.E_ENEMY);
+				gamObj.SetTarget((int)ETargetType.E_FRIEND);
 				gamObj.CUnderAttack.InitLife();
 				if(SceneType == (int)ESceneType.E_SINGLE){
 					gamObj.SetSendMsg(false);
@@ -453,7 +453,7 @@ public partial class SceneControl : MonoBehaviour{
 				// The local counter moves past the session id that was received, so ids created
 				// later on this client do not clash with it.
 				m_lCurrMonsterSession = session + 1;
-				gamObj.SetTarget((int)ETargetType.E_ENEMY);
+				gamObj.SetTarget((int)ETargetType.E_FRIEND);
 				gamObj.CUnderAttack.InitLife();
 				if(SceneType == (int)ESceneType.E_SINGLE){
 					gamObj.SetSendMsg(false);
@@ -566,7 +566,7 @@ public partial class SceneControl : MonoBehaviour{
 						gamObj.SceneOrderId = CurrAttackOrder;
 						gamObj.SessionId = m_lCurrMonsterSession;
 						m_lCurrMonsterSession += 1;
-						gamObj.SetTarget((int)ETargetType.E_ENEMY);
+						gamObj.SetTarget((int)ETargetType.E_FRIEND);
 						gamObj.CUnderAttack.InitLife();
 						if(SceneType == (int)ESceneType.E_SINGLE){
 							gamObj.SetSendMsg(false);
@@ -636,7 +636,7 @@ public partial class SceneControl : MonoBehaviour{
 				gamObj.Valid = true;
 				gamObj.SessionId = session;
 				m_lCurrMonsterSession = session + 1;
-				gamObj.SetTarget((int)ETargetType.E_ENEMY);
+				gamObj.SetTarget((int)ETargetType.E_FRIEND);
 				gamObj.CUnderAttack.InitLife();
 				gamObj.SceneOrderId = order;
 				MonsterAIControl gamAi = gamObj.GObject.GetComponent<MonsterAIControl>();
