@@ -1,0 +1,400 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using net_protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Fighting a stage: the stage panel and its gates, the enter-scene reply, the battle level's
+/// SceneControl with the player and the monsters of the scene file, the win with its stars, the
+/// relives a stage allows.
+/// </summary>
+[Collection("Game singletons")]
+public class BattleTests : GameSession
+{
+    private const string Replies =
+        "C2S_SCENE_ENTER_SCENE:PBInt S2C_SCENE_ENTER_SCENE PBInt {\"int_value\":\"$request.int_value\"}\n" +
+        "C2S_PLAYER_BATTLE_ATTR S2C_PLAYER_BATTLE_ATTR S2CPlayerBattleAttr {\"player_attr\":{\"life\":1500,\"strength\":60,\"intelligence\":30}}\n" +
+        "C2S_SCENE_OUT_SCENE:C2SScenePassed S2C_SCENE_PASSED PBPassSceneInfo {\"scene_id\":\"$request.scene_id\",\"star\":\"$request.star\"}\n" +
+        "C2S_SCENE_RELIVE:PBInt S2C_SCENE_RELIVE PBInt {\"int_value\":2}\n" +
+        "C2S_SCENE_ADD_DAY_COUNT:PBInt S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{},\"scene_day_count\":{\"scene_day_count\":[{\"id\":\"$request.int_value\",\"count\":1,\"count2\":1}]}}\n";
+
+    private GameObject m_PrefabRoot;
+    private SceneControl m_Scene;
+
+    public BattleTests() : base(Replies)
+    {
+    }
+
+    /// <summary>
+    /// The battle level is left, so nothing of it runs on into the next session.
+    /// </summary>
+    public override void Dispose()
+    {
+        Application.LoadLevel("Empty");
+        base.Dispose();
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            GameObject hall = new GameObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
+        }
+        else if (name == "PVPScene")
+        {
+            m_Scene = BuildBattleLevel();
+        }
+    }
+
+    [Fact]
+    public void AStageIsEnteredFoughtAndWonWithItsStars()
+    {
+        EnterBattleHall();
+        SceneUI panel = OpenStage(101);
+        Assert.Equal("Misty Road", panel.m_Title.text);
+        Assert.Equal("Clear the road", panel.m_Type.text);
+        Assert.False(panel.m_RaidoBtnList[1].activeSelf);
+
+        panel.SendMessage("EnterScene");
+        RunUntil(delegate() { return m_Scene != null && m_Scene.MainObject != null && Client.RoleBattle.Battle.life == 1500; });
+        string log = ServerLog();
+        Assert.Contains("C2S_SCENE_ENTER_SCENE (100350) PBInt {\"int_value\":101}", log);
+        Assert.Contains("C2S_PLAYER_BATTLE_ATTR", log);
+        Assert.Equal(EClientState.E_CS_PVEOne, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(3, m_Scene.MainObject.ModelId);
+        Assert.Equal(2, m_Scene.TotalReLiveCount);
+        Assert.Equal(1, m_Scene.TotalMonster);
+        Assert.Equal("Bandit", new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0].Name);
+
+        StartFight();
+        HitMonsters();
+        RunUntil(delegate() { return ServerLog().Contains("C2S_SCENE_OUT_SCENE"); });
+        Assert.Contains("{\"scene_id\":101,\"scene_type\":0,\"result\":1,\"time\":1,\"max_combo\":1,\"star\":3,\"monsters\":[{\"monster_id\":1001,\"count\":1}]", ServerLog());
+        RunUntil(delegate() { return Client.BattleMgr.ContainsPassedScene(101); });
+        Assert.True(Client.BattleMgr.ContainsOpenedScene(102));
+        Assert.Equal(3, Client.BattleMgr.GetScene(101).Star);
+
+        RunUntil(delegate() { return m_Scene.SummaryResultUI != null; });
+        SummaryUI summary = m_Scene.SummaryResultUI;
+        Assert.Equal("1", summary.KillLabel.text);
+        Assert.Equal(new string[] { "star_on", "star_on", "star_on" }, Array.ConvertAll(summary.Stars, delegate(UISprite s) { return s.spriteName; }));
+        summary.ExitButton.SendMessage("OnClick");
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        Assert.Equal(EClientState.E_CS_Hall, Singleton<Client>.Instance.CurrentState);
+        panel = OpenStage(101);
+        Assert.True(panel.m_RaidoBtnList[1].activeSelf);
+        Assert.Equal(151, panel.m_RaidoBtnList[1].GetComponent<UIRadioButton>().user_data);
+    }
+
+    [Fact]
+    public void TheStagePanelGatesByLevelAndCountsHeroAttemptsAndTheirPrice()
+    {
+        EnterBattleHall();
+        SceneUI panel = OpenStage(102);
+        panel.SendMessage("EnterScene");
+        Assert.Equal("You must reach level 20 to enter this stage.", m_Tips[m_Tips.Count - 1]);
+
+        panel = OpenStage(151);
+        Assert.Equal("(3/3)", panel.m_Count.text);
+        Assert.True(panel.m_BuyScene.activeSelf);
+        panel.SendMessage("BuyScene");
+        UIMessageBoxController box = panel.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Buy one more attempt for 5 diamonds?", box.Message);
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return panel.m_Count.text == "(1/4)"; });
+        panel.SendMessage("BuyScene");
+        box = panel.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Buy one more attempt for 10 diamonds?", box.Message);
+
+        string log = ServerLog();
+        Assert.Equal(0, Count(log, "C2S_SCENE_ENTER_SCENE ("));
+        Assert.Contains("C2S_SCENE_ADD_DAY_COUNT (100210) PBInt {\"int_value\":151}", log);
+    }
+
+    [Fact]
+    public void TheStarsFallWithTheTimeTheFightTakes()
+    {
+        EnterBattleHall();
+        EnterStage(101);
+        StartFight();
+        Wait(30f);
+        HitMonsters();
+        RunUntil(delegate() { return ServerLog().Contains("\"star\":2"); });
+        RunUntil(delegate() { return m_Scene.SummaryResultUI != null; });
+        m_Scene.SummaryResultUI.ExitButton.SendMessage("OnClick");
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+
+        EnterStage(101);
+        StartFight();
+        Wait(70f);
+        HitMonsters();
+        RunUntil(delegate() { return ServerLog().Contains("\"star\":1"); });
+    }
+
+    [Fact]
+    public void ADeadPlayerRelivesAsOftenAsTheStageAllowsThenFails()
+    {
+        EnterBattleHall();
+        EnterStage(101);
+        StartFight();
+        UIRelive relive = KillPlayer();
+        Assert.Equal("2/2", relive.CountLabel.text);
+        Assert.True(relive.ReliveButton.activeSelf);
+        relive.ReliveButton.SendMessage("OnClick");
+        RunUntil(delegate() { return m_Scene.CurrReLiveCount == 2; });
+        Assert.Contains("C2S_SCENE_RELIVE (", ServerLog());
+        Assert.False(m_Scene.MainObject.IsDead);
+
+        Wait(11f);
+        relive = KillPlayer();
+        Assert.Equal("0/2", relive.CountLabel.text);
+        Assert.False(relive.ReliveButton.activeSelf);
+        relive.GiveUpButton.SendMessage("OnClick");
+        RunUntil(delegate() { return ServerLog().Contains("C2S_SCENE_OUT_SCENE"); });
+        Assert.Contains("{\"scene_id\":101,\"scene_type\":0,\"result\":0,", ServerLog());
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        Assert.Equal(1, Count(ServerLog(), "C2S_SCENE_RELIVE ("));
+    }
+
+    private void EnterBattleHall()
+    {
+        EnterHall();
+        NewObject("BackMusic").AddComponent<BackMusic>();
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        BuildBattlePrefabs();
+    }
+
+    /// <summary>
+    /// A flag of the battle map chosen: the stage panel opens on its stage.
+    /// </summary>
+    private SceneUI OpenStage(int sceneId)
+    {
+        SceneUI panel = BuildSceneUI();
+        Client.CurrentScene.ID = sceneId;
+        panel.gameObject.SetActive(true);
+        Engine.Tick(0.02f);
+        return panel;
+    }
+
+    private void EnterStage(int sceneId)
+    {
+        m_Scene = null;
+        OpenStage(sceneId).SendMessage("EnterScene");
+        RunUntil(delegate() { return m_Scene != null && m_Scene.MainObject != null; });
+    }
+
+    /// <summary>
+    /// The level's opening flash ends: the ready effect plays and the fight begins.
+    /// </summary>
+    private void StartFight()
+    {
+        m_Scene.SendMessage("ShowStartFlash");
+        RunUntil(delegate() { return m_Scene.m_bBegin; });
+    }
+
+    private static void Wait(float seconds)
+    {
+        for (float t = 0f; t < seconds; t += 0.5f)
+        {
+            Engine.Tick(0.5f);
+        }
+    }
+
+    /// <summary>
+    /// The player's bolt lands on every monster, as a bullet of the player hits.
+    /// </summary>
+    private void HitMonsters()
+    {
+        ModelGameObject player = m_Scene.MainObject;
+        foreach (ModelGameObject monster in new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values))
+        {
+            monster.CUnderAttack.UnderAttack(player.CUnderAttack.Data, player.SessionId, 1, false, 100f, 1f, 1f, 1, 0, 0f, 1, true, null, 0, 0, null, E_DamageColorTP.E_DefaultColor);
+        }
+    }
+
+    /// <summary>
+    /// A monster's blow kills the player: the relive dialog opens.
+    /// </summary>
+    private UIRelive KillPlayer()
+    {
+        ModelGameObject monster = new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0];
+        m_Scene.MainObject.CUnderAttack.UnderAttack(monster.CUnderAttack.Data, monster.SessionId, 1, false, 5000f, 1f, 1f, -1, 0, 0f, 1, true, null, 0, 0, null, E_DamageColorTP.E_DefaultColor);
+        RunUntil(delegate() { return m_Scene.CenterObj.GetComponentInChildren<UIRelive>() != null; });
+        return m_Scene.CenterObj.GetComponentInChildren<UIRelive>();
+    }
+
+    /// <summary>
+    /// A prefab as Resources holds it: an object out of the scene, put at its path.
+    /// </summary>
+    private GameObject Prefab(string path)
+    {
+        if (m_PrefabRoot == null)
+        {
+            m_PrefabRoot = NewObject("Prefabs");
+            m_PrefabRoot.SetActive(false);
+            UnityEngine.Object.DontDestroyOnLoad(m_PrefabRoot);
+        }
+        GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+        prefab.transform.parent = m_PrefabRoot.transform;
+        Resources.Add(path, prefab);
+        return prefab;
+    }
+
+    /// <summary>
+    /// The fighters' animation tree: one state per action, each leading to every other; without
+    /// clips a state lasts its custom time.
+    /// </summary>
+    private void WriteFighterTree()
+    {
+        string[] states = { "stand", "run", "under_attack", "fly", "dead", "clear", "attack", "win" };
+        StringBuilder xml = new StringBuilder("<Tree>");
+        for (int i = 0; i < states.Length; i++)
+        {
+            bool loop = i < 2;
+            xml.AppendFormat("<Node type=\"AnimationStatus\" name=\"{0}\" x=\"0\" y=\"0\" w=\"10\" h=\"10\" loop=\"{1}\" custom=\"{2}\">", states[i], loop ? 1 : 0, loop ? "1" : "0.2");
+            for (int j = 0; j < states.Length; j++)
+            {
+                xml.AppendFormat("<Connect name=\"{0}\" id=\"{1}\" acctime=\"0\" immediate=\"1\" fadetime=\"0\"/>", states[j], j);
+            }
+            xml.Append("</Node>");
+        }
+        xml.Append("</Tree>");
+        string file = Path.Combine(m_DataFolder, "Animation", "Fighter.xml");
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, xml.ToString());
+    }
+
+    private void BuildBattlePrefabs()
+    {
+        WriteFighterTree();
+        RenderModeAsset renderMode = new RenderModeAsset();
+        renderMode.m_Additive = new EasyMotion2D.SpriteRenderModeSetting();
+        renderMode.m_AlphaBlend = new EasyMotion2D.SpriteRenderModeSetting();
+        Resources.Add("RenderModeSetting/RenderMode", renderMode);
+        GameObject message = Prefab("Prefab/Scene/SceneMessage");
+        message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
+
+        AddFighterComponents(Prefab("Prefab/Player/Mage"));
+        GameObject monster = Prefab("Prefab/Monster/Bandit");
+        AddFighterComponents(monster);
+        monster.AddComponent<InitControl>();
+        monster.AddComponent<MonsterAIControl>();
+
+        Prefab("Prefab/TextEffect/Ready").AddComponent<ReadyEffect>();
+        Prefab("Prefab/TextEffect/Fight").AddComponent<FightUI>();
+
+        GameObject summary = Prefab("Prefab/UI/SummaryUI");
+        SummaryUI summaryUI = summary.AddComponent<SummaryUI>();
+        summaryUI.KillLabel = Widget<UILabel>(summary, "Kill");
+        summaryUI.Stars = new UISprite[] { Widget<UISprite>(summary, "Star1"), Widget<UISprite>(summary, "Star2"), Widget<UISprite>(summary, "Star3") };
+        summaryUI.ExitButton = Widget<UISprite>(summary, "Exit").gameObject;
+
+        GameObject reliveDialog = Prefab("Prefab/Scene/Relive");
+        UIRelive relive = reliveDialog.AddComponent<UIRelive>();
+        relive.CountLabel = Widget<UILabel>(reliveDialog, "Count");
+        relive.ReliveButton = Widget<UISprite>(reliveDialog, "Relive").gameObject;
+        relive.GiveUpButton = Widget<UISprite>(reliveDialog, "GiveUp").gameObject;
+
+        GameObject messageBox = Prefab("Prefab/UI/MessageBox");
+        UIMessageBoxController box = messageBox.AddComponent<UIMessageBoxController>();
+        box.m_LabelMessage = Widget<UILabel>(messageBox, "Message");
+        box.m_LabelMessage.font = new UIFont();
+        box.m_OkBtn = Widget<UIImageButton>(messageBox, "OK");
+        box.m_CancelBtn = Widget<UIImageButton>(messageBox, "Cancel");
+    }
+
+    private static void AddFighterComponents(GameObject go)
+    {
+        go.AddComponent<EasyMotion2D.SpriteAnimation>();
+        go.AddComponent<AudioSource>();
+        go.AddComponent<ActionControl>();
+        go.AddComponent<MoveControl>();
+        go.AddComponent<AttackControl>();
+        go.AddComponent<ComAttackControl>();
+        go.AddComponent<SkillControl>();
+        go.AddComponent<UnderAttackControl>();
+        go.AddComponent<BufferControl>();
+    }
+
+    /// <summary>
+    /// The root objects of the battle level, as its scene file holds them.
+    /// </summary>
+    private SceneControl BuildBattleLevel()
+    {
+        GameObject camera2D = new GameObject("Camera2D");
+        camera2D.AddComponent<Camera>();
+        camera2D.AddComponent<EasyMotion2D.Camera2D>();
+        camera2D.AddComponent<ScreenShake>();
+        new GameObject("Players");
+        GameObject uiRoot = new GameObject("UIRoot");
+        GameObject uiCamera = new GameObject("Camera");
+        uiCamera.transform.parent = uiRoot.transform;
+        uiCamera.AddComponent<Camera>();
+        GameObject center = Widget<UIAnchor>(uiCamera, "Center").gameObject;
+        Widget<Joystick>(uiCamera, "joystick");
+        Widget<Attackstick>(uiCamera, "Attackstick");
+        for (int i = 0; i < 4; i++)
+        {
+            Widget<Attackstick>(uiCamera, "AttackSkill" + i);
+        }
+
+        GameObject main = new GameObject("MainControl");
+        main.SetActive(false);
+        main.AddComponent<TotalDamageControl>();
+        SceneControl scene = main.AddComponent<SceneControl>();
+        scene.CenterObj = center;
+        scene.LeftBottom = Widget<UIAnchor>(uiCamera, "LeftBottom").gameObject;
+        scene.m_Camera2D = camera2D.GetComponent<EasyMotion2D.Camera2D>();
+        scene.mCamera2D = camera2D.GetComponent<Camera>();
+        scene.mUICamera = uiCamera.GetComponent<Camera>();
+        scene.UIRPlayerPanel = Widget<UIPlayerPanel>(uiCamera, "RightPanel");
+        UIPlayerInfo roleInfo = Widget<UIPlayerInfo>(uiCamera, "RoleInfo");
+        roleInfo.HeadImg = Widget<UISprite>(roleInfo.gameObject, "Head");
+        roleInfo.ChaImg = Widget<UISprite>(roleInfo.gameObject, "Cha");
+        roleInfo.NameLabel = Widget<UILabel>(roleInfo.gameObject, "Name");
+        roleInfo.LifeSlider = Widget<UISlider>(roleInfo.gameObject, "Life");
+        roleInfo.ExpSlider = Widget<UISlider>(roleInfo.gameObject, "Exp");
+        scene.UIRoleInfo = roleInfo;
+        scene.scenePlayEffect = Widget<ScenePlayEffect>(uiCamera, "PlayEffect");
+        scene.CombEffect = Widget<ComboEffect>(uiCamera, "Combo");
+        scene.GoEffect = Widget<GoEffect>(uiCamera, "Go");
+        scene.DamageEffect = Widget<DamageEffect>(uiCamera, "Damage");
+        scene.addMoneyEffect = Widget<AddMoneyEffect>(uiCamera, "Money");
+        main.SetActive(true);
+        return scene;
+    }
+
+    private SceneUI BuildSceneUI()
+    {
+        GameObject screen = NewObject("SceneUI");
+        screen.SetActive(false);
+        SceneUI panel = screen.AddComponent<SceneUI>();
+        panel.m_Title = Widget<UILabel>(screen, "Title");
+        panel.m_Desc = Widget<UILabel>(screen, "Desc");
+        panel.m_Type = Widget<UILabel>(screen, "Type");
+        panel.m_AutoPlay = Widget<UILabel>(screen, "AutoPlayLabel");
+        panel.m_Enter = Widget<UILabel>(screen, "EnterLabel");
+        panel.m_Buy = Widget<UILabel>(screen, "BuyLabel");
+        panel.m_Count = Widget<UILabel>(screen, "Count");
+        panel.m_Item = Widget<UIGrid>(screen, "Items").gameObject;
+        panel.m_AutoPlayButton = Widget<UIImageButton>(screen, "AutoPlay").gameObject;
+        panel.m_EnterButton = Widget<UISprite>(screen, "Enter").gameObject;
+        panel.m_BuyScene = Widget<UISprite>(screen, "Buy").gameObject;
+        GameObject tabs = Widget<UIGrid>(screen, "Tabs").gameObject;
+        panel.m_RaidoBtnList = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            UIRadioButton tab = Widget<UIRadioButton>(tabs, "Tab" + i);
+            tab.Receiver = screen;
+            panel.m_RaidoBtnList[i] = tab.gameObject;
+        }
+        return panel;
+    }
+}
