@@ -1438,4 +1438,9 @@ public static class CClientSendMessage
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_AUTHUR_MAP_COUNT_AWARD);
 	}
 	#endregion
+
+	public static void SendRooomList(int towerId)
+	{
+		SendInt(NetOpcodes_C2SEnum.C2S_ROOOM_LIST, towerId);
+	}
 }

@@ -21,6 +21,22 @@ public class RoomSceneController : MonoBehaviour
         Client.RoomSceneControl = this;
     }
 
+    /// <summary>
+    /// The rooms of the tower the player chose are asked for.
+    /// </summary>
+    void Start()
+    {
+        if (Client.PveState == E_PVE_STATE.E_PVE_STATE_TOWER)
+        {
+            CClientSendMessage.SendRooomList(Client.TowerMgr.TowerEnterID);
+        }
+    }
+
+    void Update()
+    {
+        Singleton<Client>.Instance.Update();
+    }
+
     void OnDestroy()
     {
         if (Client.RoomSceneControl == this)
