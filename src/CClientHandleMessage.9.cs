@@ -3,11 +3,13 @@ using net_protocol;
 public partial class CClientHandleMessage : ILogicHandleMessage
 {
     /// <summary>
-    /// The server lets the player into the stage asked for: the battle level loads.
+    /// The server lets the player into the campaign stage asked for, a fight of its own (no tower
+    /// or gang run): the battle level loads.
     /// </summary>
     private void HandleSceneEnterScene(CNetRecvMsg msg)
     {
         PBInt scene = msg.DeSerializeProtocol<PBInt>();
+        Client.PveState = E_PVE_STATE.E_PVE_STATE_NONE;
         Client.CurrentScene.ID = scene.int_value;
         Client.CurrentScene.Enter();
     }
