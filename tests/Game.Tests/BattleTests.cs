@@ -19,9 +19,17 @@ public class BattleTests : GameSession
         "C2S_PLAYER_BATTLE_ATTR S2C_PLAYER_BATTLE_ATTR S2CPlayerBattleAttr {\"player_attr\":{\"life\":1500,\"strength\":60,\"intelligence\":30}}\n" +
         "C2S_SCENE_OUT_SCENE:C2SScenePassed S2C_SCENE_PASSED PBPassSceneInfo {\"scene_id\":\"$request.scene_id\",\"star\":\"$request.star\"}\n" +
         "C2S_SCENE_RELIVE:PBInt S2C_SCENE_RELIVE PBInt {\"int_value\":2}\n" +
+        "C2S_ROOOM_LIST:PBInt S2C_ROOOM_LIST S2CRoooms {\"rooms\":[{\"id\":7,\"name\":\"Iron Tower run\",\"players\":" + RoomPlayers + "}]}\n" +
+        "C2S_ROOOM_LIST:PBInt S2C_ROOM_ENTER S2CRooomPlayers {\"players\":" + RoomPlayers + "}\n" +
+        "C2S_ROOOM_KICK_PLAYER:PBLong S2C_KICK_PLAYER PBLong {\"long_value\":\"$request.long_value\"}\n" +
         "C2S_SCENE_ADD_DAY_COUNT:PBInt S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{},\"scene_day_count\":{\"scene_day_count\":[{\"id\":\"$request.int_value\",\"count\":1,\"count2\":1}]}}\n";
 
+    private const string RoomPlayers =
+        "[{\"state\":0,\"isMaster\":1,\"player\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12}}," +
+        "{\"state\":1,\"isMaster\":0,\"player\":{\"role_id\":20001,\"name\":\"Cole\",\"level\":15}}]";
+
     private GameObject m_PrefabRoot;
+    private RoomSceneController m_Rooms;
     private SceneControl m_Scene;
 
     public BattleTests() : base(Replies)
@@ -50,6 +58,10 @@ public class BattleTests : GameSession
         else if (name == "PVPScene")
         {
             m_Scene = BuildBattleLevel();
+        }
+        else if (name == "RoomScene")
+        {
+            m_Rooms = BuildRoomLevel();
         }
     }
 
@@ -161,6 +173,45 @@ public class BattleTests : GameSession
         Assert.Contains("{\"scene_id\":101,\"scene_type\":0,\"result\":0,", ServerLog());
         RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
         Assert.Equal(1, Count(ServerLog(), "C2S_SCENE_RELIVE ("));
+    }
+
+    [Fact]
+    public void AnOpenTowerLeadsToItsRoomsWhereTheMasterKicks()
+    {
+        EnterBattleHall();
+        GameObject map = NewObject("TowerUI");
+        map.SetActive(false);
+        TowerUI towers = map.AddComponent<TowerUI>();
+        towers.Back_tex = Widget<UITexture>(map, "Back");
+        towers.Back_tex.material = new Material(Shader.Find("Unlit/Texture"));
+        map.SetActive(true);
+        Engine.Tick(0.02f);
+        Tower iron = map.transform.Find("tower_1").GetComponent<Tower>();
+        Assert.Equal("Iron Tower", iron.lbl_name.text);
+        Assert.True(iron.gameObject.activeSelf);
+        Assert.False(map.transform.Find("tower_2").gameObject.activeSelf);
+
+        iron.SendMessage("OnClick");
+        UIMessageBoxController box = iron.GetComponentInChildren<UIMessageBoxController>();
+        Assert.Equal("Enter the tower with a team?", box.Message);
+        box.SendMessage("OnClickOK");
+        RunUntil(delegate() { return m_Rooms != null && m_Rooms.Room.gameObject.activeSelf; });
+        Assert.Equal(EClientState.E_CS_RoomScene, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(E_PVE_STATE.E_PVE_STATE_TOWER, Client.PveState);
+        Assert.Contains("C2S_ROOOM_LIST (100333) PBInt {\"int_value\":1}", ServerLog());
+        Assert.Equal("Iron Tower run (2)", m_Rooms.RoomItemParent.GetComponentsInChildren<UILabel>(true)[0].text);
+        RoomSeatController[] seats = m_Rooms.Room.Seats;
+        Assert.Equal("Ayla", seats[0].UIName.text);
+        Assert.True(seats[0].UIMasterImg.gameObject.activeSelf);
+        Assert.Equal(20001, seats[1].RoleId);
+        Assert.True(seats[1].UIReadyImg.gameObject.activeSelf);
+
+        seats[1].SendMessage("OnClick");
+        RunUntil(delegate() { return seats[1].RoleId == 0; });
+        Assert.Contains("C2S_ROOOM_KICK_PLAYER (100332) PBLong {\"long_value\":20001}", ServerLog());
+        Assert.False(seats[1].UIName.gameObject.activeSelf);
+        seats[0].SendMessage("OnClick");
+        Assert.Equal(1, Count(ServerLog(), "C2S_ROOOM_KICK_PLAYER ("));
     }
 
     private void EnterBattleHall()
@@ -308,6 +359,49 @@ public class BattleTests : GameSession
         box.m_LabelMessage.font = new UIFont();
         box.m_OkBtn = Widget<UIImageButton>(messageBox, "OK");
         box.m_CancelBtn = Widget<UIImageButton>(messageBox, "Cancel");
+
+        GameObject tower = Prefab("Prefab/UI/Tower/Tower");
+        Tower towerButton = tower.AddComponent<Tower>();
+        towerButton.lbl_name = Widget<UILabel>(tower, "Name");
+        towerButton.BackSpr = Widget<UISprite>(tower, "Back");
+    }
+
+    /// <summary>
+    /// The room level: the room list and the room with its four seats.
+    /// </summary>
+    private RoomSceneController BuildRoomLevel()
+    {
+        GameObject root = new GameObject("Room");
+        root.SetActive(false);
+        RoomSceneController rooms = root.AddComponent<RoomSceneController>();
+        rooms.RoomListRoot = Widget<UIAnchor>(root, "RoomList").gameObject;
+        rooms.RoomItemParent = Widget<UIGrid>(rooms.RoomListRoot, "Items").gameObject;
+        rooms.RoomItemPrefab = Prefab("Prefab/UI/Room/RoomItem");
+        Widget<UILabel>(rooms.RoomItemPrefab, "Name");
+        RoomController room = Widget<RoomController>(root, "Seats");
+        room.gameObject.SetActive(false);
+        room.Seats = new RoomSeatController[4];
+        for (int i = 0; i < 4; i++)
+        {
+            RoomSeatController seat = Widget<RoomSeatController>(room.gameObject, "Seat" + i);
+            seat.index = i;
+            seat.UIClose = Widget<UISprite>(seat.gameObject, "Close");
+            seat.UIName = Widget<UILabel>(seat.gameObject, "Name");
+            seat.UILevel = Widget<UILabel>(seat.gameObject, "Level");
+            seat.UINobility = Widget<UILabel>(seat.gameObject, "Nobility");
+            seat.UIWin = Widget<UILabel>(seat.gameObject, "Win");
+            seat.UIVip = Widget<UILabel>(seat.gameObject, "Vip");
+            seat.UIPing = Widget<UILabel>(seat.gameObject, "Ping");
+            seat.UIImg = Widget<UISprite>(seat.gameObject, "Img");
+            seat.UIVipImg = Widget<UISprite>(seat.gameObject, "VipImg");
+            seat.UIReadyImg = Widget<UISprite>(seat.gameObject, "Ready");
+            seat.UIMasterImg = Widget<UISprite>(seat.gameObject, "Master");
+            seat.UIKuangImg = Widget<UISprite>(seat.gameObject, "Kuang");
+            room.Seats[i] = seat;
+        }
+        rooms.Room = room;
+        root.SetActive(true);
+        return rooms;
     }
 
     private static void AddFighterComponents(GameObject go)
