@@ -372,6 +372,58 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SCENE_ENTER_SCENE] = HandleSceneEnterScene;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PLAYER_BATTLE_ATTR] = HandlePlayerBattleAttr;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SCENE_PASSED] = HandleScenePassed;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_END_BATCH] = HandleAuthurMapEndBatch;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_LIST_AWARD] = HandleAuthurMapListAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_COUNT_AWARD] = HandleAuthurMapCountAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_LIST] = HandleQuestList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_QUEST_STATE] = HandleQuestState;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST] = HandleDailyQuest;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_STATE] = HandleDailyQuestState;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_DAILY_QUEST_REFRESH] = HandleDailyQuestRefresh;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ACHI_COMPLETE] = HandleAchiComplete;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SHOW] = HandleTLShow;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_OPEN] = HandleTLOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_REFRESH] = HandleTLRefresh;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TL_SELL] = HandleTLSell;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_SHOW] = HandleTLAwardShow;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_TLAWARD_GET] = HandleTLAwardGet;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_MACHINE_PRICE] = HandleSlotMachinePrice;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_AWARD_LIST] = HandleSlotAwardList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_SINGLE_OPER] = HandleSlotSingleOper;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY] = HandleInventory;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_ADD_ITEM] = HandleInventoryAddItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_INVENTORY_DEL_ITEM] = HandleInventoryDelItem;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_EQUIP] = HandleSoulEquip;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SOUL_DISPLAY] = HandleSoulDisplay;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CONSTELLATION_STAR_LEVELUP] = HandleStarLevelUp;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_OPEN] = HandlePandoraBoxOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_CHANGE] = HandlePandoraBoxChange;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_ADD_DIAMOND] = HandlePandoraBoxAddDiamond;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PANDORABOX_SMELT] = HandlePandoraBoxSmelt;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_NEW_OCCUPATION_TASK_SUBMIT] = HandleOccupationTaskSubmit;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_CREATED] = HandlePvpRoomCreated;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_FAST_ENTERED] = HandlePvpRoomFastEntered;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_PLAYERS] = HandlePvpRoomPlayers;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_OUTED] = HandlePvpRoomOuted;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_KICK_ROLE] = HandlePvpRoomKickRole;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_LIST] = HandlePvpRoomList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_SEAT_MOVED] = HandlePvpRoomSeatMoved;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_PLAYER_READY] = HandlePvpPlayerReady;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_PLAYER_UNREADY] = HandlePvpPlayerUnready;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_AWARD] = HandlePvpAward;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_OPEN] = HandleArenaOpen;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_RECORD] = HandleArenaRecord;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_END] = HandleArenaEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_COUNT] = HandlePvpCount;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ARENA_COUNT] = HandleArenaCount;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ENTER_ZSZZ] = HandlePvpEnterZSZZ;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_QUIT_ZSZZ] = HandlePvpQuitZSZZ;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_MATCH_SUCCESS] = HandlePvpMatchSuccess;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -454,6 +506,14 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.RoleBattle.Battle = resp.data.battle_attr;
 			Client.BattleMgr.Init(resp.data.pass_scene_info);
 			Singleton<Client>.Instance.m_HeroDayCountList = resp.data.scene_day_count != null ? resp.data.scene_day_count.scene_day_count : new List<PBCount>();
+			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
+			Client.ClientRanks = resp.data.rank_list;
+			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
+			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
+			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.InitFiarySkill();
+			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();
 	}

@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         private static string m_rootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
         private static Dictionary<string, Object> m_loaded = new Dictionary<string, Object>();
-        private static Dictionary<string, Object> m_added = new Dictionary<string, Object>();
+        private static Dictionary<string, Object> m_prefabs = new Dictionary<string, Object>();
 
         /// <summary>The folder that stands for the game's Resources; the host or a test sets it.</summary>
         public static string RootPath
@@ -19,21 +19,33 @@ namespace UnityEngine
             {
                 m_rootPath = value;
                 m_loaded.Clear();
-                m_added.Clear();
             }
         }
 
-        /// <summary>Puts an asset the host or a test built (a prefab, which no file on disk holds) at path, until RootPath changes.</summary>
-        public static void Add(string path, Object asset)
+        /// <summary>
+        /// Puts an object that the host or a test built in place of a prefab file under a path, as the
+        /// engine would load it from the prefab (no prefab files are shipped).
+        /// </summary>
+        public static void AddPrefab(string path, GameObject prefab)
         {
-            m_added[path] = asset;
+            Engine.MakeAsset(prefab);
+            m_prefabs[path] = prefab;
         }
 
-        /// <summary>The asset added at path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
+        /// <summary>
+        /// Puts another asset object that the host or a test built (a ScriptableObject the game loads by
+        /// path) under a path.
+        /// </summary>
+        public static void AddAsset(string path, Object asset)
+        {
+            m_prefabs[path] = asset;
+        }
+
+        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
         public static Object Load(string path)
         {
             Object asset;
-            if (m_added.TryGetValue(path, out asset))
+            if (m_prefabs.TryGetValue(path, out asset) && asset != null)
             {
                 return asset;
             }

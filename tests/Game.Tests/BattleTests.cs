@@ -15,6 +15,7 @@ using Xunit;
 public class BattleTests : GameSession
 {
     private const string Replies =
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":2}\n" +
         "C2S_SCENE_ENTER_SCENE:PBInt S2C_SCENE_ENTER_SCENE PBInt {\"int_value\":\"$request.int_value\"}\n" +
         "C2S_PLAYER_BATTLE_ATTR S2C_PLAYER_BATTLE_ATTR S2CPlayerBattleAttr {\"player_attr\":{\"life\":1500,\"strength\":60,\"intelligence\":30}}\n" +
         "C2S_SCENE_OUT_SCENE:C2SScenePassed S2C_SCENE_PASSED PBPassSceneInfo {\"scene_id\":\"$request.scene_id\",\"star\":\"$request.star\"}\n" +
@@ -28,7 +29,6 @@ public class BattleTests : GameSession
         "[{\"state\":0,\"isMaster\":1,\"player\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12}}," +
         "{\"state\":1,\"isMaster\":0,\"player\":{\"role_id\":20001,\"name\":\"Cole\",\"level\":15}}]";
 
-    private GameObject m_PrefabRoot;
     private RoomSceneController m_Rooms;
     private SceneControl m_Scene;
 
@@ -48,14 +48,7 @@ public class BattleTests : GameSession
     protected override void OnLevelLoaded(string name)
     {
         base.OnLevelLoaded(name);
-        if (name == "GameHall")
-        {
-            GameObject hall = new GameObject("GameHall");
-            hall.AddComponent<ChatWindow>();
-            hall.AddComponent<ScreenEffect>();
-            hall.AddComponent<GameHall>();
-        }
-        else if (name == "PVPScene")
+        if (name == "PVPScene")
         {
             m_Scene = BuildBattleLevel();
         }
@@ -117,12 +110,12 @@ public class BattleTests : GameSession
         Assert.Equal("(3/3)", panel.m_Count.text);
         Assert.True(panel.m_BuyScene.activeSelf);
         panel.SendMessage("BuyScene");
-        UIMessageBoxController box = panel.GetComponentInChildren<UIMessageBoxController>();
+        UIMessageBoxController box = MessageBoxShown();
         Assert.Equal("Buy one more attempt for 5 diamonds?", box.Message);
         box.SendMessage("OnClickOK");
         RunUntil(delegate() { return panel.m_Count.text == "(1/4)"; });
         panel.SendMessage("BuyScene");
-        box = panel.GetComponentInChildren<UIMessageBoxController>();
+        box = MessageBoxShown();
         Assert.Equal("Buy one more attempt for 10 diamonds?", box.Message);
 
         string log = ServerLog();
@@ -192,7 +185,7 @@ public class BattleTests : GameSession
         Assert.False(map.transform.Find("tower_2").gameObject.activeSelf);
 
         iron.SendMessage("OnClick");
-        UIMessageBoxController box = iron.GetComponentInChildren<UIMessageBoxController>();
+        UIMessageBoxController box = MessageBoxShown();
         Assert.Equal("Enter the tower with a team?", box.Message);
         box.SendMessage("OnClickOK");
         RunUntil(delegate() { return m_Rooms != null && m_Rooms.Room.gameObject.activeSelf; });
@@ -218,7 +211,6 @@ public class BattleTests : GameSession
     {
         EnterHall();
         NewObject("BackMusic").AddComponent<BackMusic>();
-        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
         BuildBattlePrefabs();
     }
 
@@ -282,19 +274,14 @@ public class BattleTests : GameSession
     }
 
     /// <summary>
-    /// A prefab as Resources holds it: an object out of the scene, put at its path.
+    /// A prefab as Resources holds it at path, built by build.
     /// </summary>
-    private GameObject Prefab(string path)
+    private GameObject ResourcePrefab(string path, Action<GameObject> build)
     {
-        if (m_PrefabRoot == null)
-        {
-            m_PrefabRoot = NewObject("Prefabs");
-            m_PrefabRoot.SetActive(false);
-            UnityEngine.Object.DontDestroyOnLoad(m_PrefabRoot);
-        }
-        GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-        prefab.transform.parent = m_PrefabRoot.transform;
-        Resources.Add(path, prefab);
+        GameObject prefab = Prefab(path.Substring(path.LastIndexOf('/') + 1));
+        UnityEngine.Object.DontDestroyOnLoad(prefab.transform.parent.gameObject);
+        build(prefab);
+        Resources.AddPrefab(path, prefab);
         return prefab;
     }
 
@@ -328,42 +315,41 @@ public class BattleTests : GameSession
         RenderModeAsset renderMode = new RenderModeAsset();
         renderMode.m_Additive = new EasyMotion2D.SpriteRenderModeSetting();
         renderMode.m_AlphaBlend = new EasyMotion2D.SpriteRenderModeSetting();
-        Resources.Add("RenderModeSetting/RenderMode", renderMode);
-        GameObject message = Prefab("Prefab/Scene/SceneMessage");
-        message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
+        Resources.AddAsset("RenderModeSetting/RenderMode", renderMode);
 
-        AddFighterComponents(Prefab("Prefab/Player/Mage"));
-        GameObject monster = Prefab("Prefab/Monster/Bandit");
-        AddFighterComponents(monster);
-        monster.AddComponent<InitControl>();
-        monster.AddComponent<MonsterAIControl>();
-
-        Prefab("Prefab/TextEffect/Ready").AddComponent<ReadyEffect>();
-        Prefab("Prefab/TextEffect/Fight").AddComponent<FightUI>();
-
-        GameObject summary = Prefab("Prefab/UI/SummaryUI");
-        SummaryUI summaryUI = summary.AddComponent<SummaryUI>();
-        summaryUI.KillLabel = Widget<UILabel>(summary, "Kill");
-        summaryUI.Stars = new UISprite[] { Widget<UISprite>(summary, "Star1"), Widget<UISprite>(summary, "Star2"), Widget<UISprite>(summary, "Star3") };
-        summaryUI.ExitButton = Widget<UISprite>(summary, "Exit").gameObject;
-
-        GameObject reliveDialog = Prefab("Prefab/Scene/Relive");
-        UIRelive relive = reliveDialog.AddComponent<UIRelive>();
-        relive.CountLabel = Widget<UILabel>(reliveDialog, "Count");
-        relive.ReliveButton = Widget<UISprite>(reliveDialog, "Relive").gameObject;
-        relive.GiveUpButton = Widget<UISprite>(reliveDialog, "GiveUp").gameObject;
-
-        GameObject messageBox = Prefab("Prefab/UI/MessageBox");
-        UIMessageBoxController box = messageBox.AddComponent<UIMessageBoxController>();
-        box.m_LabelMessage = Widget<UILabel>(messageBox, "Message");
-        box.m_LabelMessage.font = new UIFont();
-        box.m_OkBtn = Widget<UIImageButton>(messageBox, "OK");
-        box.m_CancelBtn = Widget<UIImageButton>(messageBox, "Cancel");
-
-        GameObject tower = Prefab("Prefab/UI/Tower/Tower");
-        Tower towerButton = tower.AddComponent<Tower>();
-        towerButton.lbl_name = Widget<UILabel>(tower, "Name");
-        towerButton.BackSpr = Widget<UISprite>(tower, "Back");
+        ResourcePrefab("Prefab/Scene/SceneMessage", delegate(GameObject go)
+        {
+            go.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(go, "Label");
+        });
+        ResourcePrefab("Prefab/Player/Mage", AddFighterComponents);
+        ResourcePrefab("Prefab/Monster/Bandit", delegate(GameObject go)
+        {
+            AddFighterComponents(go);
+            go.AddComponent<InitControl>();
+            go.AddComponent<MonsterAIControl>();
+        });
+        ResourcePrefab("Prefab/TextEffect/Ready", delegate(GameObject go) { go.AddComponent<ReadyEffect>(); });
+        ResourcePrefab("Prefab/TextEffect/Fight", delegate(GameObject go) { go.AddComponent<FightUI>(); });
+        ResourcePrefab("Prefab/UI/SummaryUI", delegate(GameObject go)
+        {
+            SummaryUI summary = go.AddComponent<SummaryUI>();
+            summary.KillLabel = Widget<UILabel>(go, "Kill");
+            summary.Stars = new UISprite[] { Widget<UISprite>(go, "Star1"), Widget<UISprite>(go, "Star2"), Widget<UISprite>(go, "Star3") };
+            summary.ExitButton = Widget<UISprite>(go, "Exit").gameObject;
+        });
+        ResourcePrefab("Prefab/Scene/Relive", delegate(GameObject go)
+        {
+            UIRelive relive = go.AddComponent<UIRelive>();
+            relive.CountLabel = Widget<UILabel>(go, "Count");
+            relive.ReliveButton = Widget<UISprite>(go, "Relive").gameObject;
+            relive.GiveUpButton = Widget<UISprite>(go, "GiveUp").gameObject;
+        });
+        ResourcePrefab("Prefab/UI/Tower/Tower", delegate(GameObject go)
+        {
+            Tower tower = go.AddComponent<Tower>();
+            tower.lbl_name = Widget<UILabel>(go, "Name");
+            tower.BackSpr = Widget<UISprite>(go, "Back");
+        });
     }
 
     /// <summary>
@@ -376,7 +362,7 @@ public class BattleTests : GameSession
         RoomSceneController rooms = root.AddComponent<RoomSceneController>();
         rooms.RoomListRoot = Widget<UIAnchor>(root, "RoomList").gameObject;
         rooms.RoomItemParent = Widget<UIGrid>(rooms.RoomListRoot, "Items").gameObject;
-        rooms.RoomItemPrefab = Prefab("Prefab/UI/Room/RoomItem");
+        rooms.RoomItemPrefab = Prefab("RoomItem");
         Widget<UILabel>(rooms.RoomItemPrefab, "Name");
         RoomController room = Widget<RoomController>(root, "Seats");
         room.gameObject.SetActive(false);

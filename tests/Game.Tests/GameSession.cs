@@ -54,6 +54,7 @@ public class GameSession : IDisposable
 
         Application.dataPath = m_DataFolder;
         Resources.RootPath = m_DataFolder;
+        AddMessageBoxPrefabs();
         Application.onLevelLoaded += OnLevelLoaded;
         Singleton<Client>.Instance.TishiCentreDisplay += OnTip;
     }
@@ -77,6 +78,13 @@ public class GameSession : IDisposable
         if (name == "LoadingScene")
         {
             new GameObject("Loading").AddComponent<LoadingSceneController>();
+        }
+        else if (name == "GameHall")
+        {
+            GameObject hall = new GameObject("GameHall");
+            hall.AddComponent<ChatWindow>();
+            hall.AddComponent<ScreenEffect>();
+            hall.AddComponent<GameHall>();
         }
     }
 
@@ -120,7 +128,8 @@ public class GameSession : IDisposable
     }
 
     /// <summary>
-    /// Boots, logs in and creates a role, which the client enters: the session is then in the hall state.
+    /// Boots, logs in and creates a role, which the client enters: the session is then in the hall, whose
+    /// GameHall script runs the client's frame update.
     /// </summary>
     protected void EnterHall()
     {
@@ -133,7 +142,33 @@ public class GameSession : IDisposable
         Engine.Tick(0.02f);
         create.input_data.text = "Brin";
         create.SendMessage("OnCreateRole");
-        RunUntil(delegate() { return Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Hall; });
+        RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
+        Engine.Tick(0.02f);
+    }
+
+    /// <summary>
+    /// The message box prefabs, built as their files would hold them.
+    /// </summary>
+    private static void AddMessageBoxPrefabs()
+    {
+        foreach (string path in new string[] { "Prefab/UI/MessageBox", "Prefab/UI/MessageBoxSingle", "Prefab/UI/MessageBoxLarge" })
+        {
+            GameObject box = new GameObject("MessageBox");
+            UIMessageBoxController controller = box.AddComponent<UIMessageBoxController>();
+            controller.m_LabelMessage = Widget<UILabel>(box, "Message");
+            controller.m_OkBtn = Widget<UIImageButton>(box, "OK");
+            controller.m_CancelBtn = Widget<UIImageButton>(box, "Cancel");
+            controller.OK_Sprite = Widget<UISprite>(box, "OKSprite");
+            Resources.AddPrefab(path, box);
+        }
+    }
+
+    /// <summary>
+    /// The message box on screen, if any.
+    /// </summary>
+    protected static UIMessageBoxController MessageBoxShown()
+    {
+        return (UIMessageBoxController)UnityEngine.Object.FindObjectOfType(typeof(UIMessageBoxController));
     }
 
     protected GameObject NewObject(string name)
@@ -141,6 +176,23 @@ public class GameSession : IDisposable
         GameObject go = new GameObject(name);
         m_Objects.Add(go);
         return go;
+    }
+
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+
+    /// <summary>
+    /// An object to be copied as a prefab, under an inactive holder so that it does not run itself.
+    /// </summary>
+    protected GameObject Prefab(string name)
+    {
+        GameObject holder = NewObject(name + "Prefab");
+        holder.SetActive(false);
+        return Child(holder, name);
     }
 
     protected static T Widget<T>(GameObject parent, string name) where T : Component
