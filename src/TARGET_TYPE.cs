@@ -1,9 +1,10 @@
 /// <summary>
-/// Side of the unit that fired a bullet (its AttackControl.Target): SELF is the players' side,
-/// FRIEND the monsters', whose bullets hit the players; the values are ETargetType's.
+/// The Target of the unit that fired a bullet (its AttackControl.Target), which names the side it attacks:
+/// SELF is a unit of the players' side (it attacks the enemies, 2), FRIEND a monster (it attacks the
+/// players' side, 1); the values are ETargetType's.
 /// </summary>
 public enum TARGET_TYPE
 {
-    SELF = ETargetType.E_FRIEND,
-    FRIEND = ETargetType.E_ENEMY
+    SELF = ETargetType.E_ENEMY,
+    FRIEND = ETargetType.E_FRIEND
 }

@@ -1,7 +1,8 @@
 /// <summary>
-/// MoveControl.Target of the players' side; the value is ETargetType's.
+/// MoveControl.Target of a unit of the players' side, whose Target names the side it attacks (the
+/// enemies); the value is ETargetType's.
 /// </summary>
 public enum UnitTarget
 {
-    Friend = ETargetType.E_FRIEND
+    Friend = ETargetType.E_ENEMY
 }
