@@ -371,6 +371,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_WORLD_WAR_PVI_END] = HandleWorldWarPviEnd;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_ENTER_NOTIFY] = HandleCityEnterNotify;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_CITY_QUIT] = HandleCityQuit;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SCENE_ENTER_SCENE] = HandleSceneEnterScene;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PLAYER_BATTLE_ATTR] = HandlePlayerBattleAttr;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_SCENE_PASSED] = HandleScenePassed;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_END_BATCH] = HandleAuthurMapEndBatch;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_LIST_AWARD] = HandleAuthurMapListAward;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AUTHUR_MAP_COUNT_AWARD] = HandleAuthurMapCountAward;
@@ -505,6 +508,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.ClientRole = resp.data.role_attr;
 			Client.RoleBattle.Battle = resp.data.battle_attr;
 			Singleton<Client>.Instance.m_OfflineHangSceneID = resp.data.hang_scene_id;
+			Client.BattleMgr.Init(resp.data.pass_scene_info);
+			Singleton<Client>.Instance.m_HeroDayCountList = resp.data.scene_day_count != null ? resp.data.scene_day_count.scene_day_count : new List<PBCount>();
 			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
 			Client.ClientRanks = resp.data.rank_list;
 			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;

@@ -1439,6 +1439,11 @@ public static class CClientSendMessage
 	}
 	#endregion
 
+	public static void SendRooomList(int towerId)
+	{
+		SendInt(NetOpcodes_C2SEnum.C2S_ROOOM_LIST, towerId);
+	}
+
 	public static void SendCityEnter()
 	{
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_CITY_ENTER);

@@ -369,6 +369,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_WORLD_WAR_PVI_END = 200359;
 	public static readonly int S2C_CITY_ENTER_NOTIFY = 200401;
 	public static readonly int S2C_CITY_QUIT = 200402;
+	public static readonly int S2C_SCENE_ENTER_SCENE = 200451;
+	public static readonly int S2C_PLAYER_BATTLE_ATTR = 200452;
+	public static readonly int S2C_SCENE_PASSED = 200453;
 	public static readonly int S2C_AUTHUR_MAP_END_BATCH = 200501;
 	public static readonly int S2C_AUTHUR_MAP_LIST_AWARD = 200502;
 	public static readonly int S2C_AUTHUR_MAP_COUNT_AWARD = 200503;

@@ -32,6 +32,15 @@ namespace UnityEngine
             m_prefabs[path] = prefab;
         }
 
+        /// <summary>
+        /// Puts another asset object that the host or a test built (a ScriptableObject the game loads by
+        /// path) under a path.
+        /// </summary>
+        public static void AddAsset(string path, Object asset)
+        {
+            m_prefabs[path] = asset;
+        }
+
         /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
         public static Object Load(string path)
         {
