@@ -1,11 +1,13 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Threading;
 using net_protocol;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A session whose hall level also holds the city, as the scene does.
+/// A session whose hall level also holds the 2D camera and the city, as the scene does.
 /// </summary>
 public abstract class HallLevelSession : GameSession
 {
@@ -18,6 +20,10 @@ public abstract class HallLevelSession : GameSession
         base.OnLevelLoaded(name);
         if (name == "GameHall")
         {
+            GameObject camera2D = NewObject("Camera2D");
+            camera2D.AddComponent<Camera>();
+            camera2D.AddComponent<EasyMotion2D.Camera2D>();
+            camera2D.AddComponent<ScreenShake>();
             GameObject city = NewObject("City");
             city.SetActive(false);
             CityControl control = city.AddComponent<CityControl>();
@@ -130,6 +136,94 @@ public class HallTests : HallLevelSession
         Assert.Equal(45f, vip.m_vip2.transform.localPosition.x);
         vip.SetVipLevel(0);
         Assert.False(vip.m_vip1.enabled);
+    }
+}
+
+/// <summary>
+/// Walking in the city: the local player, built from its profession's prefab, walks up to the NPC it is sent to,
+/// tells the server its walk, and stands where it walked to when it comes back to the city.
+/// </summary>
+[Collection("Game singletons")]
+public class CityWalkTests : HallLevelSession
+{
+    public CityWalkTests() : base("C2S_CITY_WALK:C2SWalk S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":700,\"y\":140,\"z\":0}}")
+    {
+        Client.ClientPos = Vector3.zero;
+    }
+
+    public override void Dispose()
+    {
+        Client.ClientPos = Vector3.zero;
+        base.Dispose();
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        if (name == "GameHall")
+        {
+            GameObject map = Prefab("City");
+            map.AddComponent<MoveRange>();
+            Resources.AddPrefab("Map/City", map);
+            GameObject player = Prefab("Mage");
+            player.AddComponent<EasyMotion2D.SpriteAnimation>();
+            player.AddComponent<AudioSource>();
+            player.AddComponent<ActionControl>();
+            player.AddComponent<MoveControl>();
+            Resources.AddPrefab("Prefab/Player/Mage", player);
+        }
+        base.OnLevelLoaded(name);
+    }
+
+    /// <summary>
+    /// The fighters' animation tree (the one the battle tests write; the tree manager keeps the first it reads):
+    /// one state per action, each leading to every other; without clips a state lasts its custom time.
+    /// </summary>
+    private void WriteFighterTree()
+    {
+        string[] states = { "stand", "run", "under_attack", "fly", "dead", "clear", "attack", "win" };
+        StringBuilder xml = new StringBuilder("<Tree>");
+        for (int i = 0; i < states.Length; i++)
+        {
+            bool loop = i < 2;
+            xml.AppendFormat("<Node type=\"AnimationStatus\" name=\"{0}\" x=\"0\" y=\"0\" w=\"10\" h=\"10\" loop=\"{1}\" custom=\"{2}\">", states[i], loop ? 1 : 0, loop ? "1" : "0.2");
+            for (int j = 0; j < states.Length; j++)
+            {
+                xml.AppendFormat("<Connect name=\"{0}\" id=\"{1}\" acctime=\"0\" immediate=\"1\" fadetime=\"0\"/>", states[j], j);
+            }
+            xml.Append("</Node>");
+        }
+        xml.Append("</Tree>");
+        string file = Path.Combine(m_DataFolder, "Animation", "Fighter.xml");
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, xml.ToString());
+    }
+
+    private static float Distance2D(GameObject go, float x, float y)
+    {
+        return Vector2.Distance(new Vector2(go.transform.position.x, go.transform.position.y), new Vector2(x, y));
+    }
+
+    [Fact]
+    public void TheLocalPlayerWalksToTheNpcAndComesBackToTheCityWhereItWalkedTo()
+    {
+        WriteFighterTree();
+        EnterHall();
+        Engine.Tick(0.02f);
+        CityControl city = CityControl.GetCitySceneControl();
+        ModelGameObject player = city.LocalPlayer;
+        Assert.NotNull(player);
+        Assert.Equal(new Vector3(480f, 150f, 0f), player.GObject.transform.position);
+
+        city.GoToNpc(102);
+        RunUntil(delegate() { return Requests("C2S_CITY_WALK") == 1; });
+        Assert.Contains("C2SWalk {\"session\":10002,\"position\":{\"x\":480,\"y\":150,\"z\":0}", ServerLog());
+        Assert.Contains("\"end\":{\"x\":620,\"y\":180,\"z\":1},\"move_type\":1}", ServerLog());
+        RunUntil(delegate() { return player.CAction.CurrStatus == EPlayerAction.E_STAND && player.GObject.transform.position.x > 500f; });
+        Assert.InRange(Distance2D(player.GObject, 620f, 180f), 0f, 60f);
+
+        Singleton<Client>.Instance.AsyncLoadLevel("GameHall", EClientState.E_CS_Hall);
+        RunUntil(delegate() { return CityControl.GetCitySceneControl() != null && CityControl.GetCitySceneControl().LocalPlayer != null; });
+        Assert.Equal(0f, Distance2D(CityControl.GetCitySceneControl().LocalPlayer.GObject, 620f, 180f));
     }
 }
 
