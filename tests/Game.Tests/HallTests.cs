@@ -7,16 +7,54 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A session whose hall level also holds the 2D camera and the city, as the scene does.
+/// A session whose hall level also holds the 2D camera and the city, as the scene does; the city map and the
+/// Mage player prefab are handed in as their files would hold them.
 /// </summary>
 public abstract class HallLevelSession : GameSession
 {
     protected HallLevelSession(string replies) : base(replies)
     {
+        WriteFighterTree();
+    }
+
+    /// <summary>
+    /// The fighters' animation tree (the one the battle tests write; the tree manager keeps the first it reads):
+    /// one state per action, each leading to every other; without clips a state lasts its custom time.
+    /// </summary>
+    private void WriteFighterTree()
+    {
+        string[] states = { "stand", "run", "under_attack", "fly", "dead", "clear", "attack", "win" };
+        StringBuilder xml = new StringBuilder("<Tree>");
+        for (int i = 0; i < states.Length; i++)
+        {
+            bool loop = i < 2;
+            xml.AppendFormat("<Node type=\"AnimationStatus\" name=\"{0}\" x=\"0\" y=\"0\" w=\"10\" h=\"10\" loop=\"{1}\" custom=\"{2}\">", states[i], loop ? 1 : 0, loop ? "1" : "0.2");
+            for (int j = 0; j < states.Length; j++)
+            {
+                xml.AppendFormat("<Connect name=\"{0}\" id=\"{1}\" acctime=\"0\" immediate=\"1\" fadetime=\"0\"/>", states[j], j);
+            }
+            xml.Append("</Node>");
+        }
+        xml.Append("</Tree>");
+        string file = Path.Combine(m_DataFolder, "Animation", "Fighter.xml");
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, xml.ToString());
     }
 
     protected override void OnLevelLoaded(string name)
     {
+        if (name == "GameHall")
+        {
+            GameObject map = Prefab("City");
+            map.AddComponent<MoveRange>();
+            Resources.AddPrefab("Map/City", map);
+            GameObject player = Prefab("Mage");
+            player.AddComponent<EasyMotion2D.SpriteAnimation>();
+            player.AddComponent<AudioSource>();
+            player.AddComponent<ActionControl>();
+            player.AddComponent<MoveControl>();
+            Resources.AddPrefab("Prefab/Player/Mage", player);
+        }
         base.OnLevelLoaded(name);
         if (name == "GameHall")
         {
@@ -58,7 +96,7 @@ public class HallTests : HallLevelSession
 
     public HallTests() : base(
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":120},{\"subject\":2,\"amount\":30}]}\n" +
-        "C2S_CITY_ENTER S2C_DISPLAY_NET_PLAYER S2CCityEnter {\"players\":[{\"role_id\":20001,\"name\":\"Cato\",\"occupation\":2,\"level\":20},{\"role_id\":20002,\"name\":\"Dara\",\"occupation\":0,\"level\":31}]}\n" +
+        "C2S_CITY_ENTER S2C_DISPLAY_NET_PLAYER S2CCityEnter {\"players\":[{\"role_id\":20001,\"name\":\"Cato\",\"occupation\":1,\"level\":20},{\"role_id\":20002,\"name\":\"Dara\",\"occupation\":1,\"level\":31}]}\n" +
         "C2S_CITY_ENTER S2C_CITY_ENTER_NOTIFY PlayerAttr {\"role_id\":20003,\"name\":\"Eli\",\"occupation\":1,\"level\":9}\n" +
         "C2S_CITY_ENTER S2C_CITY_QUIT PBLong {\"long_value\":20001}\n" +
         "C2S_CITY_ENTER S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":300,\"y\":120,\"z\":0}}\n" +
@@ -103,6 +141,13 @@ public class HallTests : HallLevelSession
         Assert.Equal(300f, dara.cityPosition.x);
         Assert.Equal(120f, dara.cityPosition.y);
         Assert.Equal(HideNetPlayer.NET_PLAYER_HIDDEN_OFF, Client.HideNetPlayer);
+
+        CityControl city = CityControl.GetCitySceneControl();
+        Assert.Null(city.GetGameObject(20001));
+        Assert.NotNull(city.GetGameObject(20003));
+        Transform daraModel = city.GetGameObject(20002).GObject.transform;
+        RunUntil(delegate() { return daraModel.position.x == 300f && daraModel.position.y == 120f; });
+        Assert.Same(city.LocalPlayer, city.GetGameObject(Client.ClientRole.role_id));
     }
 
     [Fact]
@@ -174,30 +219,6 @@ public class CityWalkTests : HallLevelSession
         base.OnLevelLoaded(name);
     }
 
-    /// <summary>
-    /// The fighters' animation tree (the one the battle tests write; the tree manager keeps the first it reads):
-    /// one state per action, each leading to every other; without clips a state lasts its custom time.
-    /// </summary>
-    private void WriteFighterTree()
-    {
-        string[] states = { "stand", "run", "under_attack", "fly", "dead", "clear", "attack", "win" };
-        StringBuilder xml = new StringBuilder("<Tree>");
-        for (int i = 0; i < states.Length; i++)
-        {
-            bool loop = i < 2;
-            xml.AppendFormat("<Node type=\"AnimationStatus\" name=\"{0}\" x=\"0\" y=\"0\" w=\"10\" h=\"10\" loop=\"{1}\" custom=\"{2}\">", states[i], loop ? 1 : 0, loop ? "1" : "0.2");
-            for (int j = 0; j < states.Length; j++)
-            {
-                xml.AppendFormat("<Connect name=\"{0}\" id=\"{1}\" acctime=\"0\" immediate=\"1\" fadetime=\"0\"/>", states[j], j);
-            }
-            xml.Append("</Node>");
-        }
-        xml.Append("</Tree>");
-        string file = Path.Combine(m_DataFolder, "Animation", "Fighter.xml");
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, xml.ToString());
-    }
-
     private static float Distance2D(GameObject go, float x, float y)
     {
         return Vector2.Distance(new Vector2(go.transform.position.x, go.transform.position.y), new Vector2(x, y));
@@ -206,7 +227,6 @@ public class CityWalkTests : HallLevelSession
     [Fact]
     public void TheLocalPlayerWalksToTheNpcAndComesBackToTheCityWhereItWalkedTo()
     {
-        WriteFighterTree();
         EnterHall();
         Engine.Tick(0.02f);
         CityControl city = CityControl.GetCitySceneControl();
