@@ -87,7 +87,8 @@ public abstract class HallLevelSession : GameSession
 }
 
 /// <summary>
-/// The main hall: its root objects, the other players in the city and the role's values in the top bar.
+/// The main hall: its root objects, the other players in the city, the role's values in the top bar, and the local
+/// player walking in the city.
 /// </summary>
 [Collection("Game singletons")]
 public class HallTests : HallLevelSession
@@ -101,8 +102,16 @@ public class HallTests : HallLevelSession
         "C2S_CITY_ENTER S2C_CITY_QUIT PBLong {\"long_value\":20001}\n" +
         "C2S_CITY_ENTER S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":300,\"y\":120,\"z\":0}}\n" +
         "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":95}]}\n" +
-        "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":2,\"amount\":40}]}\n")
+        "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":2,\"amount\":40}]}\n" +
+        "C2S_CITY_WALK:C2SWalk S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":700,\"y\":140,\"z\":0}}\n")
     {
+        Client.ClientPos = Vector3.zero;
+    }
+
+    public override void Dispose()
+    {
+        Client.ClientPos = Vector3.zero;
+        base.Dispose();
     }
 
     protected override void OnLevelLoaded(string name)
@@ -181,42 +190,6 @@ public class HallTests : HallLevelSession
         Assert.Equal(45f, vip.m_vip2.transform.localPosition.x);
         vip.SetVipLevel(0);
         Assert.False(vip.m_vip1.enabled);
-    }
-}
-
-/// <summary>
-/// Walking in the city: the local player, built from its profession's prefab, walks up to the NPC it is sent to,
-/// tells the server its walk, and stands where it walked to when it comes back to the city.
-/// </summary>
-[Collection("Game singletons")]
-public class CityWalkTests : HallLevelSession
-{
-    public CityWalkTests() : base("C2S_CITY_WALK:C2SWalk S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":700,\"y\":140,\"z\":0}}")
-    {
-        Client.ClientPos = Vector3.zero;
-    }
-
-    public override void Dispose()
-    {
-        Client.ClientPos = Vector3.zero;
-        base.Dispose();
-    }
-
-    protected override void OnLevelLoaded(string name)
-    {
-        if (name == "GameHall")
-        {
-            GameObject map = Prefab("City");
-            map.AddComponent<MoveRange>();
-            Resources.AddPrefab("Map/City", map);
-            GameObject player = Prefab("Mage");
-            player.AddComponent<EasyMotion2D.SpriteAnimation>();
-            player.AddComponent<AudioSource>();
-            player.AddComponent<ActionControl>();
-            player.AddComponent<MoveControl>();
-            Resources.AddPrefab("Prefab/Player/Mage", player);
-        }
-        base.OnLevelLoaded(name);
     }
 
     private static float Distance2D(GameObject go, float x, float y)
