@@ -21,6 +21,7 @@ public class GameSession : IDisposable
 {
     protected StringWriter m_ServerLog = new StringWriter();
     protected Server m_Server;
+    private ReplyScript m_Script;
     protected string m_DataFolder;
     protected List<GameObject> m_Objects = new List<GameObject>();
     protected List<string> m_Levels = new List<string>();
@@ -38,7 +39,8 @@ public class GameSession : IDisposable
             root = Path.GetDirectoryName(root);
         }
         string script = File.ReadAllText(Path.Combine(root, "stubs", "GameServer", "login.script")) + "\n" + replies;
-        m_Server = new Server(0, ReplyScript.Parse(script), m_ServerLog);
+        m_Script = ReplyScript.Parse(script);
+        m_Server = new Server(0, m_Script, m_ServerLog);
         m_Server.Start();
 
         string source = Path.Combine(root, "data");
@@ -144,6 +146,27 @@ public class GameSession : IDisposable
         create.SendMessage("OnCreateRole");
         RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
         Engine.Tick(0.02f);
+        TakeInReplies("C2S_ENTER");
+    }
+
+    /// <summary>
+    /// Waits until the server has sent every reply its script has for the last such request, then runs frames
+    /// that take no game time while the client reads them in.
+    /// </summary>
+    protected void TakeInReplies(string request)
+    {
+        int replies = m_Script.GetReplies(request).Count;
+        RunUntil(delegate()
+        {
+            string log = ServerLog();
+            int at = log.LastIndexOf(request + " (");
+            return at >= 0 && Count(log.Substring(at), "  -> ") + Count(log.Substring(at), "  !! ") >= replies;
+        });
+        for (int i = 0; i < 10; i++)
+        {
+            Thread.Sleep(5);
+            Engine.Tick(0f);
+        }
     }
 
     /// <summary>
