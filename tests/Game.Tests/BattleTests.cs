@@ -285,30 +285,6 @@ public class BattleTests : GameSession
         return prefab;
     }
 
-    /// <summary>
-    /// The fighters' animation tree: one state per action, each leading to every other; without
-    /// clips a state lasts its custom time.
-    /// </summary>
-    private void WriteFighterTree()
-    {
-        string[] states = { "stand", "run", "under_attack", "fly", "dead", "clear", "attack", "win" };
-        StringBuilder xml = new StringBuilder("<Tree>");
-        for (int i = 0; i < states.Length; i++)
-        {
-            bool loop = i < 2;
-            xml.AppendFormat("<Node type=\"AnimationStatus\" name=\"{0}\" x=\"0\" y=\"0\" w=\"10\" h=\"10\" loop=\"{1}\" custom=\"{2}\">", states[i], loop ? 1 : 0, loop ? "1" : "0.2");
-            for (int j = 0; j < states.Length; j++)
-            {
-                xml.AppendFormat("<Connect name=\"{0}\" id=\"{1}\" acctime=\"0\" immediate=\"1\" fadetime=\"0\"/>", states[j], j);
-            }
-            xml.Append("</Node>");
-        }
-        xml.Append("</Tree>");
-        string file = Path.Combine(m_DataFolder, "Animation", "Fighter.xml");
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, xml.ToString());
-    }
-
     private void BuildBattlePrefabs()
     {
         WriteFighterTree();
