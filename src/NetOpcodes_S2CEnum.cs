@@ -427,5 +427,5 @@ public class NetOpcodes_S2CEnum
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>
-	public static readonly int MAX = 200800;
+	public static readonly int MAX = 201200;
 }
