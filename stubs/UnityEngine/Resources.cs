@@ -1,7 +1,9 @@
-// Stand-in for the Unity engine: assets loaded by path from a folder on disk (each file is a TextAsset).
+// Stand-in for the Unity engine: assets loaded by path from a folder on disk, each as the type its file extension
+// gives (a .asset file names its script type on an "m_Script:" line); any other file is a TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -41,7 +43,7 @@ namespace UnityEngine
             m_prefabs[path] = asset;
         }
 
-        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
+        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as its asset type; null when there is none.</summary>
         public static Object Load(string path)
         {
             Object asset;
@@ -58,9 +60,89 @@ namespace UnityEngine
             {
                 return null;
             }
-            asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+            asset = LoadFile(file);
             m_loaded[path] = asset;
             return asset;
+        }
+
+        /// <summary>
+        /// A material (.mat), texture (.png, .jpg), audio clip (.wav, .ogg, .mp3) or scriptable object (.asset)
+        /// as the engine imports it; nothing is drawn or played, so a blank file will do. Any other file is a
+        /// TextAsset with the file's bytes.
+        /// </summary>
+        private static Object LoadFile(string file)
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            byte[] bytes = File.ReadAllBytes(file);
+            Object asset;
+            switch (Path.GetExtension(file).ToLowerInvariant())
+            {
+                case ".mat":
+                    asset = new Material((Shader)null);
+                    break;
+                case ".png":
+                case ".jpg":
+                    Texture2D texture = new Texture2D(2, 2);
+                    texture.LoadImage(bytes);
+                    asset = texture;
+                    break;
+                case ".wav":
+                case ".ogg":
+                case ".mp3":
+                    asset = new AudioClip();
+                    break;
+                case ".asset":
+                    asset = LoadScriptableObject(file, System.Text.Encoding.UTF8.GetString(bytes));
+                    break;
+                default:
+                    return new TextAsset(name, bytes);
+            }
+            asset.name = name;
+            return asset;
+        }
+
+        /// <summary>
+        /// An instance of the script type that the "m_Script: TypeName" line names; as the engine's serializer
+        /// does, its serializable class fields are never null.
+        /// </summary>
+        private static Object LoadScriptableObject(string file, string text)
+        {
+            foreach (string line in text.Split('\n'))
+            {
+                string[] parts = line.Trim().Split(new char[] { ':' }, 2);
+                if (parts.Length == 2 && parts[0] == "m_Script")
+                {
+                    Type type = FindType(parts[1].Trim());
+                    if (type != null && typeof(ScriptableObject).IsAssignableFrom(type))
+                    {
+                        Object asset = (Object)Activator.CreateInstance(type);
+                        foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                        {
+                            Type fieldType = field.FieldType;
+                            if (field.GetValue(asset) == null && fieldType.IsClass && fieldType.IsSerializable
+                                && !typeof(Object).IsAssignableFrom(fieldType) && fieldType.GetConstructor(Type.EmptyTypes) != null)
+                            {
+                                field.SetValue(asset, Activator.CreateInstance(fieldType));
+                            }
+                        }
+                        return asset;
+                    }
+                }
+            }
+            throw new InvalidDataException(file + ": no script type (m_Script) that is a ScriptableObject");
+        }
+
+        private static Type FindType(string name)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type type = assembly.GetType(name, false);
+                if (type != null)
+                {
+                    return type;
+                }
+            }
+            return null;
         }
 
         public static Object Load(string path, Type systemTypeInstance)
