@@ -94,6 +94,7 @@ public class GvGTests : GameSession
         GameObject menu = Child(scene, "GvGMain");
         root.m_Main = menu.AddComponent<GvGMain>();
         root.m_Main.tex_bg = Widget<UITexture>(menu, "Background");
+        root.m_Main.tex_bg.material = new Material(Shader.Find("Unlit/Transparent Colored"));
         root.m_Main.SupportGo = Child(menu, "Support");
 
         GameObject kingdom = Child(scene, "KingDom");
