@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the running player, its platform and level loading.
+// Stand-in for the Unity engine: the running player, its platform, level loading and the log callback.
 using System;
 
 namespace UnityEngine
@@ -17,8 +17,20 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork
     }
 
+    public enum LogType
+    {
+        Error,
+        Assert,
+        Warning,
+        Log,
+        Exception
+    }
+
     public static class Application
     {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        private static LogCallback m_logCallback;
         private static string m_loadedLevelName = string.Empty;
         private static string m_dataPath = AppContext.BaseDirectory;
         private static RuntimePlatform m_platform = RuntimePlatform.LinuxPlayer;
@@ -71,6 +83,20 @@ namespace UnityEngine
         public static void Quit()
         {
             Engine.Quit();
+        }
+
+        /// <summary>The handler gets every message the log prints, and every exception the engine caught in a script.</summary>
+        public static void RegisterLogCallback(LogCallback handler)
+        {
+            m_logCallback = handler;
+        }
+
+        internal static void CallLogCallback(string condition, string stackTrace, LogType type)
+        {
+            if (m_logCallback != null)
+            {
+                m_logCallback(condition, stackTrace, type);
+            }
         }
 
         internal static void LevelLoaded(string name)

@@ -98,7 +98,7 @@ namespace UnityEngine
 
         internal static void LogException(Exception e)
         {
-            Console.WriteLine("Exception: " + e);
+            Debug.LogException(e);
         }
 
         /// <summary>Calls the named method on every behaviour of an active object; says whether one had it.</summary>

@@ -26,6 +26,7 @@ public class GameSession : IDisposable
     protected List<GameObject> m_Objects = new List<GameObject>();
     protected List<string> m_Levels = new List<string>();
     protected List<string> m_Tips = new List<string>();
+    private List<string> m_ScriptExceptions = new List<string>();
 
     public GameSession() : this(string.Empty)
     {
@@ -58,6 +59,7 @@ public class GameSession : IDisposable
         Resources.RootPath = m_DataFolder;
         AddMessageBoxPrefabs();
         Application.onLevelLoaded += OnLevelLoaded;
+        Application.RegisterLogCallback(OnLog);
         Singleton<Client>.Instance.TishiCentreDisplay += OnTip;
     }
 
@@ -72,6 +74,8 @@ public class GameSession : IDisposable
         Client.NetWork.DisConnect();
         m_Server.Stop();
         Directory.Delete(m_DataFolder, true);
+        Application.RegisterLogCallback(null);
+        Assert.True(m_ScriptExceptions.Count == 0, "A game script threw:\n" + string.Join("\n", m_ScriptExceptions));
     }
 
     protected virtual void OnLevelLoaded(string name)
@@ -87,6 +91,14 @@ public class GameSession : IDisposable
             hall.AddComponent<ChatWindow>();
             hall.AddComponent<ScreenEffect>();
             hall.AddComponent<GameHall>();
+        }
+    }
+
+    private void OnLog(string condition, string stackTrace, LogType type)
+    {
+        if (type == LogType.Exception)
+        {
+            m_ScriptExceptions.Add(condition + "\n" + stackTrace);
         }
     }
 
