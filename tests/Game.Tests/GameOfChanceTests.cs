@@ -434,6 +434,8 @@ public class GameOfChanceTests : GameSession
         {
             tiger.mTriangle.left[i] = Widget<UISprite>(tiger.mTriangle.gameObject, "Left" + i);
             tiger.mTriangle.right[i] = Widget<UISprite>(tiger.mTriangle.gameObject, "Right" + i);
+            tiger.mTriangle.left[i].spriteName = "triangle_no";
+            tiger.mTriangle.right[i].spriteName = "triangle_no";
             GroupMoving group = Child(screen, "Reel" + i).AddComponent<GroupMoving>();
             for (int j = 0; j < 3; j++)
             {
