@@ -1056,6 +1056,7 @@ public class GameHall : MonoBehaviour
 	private void OnEnable()
 	{
 		RFVersionManager.SharedInstance().resouceFilterReload += new RFVersionManager.OnRFReload(this.OnResouceFilterReload);
+		Singleton<Client>.Instance.LoginInOtherPlace += this.OnLoginInOtherPlace;
 		// The role level is passed in before the update check so the resource filter matches the
 		// current level.
 		RFVersionManager.SharedInstance().OnRoleLevelInitOrChanged(Client.ClientRole.level);
@@ -1070,6 +1071,12 @@ public class GameHall : MonoBehaviour
 		// Removing a new delegate works because delegates built from the same instance method
 		// compare equal.
 		RFVersionManager.SharedInstance().resouceFilterReload -= new RFVersionManager.OnRFReload(this.OnResouceFilterReload);
+		Singleton<Client>.Instance.LoginInOtherPlace -= this.OnLoginInOtherPlace;
+	}
+
+	private void OnLoginInOtherPlace()
+	{
+		Singleton<Client>.Instance.ExitToLogin();
 	}
 
 	private void OnResouceFilterReload()

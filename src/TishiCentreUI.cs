@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Shows the tips raised with Client.DoTishiCentre(textId, text, pos): in the centre, at the bottom
 /// left (LEFT_BOTTOM) or as a scrolling line (TishiCentreWinNameEnum.ScrollLine). An empty text is
-/// taken from the text table by textId.
+/// taken from the text table by textId. The pretty tips (Client.DoPrettyTishiCentre) show in the
+/// centre.
 /// </summary>
 public class TishiCentreUI : MonoBehaviour
 {
@@ -20,11 +21,18 @@ public class TishiCentreUI : MonoBehaviour
     void Awake()
     {
         Singleton<Client>.Instance.TishiCentreDisplay += OnTishiCentre;
+        Singleton<Client>.Instance.PrettyTishiCentreDisplay += OnPrettyTishiCentre;
     }
 
     void OnDestroy()
     {
         Singleton<Client>.Instance.TishiCentreDisplay -= OnTishiCentre;
+        Singleton<Client>.Instance.PrettyTishiCentreDisplay -= OnPrettyTishiCentre;
+    }
+
+    void OnPrettyTishiCentre(int textId, string text, int color)
+    {
+        OnTishiCentre(textId, text, (int)ENUM_TIP_POS.CENTER);
     }
 
     void OnTishiCentre(int textId, string text, int pos)

@@ -124,30 +124,15 @@ public class SessionTests : HallLevelSession
 }
 
 /// <summary>
-/// The server's notices about the session: a changed version and the same account logging in elsewhere.
+/// The server's notice of a changed version, on the login screen and in the hall.
 /// </summary>
 [Collection("Game singletons")]
 public class SessionNoticeTests : HallLevelSession
 {
-    private int m_Elsewhere;
-
     public SessionNoticeTests() : base(
         "C2S_AUTH S2C_VERSION_DIFF -\n" +
-        "C2S_CITY_ENTER S2C_LOGIN_IN_OTHER_PLACE -\n" +
         "C2S_CITY_ENTER S2C_VERSION_DIFF -\n")
     {
-        Singleton<Client>.Instance.LoginInOtherPlace += OnLoginElsewhere;
-    }
-
-    public override void Dispose()
-    {
-        Singleton<Client>.Instance.LoginInOtherPlace -= OnLoginElsewhere;
-        base.Dispose();
-    }
-
-    private void OnLoginElsewhere()
-    {
-        m_Elsewhere++;
     }
 
     [Fact]
@@ -155,8 +140,64 @@ public class SessionNoticeTests : HallLevelSession
     {
         EnterHall();
         Assert.Contains(CDataMgr.GetText(9041), m_Tips);
-        RunUntil(delegate() { return m_Elsewhere == 1 && Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Login; });
+        RunUntil(delegate() { return Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Login; });
         RunUntil(delegate() { return Application.loadedLevelName == "LoginUI"; });
         Assert.Equal("LoadingScene", m_Levels[m_Levels.Count - 2]);
+    }
+}
+
+/// <summary>
+/// The same account logging in elsewhere sends the hall back to the login screen.
+/// </summary>
+[Collection("Game singletons")]
+public class LoginElsewhereTests : HallLevelSession
+{
+    public LoginElsewhereTests() : base("C2S_CITY_ENTER S2C_LOGIN_IN_OTHER_PLACE -\n")
+    {
+    }
+
+    [Fact]
+    public void LoggingInElsewhereLeavesTheHallForTheLoginScreen()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Application.loadedLevelName == "LoginUI" && m_Levels.Count > 2; });
+        Assert.Equal("GameHall", m_Levels[m_Levels.Count - 2]);
+        Assert.Equal(EClientState.E_CS_Login, Singleton<Client>.Instance.CurrentState);
+    }
+}
+
+/// <summary>
+/// The tip display: the server's broadcasts show in the centre, its notices of type 2 at the bottom left.
+/// </summary>
+[Collection("Game singletons")]
+public class TipTests : GameSession
+{
+    public TipTests() : base(
+        "C2S_AUTH S2C_BROADCAST PBString {\"str_value\":\"Maintenance at noon\"}\n" +
+        "C2S_AUTH S2C_SERVER_DO_TISHI_CENTER S2CNotice {\"type\":2,\"message_id\":6301,\"param\":[\"Dara\"]}\n")
+    {
+    }
+
+    private static TishiCentreUIController TipLine(GameObject parent, string name)
+    {
+        TishiCentreUIController line = Widget<TishiCentreUIController>(parent, name);
+        line.m_Label = Widget<UILabel>(line.gameObject, "Label");
+        return line;
+    }
+
+    [Fact]
+    public void BroadcastsShowInTheCentreAndNoticesAtTheBottomLeft()
+    {
+        Boot();
+        GameObject tips = NewObject("Tips");
+        tips.SetActive(false);
+        TishiCentreUI ui = tips.AddComponent<TishiCentreUI>();
+        ui.CentreTip = TipLine(tips, "Centre");
+        ui.LeftBottomTip = TipLine(tips, "LeftBottom");
+        tips.SetActive(true);
+        LogIn(BuildLoginPage(), "Tester", "secret1");
+        RunUntil(delegate() { return ui.LeftBottomTip.m_Label.text == "Dara came online."; });
+        Assert.Equal("Maintenance at noon", ui.CentreTip.m_Label.text);
+        Assert.True(ui.CentreTip.gameObject.activeSelf);
     }
 }
