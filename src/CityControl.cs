@@ -289,6 +289,7 @@ public class CityControl : MonoBehaviour
         CameraControl camera = player.GObject.AddComponent<CameraControl>();
         camera.Working = true;
         player.CCamera = camera;
+        player.CMove.Data.ParsePlayer(role);
         AddName(player, role.name, Color.yellow);
         m_LocalPlayer = player;
         m_dPlayers[role.role_id] = player;
@@ -318,6 +319,7 @@ public class CityControl : MonoBehaviour
         ModelGameObject player = CreateCityPlayer(attr.role_id, attr.occupation, GetEquipArt(attr.body), GetEquipArt(attr.weapon), position, false, Players);
         if (player != null)
         {
+            player.CMove.Data.ParsePlayer(attr);
             AddName(player, attr.name, Color.white);
             m_dPlayers[attr.role_id] = player;
         }
@@ -351,6 +353,10 @@ public class CityControl : MonoBehaviour
         ModelGameObject player = GetGameObject(roleId);
         if (player != null && player != m_LocalPlayer)
         {
+            if (player.CName != null)
+            {
+                player.CName.Visible = false;
+            }
             player.DestroyAll();
             m_dPlayers.Remove(roleId);
         }
@@ -380,6 +386,10 @@ public class CityControl : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Puts the name prefab over the player; where it also holds a DisplayRankAndVip, that shows the
+    /// player's ranks, titles and VIP mark.
+    /// </summary>
     private void AddName(ModelGameObject player, string name, Color color)
     {
         if (NamePrefab == null || LeftBottom == null)
@@ -397,5 +407,11 @@ public class CityControl : MonoBehaviour
         label.SetCamera(UICamera, Camera2D);
         label.SetName(player, color, LeftBottom.transform);
         player.CName = label;
+        DisplayRankAndVip rankAndVip = go.GetComponent<DisplayRankAndVip>();
+        if (rankAndVip != null)
+        {
+            rankAndVip.SetCamera(UICamera, Camera2D);
+            rankAndVip.SetPlayerData(player, color, LeftBottom.transform);
+        }
     }
 }

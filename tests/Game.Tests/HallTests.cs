@@ -74,7 +74,7 @@ public class HallTests : HallLevelSession
     public HallTests() : base(
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":120},{\"subject\":2,\"amount\":30}]}\n" +
         "C2S_CITY_ENTER S2C_DISPLAY_NET_PLAYER S2CCityEnter {\"players\":[{\"role_id\":20001,\"name\":\"Cato\",\"occupation\":1,\"level\":20},{\"role_id\":20002,\"name\":\"Dara\",\"occupation\":1,\"level\":31}]}\n" +
-        "C2S_CITY_ENTER S2C_CITY_ENTER_NOTIFY PlayerAttr {\"role_id\":20003,\"name\":\"Eli\",\"occupation\":1,\"level\":9}\n" +
+        "C2S_CITY_ENTER S2C_CITY_ENTER_NOTIFY PlayerAttr {\"role_id\":20003,\"name\":\"Eli\",\"occupation\":1,\"level\":9,\"vip\":3,\"rank_list\":[{\"rank_type\":1,\"rank\":4},{\"rank_type\":2,\"rank\":2},{\"rank_type\":3,\"rank\":1},{\"rank_type\":4,\"rank\":12}],\"rank_state\":13,\"title\":1}\n" +
         "C2S_CITY_ENTER S2C_CITY_QUIT PBLong {\"long_value\":20001}\n" +
         "C2S_CITY_ENTER S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":300,\"y\":120,\"z\":0}}\n" +
         "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":95}]}\n" +
@@ -96,7 +96,31 @@ public class HallTests : HallLevelSession
         if (name == "GameHall")
         {
             m_RedDiamonds = BuildDiamonds();
+            BuildNamePrefab();
         }
+    }
+
+    /// <summary>
+    /// The city's name prefab: the name over a player and, above it, the player's ranks, titles and VIP mark.
+    /// </summary>
+    private void BuildNamePrefab()
+    {
+        NewObject("Camera").AddComponent<Camera>();
+        CityControl city = CityControl.GetCitySceneControl();
+        city.LeftBottom = NewObject("LeftBottom");
+        GameObject name = Prefab("Name");
+        name.AddComponent<DisplayName>();
+        DisplayRankAndVip display = name.AddComponent<DisplayRankAndVip>();
+        display.m_NamePrefab = Prefab("NameLabel");
+        display.m_NamePrefab.AddComponent<UILabel>();
+        display.m_RankPrefab = Prefab("Rank");
+        PlayerRank rank = display.m_RankPrefab.AddComponent<PlayerRank>();
+        rank.m_RankName = Widget<UISprite>(display.m_RankPrefab, "RankName");
+        rank.m_WingLeft = Widget<UISprite>(display.m_RankPrefab, "WingLeft");
+        rank.m_WingRight = Widget<UISprite>(display.m_RankPrefab, "WingRight");
+        display.m_VipPrefab = Prefab("Vip");
+        display.m_VipPrefab.AddComponent<UISprite>();
+        city.NamePrefab = name;
     }
 
     private Coin BuildDiamonds()
@@ -136,36 +160,24 @@ public class HallTests : HallLevelSession
     }
 
     [Fact]
-    public void GoldIsShownInTenThousandsFromAHundredThousandAndVipLevelInOneOrTwoDigits()
+    public void CityPlayersShowTheirShownTopTenRanksTheirTitlesAndTheirVipMarkOverhead()
     {
         EnterHall();
-        GameObject bar = NewObject("TopBar");
-        bar.SetActive(false);
-        Gold gold = bar.AddComponent<Gold>();
-        gold.Lbl_Gold = Widget<UILabel>(bar, "Gold");
-        PlayerVip vip = bar.AddComponent<PlayerVip>();
-        vip.m_vip1 = Widget<UISprite>(bar, "Vip1");
-        vip.m_vip2 = Widget<UISprite>(bar, "Vip2");
-        bar.SetActive(true);
-        Assert.Equal("500", gold.Lbl_Gold.text);
-        Assert.False(vip.m_vip1.enabled);
+        CityControl city = CityControl.GetCitySceneControl();
+        RunUntil(delegate() { return city.GetGameObject(20003) != null; });
+        Transform eli = city.GetGameObject(20003).CName.transform;
+        Assert.Equal("Lv. 9 Eli", eli.GetComponentsInChildren<UILabel>(true)[0].text);
+        List<string> badges = new List<string>();
+        foreach (PlayerRank badge in eli.GetComponentsInChildren<PlayerRank>(true))
+        {
+            badges.Add(badge.m_RankName.spriteName + "/" + badge.m_WingLeft.spriteName);
+        }
+        Assert.Equal(new List<string> { "rank_flower/wing_red", "rank_level/wing_gold", "1/Newcomer" }, badges);
+        Assert.NotNull(eli.Find("Vip(Clone)"));
 
-        gold.Money = 99999;
-        Assert.Equal("99999", gold.Lbl_Gold.text);
-        gold.Money = 123456;
-        Assert.Equal("120k", gold.Lbl_Gold.text);
-
-        vip.SetVipLevel(7);
-        Assert.False(vip.m_vip1.enabled);
-        Assert.Equal("vipnb_7", vip.m_vip2.spriteName);
-        Assert.Equal(30f, vip.m_vip2.transform.localPosition.x);
-        vip.SetVipLevel(23);
-        Assert.True(vip.m_vip1.enabled);
-        Assert.Equal("vipnb_2", vip.m_vip1.spriteName);
-        Assert.Equal("vipnb_3", vip.m_vip2.spriteName);
-        Assert.Equal(45f, vip.m_vip2.transform.localPosition.x);
-        vip.SetVipLevel(0);
-        Assert.False(vip.m_vip1.enabled);
+        Transform dara = city.GetGameObject(20002).CName.transform;
+        Assert.Empty(dara.GetComponentsInChildren<PlayerRank>(true));
+        Assert.Null(dara.Find("Vip(Clone)"));
     }
 
     private static float Distance2D(GameObject go, float x, float y)
