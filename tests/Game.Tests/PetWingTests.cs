@@ -374,6 +374,7 @@ public class PetWingTests : GrowthSession
         screen.SetActive(false);
         WingLightUIController light = screen.AddComponent<WingLightUIController>();
         light.MapBack = Widget<UITexture>(screen, "MapBack");
+        light.MapBack.material = new Material(Shader.Find("Unlit/Texture"));
         light.ParentGo = Widget<UISprite>(screen, "Lights").gameObject;
         light.TrebleGo = Widget<UISprite>(screen, "Treble").gameObject;
         light.EffectParent = Widget<UISprite>(screen, "Effects").gameObject;
