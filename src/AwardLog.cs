@@ -3,7 +3,7 @@ using System.Collections;using System.Collections.Generic;
 using net_protocol;
 
 /// <summary>
-/// Log panel that rebuilds one cell per award each time the summary log event arrives.
+/// Log panel that rebuilds one cell per award each time the per-ride or the summary log arrives.
 /// </summary>
 public class AwardLog : MonoBehaviour {
     public GameObject m_CellList;
@@ -11,18 +11,33 @@ public class AwardLog : MonoBehaviour {
 
 	void Awake () {
         Client.Instance.GetAuthurMapSumLog += new Client.OnGetAuthurMapSumLog(showSumLogUI);
+        Client.Instance.GetAuthurMapLog += new Client.OnGetAuthurMapLog(showLogUI);
 	}
 
     void OnDestroy()
     {
         Client.Instance.GetAuthurMapSumLog -= new Client.OnGetAuthurMapSumLog(showSumLogUI);
+        Client.Instance.GetAuthurMapLog -= new Client.OnGetAuthurMapLog(showLogUI);
     }
 
 	// Use this for initialization
 	void Start () {
 	
 	}
+    void showLogUI(List<S2CAuthurMapAward> awards)
+    {
+        ShowLogUI(awards, 1);
+    }
+
     void showSumLogUI(List<S2CAuthurMapAward> awards)
+    {
+        ShowLogUI(awards, 0);
+    }
+
+    /// <summary>
+    /// type 1 is the per-ride log, 0 the summary; it picks the text of the play-count rows.
+    /// </summary>
+    void ShowLogUI(List<S2CAuthurMapAward> awards, int type)
     {
         // Old cells are destroyed first so repeated events do not stack rows.
         ClearPrefab();
@@ -37,7 +52,7 @@ public class AwardLog : MonoBehaviour {
             long playCount = -1;
             if (item.item_id == 99)
                 playCount = item.item_count;
-            AwardCel.SetData(BuildStrByAward(item.item_id), item.item_count, playCount, 0);
+            AwardCel.SetData(BuildStrByAward(item.item_id), item.item_count, playCount, type);
 
             UIDragObject logDrag = (UIDragObject)objExcep.GetComponent<UIDragObject>();
             logDrag.target = m_CellList.transform;

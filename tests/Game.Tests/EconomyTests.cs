@@ -22,6 +22,7 @@ public class EconomyTests : GameSession
         "C2S_AUTHUR_MAP_PAY        S2C_BUY_BOAT_HP  PBInt  {\"int_value\":5}\n" +
         "C2S_AUTHUR_MAP_PAY        S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":25}]}\n" +
         "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n" +
+        "C2S_AUTHUR_MAP_LIST_AWARD  S2C_AUTHUR_MAP_LIST_AWARD  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":100},{\"item_id\":0,\"item_count\":120},{\"item_id\":0,\"item_count\":80}]}\n" +
         "C2S_AUTHUR_MAP_COUNT_AWARD  S2C_AUTHUR_MAP_COUNT_AWARD  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300},{\"item_id\":99,\"item_count\":3}]}\n" +
         "C2S_SHOP_BUY_ITEM         S2C_BUY_ITEM_SUCCESS  -\n" +
         "C2S_KING_SHOP_CHARGE:PBInt  S2C_KING_SHOP_CHARGE  PBInt  {\"int_value\":\"$request.int_value\"}\n";
@@ -240,6 +241,12 @@ public class EconomyTests : GameSession
         Assert.Equal("Gold", rows[0].m_name.text);
         Assert.Equal("300", rows[0].m_count.text);
         Assert.Equal("Rides: 3", rows[1].m_count.text);
+
+        m_Board.SendMessage("OnViewLog");
+        RunUntil(delegate() { return m_Board.m_LogUI.GetComponentsInChildren<AwardLogCell>(true).Length == 3; });
+        rows = m_Board.m_LogUI.GetComponentsInChildren<AwardLogCell>(true);
+        Assert.Equal("Gold", rows[2].m_name.text);
+        Assert.Equal("80", rows[2].m_count.text);
     }
 
     [Fact]
