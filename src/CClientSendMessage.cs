@@ -792,6 +792,11 @@ public static class CClientSendMessage
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_CONVOY_LOG);
 	}
 
+	public static void SendConvoyWrest(long roleId)
+	{
+		SendLong(NetOpcodes_C2SEnum.C2S_CONVOY_WREST, roleId);
+	}
+
 	public static void SendConvoyWrestEnd(int result)
 	{
 		SendInt(NetOpcodes_C2SEnum.C2S_CONVOY_WREST_END, result);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A convoy marker of the escort map. It starts as the empty birth flag of its way; given a convoy,
 /// it shows the escorting player's name and level and the convoy's picture, until it is reset to
-/// its birth flag.
+/// its birth flag. A click on a convoy asks the server to rob it.
 /// </summary>
 public class PeopleFlagController : MonoBehaviour
 {
@@ -14,6 +14,7 @@ public class PeopleFlagController : MonoBehaviour
     public string FlagSprite = "watchflag";
 
     private Vector3 m_vBirthPos;
+    private long m_lRoleId;
     private bool m_bOriginal = true;
 
     /// <summary>
@@ -33,6 +34,7 @@ public class PeopleFlagController : MonoBehaviour
     public void SetData(long roleId, int convoyId, string roleName, int roleLevel, int convoyObj)
     {
         m_bOriginal = false;
+        m_lRoleId = roleId;
         SetText(NameLabel, roleName);
         SetText(LevelLabel, "Lv." + roleLevel);
         if (ConvoySprite != null)
@@ -51,6 +53,14 @@ public class PeopleFlagController : MonoBehaviour
             ConvoySprite.spriteName = FlagSprite;
         }
         transform.localPosition = m_vBirthPos;
+    }
+
+    void OnClick()
+    {
+        if (!m_bOriginal)
+        {
+            CClientSendMessage.SendConvoyWrest(m_lRoleId);
+        }
     }
 
     private static void SetText(UILabel label, string text)

@@ -30,7 +30,8 @@ public class GameOfChanceTests : GameSession
         "C2S_ROULETTE_BUY S2C_ROULETTE_BUY S2CRouletteBuy {\"posStart\":1,\"posEnd\":4,\"direct\":0,\"awardList\":[{\"type\":3,\"param1\":50002,\"param2\":2},{\"type\":7,\"param1\":10,\"param2\":0}]}\n" +
         "C2S_ROULETTE_BUY S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":2,\"count\":1}\n" +
         "C2S_ROULETTE_BUY S2C_ROULETTE_SCORE PBInt {\"int_value\":40}\n" +
-        "C2S_CONVOY_ENTER S2C_CONVOY_ENTER S2CConvoyPlayers {\"player\":{\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":1,\"left_time\":125,\"wrest_count\":1},\"convoy_players\":[{\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":1,\"left_time\":125,\"wrest_count\":1}]}\n" +
+        "C2S_CONVOY_ENTER S2C_CONVOY_ENTER S2CConvoyPlayers {\"player\":{\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":1,\"left_time\":125,\"wrest_count\":1},\"convoy_players\":[{\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":1,\"left_time\":125,\"wrest_count\":1},{\"role_id\":20005,\"role_name\":\"Borin\",\"role_level\":14,\"convoy_id\":9,\"convoy_obj\":3,\"state\":1,\"left_time\":300,\"wrest_count\":0}]}\n" +
+        "C2S_CONVOY_WREST:PBLong S2C_CONVOY_WREST S2CConvoyWrest {\"convoy_obj\":3,\"player_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Borin\",\"level\":14,\"occupation\":1}}\n" +
         "C2S_CONVOY_REFRESH S2C_CONVOY_REFRESH S2CConvoyPlayers {\"convoy_players\":[]}\n" +
         "C2S_CONVOY_DIRECT_COMPLETE S2C_CONVOY_DIRECT_COMPLETE PBConvoyPlayer {\"role_id\":10001,\"role_name\":\"Ayla\",\"role_level\":12,\"convoy_id\":7,\"convoy_obj\":2,\"state\":2,\"left_time\":0,\"wrest_count\":1}\n";
 
@@ -178,6 +179,23 @@ public class GameOfChanceTests : GameSession
         Assert.False(convoy.m_ClearCDBtn.activeSelf);
         RunUntil(delegate() { return Count(ServerLog(), "C2S_CONVOY_REFRESH (") == 1; });
         Assert.Equal(1, Count(ServerLog(), "C2S_CONVOY_DIRECT_COMPLETE ("));
+    }
+
+    [Fact]
+    public void ClickingAnotherConvoyRobsItInAFightWithItsEscort()
+    {
+        EnterInHall();
+        GuardianShipController convoy = BuildConvoy();
+        RunUntil(delegate() { return convoy.m_TimeLabel.text == "Time left: 00:02:05"; });
+        PeopleFlagController[] flags = convoy.m_wayParent.GetComponentsInChildren<PeopleFlagController>(false);
+        flags[2].SendMessage("OnClick");
+        flags[1].SendMessage("OnClick");
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPScene"; });
+        Assert.Equal(1, Count(ServerLog(), "C2S_CONVOY_WREST ("));
+        Assert.Contains("PBLong {\"long_value\":20005}", ServerLog());
+        Assert.Equal(EClientState.E_CS_PVPAsync, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal("Borin", Client.PlayerList[0].name);
+        Assert.Equal(3, Client.CSMgr.ConvoyObject);
     }
 
     private GuardianShipController BuildConvoy()
