@@ -57,6 +57,8 @@ public class ShopUI : MonoBehaviour
 
     void initPagePrefab()
     {
+        NGUITools.RemoveChildImmediate(m_UIPageController.transform);
+        m_UIPageController.pages = null;
         int num = 0;
         List<GameObject> pagelist = new List<GameObject>();
         for (int i = 0; i < CDataMgr.Shop.GetRecordCount(); i++)

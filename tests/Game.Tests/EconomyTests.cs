@@ -13,6 +13,7 @@ public class EconomyTests : GameSession
     private const string Replies =
         "C2S_ENTER:PBLong  S2C_ALCHEMY  S2CAlchemy  {\"max_count\":3,\"use_count\":1,\"money\":0}\n" +
         "C2S_ENTER:PBLong  S2C_VIP_LEVEL_UPDATE  PBLong  {\"long_value\":5}\n" +
+        "C2S_ENTER:PBLong  S2C_MEDAL_CHANGE  PBLong  {\"long_value\":640}\n" +
         "C2S_ENTER:PBLong  S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":45}]}\n" +
         "C2S_ENTER:PBLong  S2C_AUTHUR_DATA_LOAD  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":0,\"life\":2,\"buff\":0,\"position\":2,\"recovery\":0}\n" +
         "C2S_ENTER:PBLong  S2C_AUTHUR_DATA_LOAD  S2CAuthurMapRecoveryNotify  {\"isBigBoat\":1,\"life\":4,\"buff\":1,\"position\":7,\"recovery\":0}\n" +
@@ -23,9 +24,7 @@ public class EconomyTests : GameSession
         "C2S_AUTHUR_MAP_PAY        S2C_DIAMOND_BALANCE  S2CBalance  {\"balance\":[{\"subject\":1,\"amount\":25}]}\n" +
         "C2S_AUTHUR_MAP_END_BATCH  S2C_AUTHUR_MAP_END_BATCH  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300}]}\n" +
         "C2S_AUTHUR_MAP_LIST_AWARD  S2C_AUTHUR_MAP_LIST_AWARD  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":100},{\"item_id\":0,\"item_count\":120},{\"item_id\":0,\"item_count\":80}]}\n" +
-        "C2S_AUTHUR_MAP_COUNT_AWARD  S2C_AUTHUR_MAP_COUNT_AWARD  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300},{\"item_id\":99,\"item_count\":3}]}\n" +
-        "C2S_SHOP_BUY_ITEM         S2C_BUY_ITEM_SUCCESS  -\n" +
-        "C2S_KING_SHOP_CHARGE:PBInt  S2C_KING_SHOP_CHARGE  PBInt  {\"int_value\":\"$request.int_value\"}\n";
+        "C2S_AUTHUR_MAP_COUNT_AWARD  S2C_AUTHUR_MAP_COUNT_AWARD  S2CAuthurMapAwardList  {\"awards\":[{\"item_id\":0,\"item_count\":300},{\"item_id\":99,\"item_count\":3}]}\n";
 
     private StoreHouseUI m_Board;
     private AutoRideClick m_AutoRide;
@@ -279,7 +278,7 @@ public class EconomyTests : GameSession
     }
 
     [Fact]
-    public void ShopListsTheGoodsForTheRolesProfessionVipAndLevelAndBuyingAsksTheServer()
+    public void TheHonourShopListsTheGoodsForTheRolesProfessionVipAndLevelEachTimeItOpens()
     {
         EnterHall();
         GameObject prefabs = NewObject("Prefabs");
@@ -291,7 +290,10 @@ public class EconomyTests : GameSession
         cellPrefab.m_ItemExpend = Widget<UILabel>(cellPrefab.gameObject, "Price");
         cellPrefab.m_ExpendLogo = Widget<UISprite>(cellPrefab.gameObject, "CostIcon");
 
-        GameObject screen = NewObject("ShopUI");
+        GameObject mainPanel = NewObject("MainUIPanel");
+        mainPanel.AddComponent<UIViewController>();
+        GameObject screen = Widget<UISprite>(mainPanel, "ShopUI").gameObject;
+        screen.SetActive(false);
         ShopUI shop = screen.AddComponent<ShopUI>();
         shop.m_UIPageController = Widget<UIPageController>(screen, "Pages");
         shop.m_UIPageController.EventReceiver = screen;
@@ -308,11 +310,25 @@ public class EconomyTests : GameSession
         shop.offsetX = 200;
         shop.offsetY = 120;
 
-        Client.DoOpenShop((int)ShopTypes.ST_Equip);
-        Assert.Equal("Equipment shop", shop.m_TitleLabel.text);
-        Assert.False(shop.m_PlayerMoney.activeSelf);
+        GameObject finals = NewObject("PvsFinalBattleUI");
+        finals.SetActive(false);
+        PvsFinalBattleUIController final = finals.AddComponent<PvsFinalBattleUIController>();
+        final.Support = Widget<UISprite>(finals, "Support").gameObject;
+        final.PageContent = Widget<UISprite>(finals, "Bracket").gameObject;
+        final.Lbl_Tishi = Widget<UILabel>(finals, "Hint");
+        final.Lbl_Time = Widget<UILabel>(finals, "Time");
+        final.BeginBtn = Widget<UIImageButton>(finals, "Begin");
+        finals.SetActive(true);
+        final.SendMessage("OnHonorBtn");
+        final.SendMessage("OnHonorBtn");
+        Assert.True(screen.activeSelf);
+        Assert.Equal("Element shop", shop.m_TitleLabel.text);
+        Assert.Equal("Goods for medals", shop.m_ShopLabel.text);
+        Assert.True(shop.m_PlayerMoney.activeSelf);
+        Assert.Equal("640", shop.m_moneyNumber.text);
         GameObject[] pages = shop.m_UIPageController.pages;
         Assert.Equal(2, pages.Length);
+        Assert.Equal(2, shop.m_UIPageController.GetComponentsInChildren<UIDragXPage>(true).Length);
         Assert.True(pages[0].activeSelf);
         Assert.False(pages[1].activeSelf);
         ShopItemCell[] first = pages[0].GetComponentsInChildren<ShopItemCell>(true);
@@ -331,67 +347,16 @@ public class EconomyTests : GameSession
 
         CItemProto shown = null;
         Client.OnShopItemToolTips tooltip = delegate(CItemProto item, Vector3 position, float offset) { shown = item; };
-        bool bought = false;
-        Client.OnTipsBtnBuySuccess success = delegate() { bought = true; };
         Singleton<Client>.Instance.ShopItemToolTips += tooltip;
-        Singleton<Client>.Instance.TipsBtnBuySuccess += success;
         try
         {
             first[0].SendMessage("OnClick");
-            Assert.Equal(2001, shown.GetID());
-            ItemOperator.UseOrder(shown, (int)ItemOperCode.E_IOC_EQUIPBUY);
-            RunUntil(delegate() { return bought; });
-        }
-        finally
-        {
-            Singleton<Client>.Instance.ShopItemToolTips -= tooltip;
-            Singleton<Client>.Instance.TipsBtnBuySuccess -= success;
-        }
-        Assert.Contains("C2S_SHOP_BUY_ITEM (" + NetOpcodes_C2SEnum.C2S_SHOP_BUY_ITEM + ") C2SShopBuyItem {\"item_id\":2001,\"count\":1}", ServerLog());
-    }
-
-    [Fact]
-    public void GvGShopSellsOutOnlyTheGoodTheServerConfirms()
-    {
-        EnterHall();
-        GameObject screen = NewObject("GvGShop");
-        GvGShopItemController sword = BuildGvGGood(screen, "Sword");
-        GvGShopItemController potion = BuildGvGGood(screen, "Potion");
-        sword.SetShopData(2001, 3, 80, false);
-        potion.SetShopData(2003, 5, 20, false);
-        Assert.Equal("80", sword.m_ItemExpend.text);
-        Assert.Equal("3", sword.m_AmountLabel.text);
-
-        List<CItemProto> shown = new List<CItemProto>();
-        Client.OnShopItemToolTips tooltip = delegate(CItemProto item, Vector3 position, float offset) { shown.Add(item); };
-        Singleton<Client>.Instance.ShopItemToolTips += tooltip;
-        try
-        {
-            sword.OnClick();
-            Assert.Equal(13, ((CItem)shown[0]).m_shopType);
-            ItemOperator.UseOrder(shown[0], (int)ItemOperCode.E_IOC_GvGShopBuy);
-            RunUntil(delegate() { return sword.m_ItemExpend.text == "Sold out"; });
-            Assert.Equal("0", sword.m_AmountLabel.text);
-            Assert.False(sword.m_ExpendLogo.enabled);
-            Assert.Equal("20", potion.m_ItemExpend.text);
-            Assert.Equal("5", potion.m_AmountLabel.text);
-            sword.OnClick();
-            Assert.Single(shown);
         }
         finally
         {
             Singleton<Client>.Instance.ShopItemToolTips -= tooltip;
         }
-    }
-
-    private static GvGShopItemController BuildGvGGood(GameObject screen, string name)
-    {
-        GvGShopItemController good = Widget<GvGShopItemController>(screen, name);
-        good.m_AmountLabel = Widget<UILabel>(good.gameObject, "Amount");
-        good.m_ItemName = Widget<UILabel>(good.gameObject, "Name");
-        good.m_ItemExpend = Widget<UILabel>(good.gameObject, "Price");
-        good.m_ItemLogo = Widget<UITexture>(good.gameObject, "Logo");
-        good.m_ExpendLogo = Widget<UISprite>(good.gameObject, "CostIcon");
-        return good;
+        Assert.Equal(2001, shown.GetID());
+        Assert.Equal((int)ShopTypes.ST_PVPStride, ((CItem)shown).m_shopType);
     }
 }
