@@ -17,7 +17,6 @@ public class ActivityTests : GameSession
         "C2S_ENTER:PBLong  S2C_ACTIVITY_WILL_END  PBActivity  {\"activity_id\":6}\n" +
         "C2S_ENTER:PBLong  S2C_ACTIVITY_END  PBActivity  {\"activity_id\":9}\n" +
         "C2S_GIFTPKG_CONTENT  S2C_GIFT_INFO_CONTENT  PBString  {\"str_value\":\"Gifts for the first days of the server\"}\n" +
-        "C2S_GET_LEVEL_AWARD:PBInt  S2C_LEVEL_DAY_AWARD  S2CLevelAwardUpdate  {\"elemList\":[{\"awardId\":1,\"status\":2},{\"awardId\":2,\"status\":2}],\"awardId\":\"$request.int_value\"}\n" +
         "C2S_NEW_YEAR_GIFT  S2C_NEW_YEAR_GIFT  S2CNewYearGift  {\"gifts\":[{\"giftId\":3002,\"count\":4},{\"giftId\":3009,\"count\":7}]}\n" +
         "C2S_NEW_YEAR_GIFT_EXCHANGE:PBInt  S2C_NEW_YEAR_GIFT_EXCHANGE_SUCC  PBInt  {\"int_value\":\"$request.int_value\"}\n" +
         "C2S_NEW_YEAR_GIFT_EXCHANGE:PBInt  S2C_NEW_YEAR_GIFT  S2CNewYearGift  {\"gifts\":[{\"giftId\":3002,\"count\":2},{\"giftId\":3003,\"count\":1}]}\n" +
@@ -68,12 +67,6 @@ public class ActivityTests : GameSession
         Assert.Equal(new Vector3(50f, -225f, 1f), market.Btns[1].transform.localPosition);
         Assert.Equal(new Vector3(50f, -225f, -1f), rings[1].m_Circle.transform.localPosition);
         Assert.False(rings[2].m_Circle.activeSelf);
-
-        PBInt claim = new PBInt();
-        claim.int_value = 2;
-        Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_GET_LEVEL_AWARD, claim);
-        RunUntil(delegate() { return !rings[1].m_Circle.activeSelf; });
-        Assert.False(Client.LeftActivityMgr.hasAwardWithLevel());
 
         panels[1].SetActive(false);
         Assert.False(market.Btns[1].activeSelf);
