@@ -116,6 +116,13 @@ public class GameOfChanceTests : GameSession
         Assert.Equal("Spin for 20 diamonds (10/10 left today)", roulette.m_freeTips.text);
         Assert.Equal(1, Count(ServerLog(), "C2S_ROULETTE_BUY ("));
 
+        string tooltip = null;
+        Client.OnLoginAwardToolTips onTooltip = delegate(string content, Vector3 position, float offset) { tooltip = content; };
+        Singleton<Client>.Instance.LoginAwardToolTips += onTooltip;
+        roulette.m_grids[3].SendMessage("OnClick");
+        Singleton<Client>.Instance.LoginAwardToolTips -= onTooltip;
+        Assert.Contains("content=\"Slot 4\"", tooltip);
+
         roulette.SendMessage("StartRoulette");
         RunUntil(delegate() { return Count(ServerLog(), "C2S_ROULETTE_BUY (") == 2; });
     }
