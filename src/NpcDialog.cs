@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The talk window of a city NPC: its name, portrait and greeting (the first paragraph of its
-/// dialog row).
+/// dialog row), with the NPC's quest to take or hand in.
 /// </summary>
 public class NpcDialog : MonoBehaviour
 {
@@ -11,6 +11,11 @@ public class NpcDialog : MonoBehaviour
     public UILabel DialogLabel;
     public UITexture Portrait;
     public GameObject CloseButton;
+    public GameObject TakeButton;
+    public GameObject HandInButton;
+
+    private int m_TakeQuestId;
+    private int m_HandInQuestId;
 
     void Awake()
     {
@@ -18,11 +23,29 @@ public class NpcDialog : MonoBehaviour
         {
             Button.SetDelegateToButton(CloseButton, OnCloseClick);
         }
+        if (TakeButton != null)
+        {
+            Button.SetDelegateToButton(TakeButton, OnTakeClick);
+        }
+        if (HandInButton != null)
+        {
+            Button.SetDelegateToButton(HandInButton, OnHandInClick);
+        }
     }
 
     public void OnOpen(int npcId)
     {
         gameObject.SetActive(true);
+        m_TakeQuestId = NpcQuest(npcId, QuestState.QS_Acceptable);
+        m_HandInQuestId = NpcQuest(npcId, QuestState.QS_Finishable);
+        if (TakeButton != null)
+        {
+            TakeButton.SetActive(m_TakeQuestId != 0);
+        }
+        if (HandInButton != null)
+        {
+            HandInButton.SetActive(m_HandInQuestId != 0);
+        }
         WDBData npcs = CDataMgr.NPC;
         if (npcs == null || npcs.GetData(npcId) == null)
         {
@@ -50,6 +73,57 @@ public class NpcDialog : MonoBehaviour
     private void OnCloseClick()
     {
         gameObject.SetActive(false);
+    }
+
+    private void OnTakeClick()
+    {
+        if (m_TakeQuestId != 0)
+        {
+            Client.QuestMgr.TakeQuest(m_TakeQuestId);
+        }
+        gameObject.SetActive(false);
+    }
+
+    private void OnHandInClick()
+    {
+        if (m_HandInQuestId != 0)
+        {
+            Client.QuestMgr.CompleteQuest(m_HandInQuestId);
+        }
+        gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The first quest (daily ones aside) in the given state that is taken at this NPC
+    /// (acceptable) or handed in there (finishable); 0 when there is none.
+    /// </summary>
+    private static int NpcQuest(int npcId, QuestState state)
+    {
+        WDBData table = CDataMgr.Quest;
+        if (table == null)
+        {
+            return 0;
+        }
+        int count = table.GetRecordCount();
+        for (int i = 0; i < count; i++)
+        {
+            int questId = table.GetDataByNumber(i).GetData<int>(WDB_QuestField.Id);
+            if (Client.QuestMgr.DailyQuests.Contains(questId))
+            {
+                continue;
+            }
+            Quest quest = Client.QuestMgr.GetQuest(questId);
+            if (quest == null || quest.State != state)
+            {
+                continue;
+            }
+            int questNpc = state == QuestState.QS_Finishable ? quest.FinishNPC : quest.AccecptNPC;
+            if (questNpc == npcId)
+            {
+                return questId;
+            }
+        }
+        return 0;
     }
 
     private static string Greeting(int dialogId)

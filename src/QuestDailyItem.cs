@@ -77,6 +77,7 @@ public class QuestDailyItem : MonoBehaviour
         // Subscribed on enable and removed in OnDisable so a pooled, inactive cell gets no star
         // refreshes.
         Singleton<Client>.Instance.DailyQuestRefresh += RefreshQuestStar;
+        Singleton<Client>.Instance.DailyQuestAccepted += OnDailyQuestAccepted;
     }
 
     void OnDisable()
@@ -89,6 +90,7 @@ public class QuestDailyItem : MonoBehaviour
         }
 
         Singleton<Client>.Instance.DailyQuestRefresh -= RefreshQuestStar;
+        Singleton<Client>.Instance.DailyQuestAccepted -= OnDailyQuestAccepted;
     }
 
     void OnDestroy()
@@ -433,6 +435,17 @@ public class QuestDailyItem : MonoBehaviour
                     CashController.goToCash(this.gameObject);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// The server took the row's quest: the row opens up with its actions.
+    /// </summary>
+    void OnDailyQuestAccepted(int questId)
+    {
+        if (m_Quest != null && m_Quest.ID == questId)
+        {
+            InitItem(Client.QuestMgr.GetQuest(questId), true);
         }
     }
 

@@ -175,6 +175,16 @@ public class QuestManager
         }
     }
 
+    public void TakeQuest(int questId)
+    {
+        SendQuestId(NetOpcodes_C2SEnum.C2S_QUEST_TAKE_QUEST, questId);
+    }
+
+    public void CompleteQuest(int questId)
+    {
+        SendQuestId(NetOpcodes_C2SEnum.C2S_QUEST_COMPLETE_QUEST, questId);
+    }
+
     public void AcceptedDailyQuest(int questId)
     {
         SendQuestId(NetOpcodes_C2SEnum.C2S_QUEST_TAKE_DAILY_QUEST, questId);

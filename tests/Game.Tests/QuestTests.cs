@@ -17,6 +17,7 @@ public class QuestTests : GameSession
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":1}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8}]}\n" +
         "C2S_ENTER:PBLong S2C_ACHI_COMPLETE S2CAchievements {\"achievements\":[{\"id\":1,\"time\":1700000000},{\"id\":3,\"time\":1700000100}]}\n" +
+        "C2S_QUEST_TAKE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2}\n" +
         "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
         "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_ACHI_COMPLETE S2CAchievements {\"achievements\":[{\"id\":2,\"time\":\"$now\"},{\"id\":1,\"time\":\"$now\"}]}\n" +
         "C2S_QUEST_TAKE_DAILY_QUEST:PBInt S2C_DAILY_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2}\n" +
@@ -44,15 +45,20 @@ public class QuestTests : GameSession
         guide.SendMessage("OnClick");
         Assert.True(dialog.gameObject.activeSelf);
         Assert.Equal("Captain Ilse", dialog.NameLabel.text);
+        Assert.Equal("Report, soldier.", dialog.DialogLabel.text);
+        Assert.False(dialog.TakeButton.activeSelf);
 
-        dialog.gameObject.SetActive(false);
-        PBInt handIn = new PBInt();
-        handIn.int_value = 1002;
-        Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_QUEST_COMPLETE_QUEST, handIn);
+        dialog.HandInButton.SendMessage("OnClick");
+        Assert.False(dialog.gameObject.activeSelf);
         RunUntil(delegate() { return label.text == "Beyond the Walls"; });
         Assert.Equal(new List<int> { 1001, 1002 }, Client.QuestMgr.FinishedQuests);
         guide.SendMessage("OnClick");
         Assert.Equal("Harbor Guard Tomas", dialog.NameLabel.text);
+        Assert.False(dialog.HandInButton.activeSelf);
+        dialog.TakeButton.SendMessage("OnClick");
+        RunUntil(delegate() { return Client.QuestMgr.AcceptedQuests.Contains(1003); });
+        Assert.Contains("C2S_QUEST_TAKE_QUEST (100166) PBInt {\"int_value\":1003}", ServerLog());
+        Assert.Equal(1, Count(ServerLog(), "C2S_QUEST_COMPLETE_QUEST ("));
     }
 
     [Fact]
@@ -93,12 +99,13 @@ public class QuestTests : GameSession
         Assert.True(wolves.m_AcceptBtn.activeSelf);
 
         wolves.SendMessage("OnAcceptBtnClick");
-        RunUntil(delegate() { return Client.QuestMgr.AcceptedQuests.Contains(2001); });
+        RunUntil(delegate() { return wolves.m_AbandonBtn.activeSelf; });
+        Assert.True(Client.QuestMgr.AcceptedQuests.Contains(2001));
+        Assert.False(herbs.m_AbandonBtn.activeSelf);
         herbs.SendMessage("OnAcceptBtnClick");
         Assert.Equal(new List<string> { "Only one daily quest can be taken at a time." }, m_Tips);
         Assert.Equal(1, Count(ServerLog(), "C2S_QUEST_TAKE_DAILY_QUEST ("));
 
-        wolves.InitItem(Client.QuestMgr.GetQuest(2001), false);
         Assert.Equal(2, CountLit(wolves));
         Assert.True(wolves.m_DiamondBtn.activeSelf);
         Assert.False(wolves.m_FullBtn.activeSelf);
@@ -145,9 +152,10 @@ public class QuestTests : GameSession
         Assert.Equal(new string[] { "First Steps", "Errand Runner" }, new string[] { rows[0].achi_name.text, rows[1].achi_name.text });
         Assert.Equal(new string[] { "Finished", "In progress" }, new string[] { rows[0].achi_finished.text, rows[1].achi_finished.text });
 
-        PBInt handIn = new PBInt();
-        handIn.int_value = 1002;
-        Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_QUEST_COMPLETE_QUEST, handIn);
+        NpcDialog dialog = BuildCity();
+        UILabel label;
+        BuildGuide(out label).SendMessage("OnClick");
+        dialog.HandInButton.SendMessage("OnClick");
         RunUntil(delegate() { return achievements.label_CurrentAchiPoint.text == "60"; });
         Engine.Tick(0.02f);
         Assert.Equal(3, Client.AchiMgr.CompleteCount);
@@ -260,10 +268,12 @@ public class QuestTests : GameSession
         city.SetActive(false);
         CityControl control = city.AddComponent<CityControl>();
         GameObject dialogObject = NewObject("NpcDialog");
+        dialogObject.SetActive(false);
         NpcDialog dialog = dialogObject.AddComponent<NpcDialog>();
         dialog.NameLabel = Widget<UILabel>(dialogObject, "Name");
         dialog.DialogLabel = Widget<UILabel>(dialogObject, "Dialog");
-        dialogObject.SetActive(false);
+        dialog.TakeButton = Widget<UIImageButton>(dialogObject, "Take").gameObject;
+        dialog.HandInButton = Widget<UIImageButton>(dialogObject, "HandIn").gameObject;
         control.NpcDialog = dialog;
         city.SetActive(true);
         Engine.Tick(0.02f);

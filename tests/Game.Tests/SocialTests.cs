@@ -253,11 +253,11 @@ public class SocialTests : GameSession
         Assert.Equal("20 red diamonds", cells[1].m_CostLabel.text);
         Assert.Equal(string.Empty, cells[0].m_CostLabel.text);
         cells[0].SendMessage("OnClick");
-        Assert.Equal("Give Edda 1 flowers for free? (+0 exp)", MessageBoxShown().Message);
+        Assert.Equal("Give Edda 1 flowers for free? (+6 exp)", MessageBoxShown().Message);
         MessageBoxShown().SendMessage("OnClickCancel");
 
         cells[1].SendMessage("OnClick");
-        Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+0 exp)", MessageBoxShown().Message);
+        Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+60 exp)", MessageBoxShown().Message);
         MessageBoxShown().SendMessage("OnClickOK");
         RunUntil(delegate() { return !screen.activeSelf; });
         Assert.Contains("C2S_FLOWER_GRANT (106015) C2SSendFlower {\"role_id_to\":33,\"type\":2}", ServerLog());
