@@ -412,7 +412,8 @@ public class SocialTests : GameSession
 public class GuildJoinTests : GameSession
 {
     private const string Replies =
-        "C2S_GANG_LIST:PBInt S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":\"$request.int_value\",\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
+        "C2S_ENTER:PBLong S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":1,\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
+        + "C2S_GANG_LIST:PBInt S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":\"$request.int_value\",\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
         + "C2S_GANG_APPLY:PBLong S2C_GANG_APPLY PBGangMember {\"gang_id\":\"$request.long_value\",\"member_role_id\":10002,\"member_role_name\":\"Ayla\"}\n";
 
     public GuildJoinTests() : base(Replies)
@@ -423,9 +424,7 @@ public class GuildJoinTests : GameSession
     public void JoiningNeedsASelectedGuildAndTheListLoadsPageByPage()
     {
         EnterHall();
-        Client.gangManager.ClearGangList();
-        CClientSendMessage.SendGangGetList(1);
-        RunUntil(delegate() { return Client.gangManager.GangListInited; });
+        Assert.True(Client.gangManager.GangListInited);
 
         GameObject row = NewObject("GangRow");
         row.SetActive(false);
