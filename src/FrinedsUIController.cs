@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The friend list screen: one row (FriendInfoController) per friend, rebuilt whenever the friend
-/// data changes. A row click makes its friend the current one and shows the selection frame on it;
-/// OnRemoveFriend removes the current friend.
+/// data changes. A row click makes its friend the current one and shows the selection frame on it,
+/// and the friend's details are asked for and shown with the row's info; OnRemoveFriend removes
+/// the current friend.
 /// </summary>
 public class FrinedsUIController : MonoBehaviour
 {
@@ -14,11 +15,14 @@ public class FrinedsUIController : MonoBehaviour
     public GameObject chooseFrame;
 
     private long m_CurRoleId;
+    private PlayerBasicInfoForShow m_PlayerInfo;
     private List<FriendInfoController> m_Items = new List<FriendInfoController>();
 
     void OnEnable()
     {
         Singleton<Client>.Instance.RefreshFriendData += RefreshList;
+        Singleton<Client>.Instance.SetPlayerBasicInfo += OnSetPlayerBasicInfo;
+        Singleton<Client>.Instance.SetFriendDetial += OnSetFriendDetial;
         if (Client.FriendList.Inited)
         {
             RefreshList();
@@ -32,6 +36,24 @@ public class FrinedsUIController : MonoBehaviour
     void OnDisable()
     {
         Singleton<Client>.Instance.RefreshFriendData -= RefreshList;
+        Singleton<Client>.Instance.SetPlayerBasicInfo -= OnSetPlayerBasicInfo;
+        Singleton<Client>.Instance.SetFriendDetial -= OnSetFriendDetial;
+    }
+
+    void OnSetPlayerBasicInfo(PlayerBasicInfoForShow playerInfo)
+    {
+        m_PlayerInfo = playerInfo;
+        PBLong value = new PBLong();
+        value.long_value = playerInfo.RoleId;
+        Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_FRIEND_ATTR, value);
+    }
+
+    void OnSetFriendDetial(S2CFriendDetail detial)
+    {
+        if (m_PlayerInfo != null)
+        {
+            Client.DoShowFriendDetial(m_PlayerInfo, detial);
+        }
     }
 
     public void setCurRoleInfo(long roleId)

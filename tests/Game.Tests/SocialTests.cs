@@ -25,6 +25,7 @@ public class SocialTests : GameSession
         + "{\"roleId\":31,\"role_name\":\"Cato\",\"level\":20,\"occupation\":0,\"upgraded_occupation\":-1,\"is_online\":0},"
         + "{\"roleId\":32,\"role_name\":\"Dara\",\"level\":15,\"occupation\":1,\"upgraded_occupation\":-1,\"is_online\":1,\"gang_name\":\"Owls\"},"
         + "{\"roleId\":33,\"role_name\":\"Edda\",\"level\":30,\"occupation\":2,\"upgraded_occupation\":-1,\"is_online\":1}]}\n"
+        + "C2S_FRIEND_ATTR:PBLong S2C_FRIEND_DETIALS S2CFriendDetail {}\n"
         + "C2S_FRIEND_REMOVE:PBLong S2C_REMOVE_FRIEND PBLong {\"long_value\":\"$request.long_value\"}\n"
         + "C2S_FLOWER_LIST:PBInt S2C_FLOWER S2CGrantFlowerList {\"forbid_flag\":2}\n"
         + "C2S_RANK_FLOWER S2C_FOWER_RANK S2CRankListWithRoleData {\"role_rank_index\":612,\"role_rank_value\":45,"
@@ -86,10 +87,17 @@ public class SocialTests : GameSession
         Assert.Equal("--", rows[2].labelGroup.text);
         Assert.Equal(Color.gray, rows[2].labelName.color);
 
+        List<string> shown = new List<string>();
+        Client.OnShowFriendDetial show = delegate(PlayerBasicInfoForShow info, S2CFriendDetail detail) { shown.Add(info.Name); };
+        Singleton<Client>.Instance.ShowFriendDetial += show;
         rows[0].SendMessage("OnClick");
+        RunUntil(delegate() { return shown.Count == 1; });
+        Singleton<Client>.Instance.ShowFriendDetial -= show;
+        Assert.Equal("Edda", shown[0]);
+        Assert.Contains("C2S_FRIEND_ATTR (100058) PBLong {\"long_value\":33}", ServerLog());
         friends.SendMessage("OnRemoveFriend");
         RunUntil(delegate() { return Client.FriendList.Friends.friends.Count == 2; });
-        Assert.Contains("PBLong {\"long_value\":33}", ServerLog());
+        Assert.Contains("C2S_FRIEND_REMOVE (100060) PBLong {\"long_value\":33}", ServerLog());
         Assert.Equal(new List<string> { "Dara", "Cato" }, Names(friends));
     }
 
