@@ -6,7 +6,8 @@ using UnityEngine;
 /// The friend list screen: one row (FriendInfoController) per friend, rebuilt whenever the friend
 /// data changes. A row click makes its friend the current one and shows the selection frame on it,
 /// and the friend's details are asked for and shown with the row's info; OnRemoveFriend removes
-/// the current friend.
+/// the current friend and OnPresentFlower asks whether the current friend is online to be given
+/// flowers.
 /// </summary>
 public class FrinedsUIController : MonoBehaviour
 {
@@ -116,5 +117,16 @@ public class FrinedsUIController : MonoBehaviour
         value.long_value = m_CurRoleId;
         Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_FRIEND_REMOVE, value);
         m_CurRoleId = 0;
+    }
+
+    void OnPresentFlower()
+    {
+        if (m_CurRoleId == 0)
+        {
+            return;
+        }
+        PBLong value = new PBLong();
+        value.long_value = m_CurRoleId;
+        Client.NetWork.SendNetMessage(NetOpcodes_C2SEnum.C2S_FLOWER_GRANT_CHECK_ONLINE, value);
     }
 }

@@ -32,6 +32,7 @@ public class SocialTests : GameSession
         + "\"rank_data\":{\"rank_type\":5,\"rank_list\":{\"rank_rows\":[{\"obj_id\":51,\"obj_name\":\"Iris\",\"rank_index\":1,\"rank_value\":900},"
         + "{\"obj_id\":10002,\"obj_name\":\"Ayla\",\"rank_index\":2,\"rank_value\":800}]}},"
         + "\"rank_data_extra\":{\"rank_rows\":[{\"obj_id\":52,\"obj_name\":\"Juno\",\"rank_index\":1,\"rank_value\":70}]}}\n"
+        + "C2S_FLOWER_GRANT_CHECK_ONLINE:PBLong S2C_FLOWER_CHECK -\n"
         + "C2S_FLOWER_FORBID:PBInt S2C_REFRESH_FLOWER_SEL PBInt {\"int_value\":\"$request.int_value\"}\n"
         + "C2S_GANG_PVE_RANK S2C_GANG_PVE_RANK_LIST S2CGangPveRankList {\"gangPveRank\":["
         + "{\"roleName\":\"Kai\",\"leftPveCount\":1,\"alterPieceSum\":9,\"highestFloor\":4},"
@@ -226,6 +227,32 @@ public class SocialTests : GameSession
         rank.SendMessage("OnSortBtn");
         Engine.Tick(0.02f);
         Assert.Equal(new List<string> { "1 Juno 70 crystal" }, RankRows(rank));
+    }
+
+    [Fact]
+    public void AFriendIsCheckedOnlineBeforeTheFlowerScreenOpensTheGift()
+    {
+        EnterHall();
+        FlowerRankController rank = BuildFlowerRankScreen();
+        rank.gameObject.SetActive(true);
+        FrinedsUIController friends = BuildFriendsScreen();
+        friends.gameObject.SetActive(true);
+        RunUntil(delegate() { return Client.FriendList.Inited; });
+        Engine.Tick(0.02f);
+        List<string> shown = new List<string>();
+        Client.OnUINodeShow show = delegate(string node, bool open) { shown.Add(node); };
+        Singleton<Client>.Instance.UINodeShow += show;
+
+        friends.SendMessage("OnPresentFlower");
+        friends.listParent.GetComponentsInChildren<FriendInfoController>(false)[0].SendMessage("OnClick");
+        friends.SendMessage("OnPresentFlower");
+        RunUntil(delegate() { return shown.Count == 1; });
+        Singleton<Client>.Instance.UINodeShow -= show;
+        Assert.Equal("FlowerPresent", shown[0]);
+        string log = ServerLog();
+        Assert.Equal(1, Count(log, "C2S_FLOWER_GRANT_CHECK_ONLINE ("));
+        Assert.Contains("C2S_FLOWER_GRANT_CHECK_ONLINE (106017) PBLong {\"long_value\":33}", log);
+        Assert.Equal(2, Count(log, "C2S_FLOWER_LIST ("));
     }
 
     [Fact]
