@@ -972,6 +972,18 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         Client.DoPrettyTishiCentre(0, _info.str_value, 1);
     }
 
+    /// <summary>
+    /// A line of a chat channel: kept in the chat list and shown. System lines carry their colour
+    /// in send_role_id.
+    /// </summary>
+    private void HandleChatMessage(CNetRecvMsg msg)
+    {
+        S2CChatMessage message = msg.DeSerializeProtocol<S2CChatMessage>();
+        Client.Chats.Add(new ChatCellData(message));
+        int color = message.message_type == S2CChatMessage.ChatMessageType.System ? message.send_role_id : 0;
+        Client.DoShowText((int)message.message_type, message.message, color);
+    }
+
 
 
    private void HandleEnchantBreakDownBatch(CNetRecvMsg msg)

@@ -28,6 +28,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_AWARD_VIP_GAIN] = HandleAwardVipGain;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_BATTLE_STAR_AWARD] = HandleBattleStarAward;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_BROADCAST] = HandleBroadCast;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_CHAT_MESSAGE] = HandleChatMessage;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_BUFFERS] = HandleBuffers;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_BULLETIN] = HandleServerWillShutdown;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_BUY_BOAT_HP] = HandleBuyBoatHp;

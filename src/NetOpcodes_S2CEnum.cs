@@ -26,6 +26,7 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_AWARD_VIP_GAIN = 200016;
 	public static readonly int S2C_BATTLE_STAR_AWARD = 200017;
 	public static readonly int S2C_BROADCAST = 200018;
+	public static readonly int S2C_CHAT_MESSAGE = 201000;
 	public static readonly int S2C_BUFFERS = 200019;
 	public static readonly int S2C_BULLETIN = 200020;
 	public static readonly int S2C_BUY_BOAT_HP = 200021;

@@ -506,6 +506,46 @@ public class GuildJoinTests : GameSession
 }
 
 /// <summary>
+/// Chat lines the server sends: kept in the chat list, and the chat screen of the hall marks them.
+/// </summary>
+[Collection("Game singletons")]
+public class ChatTests : GameSession
+{
+    private const string Replies =
+        "C2S_ENTER:PBLong S2C_CHAT_MESSAGE S2CChatMessage {\"message_type\":4,\"message\":\"Double exp tonight\",\"send_role_id\":3,\"send_role_vip\":0}\n"
+        + "C2S_FRIEND_LIST S2C_FRIEND_LIST S2CFriendList {}\n"
+        + "C2S_FRIEND_LIST S2C_CHAT_MESSAGE S2CChatMessage {\"message_type\":1,\"message\":\"Anyone for the tower?\",\"send_role_id\":32,\"send_role_name\":\"Dara\",\"send_role_vip\":2}\n";
+
+    public ChatTests() : base(Replies)
+    {
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            new GameObject("ChatMain").AddComponent<ChatMain>();
+        }
+    }
+
+    [Fact]
+    public void ChatLinesAreKeptAndMarkTheChatScreen()
+    {
+        EnterHall();
+        Assert.Single(Client.Chats);
+        Assert.False(ChatMain.MessageEffect);
+
+        GameObject friends = NewObject("Friends");
+        friends.SetActive(false);
+        friends.AddComponent<FrinedsUIController>().listParent = Widget<UIGrid>(friends, "List").gameObject;
+        friends.SetActive(true);
+        RunUntil(delegate() { return Client.Chats.Count == 2; });
+        Assert.True(ChatMain.MessageEffect);
+    }
+}
+
+/// <summary>
 /// What the server pushes once the role is in: ranks and titles, broadcasts, notices and GM mail, and the
 /// chat cooldown.
 /// </summary>
