@@ -140,6 +140,25 @@ public class QuestTests : GameSession
     }
 
     [Fact]
+    public void TheDailyQuestButtonOpensTheQuestScreenOnItsDailyList()
+    {
+        EnterInHall();
+        GameObject panel = NewObject("MainUIPanel");
+        panel.AddComponent<UIViewController>();
+        GameObject screen = Child(panel, "Quest");
+        screen.SetActive(false);
+        QuestUI quests = screen.AddComponent<QuestUI>();
+        quests.m_QuestList = Widget<UIGrid>(screen, "Main").gameObject;
+        quests.m_DailyQuestList = Widget<UIGrid>(screen, "Daily").gameObject;
+        quests.m_DailyQuestList.SetActive(false);
+
+        NewObject("DailyQuestButton").AddComponent<QuestButtonOpen>().SendMessage("OnClick");
+        Assert.True(screen.activeSelf);
+        Assert.True(quests.m_DailyQuestList.activeSelf);
+        Assert.False(quests.m_QuestList.activeSelf);
+    }
+
+    [Fact]
     public void AchievementsCountPointsOnceAndFoldOutOneCategoryAtATime()
     {
         EnterInHall();
