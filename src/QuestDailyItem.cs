@@ -78,6 +78,7 @@ public class QuestDailyItem : MonoBehaviour
         // refreshes.
         Singleton<Client>.Instance.DailyQuestRefresh += RefreshQuestStar;
         Singleton<Client>.Instance.DailyQuestAccepted += OnDailyQuestAccepted;
+        Singleton<Client>.Instance.DailyQuestFinishable += OnDailyQuestFinishable;
     }
 
     void OnDisable()
@@ -91,6 +92,7 @@ public class QuestDailyItem : MonoBehaviour
 
         Singleton<Client>.Instance.DailyQuestRefresh -= RefreshQuestStar;
         Singleton<Client>.Instance.DailyQuestAccepted -= OnDailyQuestAccepted;
+        Singleton<Client>.Instance.DailyQuestFinishable -= OnDailyQuestFinishable;
     }
 
     void OnDestroy()
@@ -446,6 +448,17 @@ public class QuestDailyItem : MonoBehaviour
         if (m_Quest != null && m_Quest.ID == questId)
         {
             InitItem(Client.QuestMgr.GetQuest(questId), true);
+        }
+    }
+
+    /// <summary>
+    /// The row's quest is done: the open row now offers only the hand-in.
+    /// </summary>
+    void OnDailyQuestFinishable(int questId)
+    {
+        if (m_Quest != null && m_Quest.ID == questId)
+        {
+            InitItem(Client.QuestMgr.GetQuest(questId), false);
         }
     }
 
