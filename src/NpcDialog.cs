@@ -1,9 +1,10 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The talk window of a city NPC: its name, portrait and greeting (the first paragraph of its
-/// dialog row), with the NPC's quest to take or hand in.
+/// The talk window of a city NPC: its name, portrait and greeting (the first line of the first
+/// paragraph of its dialog row), with the NPC's quest to take or hand in.
 /// </summary>
 public class NpcDialog : MonoBehaviour
 {
@@ -138,6 +139,11 @@ public class NpcDialog : MonoBehaviour
             return string.Empty;
         }
         string[] paragraphs = text.Replace("\n", string.Empty).Split(new string[] { "#Paragraph" }, StringSplitOptions.RemoveEmptyEntries);
-        return paragraphs.Length > 0 ? paragraphs[0] : string.Empty;
+        if (paragraphs.Length == 0)
+        {
+            return string.Empty;
+        }
+        List<QuestDialogItem> lines = QuestData.ParseDialogList(paragraphs[0]);
+        return lines.Count > 0 ? lines[0].m_strDialog : string.Empty;
     }
 }
