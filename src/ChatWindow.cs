@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The chat window of the battle screen, switched off while fighting.
+/// The chat window on the hall object, which the hall (GameHall) switches off when it starts.
 /// </summary>
 public class ChatWindow : MonoBehaviour
 {
