@@ -25,12 +25,14 @@ public class SocialTests : GameSession
         + "{\"roleId\":31,\"role_name\":\"Cato\",\"level\":20,\"occupation\":0,\"upgraded_occupation\":-1,\"is_online\":0},"
         + "{\"roleId\":32,\"role_name\":\"Dara\",\"level\":15,\"occupation\":1,\"upgraded_occupation\":-1,\"is_online\":1,\"gang_name\":\"Owls\"},"
         + "{\"roleId\":33,\"role_name\":\"Edda\",\"level\":30,\"occupation\":2,\"upgraded_occupation\":-1,\"is_online\":1}]}\n"
+        + "C2S_FRIEND_ATTR:PBLong S2C_FRIEND_DETIALS S2CFriendDetail {}\n"
         + "C2S_FRIEND_REMOVE:PBLong S2C_REMOVE_FRIEND PBLong {\"long_value\":\"$request.long_value\"}\n"
         + "C2S_FLOWER_LIST:PBInt S2C_FLOWER S2CGrantFlowerList {\"forbid_flag\":2}\n"
         + "C2S_RANK_FLOWER S2C_FOWER_RANK S2CRankListWithRoleData {\"role_rank_index\":612,\"role_rank_value\":45,"
         + "\"rank_data\":{\"rank_type\":5,\"rank_list\":{\"rank_rows\":[{\"obj_id\":51,\"obj_name\":\"Iris\",\"rank_index\":1,\"rank_value\":900},"
         + "{\"obj_id\":10002,\"obj_name\":\"Ayla\",\"rank_index\":2,\"rank_value\":800}]}},"
         + "\"rank_data_extra\":{\"rank_rows\":[{\"obj_id\":52,\"obj_name\":\"Juno\",\"rank_index\":1,\"rank_value\":70}]}}\n"
+        + "C2S_FLOWER_GRANT_CHECK_ONLINE:PBLong S2C_FLOWER_CHECK -\n"
         + "C2S_FLOWER_FORBID:PBInt S2C_REFRESH_FLOWER_SEL PBInt {\"int_value\":\"$request.int_value\"}\n"
         + "C2S_GANG_PVE_RANK S2C_GANG_PVE_RANK_LIST S2CGangPveRankList {\"gangPveRank\":["
         + "{\"roleName\":\"Kai\",\"leftPveCount\":1,\"alterPieceSum\":9,\"highestFloor\":4},"
@@ -86,10 +88,17 @@ public class SocialTests : GameSession
         Assert.Equal("--", rows[2].labelGroup.text);
         Assert.Equal(Color.gray, rows[2].labelName.color);
 
+        List<string> shown = new List<string>();
+        Client.OnShowFriendDetial show = delegate(PlayerBasicInfoForShow info, S2CFriendDetail detail) { shown.Add(info.Name); };
+        Singleton<Client>.Instance.ShowFriendDetial += show;
         rows[0].SendMessage("OnClick");
+        RunUntil(delegate() { return shown.Count == 1; });
+        Singleton<Client>.Instance.ShowFriendDetial -= show;
+        Assert.Equal("Edda", shown[0]);
+        Assert.Contains("C2S_FRIEND_ATTR (100058) PBLong {\"long_value\":33}", ServerLog());
         friends.SendMessage("OnRemoveFriend");
         RunUntil(delegate() { return Client.FriendList.Friends.friends.Count == 2; });
-        Assert.Contains("PBLong {\"long_value\":33}", ServerLog());
+        Assert.Contains("C2S_FRIEND_REMOVE (100060) PBLong {\"long_value\":33}", ServerLog());
         Assert.Equal(new List<string> { "Dara", "Cato" }, Names(friends));
     }
 
@@ -221,6 +230,32 @@ public class SocialTests : GameSession
     }
 
     [Fact]
+    public void AFriendIsCheckedOnlineBeforeTheFlowerScreenOpensTheGift()
+    {
+        EnterHall();
+        FlowerRankController rank = BuildFlowerRankScreen();
+        rank.gameObject.SetActive(true);
+        FrinedsUIController friends = BuildFriendsScreen();
+        friends.gameObject.SetActive(true);
+        RunUntil(delegate() { return Client.FriendList.Inited; });
+        Engine.Tick(0.02f);
+        List<string> shown = new List<string>();
+        Client.OnUINodeShow show = delegate(string node, bool open) { shown.Add(node); };
+        Singleton<Client>.Instance.UINodeShow += show;
+
+        friends.SendMessage("OnPresentFlower");
+        friends.listParent.GetComponentsInChildren<FriendInfoController>(false)[0].SendMessage("OnClick");
+        friends.SendMessage("OnPresentFlower");
+        RunUntil(delegate() { return shown.Count == 1; });
+        Singleton<Client>.Instance.UINodeShow -= show;
+        Assert.Equal("FlowerPresent", shown[0]);
+        string log = ServerLog();
+        Assert.Equal(1, Count(log, "C2S_FLOWER_GRANT_CHECK_ONLINE ("));
+        Assert.Contains("C2S_FLOWER_GRANT_CHECK_ONLINE (106017) PBLong {\"long_value\":33}", log);
+        Assert.Equal(2, Count(log, "C2S_FLOWER_LIST ("));
+    }
+
+    [Fact]
     public void FlowerGiftIsCheckedAgainstTheFlowersHeldOnConfirm()
     {
         EnterHall();
@@ -253,11 +288,11 @@ public class SocialTests : GameSession
         Assert.Equal("20 red diamonds", cells[1].m_CostLabel.text);
         Assert.Equal(string.Empty, cells[0].m_CostLabel.text);
         cells[0].SendMessage("OnClick");
-        Assert.Equal("Give Edda 1 flowers for free? (+0 exp)", MessageBoxShown().Message);
+        Assert.Equal("Give Edda 1 flowers for free? (+6 exp)", MessageBoxShown().Message);
         MessageBoxShown().SendMessage("OnClickCancel");
 
         cells[1].SendMessage("OnClick");
-        Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+0 exp)", MessageBoxShown().Message);
+        Assert.Equal("Give Edda 9 flowers for 20 red diamonds? (+60 exp)", MessageBoxShown().Message);
         MessageBoxShown().SendMessage("OnClickOK");
         RunUntil(delegate() { return !screen.activeSelf; });
         Assert.Contains("C2S_FLOWER_GRANT (106015) C2SSendFlower {\"role_id_to\":33,\"type\":2}", ServerLog());
@@ -412,7 +447,8 @@ public class SocialTests : GameSession
 public class GuildJoinTests : GameSession
 {
     private const string Replies =
-        "C2S_GANG_LIST:PBInt S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":\"$request.int_value\",\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
+        "C2S_ENTER:PBLong S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":1,\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
+        + "C2S_GANG_LIST:PBInt S2C_GANG_LIST S2CGangList {\"gang_list\":[{\"gang_id\":\"$request.int_value\",\"gang_name\":\"Page\",\"leader_name\":\"Hale\",\"gang_level\":1}]}\n"
         + "C2S_GANG_APPLY:PBLong S2C_GANG_APPLY PBGangMember {\"gang_id\":\"$request.long_value\",\"member_role_id\":10002,\"member_role_name\":\"Ayla\"}\n";
 
     public GuildJoinTests() : base(Replies)
@@ -423,9 +459,7 @@ public class GuildJoinTests : GameSession
     public void JoiningNeedsASelectedGuildAndTheListLoadsPageByPage()
     {
         EnterHall();
-        Client.gangManager.ClearGangList();
-        CClientSendMessage.SendGangGetList(1);
-        RunUntil(delegate() { return Client.gangManager.GangListInited; });
+        Assert.True(Client.gangManager.GangListInited);
 
         GameObject row = NewObject("GangRow");
         row.SetActive(false);
@@ -468,6 +502,46 @@ public class GuildJoinTests : GameSession
         string log = ServerLog();
         Assert.Equal(1, Count(log, "C2S_GANG_LIST (100094) PBInt {\"int_value\":2}"));
         Assert.Equal(1, Count(log, "C2S_GANG_LIST (100094) PBInt {\"int_value\":3}"));
+    }
+}
+
+/// <summary>
+/// Chat lines the server sends: kept in the chat list, and the chat screen of the hall marks them.
+/// </summary>
+[Collection("Game singletons")]
+public class ChatTests : GameSession
+{
+    private const string Replies =
+        "C2S_ENTER:PBLong S2C_CHAT_MESSAGE S2CChatMessage {\"message_type\":4,\"message\":\"Double exp tonight\",\"send_role_id\":3,\"send_role_vip\":0}\n"
+        + "C2S_FRIEND_LIST S2C_FRIEND_LIST S2CFriendList {}\n"
+        + "C2S_FRIEND_LIST S2C_CHAT_MESSAGE S2CChatMessage {\"message_type\":1,\"message\":\"Anyone for the tower?\",\"send_role_id\":32,\"send_role_name\":\"Dara\",\"send_role_vip\":2}\n";
+
+    public ChatTests() : base(Replies)
+    {
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "GameHall")
+        {
+            new GameObject("ChatMain").AddComponent<ChatMain>();
+        }
+    }
+
+    [Fact]
+    public void ChatLinesAreKeptAndMarkTheChatScreen()
+    {
+        EnterHall();
+        Assert.Single(Client.Chats);
+        Assert.False(ChatMain.MessageEffect);
+
+        GameObject friends = NewObject("Friends");
+        friends.SetActive(false);
+        friends.AddComponent<FrinedsUIController>().listParent = Widget<UIGrid>(friends, "List").gameObject;
+        friends.SetActive(true);
+        RunUntil(delegate() { return Client.Chats.Count == 2; });
+        Assert.True(ChatMain.MessageEffect);
     }
 }
 
