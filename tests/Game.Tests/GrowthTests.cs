@@ -296,6 +296,7 @@ public class GrowthTests : GameSession
         EnterHall();
         RunUntil(delegate() { return Held(9003) != null; });
         MagicBoxUIController box = BuildMagicBox(NewObject("MagicBoxUI"));
+        Resources.AddPrefab("Prefab/UI/GemMergeUIAnim", Prefab("GemMergeUIAnim"));
         RunUntil(delegate() { return Client.MagicBoxManager.MagicData.Count == 3; });
         Assert.Equal("1", CountOf(box.Items[0]));
         Assert.Equal(string.Empty, CountOf(box.Items[1]));
