@@ -876,6 +876,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
    private void HandleEnchantPower(CNetRecvMsg msg)
    {
        S2CEnchantAttr _Info = msg.DeSerializeProtocol<S2CEnchantAttr>();
+       Client.Instance.enchantPower = _Info.enchantPower;
+       Client.Instance.enchantProcess = _Info.process;
        Client.DoEnchantPower(_Info.process, _Info.enchantPower, _Info.type);
    }
 

@@ -14,6 +14,7 @@ public class CrystalTests : GameSession
     public CrystalTests() : base(
         "C2S_ENTER:PBLong S2C_ENCHANT_PIECE PBInt {\"int_value\":30}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
+        "C2S_ENTER:PBLong S2C_ENCHANT_POWER S2CEnchantAttr {\"process\":0,\"enchantPower\":1500,\"type\":1}\n" +
         "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[{\"item_id\":901,\"item_slot\":" + ((InventoryFormula.EquipBag << 16) | EquipSlot.NECKLACE) +
             ",\"item_data\":{\"item_id\":34001,\"item_num\":1,\"die_time\":0,\"item_data\":\"sid=33001#slv=3#sexp=120\"}}]}\n" +
         "C2S_ENCHANT_PIECE_CRAFT:PBInt S2C_ENCHANT_PIECE PBInt {\"int_value\":10}\n" +
@@ -63,9 +64,10 @@ public class CrystalTests : GameSession
         Assert.Equal(string.Empty, equip.equipAttr_3.text);
         Assert.Equal("Nothing is worn there.", equip.equipAttr_5.text);
 
+        CrystalUI crystal = equip.GetComponent<CrystalUI>();
+        Assert.Equal("1500", crystal.enchantPowerNum.text);
         equip.SendMessage("OnChoosedEquipNecklace");
         equip.SendMessage("OnPowerInfusion");
-        CrystalUI crystal = equip.GetComponent<CrystalUI>();
         RunUntil(delegate() { return crystal.enchantPowerNum.text == "1234"; });
         Assert.Contains("C2S_ENCHANT_POWERINFUSION (", ServerLog());
         Assert.Contains("PBLong {\"long_value\":901}", ServerLog());
