@@ -32,6 +32,11 @@ public class GhostUI : MonoBehaviour {
         Singleton<Client>.Instance.SoulDisplay += OnSoulDisplay;
     }
 
+    void Start()
+    {
+        Client.DoEquipGhost(Client.GhostMar.GetEquipGhostItem() != null);
+    }
+
     void OnDestroy()
     {
         Singleton<Client>.Instance.EquipGhost -= EquipGhost;

@@ -118,6 +118,8 @@ public class GrowthTests : GameSession
         EnterHall();
         RunUntil(delegate() { return Client.GhostMar.GetEquipGhostItem() != null && Client.VipMgr.Vip.Level == 1; });
         GhostUI ghost = BuildGhostScreen();
+        Assert.Equal("Ashen Wisp", ghost.m_GhostName.text);
+        Assert.Equal("3", ghost.m_GhostLevel.text);
 
         ghost.SendMessage("OnGhostDisPlay");
         RunUntil(delegate() { return Client.GhostMar.DisplaySoul == 1; });
