@@ -680,6 +680,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     public void HandleObtainGoddessAward(CNetRecvMsg msg)
     {
         S2CLakessAwardIncome info = msg.DeSerializeProtocol<S2CLakessAwardIncome>();
+        Client.GoddessMgr.RestAwardData(info.lakessId, info.day);
         Client.DoObtainGoddessAwardSuccess(info.lakessId,info.day);
        
     }
