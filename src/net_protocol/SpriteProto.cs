@@ -382,6 +382,21 @@ namespace net_protocol
     {
         public S2CSpriteTotemEnter() {}
 
+        private readonly global::System.Collections.Generic.List<PBSpriteTotem> _totems = new global::System.Collections.Generic.List<PBSpriteTotem>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"totems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBSpriteTotem> totems
+        {
+            get { return _totems; }
+        }
+
+        private int _pro;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"pro", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int pro
+        {
+            get { return _pro; }
+            set { _pro = value; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
@@ -393,6 +408,13 @@ namespace net_protocol
     public class S2CTotem : global::ProtoBuf.IExtensible
     {
         public S2CTotem() {}
+
+        private readonly global::System.Collections.Generic.List<PBElementElite> _elements = new global::System.Collections.Generic.List<PBElementElite>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"elements", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBElementElite> elements
+        {
+            get { return _elements; }
+        }
 
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -538,3 +538,72 @@ public class AngelFairyTests : GameSession
         return angel;
     }
 }
+
+/// <summary>
+/// The totems as the enter reply holds them: the element counts and the opened stars of the totem star map.
+/// </summary>
+[Collection("Game singletons")]
+public class FairyTotemTests : GameSession
+{
+    public FairyTotemTests() : base(
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},\"battle_attr\":{\"life\":1200}," +
+            "\"totem\":{\"elements\":[{\"type\":1,\"count\":120},{\"type\":2,\"count\":25000},{\"type\":3,\"count\":3}]},\"spriteTotem\":{\"totems\":[{\"totemId\":1},{\"totemId\":2}],\"pro\":40}}}\n")
+    {
+    }
+
+    [Fact]
+    public void TheTotemMapShowsTheElementsAndLightsTheStarsOpenedAtEnter()
+    {
+        EnterHall();
+        FairyTotemLeftController map = BuildTotemMap();
+
+        FairyTotemElementController[] elements = map.m_ElementParent.GetComponentsInChildren<FairyTotemElementController>(true);
+        Assert.Equal(3, elements.Length);
+        Assert.Equal("120", elements[0].m_count.text);
+        Assert.Equal("20k", elements[1].m_count.text);
+        Assert.Equal("totem_fire", elements[2].m_icon.spriteName);
+        Assert.Equal(2, map.m_pageController.pages.Length);
+        Assert.True(map.m_pageController.pages[0].activeSelf);
+        Assert.Equal("totem_dawn", map.m_pageController.pages[0].GetComponent<FairyTotemPageController>().logo.spriteName);
+
+        List<GameObject> lights = new List<GameObject>();
+        foreach (Transform star in map.m_pageController.pages[0].transform)
+        {
+            if (star.name.StartsWith("SmallStar"))
+            {
+                lights.Add(star.GetChild(0).gameObject);
+            }
+        }
+        Assert.Equal(2, lights.Count);
+        Assert.True(lights[0].activeSelf);
+        Assert.True(lights[1].activeSelf);
+        Assert.Equal(40, Client.FairyTotemMgr.curPointRate);
+        Assert.Equal(3, Client.FairyTotemMgr.GetNextStar().GetID());
+    }
+
+    private FairyTotemLeftController BuildTotemMap()
+    {
+        GameObject screen = NewObject("FairyTotem");
+        screen.SetActive(false);
+        FairyTotemLeftController map = screen.AddComponent<FairyTotemLeftController>();
+        map.m_pageController = Widget<UIPageController>(screen, "Pages");
+        map.m_LeftArrow = Child(screen, "Left");
+        map.m_RightArrow = Child(screen, "Right");
+        map.m_ElementParent = Widget<UIGrid>(screen, "Elements").gameObject;
+        map.m_ElementPrefab = Prefab("Element");
+        FairyTotemElementController element = map.m_ElementPrefab.AddComponent<FairyTotemElementController>();
+        element.m_icon = Widget<UISprite>(map.m_ElementPrefab, "Icon");
+        element.m_count = Widget<UILabel>(map.m_ElementPrefab, "Count");
+        map.m_PagePrefab = Prefab("Page");
+        map.m_PagePrefab.AddComponent<FairyTotemPageController>().logo = Widget<UISprite>(map.m_PagePrefab, "Logo");
+        map.PrefabSmaller = Prefab("SmallStar");
+        Widget<UISprite>(map.PrefabSmaller, "Light");
+        Widget<UISprite>(map.PrefabSmaller, "Effect");
+        map.PrefabLine = Prefab("Line");
+        map.PrefabLine.AddComponent<UISprite>();
+        map.PrefabBigStar = Prefab("BigStar");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return map;
+    }
+}
