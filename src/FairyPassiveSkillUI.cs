@@ -192,6 +192,7 @@ public class FairyPassiveSkillUI : MonoBehaviour {
 	{
 		SetCurrentHonor();
 		RefreshPassiveSkill();
+		RefreshActiveSkill();
 		RefreshSkillDesc();
 	}
 

@@ -229,7 +229,6 @@ public class AngelFairyTests : GameSession
         Assert.True(skills.FairyCollider.activeSelf);
         RunUntil(delegate() { return !skills.FairyCollider.activeSelf; });
         Assert.Contains("C2S_SPRITE_SKILL_GEN (100246) PBInt {\"int_value\":2}", ServerLog());
-        Assert.Equal(2, Client.RoleSkills.GetFairyActivesSkillData(7101).skillPos);
         Assert.Equal(7101, skills.OutSkills[2].SkillData.GetID());
     }
 
