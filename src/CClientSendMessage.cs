@@ -500,6 +500,11 @@ public static class CClientSendMessage
 		SendInt(NetOpcodes_C2SEnum.C2S_SPRITE_ADVANCE, spriteId);
 	}
 
+	public static void SendSpriteDisplayChange(int spriteId)
+	{
+		SendInt(NetOpcodes_C2SEnum.C2S_SPRITE_DISPLAY_CHANGE, spriteId);
+	}
+
 	public static void SendSpriteStirp(int spriteId, int race)
 	{
 		C2SSpriteStirps msg = new C2SSpriteStirps();

@@ -72,6 +72,7 @@ public class FairyCell : MonoBehaviour {
             // selection on the manager.
             Client.DoSelectFairyCell(m_FairyID);
             Client.FairyMgr.SelectFairy = m_FairyID;
+            CClientSendMessage.SendSpriteDisplayChange(m_FairyID);
         }
     }
 

@@ -29,6 +29,8 @@ public class AngelFairyTests : GameSession
         "C2S_GODPOWER_CRAFT S2C_GOD_POWER_CRAFT PBInt {\"int_value\":30003}\n" +
         "C2S_POWER_EXCHANGE:PBInt S2C_GOD_POWER_PIECE PBInt {\"int_value\":10}\n" +
         "C2S_ENTER:PBLong S2C_SPRITE_UPDATE S2CSprites {\"sprites\":[" + Fairy(4001) + "]}\n" +
+        "C2S_ENTER:PBLong S2C_DISPLAY_SPRITE_IDS S2CDisplaySpriteIds {\"display_sprite\":4001,\"sprite_id\":[4001,4002]}\n" +
+        "C2S_SPRITE_DISPLAY_CHANGE:PBInt S2C_DISPLAY_SPRITE_IDS S2CDisplaySpriteIds {\"display_sprite\":\"$request.int_value\",\"sprite_id\":[4001,4002]}\n" +
         "C2S_SPRITE_ADVANCE:PBInt S2C_SPRITE_ADVANCE S2CSpriteAdvance {\"bag\":0,\"sprite_id\":4002,\"experience\":0,\"advance_probability\":0,\"display_sprite\":4002}\n" +
         "C2S_SPRITE_ADVANCE:PBInt S2C_SPRITE_UPDATE S2CSprites {\"sprites\":[" + Fairy(4002) + "]}\n" +
         "C2S_ENTER:PBLong S2C_SPRITE_SKILL Skill {\"skill_id\":7001,\"level\":1,\"pos\":-1}\n" +
@@ -179,6 +181,33 @@ public class AngelFairyTests : GameSession
         compose.SendMessage("OnClick");
         Assert.Equal(new List<string> { CDataMgr.GetText(1100) }, m_Tips);
         Assert.Equal(1, Count(ServerLog(), "C2S_SPRITE_ADVANCE ("));
+    }
+
+    [Fact]
+    public void AFairyChosenInTheListIsTheOneTheServerDisplays()
+    {
+        EnterHallScene();
+        GameObject screen = NewObject("FairyUIList");
+        screen.SetActive(false);
+        FairyListController list = screen.AddComponent<FairyListController>();
+        list.m_FairyList = Widget<UIGrid>(screen, "Grid").gameObject;
+        list.m_ItemCell = Prefab("FairyCell");
+        list.m_ItemCell.AddComponent<UIDragObject>();
+        FairyCell cell = list.m_ItemCell.AddComponent<FairyCell>();
+        cell.m_NameLabel = Widget<UILabel>(list.m_ItemCell, "Name");
+        cell.m_isSelect = Widget<UISprite>(list.m_ItemCell, "Displayed").gameObject;
+        cell.m_SelectedImage = Widget<UISprite>(list.m_ItemCell, "Selected").gameObject;
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+
+        FairyCell[] cells = list.m_FairyList.GetComponentsInChildren<FairyCell>(true);
+        Assert.Equal("Ember Sprite", cells[0].m_NameLabel.text);
+        Assert.True(cells[0].m_isSelect.activeSelf);
+        Assert.Equal("Blaze Sprite", cells[1].m_NameLabel.text);
+        cells[1].SendMessage("OnClick");
+        RunUntil(delegate() { return Client.FairyMgr.DisplaySpriteID == 4002; });
+        Assert.Contains("C2S_SPRITE_DISPLAY_CHANGE (107032) PBInt {\"int_value\":4002}", ServerLog());
+        Assert.False(cells[0].m_SelectedImage.activeSelf);
     }
 
     [Fact]
