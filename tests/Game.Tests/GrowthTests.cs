@@ -23,6 +23,7 @@ public class GrowthTests : GameSession
         "C2S_SOUL_TAME:PBInt S2C_INVENTORY_ADD_ITEM S2CInventoryAddItem " + Item(9001, 0, 52006, 1, "soul=301#lvl=3#q=35"),
         "C2S_DELETE_ITEM:PBLong S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":\"$request.long_value\",\"hide_msg\":false,\"destroy\":true}",
         "C2S_CONSTELLATION_STAR_LEVELUP:PBInt S2C_CONSTELLATION_STAR_LEVELUP PBStar {\"star_id\":\"$request.int_value\",\"level\":4}",
+        "C2S_CONSTELLATION_STAR_LEVELUP:PBInt S2C_OPEN_PRO PBStar {\"star_id\":\"$request.int_value\",\"level\":4}",
         "C2S_PANDORABOX_OPEN S2C_PANDORABOX_OPEN PBPandoraBoxSmelt {\"items\":[" + Cell(0, 52008, 1) + "," + Cell(1, 0, 0) + "," + Cell(2, 0, 0) + "," + Cell(3, 0, 0) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":25,\"standardValue\":100}",
         "C2S_PANDORABOX_CHANGE:C2SPandoraBoxAddItem S2C_PANDORABOX_CHANGE PBPandoraBoxSmelt {\"items\":[" + Cell(0, 52008, 1) + "," + Cell(1, 0, 0) + ",{\"pos\":\"$request.pos\",\"item_id\":\"$request.item_id\",\"item_num\":1}," + Cell(3, 0, 0) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":35,\"standardValue\":100}",
         "C2S_PANDORABOX_SMELT S2C_PANDORABOX_SMELT PBPandoraBoxSmelt {\"items\":[" + Cell(0, 0, 0) + "," + Cell(1, 0, 0) + "," + Cell(2, 0, 0) + "," + Cell(3, 52008, 2) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":0,\"standardValue\":100}",
@@ -186,14 +187,14 @@ public class GrowthTests : GameSession
     StarUpgradeUIController BuildStarScreen()
     {
         GameObject screen = NewObject("Star");
+        screen.SetActive(false);
         StarUI map = screen.AddComponent<StarUI>();
         map.m_FullUpgradeEffect = Child(screen, "FullEffect");
         map.m_FullUpgradeEffect.SetActive(false);
-        map.CurAnimpoint = 1;
         GameObject panel = Child(screen, "StarUpgrade");
-        panel.SetActive(false);
         StarUpgradeUIController upgrade = panel.AddComponent<StarUpgradeUIController>();
         upgrade.UI = map;
+        map.m_UpgradeUI = upgrade;
         upgrade.normalLbl = new UILabel[16];
         for (int i = 0; i < upgrade.normalLbl.Length; i++)
         {
@@ -207,7 +208,7 @@ public class GrowthTests : GameSession
         upgrade.UpZTishiLbl = Label(panel, "Tip");
         upgrade.UpgradeBtn = Child(panel, "UpgradeBtn").AddComponent<UIImageButton>();
         upgrade.UpNextBtn = Child(panel, "NextBtn").AddComponent<UIImageButton>();
-        panel.SetActive(true);
+        screen.SetActive(true);
         Engine.Tick(0.02f);
         return upgrade;
     }
@@ -219,7 +220,7 @@ public class GrowthTests : GameSession
         RunUntil(delegate() { return Client.StarMgr.GetStone() == 120; });
         StarUpgradeUIController upgrade = BuildStarScreen();
 
-        upgrade.SetNomalVisible(true);
+        Assert.Equal(1, upgrade.UI.CurAnimpoint);
         Assert.Equal("120", upgrade.normalLbl[15].text);
         Assert.Equal("Attack+30", upgrade.normalLbl[10].text);
         Assert.Equal("Attack+19", upgrade.normalLbl[7].text);
@@ -228,13 +229,13 @@ public class GrowthTests : GameSession
         Assert.Equal("Attack+20", upgrade.normalLbl[5].text);
         Assert.Equal("68.75%[00ff00] +5%[-]", upgrade.normalLbl[0].text);
         Assert.Equal("10", upgrade.normalLbl[3].text);
+        Assert.Equal("[00ff00]1 [-]/2", upgrade.UpgradeLbl[4].text);
 
         upgrade.SendMessage("OnStarUpgradeBtn");
         RunUntil(delegate() { return Client.StarMgr.GetStar(1).StarLevel == 4; });
         Assert.Contains("C2S_CONSTELLATION_STAR_LEVELUP (100043) PBInt {\"int_value\":1}", ServerLog());
+        RunUntil(delegate() { return upgrade.normalLbl[13].text == "[00ff00]4[-]/5"; });
         Assert.Equal(0, Client.StarMgr.GetRateInStarUpgradeList(1));
-        upgrade.SetNomalVisible(true);
-        Assert.Equal("[00ff00]4[-]/5", upgrade.normalLbl[13].text);
         Assert.Equal("62.5%", upgrade.normalLbl[0].text);
         Assert.Empty(m_Tips);
     }
@@ -252,7 +253,8 @@ public class GrowthTests : GameSession
         RunUntil(delegate() { return m_Tips.Count == 1; });
         Assert.Equal("The star did not rise this time.", m_Tips[0]);
 
-        upgrade.UI.CurAnimpoint = 2;
+        upgrade.SendMessage("OnStarNextBtn");
+        Assert.Equal(2, upgrade.UI.CurAnimpoint);
         upgrade.SendMessage("OnStarUpgradeBtn");
         Assert.Equal("This star is already at its full level.", m_Tips[1]);
         Engine.Tick(0.02f);
