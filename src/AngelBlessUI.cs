@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The bless screen of the angel hall, in pages (Pages; TurnPage shows one). ResetMouse ends a drag:
-/// the icon that follows the pointer (MouseObject) is hidden.
+/// The bless screen of the angel hall, in pages (Pages; TurnPage shows one, whose group a worn power
+/// goes to). ResetMouse ends a drag: the icon that follows the pointer (MouseObject) is hidden.
 /// </summary>
 public class AngelBlessUI : MonoBehaviour
 {
@@ -11,6 +11,7 @@ public class AngelBlessUI : MonoBehaviour
 
     public void TurnPage(int page)
     {
+        Client.AngelMgr.SetLastPage(page);
         if (Pages == null)
         {
             return;

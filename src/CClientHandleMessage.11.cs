@@ -23,6 +23,16 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     }
 
     /// <summary>
+    /// The powers worn in each group after one is put on or taken off.
+    /// </summary>
+    private void HandleGodPowerEquip(CNetRecvMsg msg)
+    {
+        S2CGodPowerEquips equips = msg.DeSerializeProtocol<S2CGodPowerEquips>();
+        Client.AngelMgr.InitPowerEqip(equips.godpower_equip);
+        Client.DoGodPowerEquipUpdate();
+    }
+
+    /// <summary>
     /// The role's fairies after any change to them.
     /// </summary>
     private void HandleSpriteUpdate(CNetRecvMsg msg)

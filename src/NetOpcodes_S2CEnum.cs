@@ -392,6 +392,7 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_SLOT_SINGLE_OPER = 200715;
 	public static readonly int S2C_GOD_POWER_UPDATE = 200551;
 	public static readonly int S2C_GOD_POWER_PIECE = 200552;
+	public static readonly int S2C_GOD_POWER_EQUIP = 201050;
 	public static readonly int S2C_SPRITE_UPDATE = 200553;
 	public static readonly int S2C_SPRITE_SKILL = 200554;
 	public static readonly int S2C_SYSTEM_CD = 200555;

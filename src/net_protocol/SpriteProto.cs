@@ -566,6 +566,25 @@ namespace net_protocol
         }
     }
 
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CGodPowerEquips")]
+    public class S2CGodPowerEquips : global::ProtoBuf.IExtensible
+    {
+        public S2CGodPowerEquips() {}
+
+        private readonly global::System.Collections.Generic.List<PBGodPowerEquip> _godpower_equip = new global::System.Collections.Generic.List<PBGodPowerEquip>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"godpower_equip", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBGodPowerEquip> godpower_equip
+        {
+            get { return _godpower_equip; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CGodPowerMergeMessage")]
     public class S2CGodPowerMergeMessage : global::ProtoBuf.IExtensible
     {

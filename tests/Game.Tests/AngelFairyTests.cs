@@ -20,6 +20,8 @@ public class AngelFairyTests : GameSession
         "C2S_POWER_GENERATE:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30001,30002,30001],\"seq\":[2]}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30002,30001],\"seq\":[0],\"op\":1}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_INVENTORY_ADD_ITEM S2CInventoryAddItem " + Item(503, AngelSlot + 2, 30001, 1) + "\n" +
+        "C2S_POWER_EQUIP:C2SPowerSlot S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":501,\"hide_msg\":true,\"destroy\":true}\n" +
+        "C2S_POWER_EQUIP:C2SPowerSlot S2C_GOD_POWER_EQUIP S2CGodPowerEquips {\"godpower_equip\":[{\"group\":\"$request.group\",\"open_size\":2,\"godPowerAttr\":[{\"powerId\":30001,\"exp\":50,\"level\":1,\"group\":\"$request.group\",\"pos\":0}]}]}\n" +
         "C2S_POWER_SELL_IN_BAG:PBInt S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":502,\"hide_msg\":false,\"destroy\":true}\n" +
         "C2S_SOLD_ITEM:C2SItemSlot S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":\"$request.item_id\",\"hide_msg\":false,\"destroy\":true}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
@@ -78,6 +80,32 @@ public class AngelFairyTests : GameSession
         RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(2) != null; });
         Assert.Equal(30001, Client.Inventory.GetAngleBag().LookItem(2).GetID());
         Assert.Empty(m_Tips);
+    }
+
+    [Fact]
+    public void APowerPutOnFromTheBlessScreenIsWornInItsGroup()
+    {
+        EnterHallScene();
+        OpenScene("Angel", EClientState.E_CS_Angel);
+        AngelMainUI angel = BuildAngelScreen();
+        GameObject blessScreen = NewObject("AngelBlessUI");
+        AngelBlessUI bless = blessScreen.AddComponent<AngelBlessUI>();
+        bless.Pages = new GameObject[] { Child(blessScreen, "Heaven"), Child(blessScreen, "Fairy"), Child(blessScreen, "God") };
+        blessScreen.SetActive(false);
+        AngelMainBlessBtn blessBtn = Widget<AngelMainBlessBtn>(angel.gameObject, "Bless");
+        blessBtn.MainUI = angel;
+        blessBtn.BlessUI = blessScreen;
+        Engine.Tick(0.02f);
+
+        blessBtn.SendMessage("OnClick");
+        Assert.True(bless.Pages[0].activeSelf);
+        ItemOperator.UseOrder(Client.Inventory.GetAngleBag().LookItem(0), (int)ItemOperCode.E_IOC_PowerEquip);
+        RunUntil(delegate() { return Client.AngelMgr.GetGodPowerList().Count == 1; });
+        Assert.Contains("C2S_POWER_EQUIP (100132) C2SPowerSlot {\"group\":0,\"slot\":" + AngelSlot + "}", ServerLog());
+        GodPowerEquip worn = (GodPowerEquip)Client.AngelMgr.GetGodPowerList()[0];
+        Assert.Equal(30001, ((CItem)worn.m_ItemList[0]).GetID());
+        Assert.Equal(5, Client.AngelMgr.GetToalGodPower());
+        RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(0) == null; });
     }
 
     [Fact]
