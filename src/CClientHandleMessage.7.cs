@@ -516,11 +516,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.InitFiarySkill();
 			S2CTotem totem = resp.data.totem != null ? resp.data.totem : new S2CTotem();
 			S2CSpriteTotemEnter spriteTotem = resp.data.spriteTotem != null ? resp.data.spriteTotem : new S2CSpriteTotemEnter();
 			Client.FairyTotemMgr.init(totem.elements, spriteTotem.totems, spriteTotem.pro);
-			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
-			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();
