@@ -302,6 +302,28 @@ public static class CClientSendMessage
 		Client.NetWork.SendNetMessage<C2SPandoraBoxAddItem>(NetOpcodes_C2SEnum.C2S_PANDORABOX_CHANGE, msg);
 	}
 
+	public static void SendGemEmbed(long equipId, int gemId, int index)
+	{
+		C2SGemEmbed msg = new C2SGemEmbed();
+		msg.equip_item_id = equipId;
+		msg.gem_id = gemId;
+		msg.gem_slot = index;
+		Client.NetWork.SendNetMessage<C2SGemEmbed>(NetOpcodes_C2SEnum.C2S_GEM_EMBED, msg);
+	}
+
+	public static void SendGemMerge(long itemId1, long itemId2)
+	{
+		C2SGemMerge msg = new C2SGemMerge();
+		msg.item_id1 = itemId1;
+		msg.item_id2 = itemId2;
+		Client.NetWork.SendNetMessage<C2SGemMerge>(NetOpcodes_C2SEnum.C2S_GEM_MERGE, msg);
+	}
+
+	public static void SendGemMakeSlot(long equipId, int index)
+	{
+		SendItemSlot(NetOpcodes_C2SEnum.C2S_GEM_MAKE_SLOT, equipId, index);
+	}
+
 	public static void SendGemUnLoad(long equipId, int index)
 	{
 		SendItemSlot(NetOpcodes_C2SEnum.C2S_GEM_UNLOAD, equipId, index);

@@ -136,6 +136,71 @@ namespace net_protocol
     }
 
     /// <summary>
+    /// A gem laid into an equipment's gem slot; slot -1 leaves the slot to the server.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"C2SGemEmbed")]
+    public class C2SGemEmbed : IExtensible
+    {
+        private long _equip_item_id;
+        private long _gem_id;
+        private int _gem_slot;
+        private IExtension extensionObject;
+
+        public C2SGemEmbed() {}
+
+        [ProtoMember(1, IsRequired = true, Name=@"equip_item_id", DataFormat = DataFormat.TwosComplement)]
+        public long equip_item_id
+        {
+            get { return _equip_item_id; }
+            set { _equip_item_id = value; }
+        }
+        [ProtoMember(2, IsRequired = true, Name=@"gem_id", DataFormat = DataFormat.TwosComplement)]
+        public long gem_id
+        {
+            get { return _gem_id; }
+            set { _gem_id = value; }
+        }
+        [ProtoMember(3, IsRequired = true, Name=@"gem_slot", DataFormat = DataFormat.TwosComplement)]
+        public int gem_slot
+        {
+            get { return _gem_slot; }
+            set { _gem_slot = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    /// <summary>
+    /// The two gems composed into one of the next level.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"C2SGemMerge")]
+    public class C2SGemMerge : IExtensible
+    {
+        private long _item_id1;
+        private long _item_id2;
+        private IExtension extensionObject;
+
+        public C2SGemMerge() {}
+
+        [ProtoMember(1, IsRequired = true, Name=@"item_id1", DataFormat = DataFormat.TwosComplement)]
+        public long item_id1
+        {
+            get { return _item_id1; }
+            set { _item_id1 = value; }
+        }
+        [ProtoMember(2, IsRequired = true, Name=@"item_id2", DataFormat = DataFormat.TwosComplement)]
+        public long item_id2
+        {
+            get { return _item_id2; }
+            set { _item_id2 = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    /// <summary>
     /// target_id is -1 when the item is not used on a fairy.
     /// </summary>
     [Serializable, ProtoContract(Name = @"C2SUseItem")]
