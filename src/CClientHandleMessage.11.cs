@@ -23,6 +23,24 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     }
 
     /// <summary>
+    /// The god weapons the role has opened.
+    /// </summary>
+    private void HandleGodWeaponList(CNetRecvMsg msg)
+    {
+        S2CGodWeaponList list = msg.DeSerializeProtocol<S2CGodWeaponList>();
+        Client.GodWeaponMgr.InitWeaponList(list.open_weapon);
+        Client.DoRefreshWeaponUI();
+    }
+
+    /// <summary>
+    /// A soul put on or taken off a god weapon; the soul items themselves move by the inventory replies.
+    /// </summary>
+    private void HandleGodWeaponSoul(CNetRecvMsg msg)
+    {
+        Client.DoRefreshWeaponUI();
+    }
+
+    /// <summary>
     /// The powers worn in each group after one is put on or taken off.
     /// </summary>
     private void HandleGodPowerEquip(CNetRecvMsg msg)

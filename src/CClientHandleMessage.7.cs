@@ -175,6 +175,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODDESS_PRICE] = HandleGoddessPrice;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_BREAKDOWN] = HandleGodPowerBreakdown;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_CRAFT] = HandleGodPowerCraft;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODWEAPON_LIST] = HandleGodWeaponList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODWEAPON_EMBED] = HandleGodWeaponSoul;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODWEAPON_OFFLOAD] = HandleGodWeaponSoul;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GVG_CHECK_SUPPORT_AWARD] = HandleGvgCheckSupportAward;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_HANG_ACCELERATE] = HandleHangAccelerate;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_HANG_ACTION] = HandleHangAction;

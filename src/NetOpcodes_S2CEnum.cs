@@ -173,6 +173,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_GODDESS_PRICE = 200163;
 	public static readonly int S2C_GOD_POWER_BREAKDOWN = 200164;
 	public static readonly int S2C_GOD_POWER_CRAFT = 200165;
+	public static readonly int S2C_GODWEAPON_LIST = 201060;
+	public static readonly int S2C_GODWEAPON_EMBED = 201061;
+	public static readonly int S2C_GODWEAPON_OFFLOAD = 201062;
 	public static readonly int S2C_GVG_CHECK_SUPPORT_AWARD = 200166;
 	public static readonly int S2C_HANG_ACCELERATE = 200167;
 	public static readonly int S2C_HANG_ACTION = 200168;

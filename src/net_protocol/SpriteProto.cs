@@ -614,6 +614,13 @@ namespace net_protocol
     {
         public S2CGodWeaponList() {}
 
+        private readonly global::System.Collections.Generic.List<int> _open_weapon = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"open_weapon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> open_weapon
+        {
+            get { return _open_weapon; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -106,6 +106,9 @@ public class AngelFairyTests : GameSession
         Assert.Equal(30001, ((CItem)worn.m_ItemList[0]).GetID());
         Assert.Equal(5, Client.AngelMgr.GetToalGodPower());
         RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(0) == null; });
+
+        ItemOperator.UseOrder(Client.Inventory.GetAngleBag().LookItem(1), (int)ItemOperCode.E_IOC_PowerSplit);
+        Assert.Equal(new List<string> { "Only powers of quality 3 or higher can be split." }, m_Tips);
     }
 
     [Fact]

@@ -1,0 +1,39 @@
+using Xunit;
+
+/// <summary>
+/// The god weapons: the weapons the server has opened, and a soul put on a weapon. No screen of the
+/// job lays out the weapon slots, so the job ends at the manager and the RefreshWeaponUI event.
+/// </summary>
+[Collection("Game singletons")]
+public class GodWeaponTests : GrowthSession
+{
+    public GodWeaponTests() : base(
+        "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[" + Item(9501, InventoryFormula.MainBag, 0, 52005, 1, "") + "]}\n" +
+        "C2S_ENTER:PBLong S2C_GODWEAPON_LIST S2CGodWeaponList {\"open_weapon\":[1]}\n" +
+        "C2S_GODWEAPON_EMBED:PBLong S2C_GODWEAPON_EMBED PBLong {\"long_value\":\"$request.long_value\"}\n")
+    {
+    }
+
+    [Fact]
+    public void TheOpenedWeaponsAndAnEmbeddedSoulReachTheWeaponScreensEvent()
+    {
+        int refreshes = 0;
+        Client.OnRefreshWeaponUI refresh = delegate() { refreshes++; };
+        Singleton<Client>.Instance.RefreshWeaponUI += refresh;
+        try
+        {
+            EnterHall();
+            RunUntil(delegate() { return Held(9501) != null && refreshes == 1; });
+            Assert.True(Client.GodWeaponMgr.IsOpen(1));
+            Assert.False(Client.GodWeaponMgr.IsOpen(2));
+
+            ItemOperator.UseOrder(Held(9501), (int)ItemOperCode.E_IOC_GodSoulEquip);
+            RunUntil(delegate() { return refreshes == 2; });
+            Assert.Contains("C2S_GODWEAPON_EMBED (100264) PBLong {\"long_value\":9501}", ServerLog());
+        }
+        finally
+        {
+            Singleton<Client>.Instance.RefreshWeaponUI -= refresh;
+        }
+    }
+}
