@@ -81,6 +81,12 @@ public class GrowthTests : GameSession
         ghost.DisplaySoul = Child(screen, "DisplaySoul");
         Label(ghost.DisplaySoul, "Text");
         Widget<UISlicedSprite>(ghost.DisplaySoul, "Sprite");
+        GhostUIButtonDisable tameButton = Child(screen, "TameButton").AddComponent<GhostUIButtonDisable>();
+        tameButton.gameObject.AddComponent<BoxCollider>();
+        tameButton.m_BackGround = Widget<UISprite>(tameButton.gameObject, "Back");
+        tameButton.m_BackGround.spriteName = "button_disable";
+        tameButton.m_NormalName = "button_normal";
+        tameButton.m_DisableName = "button_disable";
         screen.SetActive(true);
         Engine.Tick(0.02f);
         return ghost;
@@ -121,6 +127,7 @@ public class GrowthTests : GameSession
         GhostUI ghost = BuildGhostScreen();
         Assert.Equal("Ashen Wisp", ghost.m_GhostName.text);
         Assert.Equal("3", ghost.m_GhostLevel.text);
+        Assert.Equal("button_normal", ghost.GetComponentInChildren<GhostUIButtonDisable>().m_BackGround.spriteName);
 
         ghost.SendMessage("OnGhostDisPlay");
         RunUntil(delegate() { return Client.GhostMar.DisplaySoul == 1; });
