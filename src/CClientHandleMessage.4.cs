@@ -680,6 +680,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     public void HandleObtainGoddessAward(CNetRecvMsg msg)
     {
         S2CLakessAwardIncome info = msg.DeSerializeProtocol<S2CLakessAwardIncome>();
+        Client.GoddessMgr.RestAwardData(info.lakessId, info.day);
         Client.DoObtainGoddessAwardSuccess(info.lakessId,info.day);
        
     }
@@ -876,6 +877,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
    private void HandleEnchantPower(CNetRecvMsg msg)
    {
        S2CEnchantAttr _Info = msg.DeSerializeProtocol<S2CEnchantAttr>();
+       Client.Instance.enchantPower = _Info.enchantPower;
+       Client.Instance.enchantProcess = _Info.process;
        Client.DoEnchantPower(_Info.process, _Info.enchantPower, _Info.type);
    }
 

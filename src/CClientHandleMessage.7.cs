@@ -176,6 +176,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODDESS_PRICE] = HandleGoddessPrice;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_BREAKDOWN] = HandleGodPowerBreakdown;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_CRAFT] = HandleGodPowerCraft;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODWEAPON_LIST] = HandleGodWeaponList;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODWEAPON_EMBED] = HandleGodWeaponSoul;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GODWEAPON_OFFLOAD] = HandleGodWeaponSoul;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GVG_CHECK_SUPPORT_AWARD] = HandleGvgCheckSupportAward;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_HANG_ACCELERATE] = HandleHangAccelerate;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_HANG_ACTION] = HandleHangAction;
@@ -395,6 +398,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SLOT_SINGLE_OPER] = HandleSlotSingleOper;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_UPDATE] = HandleGodPowerUpdate;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_PIECE] = HandleGodPowerPiece;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_GOD_POWER_EQUIP] = HandleGodPowerEquip;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_UPDATE] = HandleSpriteUpdate;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SPRITE_SKILL] = HandleSpriteSkill;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_SYSTEM_CD] = HandleSystemCD;
@@ -518,6 +522,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
 			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
 			Client.RoleSkills.InitFiarySkill();
+			S2CTotem totem = resp.data.totem != null ? resp.data.totem : new S2CTotem();
+			S2CSpriteTotemEnter spriteTotem = resp.data.spriteTotem != null ? resp.data.spriteTotem : new S2CSpriteTotemEnter();
+			Client.FairyTotemMgr.init(totem.elements, spriteTotem.totems, spriteTotem.pro);
 			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();

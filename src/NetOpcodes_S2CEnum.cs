@@ -174,6 +174,9 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_GODDESS_PRICE = 200163;
 	public static readonly int S2C_GOD_POWER_BREAKDOWN = 200164;
 	public static readonly int S2C_GOD_POWER_CRAFT = 200165;
+	public static readonly int S2C_GODWEAPON_LIST = 201060;
+	public static readonly int S2C_GODWEAPON_EMBED = 201061;
+	public static readonly int S2C_GODWEAPON_OFFLOAD = 201062;
 	public static readonly int S2C_GVG_CHECK_SUPPORT_AWARD = 200166;
 	public static readonly int S2C_HANG_ACCELERATE = 200167;
 	public static readonly int S2C_HANG_ACTION = 200168;
@@ -393,6 +396,7 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_SLOT_SINGLE_OPER = 200715;
 	public static readonly int S2C_GOD_POWER_UPDATE = 200551;
 	public static readonly int S2C_GOD_POWER_PIECE = 200552;
+	public static readonly int S2C_GOD_POWER_EQUIP = 201050;
 	public static readonly int S2C_SPRITE_UPDATE = 200553;
 	public static readonly int S2C_SPRITE_SKILL = 200554;
 	public static readonly int S2C_SYSTEM_CD = 200555;
