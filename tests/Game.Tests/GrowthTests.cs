@@ -29,6 +29,7 @@ public class GrowthTests : GameSession
         "C2S_PANDORABOX_SMELT S2C_PANDORABOX_SMELT PBPandoraBoxSmelt {\"items\":[" + Cell(0, 0, 0) + "," + Cell(1, 0, 0) + "," + Cell(2, 0, 0) + "," + Cell(3, 52008, 2) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":0,\"standardValue\":100}",
         "C2S_LAKESS_GET_PRICE S2C_GODDESS_PRICE S2CLakessPrice {\"duration\":3725,\"lakessId\":[1,2,3],\"price\":[10,20,30],\"prayed\":2}",
         "C2S_LAKESS_GET_AWARD S2C_GODDESS_AWARD S2CLakessAwards {\"awards\":[{\"lakessId\":2,\"day\":1,\"available\":1}]}",
+        "C2S_LAKESS_GET_DAILY_AWARD S2C_OBTAIN_GODDESS_AWARD S2CLakessAwardIncome {\"lakessId\":2,\"day\":1}",
         "C2S_NEW_OCCUPATION_TASK_SUBMIT:PBInt S2C_NEW_OCCUPATION_TASK_SUBMIT PBInt {\"int_value\":\"$request.int_value\"}"
     }))
     {
@@ -335,22 +336,7 @@ public class GrowthTests : GameSession
     public void ThePrayerScreenShowsTheGoddessesThePrayedOneAndTheCountdown()
     {
         EnterHall();
-        GameObject cellPrefab = NewObject("GoddessCell");
-        cellPrefab.SetActive(false);
-        GoddessCellController cell = cellPrefab.AddComponent<GoddessCellController>();
-        cell.m_moneyLabel = Label(cellPrefab, "Money");
-        cell.m_nameLabel = Label(cellPrefab, "Name");
-        cell.m_logo = Widget<UITexture>(cellPrefab, "Logo");
-        cell.m_effect = Child(cellPrefab, "Effect");
-        cellPrefab.SetActive(true);
-
-        GameObject screen = NewObject("Goddess");
-        screen.SetActive(false);
-        GoddessContoller goddess = screen.AddComponent<GoddessContoller>();
-        goddess.m_goddessPrefab = cellPrefab;
-        goddess.m_parent = Widget<UIGrid>(screen, "Grid").gameObject;
-        goddess.m_Time = Label(screen, "Time");
-        screen.SetActive(true);
+        GoddessContoller goddess = BuildPrayerScreen();
 
         RunUntil(delegate() { return goddess.m_parent.transform.childCount == 3 && Client.GoddessMgr.isPrayed && Client.GoddessMgr.HasGoddessData(2); });
         Assert.Contains("C2S_LAKESS_GET_PRICE", ServerLog());
@@ -371,6 +357,72 @@ public class GrowthTests : GameSession
         cells[0].SendMessage("OnClick");
         Engine.Tick(0.02f);
         Assert.DoesNotContain("C2S_LAKESS_PRAY", ServerLog());
+    }
+
+    [Fact]
+    public void AClaimedDayAwardStaysClaimedWhenTheAwardPanelIsOpenedAgain()
+    {
+        EnterHall();
+        BuildPrayerScreen();
+        RunUntil(delegate() { return Client.GoddessMgr.HasGoddessData(2); });
+        GoddessAwardDayController day = BuildGoddessAwards().m_DailyParent.GetComponentsInChildren<GoddessAwardDayController>(true)[0];
+        Assert.True(day.m_obtainBtn.enable);
+        Assert.Equal("Day 1", day.m_dayLabel.text);
+
+        day.SendMessage("OnObtainGift");
+        RunUntil(delegate() { return !day.m_obtainBtn.enable; });
+        Assert.Contains("C2SLakessGetDailyAward {\"goddess_id\":2,\"day\":1}", ServerLog());
+        day = BuildGoddessAwards().m_DailyParent.GetComponentsInChildren<GoddessAwardDayController>(true)[0];
+        Assert.False(day.m_obtainBtn.enable);
+    }
+
+    private GoddessContoller BuildPrayerScreen()
+    {
+        GameObject cellPrefab = NewObject("GoddessCell");
+        cellPrefab.SetActive(false);
+        GoddessCellController cell = cellPrefab.AddComponent<GoddessCellController>();
+        cell.m_moneyLabel = Label(cellPrefab, "Money");
+        cell.m_nameLabel = Label(cellPrefab, "Name");
+        cell.m_logo = Widget<UITexture>(cellPrefab, "Logo");
+        cell.m_effect = Child(cellPrefab, "Effect");
+        cellPrefab.SetActive(true);
+
+        GameObject screen = NewObject("Goddess");
+        screen.SetActive(false);
+        GoddessContoller goddess = screen.AddComponent<GoddessContoller>();
+        goddess.m_goddessPrefab = cellPrefab;
+        goddess.m_parent = Widget<UIGrid>(screen, "Grid").gameObject;
+        goddess.m_Time = Label(screen, "Time");
+        screen.SetActive(true);
+        return goddess;
+    }
+
+    private GoddessAwardController BuildGoddessAwards()
+    {
+        GameObject dayPrefab = NewObject("GoddessDay");
+        dayPrefab.SetActive(false);
+        dayPrefab.AddComponent<UIDragObject>();
+        GoddessAwardDayController day = dayPrefab.AddComponent<GoddessAwardDayController>();
+        day.m_obtainBtn = Widget<UIImageButton>(dayPrefab, "Obtain");
+        day.m_btnLabel = Label(dayPrefab, "ObtainLabel");
+        day.m_dayLabel = Label(dayPrefab, "Day");
+        day.m_awardParent = Widget<UIGrid>(dayPrefab, "Awards").gameObject;
+        day.m_awardPrefab = NewObject("AwardItem");
+        dayPrefab.SetActive(true);
+        GameObject screen = NewObject("GoddessAward");
+        screen.SetActive(false);
+        GoddessAwardController awards = screen.AddComponent<GoddessAwardController>();
+        awards.m_goddess01 = Widget<UISprite>(screen, "Title1");
+        awards.m_goddess02 = Widget<UISprite>(screen, "Title2");
+        awards.m_goddess03 = Widget<UISprite>(screen, "Title3");
+        awards.m_goddessName01 = Label(screen, "Name1");
+        awards.m_goddessName02 = Label(screen, "Name2");
+        awards.m_goddessName03 = Label(screen, "Name3");
+        awards.m_DailyPrefab = dayPrefab;
+        awards.m_DailyParent = Widget<UIGrid>(screen, "Days").gameObject;
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return awards;
     }
     #endregion
 
