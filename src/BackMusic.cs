@@ -36,6 +36,7 @@ public class BackMusic : MonoBehaviour {
         mSource = gameObject.AddComponent<AudioSource>();
         mUIsound = gameObject.AddComponent<AudioSource>();
         listenner = gameObject.AddComponent<AudioListener>();
+        Client.Instance.EnterHall += Init;
 	}
 
     void OnDisable()
@@ -91,6 +92,7 @@ public class BackMusic : MonoBehaviour {
     }
 	void OnDestroy()
 	{
+        Client.Instance.EnterHall -= Init;
 	}
 
     public void SetSourseVol(float val)

@@ -52,6 +52,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			item.m_nSlot = one.item_slot;
 			SetInSlot(item.m_nSlot, item);
 		}
+		Client.RuneMgr.Init();
 	}
 
 	private static void SetInSlot(int slot, CItem item)

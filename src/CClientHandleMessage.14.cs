@@ -10,6 +10,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 	{
 		S2CQuests quests = msg.DeSerializeProtocol<S2CQuests>();
 		Client.QuestMgr.SetQuests(quests.quests);
+		Client.DoConditionUpdate();
 	}
 
 	private void HandleQuestState(CNetRecvMsg msg)
@@ -82,11 +83,15 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 	#endregion
 
 	/// <summary>
-	/// Achievements completed (the whole list after entering, or one new one): each counts once.
+	/// Achievements completed after entering (the enter data holds the list up to then): each counts once.
 	/// </summary>
 	private void HandleAchiComplete(CNetRecvMsg msg)
 	{
-		S2CAchievements achis = msg.DeSerializeProtocol<S2CAchievements>();
+		CompleteAchis(msg.DeSerializeProtocol<S2CAchievements>());
+	}
+
+	private static void CompleteAchis(S2CAchievements achis)
+	{
 		AchiMgr mgr = Client.AchiMgr;
 		if (mgr.TotalCount == 0 && CDataMgr.Achi != null)
 		{

@@ -365,6 +365,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         PBLong viplevel = msg.DeSerializeProtocol<PBLong>();
         Client.DoVIPLevelUpdate(viplevel.long_value);
         Client.VipMgr.VipLevelUpdate(viplevel.long_value);
+        Client.DoUpdateCityVip(Client.ClientRole.role_id, (int)viplevel.long_value);
     }
     /// <summary>
     /// 通知炼金相关

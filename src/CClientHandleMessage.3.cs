@@ -898,6 +898,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     {
         PBInt state=msg.DeSerializeProtocol<PBInt>();
         Singleton<Client>.Instance.DoPveRankState(state);
+        Client.DoUpdateCityRankStatus(Client.ClientRole.role_id, Client.ClientRanks, state.int_value);
     }
     private void HandleChangePwd(CNetRecvMsg msg)
     {

@@ -307,6 +307,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_RING_BREAK_GEM_SUC] = HandleRingBreakGemSuc;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_RING_INFO] = HandleRingInfo;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_RING_UPDATE] = HandleRingUpdate;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROLE_EXP_LEVEL] = HandleRoleExpLevel;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOM_BROADCAST] = HandleRoomBroadcast;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOM_ENTER] = HandlerS2cRoomEnter;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOM_QUIT] = HandlerS2cRoomQuit;
@@ -510,16 +511,64 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Singleton<Client>.Instance.m_OfflineHangSceneID = resp.data.hang_scene_id;
 			Client.BattleMgr.Init(resp.data.pass_scene_info);
 			Singleton<Client>.Instance.m_HeroDayCountList = resp.data.scene_day_count != null ? resp.data.scene_day_count.scene_day_count : new List<PBCount>();
+			Client.DoDayCountReset(resp.data.day_count != null ? resp.data.day_count.day_count : new List<PBDayCount>());
+			Client.DoDailyCountReset(resp.data.dailyCount != null ? resp.data.dailyCount.daily_count : new List<PBDailyCount>());
+			Singleton<Client>.Instance.mDataCountList = resp.data.data_count != null ? resp.data.data_count.data_count : new List<PBCount>();
 			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
 			Client.ClientRanks = resp.data.rank_list;
 			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
+			Client.VipMgr.VipAwardStates = resp.data.vip_award_status;
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
+			Client.AngelMgr.InitPowerEqip(resp.data.godpower_equip);
 			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			if (resp.data.quests != null)
+			{
+				Client.QuestMgr.SetQuests(resp.data.quests.quests);
+			}
+			if (resp.data.daily_quest != null)
+			{
+				Client.QuestMgr.SetDailyQuests(resp.data.daily_quest.quests);
+			}
+			if (resp.data.completeAchi != null)
+			{
+				CompleteAchis(resp.data.completeAchi);
+			}
+			if (resp.data.star_open_pro != null)
+			{
+				foreach (PBStar star in resp.data.star_open_pro.star_open_pro)
+				{
+					Client.StarMgr.UpdateStarProList(star);
+				}
+			}
+			Client.RuneMgr.ResonanceLevel = resp.data.rune_resonance;
+			S2CEnchantAttr enchant = resp.data.enchantAttr != null ? resp.data.enchantAttr : new S2CEnchantAttr();
+			Singleton<Client>.Instance.enchantProcess = enchant.process;
+			Singleton<Client>.Instance.enchantPower = enchant.enchantPower;
+			if (resp.data.day7Award != null)
+			{
+				Client.LeftActivityMgr.initSevenDayAward(resp.data.day7Award.elemList);
+			}
+			if (resp.data.levelAward != null)
+			{
+				Client.LeftActivityMgr.initLevelAward(resp.data.levelAward.elemList);
+			}
 			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}
 		Client.DoEnterResp();
+	}
+
+	/// <summary>
+	/// The role's experience and level after a gain.
+	/// </summary>
+	private void HandleRoleExpLevel(CNetRecvMsg msg)
+	{
+		RoleAttr attr = msg.DeSerializeProtocol<RoleAttr>();
+		bool levelup = attr.level > Client.ClientRole.level;
+		Client.ClientRole.exp = attr.exp;
+		Client.ClientRole.level = attr.level;
+		Client.DoExpLevelChanged(levelup);
 	}
 
 	private void HandlePingTime(CNetRecvMsg msg)

@@ -324,6 +324,7 @@ public partial class Client : Singleton<Client>
 		// 读取配置文件中的引导
 		m_GuideMgr.Clear();
 		m_GuideMgr.Init();
+		m_ActivityManager.Init();
 	}
 
 	~Client()

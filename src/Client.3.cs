@@ -565,6 +565,7 @@ public partial class Client : Singleton<Client>
     /// </summary>
     public void HandleEnterGameHall()
     {
+        ActivityMgr.RemindActivity();
         // 0 means nothing is pending, so an actual offline gain of 0 is never replayed.
         if (m_NotifyOffLineExp != 0)
         {

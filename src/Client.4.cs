@@ -318,6 +318,8 @@ public partial class Client : Singleton<Client>
     //存储玩家基本信息
     public static void DoSetPlayerBasicInfo(PlayerBasicInfoForShow playerInfo)
     {
+        Client.instance.CurFlowerPresentRole = playerInfo.RoleId;
+        Client.instance.CurFlowerPresentName = playerInfo.Name;
         if (Client.instance.SetPlayerBasicInfo != null)
         {
             Client.instance.SetPlayerBasicInfo(playerInfo);

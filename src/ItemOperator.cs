@@ -445,6 +445,10 @@ public class ItemOperator
 					Client.DoXiLian(item, Enum_XiLianType.Enum_XiLian_Bag);
 					return true;
 				case ItemOperCode.E_IOC_RuneHeritage:
+					if (item.Rune_slots.Count > 0)
+					{
+						Client.RuneMgr.InitCurHeritage(Client.RuneMgr.CurEqipID, item.Rune_slots[0].slot);
+					}
 					Client.DoHeritage(item);
 					return true;
 				case ItemOperCode.E_IOC_GEMBUY://宝石购买

@@ -85,6 +85,7 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_ENCHANT_REFINE_BATCH_END = 200075;
 	public static readonly int S2C_ENCHANT_STONE_BREAK_DOWN = 200076;
 	public static readonly int S2C_ENTER = 200077;
+	public static readonly int S2C_ROLE_EXP_LEVEL = 200800;
 	public static readonly int S2C_ENTER_PVS_INTERGRAL_ROOM = 200078;
 	public static readonly int S2C_ENTER_PVS_RANK_ROOM = 200079;
 	public static readonly int S2C_ENTER_PV_STRIDE_INTEGRAL = 200080;

@@ -117,6 +117,13 @@ namespace net_protocol
     {
         public S2CDataCount() {}
 
+        private readonly global::System.Collections.Generic.List<PBCount> _data_count = new global::System.Collections.Generic.List<PBCount>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"data_count", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBCount> data_count
+        {
+            get { return _data_count; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {

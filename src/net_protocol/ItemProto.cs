@@ -755,6 +755,13 @@ namespace net_protocol
     {
         public S2CStarOpenPro() {}
 
+        private readonly global::System.Collections.Generic.List<PBStar> _star_open_pro = new global::System.Collections.Generic.List<PBStar>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"star_open_pro", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBStar> star_open_pro
+        {
+            get { return _star_open_pro; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -12,11 +12,12 @@ using Xunit;
 public class QuestTests : GameSession
 {
     private const string Replies =
-        "C2S_ENTER:PBLong S2C_QUEST_LIST S2CQuests {\"quests\":[{\"quest_id\":1001,\"state\":4},{\"quest_id\":1002,\"state\":3},{\"quest_id\":1004,\"state\":0}]}\n" +
-        "C2S_ENTER:PBLong S2C_DAILY_QUEST S2CDailyQuest {\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2},{\"quest_id\":2002,\"state\":1,\"level\":3}]}\n" +
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},\"battle_attr\":{\"life\":1200}," +
+            "\"quests\":{\"quests\":[{\"quest_id\":1001,\"state\":4},{\"quest_id\":1002,\"state\":3},{\"quest_id\":1004,\"state\":0}]}," +
+            "\"daily_quest\":{\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2},{\"quest_id\":2002,\"state\":1,\"level\":3}]}," +
+            "\"completeAchi\":{\"achievements\":[{\"id\":1,\"time\":1700000000},{\"id\":3,\"time\":1700000100}]}}}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":1}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8}]}\n" +
-        "C2S_ENTER:PBLong S2C_ACHI_COMPLETE S2CAchievements {\"achievements\":[{\"id\":1,\"time\":1700000000},{\"id\":3,\"time\":1700000100}]}\n" +
         "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
         "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_ACHI_COMPLETE S2CAchievements {\"achievements\":[{\"id\":2,\"time\":\"$now\"},{\"id\":1,\"time\":\"$now\"}]}\n" +
         "C2S_QUEST_TAKE_DAILY_QUEST:PBInt S2C_DAILY_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2}\n" +

@@ -231,8 +231,11 @@ public class SocialTests : GameSession
         flowerCell.m_CostLabel = Widget<UILabel>(cell, "Cost");
         flowerCell.m_ExpLabel = Widget<UILabel>(cell, "Exp");
         Resources.AddPrefab("Prefab/UI/Flower/FlowerCell", cell);
-        Singleton<Client>.Instance.CurFlowerPresentRole = 33;
-        Singleton<Client>.Instance.CurFlowerPresentName = "Edda";
+        FrinedsUIController friends = BuildFriendsScreen();
+        friends.gameObject.SetActive(true);
+        RunUntil(delegate() { return Client.FriendList.Inited; });
+        Engine.Tick(0.02f);
+        friends.listParent.GetComponentsInChildren<FriendInfoController>(false)[0].SendMessage("OnClick");
 
         GameObject screen = NewObject("FlowerPresent");
         screen.SetActive(false);

@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// What the enter reply carries reaches the screens that read it, and what entering the game and the city starts:
+/// the reminder of the running activities and the level that the server raises.
+/// </summary>
+[Collection("Game singletons")]
+public class EnterDataTests : HallLevelSession
+{
+    private List<string> m_Pretty = new List<string>();
+    private QuestButtonOpen m_DailyButton;
+
+    public EnterDataTests() : base(
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},"
+        + "\"battle_attr\":{\"life\":1200},\"enchantAttr\":{\"process\":2,\"enchantPower\":1500},"
+        + "\"data_count\":{\"data_count\":[{\"id\":3,\"count\":4}]}}}\n"
+        + "C2S_ENTER:PBLong S2C_ACTIVITY_LIST S2CActivity {\"activity\":[{\"activity_id\":9},{\"activity_id\":77}]}\n"
+        + "C2S_CITY_ENTER S2C_DAILY_QUEST S2CDailyQuest {\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2}]}\n"
+        + "C2S_CITY_ENTER S2C_ROLE_EXP_LEVEL RoleAttr {\"level\":13,\"exp\":40}\n")
+    {
+        string texts = Path.Combine(m_DataFolder, "Data", "Texts.ndb");
+        if (!File.ReadAllText(texts).Contains("\n10009\t"))
+        {
+            File.AppendAllText(texts, "10009\t{0} has begun!\t0\t2\n");
+        }
+        Singleton<Client>.Instance.PrettyTishiCentreDisplay += OnPretty;
+    }
+
+    public override void Dispose()
+    {
+        Singleton<Client>.Instance.PrettyTishiCentreDisplay -= OnPretty;
+        base.Dispose();
+    }
+
+    private void OnPretty(int textId, string text, int color)
+    {
+        m_Pretty.Add(text);
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        if (name == "GameHall" && m_DailyButton == null)
+        {
+            GameObject bar = NewObject("QuestBar");
+            m_DailyButton = Widget<QuestButtonOpen>(bar, "DailyQuestBtn");
+        }
+        base.OnLevelLoaded(name);
+    }
+
+    [Fact]
+    public void EnterDataShowsOnItsScreens()
+    {
+        EnterHall();
+        GameObject screen = NewObject("CrystalUI");
+        screen.SetActive(false);
+        CrystalUI crystal = screen.AddComponent<CrystalUI>();
+        crystal.enchantPowerNum = Widget<UILabel>(screen, "Power");
+        crystal.enchantPowerNum2 = Widget<UILabel>(screen, "Power2");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+
+        Assert.Equal("1500", crystal.enchantPowerNum.text);
+        Assert.Equal(2, Singleton<Client>.Instance.enchantProcess);
+        Assert.Equal(4, Singleton<Client>.Instance.QueryDataCountByEnum((DataCountEnum)3));
+    }
+
+    [Fact]
+    public void TheCityRemindsOfTheRunningActivitiesOnceAndALevelUpOpensTheDailyQuests()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Client.ClientRole.level == 13; });
+        Assert.Equal(new List<string> { "Twilight Arena has begun!" }, m_Pretty);
+        Assert.True(m_DailyButton.gameObject.activeSelf);
+        Assert.Equal(40, Client.ClientRole.exp);
+    }
+}
