@@ -87,7 +87,6 @@ public class RuneGemTests : GrowthSession
     {
         EnterHall();
         RunUntil(delegate() { return Held(9104) != null && Held(9104).Rune_slots.Count == 1; });
-        Client.RuneMgr.Init();
     }
 
     [Fact]
@@ -120,7 +119,10 @@ public class RuneGemTests : GrowthSession
     public void HeritageNeedsCoinNoBetterSourceAndEqualLocksThenAsks()
     {
         EnterWithBags();
-        Client.RuneMgr.InitCurHeritage(Weapon, 2);
+        CItem laid = new CItem();
+        laid.Init(40101, 0, 0, string.Empty);
+        laid.Rune_slots.Add(Client.RuneMgr.GetSlotInfo(Weapon, 2));
+        Assert.True(ItemOperator.UseOrder(laid, (int)ItemOperCode.E_IOC_RuneHeritage));
 
         GameObject scene = NewObject("RuneScene");
         scene.SetActive(false);
