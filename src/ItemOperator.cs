@@ -554,6 +554,7 @@ public class ItemOperator
 
 				case ItemOperCode.E_IOC_PETSKILLSET:
 					//直接喂配饰（特殊技能）
+					Client.PetMgr.CurPetSkill = item;
 					if (null != Client.PetMgr.CurPetSkill)
 					{
 						int ImageID = Client.PetMgr.CurPetSkill.GetID();

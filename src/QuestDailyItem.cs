@@ -77,6 +77,7 @@ public class QuestDailyItem : MonoBehaviour
         // Subscribed on enable and removed in OnDisable so a pooled, inactive cell gets no star
         // refreshes.
         Singleton<Client>.Instance.DailyQuestRefresh += RefreshQuestStar;
+        Singleton<Client>.Instance.DailyQuestAccepted += OnDailyQuestAccepted;
     }
 
     void OnDisable()
@@ -89,6 +90,7 @@ public class QuestDailyItem : MonoBehaviour
         }
 
         Singleton<Client>.Instance.DailyQuestRefresh -= RefreshQuestStar;
+        Singleton<Client>.Instance.DailyQuestAccepted -= OnDailyQuestAccepted;
     }
 
     void OnDestroy()
@@ -472,6 +474,14 @@ public class QuestDailyItem : MonoBehaviour
         }
     }
     
+    void OnDailyQuestAccepted(int questId)
+    {
+        if (m_Quest != null && m_Quest.ID == questId)
+        {
+            InitItem(Client.QuestMgr.GetQuest(questId), false);
+        }
+    }
+
     void ChangeQuestName(string name, bool accepting)
     {
         m_QuestName.text = "[6fff20]" + name + "[-]";

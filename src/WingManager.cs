@@ -37,6 +37,14 @@ public class WingManager
     }
 
     /// <summary>
+    /// The wing's virtues as the wing data gave them, kept up to date by the upgrades.
+    /// </summary>
+    public List<St_Virtue> Virtues
+    {
+        get { return m_Virtues; }
+    }
+
+    /// <summary>
     /// The page (boss level) of the stage fought, to return to after the battle.
     /// </summary>
     public int TurntoPage

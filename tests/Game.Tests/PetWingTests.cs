@@ -326,12 +326,7 @@ public class PetWingTests : GrowthSession
         cell.PicSprite = Widget<UISprite>(cell.gameObject, "Pic");
         cell.OutSprite = Widget<UISprite>(cell.gameObject, "Out");
         cell.Lbl_lb = Widget<UILabel>(cell.gameObject, "Name");
-        St_Virtue valour = new St_Virtue();
-        valour.ID = 1;
-        valour.Level = 1;
-        valour.GodPoint = 50;
-        valour.bBless = true;
-        cell.SetData(valour, upgrade.SetData);
+        cell.SetData(Client.WingMgr.Virtues[0], upgrade.SetData);
         cell.SendMessage("OnClick");
         Assert.Equal("[ffff00]Fair[-]", upgrade.Lbl_SuccessNum.text);
         Assert.Equal("25w", upgrade.Lbl_MoneyCost.text);

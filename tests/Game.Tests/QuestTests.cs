@@ -99,7 +99,6 @@ public class QuestTests : GameSession
         Assert.Equal(new List<string> { "Only one daily quest can be taken at a time." }, m_Tips);
         Assert.Equal(1, Count(ServerLog(), "C2S_QUEST_TAKE_DAILY_QUEST ("));
 
-        wolves.InitItem(Client.QuestMgr.GetQuest(2001), false);
         Assert.Equal(2, CountLit(wolves));
         Assert.True(wolves.m_DiamondBtn.activeSelf);
         Assert.False(wolves.m_FullBtn.activeSelf);
