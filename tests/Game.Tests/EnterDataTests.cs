@@ -5,13 +5,15 @@ using Xunit;
 
 /// <summary>
 /// What the enter reply carries reaches the screens that read it, and what entering the game and the city starts:
-/// the reminder of the running activities and the level that the server raises.
+/// the reminder of the running activities, the level that the server raises and the role's marks over its head in the
+/// city (whose display nothing in src creates, so the test looks at the events).
 /// </summary>
 [Collection("Game singletons")]
 public class EnterDataTests : HallLevelSession
 {
     private List<string> m_Pretty = new List<string>();
     private QuestButtonOpen m_DailyButton;
+    private List<string> m_CityDisplay = new List<string>();
 
     public EnterDataTests() : base(
         "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},"
@@ -19,7 +21,9 @@ public class EnterDataTests : HallLevelSession
         + "\"data_count\":{\"data_count\":[{\"id\":3,\"count\":4}]}}}\n"
         + "C2S_ENTER:PBLong S2C_ACTIVITY_LIST S2CActivity {\"activity\":[{\"activity_id\":9},{\"activity_id\":77}]}\n"
         + "C2S_CITY_ENTER S2C_DAILY_QUEST S2CDailyQuest {\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2}]}\n"
-        + "C2S_CITY_ENTER S2C_ROLE_EXP_LEVEL RoleAttr {\"level\":13,\"exp\":40}\n")
+        + "C2S_CITY_ENTER S2C_ROLE_EXP_LEVEL RoleAttr {\"level\":13,\"exp\":40}\n"
+        + "C2S_CITY_ENTER S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n"
+        + "C2S_CITY_ENTER S2C_RANK_STATE PBInt {\"int_value\":3}\n")
     {
         string texts = Path.Combine(m_DataFolder, "Data", "Texts.ndb");
         if (!File.ReadAllText(texts).Contains("\n10009\t"))
@@ -27,17 +31,31 @@ public class EnterDataTests : HallLevelSession
             File.AppendAllText(texts, "10009\t{0} has begun!\t0\t2\n");
         }
         Singleton<Client>.Instance.PrettyTishiCentreDisplay += OnPretty;
+        Singleton<Client>.Instance.UpdateCityVip += OnCityVip;
+        Singleton<Client>.Instance.UpdateCityRankStatus += OnCityRankStatus;
     }
 
     public override void Dispose()
     {
         Singleton<Client>.Instance.PrettyTishiCentreDisplay -= OnPretty;
+        Singleton<Client>.Instance.UpdateCityVip -= OnCityVip;
+        Singleton<Client>.Instance.UpdateCityRankStatus -= OnCityRankStatus;
         base.Dispose();
     }
 
     private void OnPretty(int textId, string text, int color)
     {
         m_Pretty.Add(text);
+    }
+
+    private void OnCityVip(long roleId, int vipLv)
+    {
+        m_CityDisplay.Add(roleId + " vip " + vipLv);
+    }
+
+    private void OnCityRankStatus(long roleId, List<net_protocol.PBRank> ranks, int rankStatus)
+    {
+        m_CityDisplay.Add(roleId + " ranks " + rankStatus);
     }
 
     protected override void OnLevelLoaded(string name)
@@ -68,12 +86,14 @@ public class EnterDataTests : HallLevelSession
     }
 
     [Fact]
-    public void TheCityRemindsOfTheRunningActivitiesOnceAndALevelUpOpensTheDailyQuests()
+    public void TheCityRemindsOfTheRunningActivitiesAndALevelUpOpensTheDailyQuests()
     {
         EnterHall();
         RunUntil(delegate() { return Client.ClientRole.level == 13; });
         Assert.Equal(new List<string> { "Twilight Arena has begun!" }, m_Pretty);
         Assert.True(m_DailyButton.gameObject.activeSelf);
         Assert.Equal(40, Client.ClientRole.exp);
+        RunUntil(delegate() { return m_CityDisplay.Count == 2; });
+        Assert.Equal(new List<string> { "10002 vip 7", "10002 ranks 3" }, m_CityDisplay);
     }
 }
