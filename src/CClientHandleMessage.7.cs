@@ -514,7 +514,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.DoDayCountReset(resp.data.day_count != null ? resp.data.day_count.day_count : new List<PBDayCount>());
 			Client.DoDailyCountReset(resp.data.dailyCount != null ? resp.data.dailyCount.daily_count : new List<PBDailyCount>());
 			Singleton<Client>.Instance.mDataCountList = resp.data.data_count != null ? resp.data.data_count.data_count : new List<PBCount>();
-			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(resp.data.petList != null ? resp.data.petList.pet : new List<S2CPet>());
+			S2CPetList pets = resp.data.petList != null ? resp.data.petList : new S2CPetList();
+			Client.PetMgr.PetList = Client.PetMgr.ParseToPetList(pets.pet);
+			Client.PetMgr.Init(pets.equipPetId, pets.displayPet);
+			Client.PetMgr.TrainList = pets.training;
 			Client.ClientRanks = resp.data.rank_list;
 			Singleton<Client>.Instance.m_PveRankState = resp.data.rank_state;
 			Client.VipMgr.VipAwardStates = resp.data.vip_award_status;

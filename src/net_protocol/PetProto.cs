@@ -217,6 +217,31 @@ namespace net_protocol
             get { return _pet; }
         }
 
+        private int _equipPetId = default(int);
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"equipPetId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int equipPetId
+        {
+            get { return _equipPetId; }
+            set { _equipPetId = value; }
+        }
+
+        private int _displayPet = default(int);
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"displayPet", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int displayPet
+        {
+            get { return _displayPet; }
+            set { _displayPet = value; }
+        }
+
+        private readonly global::System.Collections.Generic.List<PBPetTraining> _training = new global::System.Collections.Generic.List<PBPetTraining>();
+        [global::ProtoBuf.ProtoMember(4, Name=@"training", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBPetTraining> training
+        {
+            get { return _training; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {

@@ -12,6 +12,8 @@ using Xunit;
 public class PetWingTests : GrowthSession
 {
     public PetWingTests() : base(
+        "C2S_ENTER:PBLong    S2C_ENTER         S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},\"battle_attr\":{\"life\":1200}," +
+            "\"petList\":{\"training\":[{\"dbIndex\":1,\"level\":1,\"currPerc\":500},{\"dbIndex\":2,\"level\":0,\"currPerc\":0},{\"dbIndex\":3,\"level\":3,\"currPerc\":0},{\"dbIndex\":4,\"level\":0,\"currPerc\":0}]}}}\n" +
         "C2S_ENTER:PBLong    S2C_INVENTORY     S2CInventory {\"items\":[" + Item(9501, InventoryFormula.MainBag, 0, 60001, 1, "") + "," +
             Item(9502, InventoryFormula.MainBag, 3, 60101, 4, "") + "," + Item(9503, InventoryFormula.MainBag, 7, 60101, 6, "") + "," +
             Item(9601, InventoryFormula.MainBag, 2, 60201, 3, "") + "," + Item(9602, InventoryFormula.MainBag, 5, 60201, 4, "") + "]}\n" +
@@ -182,7 +184,6 @@ public class PetWingTests : GrowthSession
     {
         EnterHall();
         RunUntil(delegate() { return Held(9602) != null; });
-        Client.PetMgr.TrainList = new List<PBPetTraining> { Training(1, 1, 500), Training(2, 0, 0), Training(3, 3, 0), Training(4, 0, 0) };
         TrainUI train = BuildTrainScreen();
         Assert.Equal("Lv. 1", train.Level.text);
         Assert.Equal("Attack +2%, Defence +60", train.Explain.text);
@@ -204,15 +205,6 @@ public class PetWingTests : GrowthSession
         Assert.Contains("C2S_PET_TRAIN_UPGRADE (" + NetOpcodes_C2SEnum.C2S_PET_TRAIN_UPGRADE + ") PBInt {\"int_value\":1}", ServerLog());
         Assert.Equal("40%", train.Success.text);
         Assert.Equal("Success", train.GetComponentsInChildren<Crystallbl>(true)[0].GetComponent<UILabel>().text);
-    }
-
-    private static PBPetTraining Training(int attr, int level, int percent)
-    {
-        PBPetTraining training = new PBPetTraining();
-        training.dbIndex = attr;
-        training.level = level;
-        training.currPerc = percent;
-        return training;
     }
 
     private TrainUI BuildTrainScreen()
