@@ -11,7 +11,7 @@ public class GuideSettingsTests : GameSession
     private int m_ShopClicks;
     private int m_QuestClicks;
 
-    public GuideSettingsTests() : base(string.Empty)
+    public GuideSettingsTests() : base("C2S_PING_TIME:PBLong S2C_ROLE_EXP_LEVEL RoleAttr {\"level\":20,\"exp\":0}\n")
     {
         PlayerPrefs.SetString("Guide10002", string.Empty);
     }
@@ -236,7 +236,7 @@ public class GuideSettingsTests : GameSession
         Assert.True(bar.transform.FindChild("BagBtn").gameObject.activeSelf);
         Assert.False(view.guideDialog.gameObject.activeSelf);
 
-        Client.ClientRole.level = 20;
+        RunUntil(delegate() { return Client.ClientRole.level == 20; });
         Engine.Tick(0.02f);
         Assert.True(view.guideDialog.gameObject.activeSelf);
         Assert.Equal("A new road opens at level 20.", view.guideDialog.m_Text.text);
