@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// What the enter reply carries reaches the screens that read it, and what entering the game and the city starts:
-/// the reminder of the running activities, the level that the server raises and the role's marks over its head in the
+/// the reminder of the running activities, the quest list that the guide follows, the level that the server raises and the role's marks over its head in the
 /// city (whose display nothing in src creates, so the test looks at the events).
 /// </summary>
 [Collection("Game singletons")]
@@ -14,12 +14,14 @@ public class EnterDataTests : HallLevelSession
     private List<string> m_Pretty = new List<string>();
     private QuestButtonOpen m_DailyButton;
     private List<string> m_CityDisplay = new List<string>();
+    private UILabel m_GuideLabel;
 
     public EnterDataTests() : base(
         "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},"
         + "\"battle_attr\":{\"life\":1200},\"enchantAttr\":{\"process\":2,\"enchantPower\":1500},"
         + "\"data_count\":{\"data_count\":[{\"id\":3,\"count\":4}]}}}\n"
         + "C2S_ENTER:PBLong S2C_ACTIVITY_LIST S2CActivity {\"activity\":[{\"activity_id\":9},{\"activity_id\":77}]}\n"
+        + "C2S_CITY_ENTER S2C_QUEST_LIST S2CQuests {\"quests\":[{\"quest_id\":1001,\"state\":4},{\"quest_id\":1002,\"state\":3}]}\n"
         + "C2S_CITY_ENTER S2C_DAILY_QUEST S2CDailyQuest {\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2}]}\n"
         + "C2S_CITY_ENTER S2C_ROLE_EXP_LEVEL RoleAttr {\"level\":13,\"exp\":40}\n"
         + "C2S_CITY_ENTER S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n"
@@ -64,6 +66,12 @@ public class EnterDataTests : HallLevelSession
         {
             GameObject bar = NewObject("QuestBar");
             m_DailyButton = Widget<QuestButtonOpen>(bar, "DailyQuestBtn");
+            GameObject guide = NewObject("QuestGuide");
+            guide.SetActive(false);
+            guide.AddComponent<QuestGuide>();
+            Widget<UITexture>(guide, "Portrait").material = new Material((Shader)null);
+            m_GuideLabel = Widget<UILabel>(guide, "Name");
+            guide.SetActive(true);
         }
         base.OnLevelLoaded(name);
     }
@@ -91,6 +99,7 @@ public class EnterDataTests : HallLevelSession
         EnterHall();
         RunUntil(delegate() { return Client.ClientRole.level == 13; });
         Assert.Equal(new List<string> { "Twilight Arena has begun!" }, m_Pretty);
+        Assert.Equal("The Elder's Errand", m_GuideLabel.text);
         Assert.True(m_DailyButton.gameObject.activeSelf);
         Assert.Equal(40, Client.ClientRole.exp);
         RunUntil(delegate() { return m_CityDisplay.Count == 2; });
