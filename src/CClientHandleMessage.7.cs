@@ -547,6 +547,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			Client.RuneMgr.ResonanceLevel = resp.data.rune_resonance;
 			Client.WingMgr.CurWing.bShow = resp.data.wing > 0;
 			Client.WingMgr.CurWing.DisPlayWing = resp.data.wing;
+			Client.GoddessMgr.CanGetAward = resp.data.lakessAward != 0;
 			S2CEnchantAttr enchant = resp.data.enchantAttr != null ? resp.data.enchantAttr : new S2CEnchantAttr();
 			Singleton<Client>.Instance.enchantProcess = enchant.process;
 			Singleton<Client>.Instance.enchantPower = enchant.enchantPower;
