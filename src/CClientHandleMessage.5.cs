@@ -92,6 +92,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         // before it is discarded.
         _newPet = Client.PetMgr.ParseToPet(s2c);
         Client.PetMgr.PetList.Add(_newPet);
+        Client.PetMgr.ViewItemID = _newPet.PetID;
 
         Client.DoRefreshPetUI();
 

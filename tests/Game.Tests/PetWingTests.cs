@@ -44,8 +44,6 @@ public class PetWingTests : GrowthSession
         RunUntil(delegate() { return Client.PetMgr.PetList.Count == 1; });
         Assert.Equal(new List<string> { "New pet: [" + CItemProto.QuanlityColorString[3] + "]Ember Fox[-]" }, m_Tips);
 
-        Client.PetMgr.ViewItemID = 1;
-        Client.DoRefreshPetUI();
         Assert.True(pet.BattleBtn.activeSelf);
         Assert.False(pet.FollowBtn.activeSelf);
         pet.SendMessage("OnBattle");
