@@ -516,6 +516,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
 			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			Client.RoleSkills.Init(Client.ClientRole.occupation);
 			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}

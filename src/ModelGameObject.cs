@@ -410,6 +410,7 @@ public class ModelGameObject
         }
         if (m_CUnderAttack != null)
         {
+            m_CUnderAttack.enabled = false;
             m_CUnderAttack.DestoryAll();
         }
         if (m_CBuffer != null)

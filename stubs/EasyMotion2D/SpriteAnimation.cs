@@ -84,6 +84,10 @@ namespace EasyMotion2D
         [NonSerialized]
         public Action<SpriteAnimationState, SpriteAnimationAction> onAnimationStateChange;
 
+        /// <summary>
+        /// The clips the component holds as its prefab was saved; Clear keeps them, and each plays under its name.
+        /// </summary>
+        public SpriteAnimationClip[] animations = new SpriteAnimationClip[0];
         [NonSerialized]
         private List<SpriteAnimationState> m_States = new List<SpriteAnimationState>();
         [NonSerialized]
@@ -98,6 +102,15 @@ namespace EasyMotion2D
                     if (s.name == name)
                     {
                         return s;
+                    }
+                }
+                foreach (SpriteAnimationClip clip in animations)
+                {
+                    if (clip != null && clip.name == name)
+                    {
+                        SpriteAnimationState state = new SpriteAnimationState(name, clip);
+                        m_States.Add(state);
+                        return state;
                     }
                 }
                 return null;
@@ -157,12 +170,19 @@ namespace EasyMotion2D
 
         internal SpriteAnimationClip[] GetClips()
         {
-            SpriteAnimationClip[] clips = new SpriteAnimationClip[m_States.Count];
-            for (int i = 0; i < clips.Length; i++)
+            List<SpriteAnimationClip> clips = new List<SpriteAnimationClip>();
+            foreach (SpriteAnimationState s in m_States)
             {
-                clips[i] = m_States[i].clip;
+                clips.Add(s.clip);
             }
-            return clips;
+            foreach (SpriteAnimationClip clip in animations)
+            {
+                if (clip != null && !clips.Contains(clip))
+                {
+                    clips.Add(clip);
+                }
+            }
+            return clips.ToArray();
         }
 
         public void Clear()

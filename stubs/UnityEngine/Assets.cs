@@ -74,7 +74,7 @@ namespace UnityEngine
             {
                 return null;
             }
-            TextAsset asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+            Object asset = Resources.LoadFile(file);
             m_loadedAssets.Add(asset);
             return asset;
         }

@@ -1,7 +1,9 @@
-// Stand-in for the Unity engine: assets loaded by path from a folder on disk (each file is a TextAsset).
+// Stand-in for the Unity engine: assets loaded by path from a folder on disk (each file is a TextAsset, a
+// serialized asset file (.asset) the object it holds).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -41,7 +43,7 @@ namespace UnityEngine
             m_prefabs[path] = asset;
         }
 
-        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as a TextAsset; null when there is none.</summary>
+        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as its asset; null when there is none.</summary>
         public static Object Load(string path)
         {
             Object asset;
@@ -58,8 +60,37 @@ namespace UnityEngine
             {
                 return null;
             }
-            asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+            asset = LoadFile(file);
             m_loaded[path] = asset;
+            return asset;
+        }
+
+        /// <summary>
+        /// A serialized asset file (.asset: JSON whose "type" names the asset's class and whose other members
+        /// are its fields) as that object; any other file as a TextAsset.
+        /// </summary>
+        internal static Object LoadFile(string file)
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            if (!file.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
+            {
+                return new TextAsset(name, File.ReadAllBytes(file));
+            }
+            string json = File.ReadAllText(file);
+            string typeName = JsonDocument.Parse(json).RootElement.GetProperty("type").GetString();
+            Type type = null;
+            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                type = assembly.GetType(typeName);
+                if (type != null)
+                {
+                    break;
+                }
+            }
+            JsonSerializerOptions options = new JsonSerializerOptions();
+            options.IncludeFields = true;
+            Object asset = (Object)JsonSerializer.Deserialize(json, type, options);
+            asset.name = name;
             return asset;
         }
 

@@ -16,6 +16,7 @@ public class BattleTests : GameSession
 {
     private const string Replies =
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":2}\n" +
+        "C2S_ENTER:PBLong S2C_SKILL_EQUIP Skill {\"skill_id\":301,\"level\":1,\"pos\":0}\n" +
         "C2S_SCENE_ENTER_SCENE:PBInt S2C_SCENE_ENTER_SCENE PBInt {\"int_value\":\"$request.int_value\"}\n" +
         "C2S_PLAYER_BATTLE_ATTR S2C_PLAYER_BATTLE_ATTR S2CPlayerBattleAttr {\"player_attr\":{\"life\":1500,\"strength\":60,\"intelligence\":30}}\n" +
         "C2S_SCENE_OUT_SCENE:C2SScenePassed S2C_SCENE_PASSED PBPassSceneInfo {\"scene_id\":\"$request.scene_id\",\"star\":\"$request.star\"}\n" +
@@ -79,9 +80,23 @@ public class BattleTests : GameSession
         Assert.Equal("Bandit", new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0].Name);
 
         StartFight();
-        HitMonsters();
+        ModelGameObject bandit = new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0];
+        ModelGameObject player = m_Scene.MainObject;
+        float start = player.GObject.transform.position.x;
+        WalkToMonster();
+        Assert.True(player.GObject.transform.position.x > start + 100f);
+
+        Press("Attackstick", true);
+        Fight(delegate() { return bandit.CUnderAttack.Life < 100; });
+        Press("Attackstick", false);
+        Assert.True(bandit.CUnderAttack.Life > 0);
+        Fight(delegate() { return player.CAction.CurrStatus == EPlayerAction.E_STAND; });
+        Press("AttackSkill2", true);
+        Press("AttackSkill2", false);
+        Fight(delegate() { return player.CAction.AnimationTreeState == "skill"; });
         RunUntil(delegate() { return ServerLog().Contains("C2S_SCENE_OUT_SCENE"); });
-        Assert.Contains("{\"scene_id\":101,\"scene_type\":0,\"result\":1,\"time\":1,\"max_combo\":1,\"star\":3,\"monsters\":[{\"monster_id\":1001,\"count\":1}]", ServerLog());
+        Assert.Contains("{\"scene_id\":101,\"scene_type\":0,\"result\":1,", ServerLog());
+        Assert.Contains(",\"star\":3,\"monsters\":[{\"monster_id\":1001,\"count\":1}]", ServerLog());
         RunUntil(delegate() { return Client.BattleMgr.ContainsPassedScene(101); });
         Assert.True(Client.BattleMgr.ContainsOpenedScene(102));
         Assert.Equal(3, Client.BattleMgr.GetScene(101).Star);
@@ -130,7 +145,7 @@ public class BattleTests : GameSession
         EnterStage(101);
         StartFight();
         Wait(30f);
-        HitMonsters();
+        KillMonsters();
         RunUntil(delegate() { return ServerLog().Contains("\"star\":2"); });
         RunUntil(delegate() { return m_Scene.SummaryResultUI != null; });
         m_Scene.SummaryResultUI.ExitButton.SendMessage("OnClick");
@@ -138,8 +153,8 @@ public class BattleTests : GameSession
 
         EnterStage(101);
         StartFight();
-        Wait(70f);
-        HitMonsters();
+        Wait(130f);
+        KillMonsters();
         RunUntil(delegate() { return ServerLog().Contains("\"star\":1"); });
     }
 
@@ -149,7 +164,7 @@ public class BattleTests : GameSession
         EnterBattleHall();
         EnterStage(101);
         StartFight();
-        UIRelive relive = KillPlayer();
+        UIRelive relive = KilledByMonster();
         Assert.Equal("2/2", relive.CountLabel.text);
         Assert.True(relive.ReliveButton.activeSelf);
         relive.ReliveButton.SendMessage("OnClick");
@@ -158,7 +173,7 @@ public class BattleTests : GameSession
         Assert.False(m_Scene.MainObject.IsDead);
 
         Wait(11f);
-        relive = KillPlayer();
+        relive = KilledByMonster();
         Assert.Equal("0/2", relive.CountLabel.text);
         Assert.False(relive.ReliveButton.activeSelf);
         relive.GiveUpButton.SendMessage("OnClick");
@@ -251,25 +266,56 @@ public class BattleTests : GameSession
     }
 
     /// <summary>
-    /// The player's bolt lands on every monster, as a bullet of the player hits.
+    /// A button or the stick of the battle screen pressed or let go, as NGUI's camera tells it.
     /// </summary>
-    private void HitMonsters()
+    private static void Press(string name, bool pressed)
     {
-        ModelGameObject player = m_Scene.MainObject;
-        foreach (ModelGameObject monster in new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values))
-        {
-            monster.CUnderAttack.UnderAttack(player.CUnderAttack.Data, player.SessionId, 1, false, 100f, 1f, 1f, 1, 0, 0f, 1, true, null, 0, 0, null, E_DamageColorTP.E_DefaultColor);
-        }
+        GameObject.Find(name).SendMessage("OnPress", pressed);
     }
 
     /// <summary>
-    /// A monster's blow kills the player: the relive dialog opens.
+    /// Runs the fight in short frames until done, for at most three minutes of game time.
     /// </summary>
-    private UIRelive KillPlayer()
+    private static void Fight(Func<bool> done)
     {
-        ModelGameObject monster = new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0];
-        m_Scene.MainObject.CUnderAttack.UnderAttack(monster.CUnderAttack.Data, monster.SessionId, 1, false, 5000f, 1f, 1f, -1, 0, 0f, 1, true, null, 0, 0, null, E_DamageColorTP.E_DefaultColor);
-        RunUntil(delegate() { return m_Scene.CenterObj.GetComponentInChildren<UIRelive>() != null; });
+        for (int i = 0; i < 3600 && !done(); i++)
+        {
+            Engine.Tick(0.05f);
+        }
+        Assert.True(done());
+    }
+
+    /// <summary>
+    /// The player walks up to the monsters and holds the attack button until they are all dead.
+    /// </summary>
+    private void KillMonsters()
+    {
+        WalkToMonster();
+        Press("Attackstick", true);
+        Fight(delegate() { return m_Scene.EnemyGamObjs.Count == 0; });
+        Press("Attackstick", false);
+    }
+
+    /// <summary>
+    /// The player walks with the stick until a monster is within reach.
+    /// </summary>
+    private void WalkToMonster()
+    {
+        Transform player = m_Scene.MainObject.GObject.transform;
+        Transform monster = new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0].GObject.transform;
+        Press("joystick", true);
+        GameObject.Find("joystick").SendMessage("OnDrag", new Vector2(monster.position.x < player.position.x ? -60f : 60f, 0f));
+        Fight(delegate() { return Mathf.Abs(monster.position.x - player.position.x) < 100f; });
+        Press("joystick", false);
+    }
+
+    /// <summary>
+    /// The player stands by a monster until its blows kill it: the relive dialog opens.
+    /// </summary>
+    private UIRelive KilledByMonster()
+    {
+        WalkToMonster();
+        Fight(delegate() { return m_Scene.CenterObj.GetComponentInChildren<UIRelive>() != null; });
         return m_Scene.CenterObj.GetComponentInChildren<UIRelive>();
     }
 
@@ -287,7 +333,6 @@ public class BattleTests : GameSession
 
     private void BuildBattlePrefabs()
     {
-        WriteFighterTree();
         RenderModeAsset renderMode = new RenderModeAsset();
         renderMode.m_Additive = new EasyMotion2D.SpriteRenderModeSetting();
         renderMode.m_AlphaBlend = new EasyMotion2D.SpriteRenderModeSetting();
@@ -303,6 +348,12 @@ public class BattleTests : GameSession
             AddFighterComponents(go);
             go.AddComponent<InitControl>();
             go.AddComponent<MonsterAIControl>();
+        });
+        ResourcePrefab("Prefab/Bullets/Bullet", delegate(GameObject go)
+        {
+            go.AddComponent<EasyMotion2D.SpriteAnimation>();
+            go.AddComponent<AudioSource>();
+            go.AddComponent<BulletControl>();
         });
         ResourcePrefab("Prefab/TextEffect/Ready", delegate(GameObject go) { go.AddComponent<ReadyEffect>(); });
         ResourcePrefab("Prefab/TextEffect/Fight", delegate(GameObject go) { go.AddComponent<FightUI>(); });
@@ -366,9 +417,16 @@ public class BattleTests : GameSession
         return rooms;
     }
 
+    /// <summary>
+    /// A fighter's components, with the clips its animation holds.
+    /// </summary>
     private static void AddFighterComponents(GameObject go)
     {
-        go.AddComponent<EasyMotion2D.SpriteAnimation>();
+        EasyMotion2D.SpriteAnimation animation = go.AddComponent<EasyMotion2D.SpriteAnimation>();
+        animation.animations = Array.ConvertAll(new string[] { "stand", "run", "attack", "skill" }, delegate(string clip)
+        {
+            return (EasyMotion2D.SpriteAnimationClip)Resources.Load("Clips/Fighter/" + clip);
+        });
         go.AddComponent<AudioSource>();
         go.AddComponent<ActionControl>();
         go.AddComponent<MoveControl>();

@@ -194,30 +194,6 @@ public class GameSession : IDisposable
         return (UIMessageBoxController)UnityEngine.Object.FindObjectOfType(typeof(UIMessageBoxController));
     }
 
-    /// <summary>
-    /// The fighters' animation tree in the session's data (the tree manager keeps the first it reads): one state
-    /// per action, each leading to every other; without clips a state lasts its custom time.
-    /// </summary>
-    protected void WriteFighterTree()
-    {
-        string[] states = { "stand", "run", "under_attack", "fly", "dead", "clear", "attack", "win" };
-        StringBuilder xml = new StringBuilder("<Tree>");
-        for (int i = 0; i < states.Length; i++)
-        {
-            bool loop = i < 2;
-            xml.AppendFormat("<Node type=\"AnimationStatus\" name=\"{0}\" x=\"0\" y=\"0\" w=\"10\" h=\"10\" loop=\"{1}\" custom=\"{2}\">", states[i], loop ? 1 : 0, loop ? "1" : "0.2");
-            for (int j = 0; j < states.Length; j++)
-            {
-                xml.AppendFormat("<Connect name=\"{0}\" id=\"{1}\" acctime=\"0\" immediate=\"1\" fadetime=\"0\"/>", states[j], j);
-            }
-            xml.Append("</Node>");
-        }
-        xml.Append("</Tree>");
-        string file = Path.Combine(m_DataFolder, "Animation", "Fighter.xml");
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, xml.ToString());
-    }
-
     protected GameObject NewObject(string name)
     {
         GameObject go = new GameObject(name);

@@ -14,7 +14,6 @@ public abstract class HallLevelSession : GameSession
 {
     protected HallLevelSession(string replies) : base(replies)
     {
-        WriteFighterTree();
     }
 
     protected override void OnLevelLoaded(string name)
