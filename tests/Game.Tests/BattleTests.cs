@@ -63,7 +63,7 @@ public class BattleTests : GameSession
     public void AStageIsEnteredFoughtAndWonWithItsStars()
     {
         EnterBattleHall();
-        SceneUI panel = OpenStage(101);
+        SceneUI panel = ChooseStage(101);
         Assert.Equal("Misty Road", panel.m_Title.text);
         Assert.Equal("Clear the road", panel.m_Type.text);
         Assert.False(panel.m_RaidoBtnList[1].activeSelf);
@@ -108,7 +108,7 @@ public class BattleTests : GameSession
         summary.ExitButton.SendMessage("OnClick");
         RunUntil(delegate() { return Application.loadedLevelName == "GameHall"; });
         Assert.Equal(EClientState.E_CS_Hall, Singleton<Client>.Instance.CurrentState);
-        panel = OpenStage(101);
+        panel = ChooseStage(101);
         Assert.True(panel.m_RaidoBtnList[1].activeSelf);
         Assert.Equal(151, panel.m_RaidoBtnList[1].GetComponent<UIRadioButton>().user_data);
     }
@@ -117,11 +117,11 @@ public class BattleTests : GameSession
     public void TheStagePanelGatesByLevelAndCountsHeroAttemptsAndTheirPrice()
     {
         EnterBattleHall();
-        SceneUI panel = OpenStage(102);
+        SceneUI panel = ChooseStage(102);
         panel.SendMessage("EnterScene");
         Assert.Equal("You must reach level 20 to enter this stage.", m_Tips[m_Tips.Count - 1]);
 
-        panel = OpenStage(151);
+        panel = ChooseStage(151);
         Assert.Equal("(3/3)", panel.m_Count.text);
         Assert.True(panel.m_BuyScene.activeSelf);
         panel.SendMessage("BuyScene");
@@ -230,21 +230,62 @@ public class BattleTests : GameSession
     }
 
     /// <summary>
-    /// A flag of the battle map chosen: the stage panel opens on its stage.
+    /// The battle map opened and the flag of a stage on it clicked: the stage panel opens on its stage.
     /// </summary>
-    private SceneUI OpenStage(int sceneId)
+    private SceneUI ChooseStage(int sceneId)
     {
         SceneUI panel = BuildSceneUI();
-        Client.CurrentScene.ID = sceneId;
-        panel.gameObject.SetActive(true);
+        GameObject map = NewObject("BattleMap");
+        map.SetActive(false);
+        GameBattleMap battleMap = map.AddComponent<GameBattleMap>();
+        battleMap.m_SceneUI = panel.gameObject;
+        battleMap.m_UIPageController = Widget<UIPageController>(map, "Pages");
+        battleMap.m_BattlePagePanel = Widget<UIPanel>(map, "PagePanel");
+        battleMap.m_PreButton = Child(map, "Pre");
+        battleMap.m_NextButton = Child(map, "Next");
+        GameObject page = Prefab("BattleUI");
+        BattleUI battle = page.AddComponent<BattleUI>();
+        battle.m_BattleMap = Widget<UITexture>(page, "Map");
+        battle.m_BattleMap.material = new Material(Shader.Find("Unlit/Texture"));
+        battle.m_FlagObject = Child(page, "Flags");
+        battle.m_AltaOsbj = Widget<UIAtlas>(page, "Atlas").gameObject;
+        battle.m_Title = Widget<UILabel>(page, "Title");
+        battle.m_BattleAwardCtr = Widget<BattleAwardSubController>(page, "Award");
+        battle.m_BattleAwardCtr.StarNumLable = Widget<UILabel>(battle.m_BattleAwardCtr.gameObject, "Stars");
+        battle.StarAwardBox = Widget<UISlicedSprite>(page, "Box");
+        battle.m_BattleMapLinePoint = Widget<UISprite>(Prefab("Point").transform.parent.gameObject, "Point").gameObject;
+        battle.m_FlagPrefab = FlagPrefab("Flag");
+        battle.m_FlagBossPrefab = FlagPrefab("BossFlag");
+        battle.m_FlagHardPrefab = FlagPrefab("HardFlag");
+        battleMap.m_BattleUIPrefab = page;
+        map.SetActive(true);
+        Engine.Tick(0.02f);
+        Engine.Tick(0.02f);
+        foreach (SceneFlag flag in map.GetComponentsInChildren<SceneFlag>(true))
+        {
+            if (flag.m_sceneid == sceneId)
+            {
+                flag.SendMessage("OnClick");
+            }
+        }
         Engine.Tick(0.02f);
         return panel;
+    }
+
+    private GameObject FlagPrefab(string name)
+    {
+        GameObject go = Prefab(name);
+        SceneFlag flag = go.AddComponent<SceneFlag>();
+        flag.m_Stars = new GameObject[] { Child(go, "Star1"), Child(go, "Star2"), Child(go, "Star3") };
+        flag.m_Flag = Widget<UISprite>(go, "Flag");
+        flag.m_FireFlag = Child(go, "Fire");
+        return go;
     }
 
     private void EnterStage(int sceneId)
     {
         m_Scene = null;
-        OpenStage(sceneId).SendMessage("EnterScene");
+        ChooseStage(sceneId).SendMessage("EnterScene");
         RunUntil(delegate() { return m_Scene != null && m_Scene.MainObject != null; });
     }
 
