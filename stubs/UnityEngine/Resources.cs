@@ -1,8 +1,10 @@
-// Stand-in for the Unity engine: assets loaded by path from a folder on disk (each file is a TextAsset, a
-// serialized asset file (.asset) the object it holds).
+// Stand-in for the Unity engine: assets loaded by path from a folder on disk, each as the type its file extension
+// gives (a .asset file names its script type on an "m_Script:" line, and each other "field: value" line gives a
+// field its value in JSON); any other file is a TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -43,7 +45,7 @@ namespace UnityEngine
             m_prefabs[path] = asset;
         }
 
-        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as its asset; null when there is none.</summary>
+        /// <summary>The prefab put under path, else the file path.* (or path itself) under RootPath as its asset type; null when there is none.</summary>
         public static Object Load(string path)
         {
             Object asset;
@@ -66,32 +68,100 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A serialized asset file (.asset: JSON whose "type" names the asset's class and whose other members
-        /// are its fields) as that object; any other file as a TextAsset.
+        /// A material (.mat), texture (.png, .jpg), audio clip (.wav, .ogg, .mp3) or scriptable object (.asset)
+        /// as the engine imports it; nothing is drawn or played, so a blank file will do. Any other file is a
+        /// TextAsset with the file's bytes.
         /// </summary>
         internal static Object LoadFile(string file)
         {
             string name = Path.GetFileNameWithoutExtension(file);
-            if (!file.EndsWith(".asset", StringComparison.OrdinalIgnoreCase))
+            byte[] bytes = File.ReadAllBytes(file);
+            Object asset;
+            switch (Path.GetExtension(file).ToLowerInvariant())
             {
-                return new TextAsset(name, File.ReadAllBytes(file));
-            }
-            string json = File.ReadAllText(file);
-            string typeName = JsonDocument.Parse(json).RootElement.GetProperty("type").GetString();
-            Type type = null;
-            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                type = assembly.GetType(typeName);
-                if (type != null)
-                {
+                case ".mat":
+                    asset = new Material((Shader)null);
                     break;
-                }
+                case ".png":
+                case ".jpg":
+                    Texture2D texture = new Texture2D(2, 2);
+                    texture.LoadImage(bytes);
+                    asset = texture;
+                    break;
+                case ".wav":
+                case ".ogg":
+                case ".mp3":
+                    asset = new AudioClip();
+                    break;
+                case ".asset":
+                    asset = LoadScriptableObject(file, System.Text.Encoding.UTF8.GetString(bytes));
+                    break;
+                default:
+                    return new TextAsset(name, bytes);
             }
-            JsonSerializerOptions options = new JsonSerializerOptions();
-            options.IncludeFields = true;
-            Object asset = (Object)JsonSerializer.Deserialize(json, type, options);
             asset.name = name;
             return asset;
+        }
+
+        /// <summary>
+        /// An instance of the script type that the "m_Script: TypeName" line names, with the values the other
+        /// "field: value" lines give its public fields; as the engine's serializer does, its serializable class
+        /// fields are never null.
+        /// </summary>
+        private static Object LoadScriptableObject(string file, string text)
+        {
+            foreach (string line in text.Split('\n'))
+            {
+                string[] parts = line.Trim().Split(new char[] { ':' }, 2);
+                if (parts.Length == 2 && parts[0] == "m_Script")
+                {
+                    Type type = FindType(parts[1].Trim());
+                    if (type != null && typeof(ScriptableObject).IsAssignableFrom(type))
+                    {
+                        Object asset = (Object)Activator.CreateInstance(type);
+                        foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                        {
+                            Type fieldType = field.FieldType;
+                            if (field.GetValue(asset) == null && fieldType.IsClass && fieldType.IsSerializable
+                                && !typeof(Object).IsAssignableFrom(fieldType) && fieldType.GetConstructor(Type.EmptyTypes) != null)
+                            {
+                                field.SetValue(asset, Activator.CreateInstance(fieldType));
+                            }
+                        }
+                        SetFields(asset, text);
+                        return asset;
+                    }
+                }
+            }
+            throw new InvalidDataException(file + ": no script type (m_Script) that is a ScriptableObject");
+        }
+
+        private static void SetFields(Object asset, string text)
+        {
+            JsonSerializerOptions options = new JsonSerializerOptions();
+            options.IncludeFields = true;
+            foreach (string line in text.Split('\n'))
+            {
+                string[] parts = line.Trim().Split(new char[] { ':' }, 2);
+                FieldInfo field = parts.Length == 2 ? asset.GetType().GetField(parts[0], BindingFlags.Public | BindingFlags.Instance) : null;
+                if (field != null)
+                {
+                    field.SetValue(asset, JsonSerializer.Deserialize(parts[1].Trim(), field.FieldType, options));
+                }
+            }
+        }
+
+        private static Type FindType(string name)
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type type = assembly.GetType(name, false);
+                if (type != null)
+                {
+                    return type;
+                }
+            }
+            return null;
         }
 
         public static Object Load(string path, Type systemTypeInstance)
