@@ -23,11 +23,13 @@ public class GrowthTests : GameSession
         "C2S_SOUL_TAME:PBInt S2C_INVENTORY_ADD_ITEM S2CInventoryAddItem " + Item(9001, 0, 52006, 1, "soul=301#lvl=3#q=35"),
         "C2S_DELETE_ITEM:PBLong S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":\"$request.long_value\",\"hide_msg\":false,\"destroy\":true}",
         "C2S_CONSTELLATION_STAR_LEVELUP:PBInt S2C_CONSTELLATION_STAR_LEVELUP PBStar {\"star_id\":\"$request.int_value\",\"level\":4}",
+        "C2S_CONSTELLATION_STAR_LEVELUP:PBInt S2C_OPEN_PRO PBStar {\"star_id\":\"$request.int_value\",\"level\":4}",
         "C2S_PANDORABOX_OPEN S2C_PANDORABOX_OPEN PBPandoraBoxSmelt {\"items\":[" + Cell(0, 52008, 1) + "," + Cell(1, 0, 0) + "," + Cell(2, 0, 0) + "," + Cell(3, 0, 0) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":25,\"standardValue\":100}",
         "C2S_PANDORABOX_CHANGE:C2SPandoraBoxAddItem S2C_PANDORABOX_CHANGE PBPandoraBoxSmelt {\"items\":[" + Cell(0, 52008, 1) + "," + Cell(1, 0, 0) + ",{\"pos\":\"$request.pos\",\"item_id\":\"$request.item_id\",\"item_num\":1}," + Cell(3, 0, 0) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":35,\"standardValue\":100}",
         "C2S_PANDORABOX_SMELT S2C_PANDORABOX_SMELT PBPandoraBoxSmelt {\"items\":[" + Cell(0, 0, 0) + "," + Cell(1, 0, 0) + "," + Cell(2, 0, 0) + "," + Cell(3, 52008, 2) + "],\"add_diamond_count\":0,\"diamond\":0,\"totalValue\":0,\"standardValue\":100}",
         "C2S_LAKESS_GET_PRICE S2C_GODDESS_PRICE S2CLakessPrice {\"duration\":3725,\"lakessId\":[1,2,3],\"price\":[10,20,30],\"prayed\":2}",
         "C2S_LAKESS_GET_AWARD S2C_GODDESS_AWARD S2CLakessAwards {\"awards\":[{\"lakessId\":2,\"day\":1,\"available\":1}]}",
+        "C2S_LAKESS_GET_DAILY_AWARD S2C_OBTAIN_GODDESS_AWARD S2CLakessAwardIncome {\"lakessId\":2,\"day\":1}",
         "C2S_NEW_OCCUPATION_TASK_SUBMIT:PBInt S2C_NEW_OCCUPATION_TASK_SUBMIT PBInt {\"int_value\":\"$request.int_value\"}"
     }))
     {
@@ -80,6 +82,12 @@ public class GrowthTests : GameSession
         ghost.DisplaySoul = Child(screen, "DisplaySoul");
         Label(ghost.DisplaySoul, "Text");
         Widget<UISlicedSprite>(ghost.DisplaySoul, "Sprite");
+        GhostUIButtonDisable tameButton = Child(screen, "TameButton").AddComponent<GhostUIButtonDisable>();
+        tameButton.gameObject.AddComponent<BoxCollider>();
+        tameButton.m_BackGround = Widget<UISprite>(tameButton.gameObject, "Back");
+        tameButton.m_BackGround.spriteName = "button_disable";
+        tameButton.m_NormalName = "button_normal";
+        tameButton.m_DisableName = "button_disable";
         screen.SetActive(true);
         Engine.Tick(0.02f);
         return ghost;
@@ -118,6 +126,9 @@ public class GrowthTests : GameSession
         EnterHall();
         RunUntil(delegate() { return Client.GhostMar.GetEquipGhostItem() != null && Client.VipMgr.Vip.Level == 1; });
         GhostUI ghost = BuildGhostScreen();
+        Assert.Equal("Ashen Wisp", ghost.m_GhostName.text);
+        Assert.Equal("3", ghost.m_GhostLevel.text);
+        Assert.Equal("button_normal", ghost.GetComponentInChildren<GhostUIButtonDisable>().m_BackGround.spriteName);
 
         ghost.SendMessage("OnGhostDisPlay");
         RunUntil(delegate() { return Client.GhostMar.DisplaySoul == 1; });
@@ -184,14 +195,14 @@ public class GrowthTests : GameSession
     StarUpgradeUIController BuildStarScreen()
     {
         GameObject screen = NewObject("Star");
+        screen.SetActive(false);
         StarUI map = screen.AddComponent<StarUI>();
         map.m_FullUpgradeEffect = Child(screen, "FullEffect");
         map.m_FullUpgradeEffect.SetActive(false);
-        map.CurAnimpoint = 1;
         GameObject panel = Child(screen, "StarUpgrade");
-        panel.SetActive(false);
         StarUpgradeUIController upgrade = panel.AddComponent<StarUpgradeUIController>();
         upgrade.UI = map;
+        map.m_UpgradeUI = upgrade;
         upgrade.normalLbl = new UILabel[16];
         for (int i = 0; i < upgrade.normalLbl.Length; i++)
         {
@@ -205,7 +216,7 @@ public class GrowthTests : GameSession
         upgrade.UpZTishiLbl = Label(panel, "Tip");
         upgrade.UpgradeBtn = Child(panel, "UpgradeBtn").AddComponent<UIImageButton>();
         upgrade.UpNextBtn = Child(panel, "NextBtn").AddComponent<UIImageButton>();
-        panel.SetActive(true);
+        screen.SetActive(true);
         Engine.Tick(0.02f);
         return upgrade;
     }
@@ -217,7 +228,7 @@ public class GrowthTests : GameSession
         RunUntil(delegate() { return Client.StarMgr.GetStone() == 120; });
         StarUpgradeUIController upgrade = BuildStarScreen();
 
-        upgrade.SetNomalVisible(true);
+        Assert.Equal(1, upgrade.UI.CurAnimpoint);
         Assert.Equal("120", upgrade.normalLbl[15].text);
         Assert.Equal("Attack+30", upgrade.normalLbl[10].text);
         Assert.Equal("Attack+19", upgrade.normalLbl[7].text);
@@ -226,13 +237,13 @@ public class GrowthTests : GameSession
         Assert.Equal("Attack+20", upgrade.normalLbl[5].text);
         Assert.Equal("68.75%[00ff00] +5%[-]", upgrade.normalLbl[0].text);
         Assert.Equal("10", upgrade.normalLbl[3].text);
+        Assert.Equal("[00ff00]1 [-]/2", upgrade.UpgradeLbl[4].text);
 
         upgrade.SendMessage("OnStarUpgradeBtn");
         RunUntil(delegate() { return Client.StarMgr.GetStar(1).StarLevel == 4; });
         Assert.Contains("C2S_CONSTELLATION_STAR_LEVELUP (100043) PBInt {\"int_value\":1}", ServerLog());
+        RunUntil(delegate() { return upgrade.normalLbl[13].text == "[00ff00]4[-]/5"; });
         Assert.Equal(0, Client.StarMgr.GetRateInStarUpgradeList(1));
-        upgrade.SetNomalVisible(true);
-        Assert.Equal("[00ff00]4[-]/5", upgrade.normalLbl[13].text);
         Assert.Equal("62.5%", upgrade.normalLbl[0].text);
         Assert.Empty(m_Tips);
     }
@@ -250,7 +261,8 @@ public class GrowthTests : GameSession
         RunUntil(delegate() { return m_Tips.Count == 1; });
         Assert.Equal("The star did not rise this time.", m_Tips[0]);
 
-        upgrade.UI.CurAnimpoint = 2;
+        upgrade.SendMessage("OnStarNextBtn");
+        Assert.Equal(2, upgrade.UI.CurAnimpoint);
         upgrade.SendMessage("OnStarUpgradeBtn");
         Assert.Equal("This star is already at its full level.", m_Tips[1]);
         Engine.Tick(0.02f);
@@ -296,6 +308,7 @@ public class GrowthTests : GameSession
         EnterHall();
         RunUntil(delegate() { return Held(9003) != null; });
         MagicBoxUIController box = BuildMagicBox(NewObject("MagicBoxUI"));
+        Resources.AddPrefab("Prefab/UI/GemMergeUIAnim", Prefab("GemMergeUIAnim"));
         RunUntil(delegate() { return Client.MagicBoxManager.MagicData.Count == 3; });
         Assert.Equal("1", CountOf(box.Items[0]));
         Assert.Equal(string.Empty, CountOf(box.Items[1]));
@@ -323,22 +336,7 @@ public class GrowthTests : GameSession
     public void ThePrayerScreenShowsTheGoddessesThePrayedOneAndTheCountdown()
     {
         EnterHall();
-        GameObject cellPrefab = NewObject("GoddessCell");
-        cellPrefab.SetActive(false);
-        GoddessCellController cell = cellPrefab.AddComponent<GoddessCellController>();
-        cell.m_moneyLabel = Label(cellPrefab, "Money");
-        cell.m_nameLabel = Label(cellPrefab, "Name");
-        cell.m_logo = Widget<UITexture>(cellPrefab, "Logo");
-        cell.m_effect = Child(cellPrefab, "Effect");
-        cellPrefab.SetActive(true);
-
-        GameObject screen = NewObject("Goddess");
-        screen.SetActive(false);
-        GoddessContoller goddess = screen.AddComponent<GoddessContoller>();
-        goddess.m_goddessPrefab = cellPrefab;
-        goddess.m_parent = Widget<UIGrid>(screen, "Grid").gameObject;
-        goddess.m_Time = Label(screen, "Time");
-        screen.SetActive(true);
+        GoddessContoller goddess = BuildPrayerScreen();
 
         RunUntil(delegate() { return goddess.m_parent.transform.childCount == 3 && Client.GoddessMgr.isPrayed && Client.GoddessMgr.HasGoddessData(2); });
         Assert.Contains("C2S_LAKESS_GET_PRICE", ServerLog());
@@ -359,6 +357,72 @@ public class GrowthTests : GameSession
         cells[0].SendMessage("OnClick");
         Engine.Tick(0.02f);
         Assert.DoesNotContain("C2S_LAKESS_PRAY", ServerLog());
+    }
+
+    [Fact]
+    public void AClaimedDayAwardStaysClaimedWhenTheAwardPanelIsOpenedAgain()
+    {
+        EnterHall();
+        BuildPrayerScreen();
+        RunUntil(delegate() { return Client.GoddessMgr.HasGoddessData(2); });
+        GoddessAwardDayController day = BuildGoddessAwards().m_DailyParent.GetComponentsInChildren<GoddessAwardDayController>(true)[0];
+        Assert.True(day.m_obtainBtn.enable);
+        Assert.Equal("Day 1", day.m_dayLabel.text);
+
+        day.SendMessage("OnObtainGift");
+        RunUntil(delegate() { return !day.m_obtainBtn.enable; });
+        Assert.Contains("C2SLakessGetDailyAward {\"goddess_id\":2,\"day\":1}", ServerLog());
+        day = BuildGoddessAwards().m_DailyParent.GetComponentsInChildren<GoddessAwardDayController>(true)[0];
+        Assert.False(day.m_obtainBtn.enable);
+    }
+
+    private GoddessContoller BuildPrayerScreen()
+    {
+        GameObject cellPrefab = NewObject("GoddessCell");
+        cellPrefab.SetActive(false);
+        GoddessCellController cell = cellPrefab.AddComponent<GoddessCellController>();
+        cell.m_moneyLabel = Label(cellPrefab, "Money");
+        cell.m_nameLabel = Label(cellPrefab, "Name");
+        cell.m_logo = Widget<UITexture>(cellPrefab, "Logo");
+        cell.m_effect = Child(cellPrefab, "Effect");
+        cellPrefab.SetActive(true);
+
+        GameObject screen = NewObject("Goddess");
+        screen.SetActive(false);
+        GoddessContoller goddess = screen.AddComponent<GoddessContoller>();
+        goddess.m_goddessPrefab = cellPrefab;
+        goddess.m_parent = Widget<UIGrid>(screen, "Grid").gameObject;
+        goddess.m_Time = Label(screen, "Time");
+        screen.SetActive(true);
+        return goddess;
+    }
+
+    private GoddessAwardController BuildGoddessAwards()
+    {
+        GameObject dayPrefab = NewObject("GoddessDay");
+        dayPrefab.SetActive(false);
+        dayPrefab.AddComponent<UIDragObject>();
+        GoddessAwardDayController day = dayPrefab.AddComponent<GoddessAwardDayController>();
+        day.m_obtainBtn = Widget<UIImageButton>(dayPrefab, "Obtain");
+        day.m_btnLabel = Label(dayPrefab, "ObtainLabel");
+        day.m_dayLabel = Label(dayPrefab, "Day");
+        day.m_awardParent = Widget<UIGrid>(dayPrefab, "Awards").gameObject;
+        day.m_awardPrefab = NewObject("AwardItem");
+        dayPrefab.SetActive(true);
+        GameObject screen = NewObject("GoddessAward");
+        screen.SetActive(false);
+        GoddessAwardController awards = screen.AddComponent<GoddessAwardController>();
+        awards.m_goddess01 = Widget<UISprite>(screen, "Title1");
+        awards.m_goddess02 = Widget<UISprite>(screen, "Title2");
+        awards.m_goddess03 = Widget<UISprite>(screen, "Title3");
+        awards.m_goddessName01 = Label(screen, "Name1");
+        awards.m_goddessName02 = Label(screen, "Name2");
+        awards.m_goddessName03 = Label(screen, "Name3");
+        awards.m_DailyPrefab = dayPrefab;
+        awards.m_DailyParent = Widget<UIGrid>(screen, "Days").gameObject;
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return awards;
     }
     #endregion
 
