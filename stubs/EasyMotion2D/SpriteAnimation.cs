@@ -1,6 +1,6 @@
-// Stand-in for the EasyMotion2D 2D animation plug-in: the player (SpriteAnimation) and its per-clip
-// states. Clips play by name, advance with the engine's frame loop, pose the SpriteRenderer's bones,
-// send their events by name and report play/stop; nothing is drawn.
+// Stand-in for the EasyMotion2D 2D animation plug-in: the player (SpriteAnimation) with the clips its
+// prefab holds and its per-clip states. Clips play by name, advance with the engine's frame loop, pose
+// the SpriteRenderer's bones, send their events by name and report play/stop; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
