@@ -564,6 +564,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			{
 				Client.LeftActivityMgr.initLevelAward(resp.data.levelAward.elemList);
 			}
+			Client.RoleSkills.Init(Client.ClientRole.occupation);
 			Client.RoleSkills.InitFiarySkill();
 			S2CTotem totem = resp.data.totem != null ? resp.data.totem : new S2CTotem();
 			S2CSpriteTotemEnter spriteTotem = resp.data.spriteTotem != null ? resp.data.spriteTotem : new S2CSpriteTotemEnter();

@@ -1,9 +1,11 @@
 // Stand-in for the Unity engine: assets loaded by path from a folder on disk, each as the type its file extension
-// gives (a .asset file names its script type on an "m_Script:" line); any other file is a TextAsset.
+// gives (a .asset file names its script type on an "m_Script:" line, and each other "field: value" line gives a
+// field its value in JSON); any other file is a TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -70,7 +72,7 @@ namespace UnityEngine
         /// as the engine imports it; nothing is drawn or played, so a blank file will do. Any other file is a
         /// TextAsset with the file's bytes.
         /// </summary>
-        private static Object LoadFile(string file)
+        internal static Object LoadFile(string file)
         {
             string name = Path.GetFileNameWithoutExtension(file);
             byte[] bytes = File.ReadAllBytes(file);
@@ -102,8 +104,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// An instance of the script type that the "m_Script: TypeName" line names; as the engine's serializer
-        /// does, its serializable class fields are never null.
+        /// An instance of the script type that the "m_Script: TypeName" line names, with the values the other
+        /// "field: value" lines give its public fields; as the engine's serializer does, its serializable class
+        /// fields are never null.
         /// </summary>
         private static Object LoadScriptableObject(string file, string text)
         {
@@ -125,11 +128,27 @@ namespace UnityEngine
                                 field.SetValue(asset, Activator.CreateInstance(fieldType));
                             }
                         }
+                        SetFields(asset, text);
                         return asset;
                     }
                 }
             }
             throw new InvalidDataException(file + ": no script type (m_Script) that is a ScriptableObject");
+        }
+
+        private static void SetFields(Object asset, string text)
+        {
+            JsonSerializerOptions options = new JsonSerializerOptions();
+            options.IncludeFields = true;
+            foreach (string line in text.Split('\n'))
+            {
+                string[] parts = line.Trim().Split(new char[] { ':' }, 2);
+                FieldInfo field = parts.Length == 2 ? asset.GetType().GetField(parts[0], BindingFlags.Public | BindingFlags.Instance) : null;
+                if (field != null)
+                {
+                    field.SetValue(asset, JsonSerializer.Deserialize(parts[1].Trim(), field.FieldType, options));
+                }
+            }
         }
 
         private static Type FindType(string name)
