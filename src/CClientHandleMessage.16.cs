@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using net_protocol;
 
 public partial class CClientHandleMessage : ILogicHandleMessage
@@ -82,6 +83,43 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 	private void HandlePvpMatchSuccess(CNetRecvMsg msg)
 	{
 		Client.Pvp.DoPvpSuccessZSZZ(msg.DeSerializeProtocol<S2CRoomPvpMatchSuccess>());
+	}
+
+	/// <summary>
+	/// The room's fight begins: its players in seat order, so that the even and the odd seats make
+	/// the two sides.
+	/// </summary>
+	private void HandlePvpRoomStartGame(CNetRecvMsg msg)
+	{
+		WORLDS2CEnterPvpRoom start = msg.DeSerializeProtocol<WORLDS2CEnterPvpRoom>();
+		List<PBRoomPlayer> players = new List<PBRoomPlayer>(start.players.players);
+		players.Sort(delegate(PBRoomPlayer a, PBRoomPlayer b) { return a.seat.CompareTo(b.seat); });
+		Client.PlayerList.Clear();
+		foreach (PBRoomPlayer player in players)
+		{
+			Client.PlayerList.Add(player.player);
+		}
+		Client.CurrentScene.ID = start.scene;
+		Client.CurrentScene.Type = 2;
+		Singleton<Client>.Instance.AsyncLoadLevel("PvPScene", EClientState.E_CS_PVP);
+		Client.DoEnterPVP();
+	}
+
+	private void HandlePvpTimeEnd(CNetRecvMsg msg)
+	{
+		if (GetSceneControl() != null)
+		{
+			GetSceneControl().PvpTimeEnd();
+		}
+	}
+
+	private void HandlePvpGameEnd(CNetRecvMsg msg)
+	{
+		S2CPvpGameEnd end = msg.DeSerializeProtocol<S2CPvpGameEnd>();
+		if (GetSceneControl() != null)
+		{
+			GetSceneControl().PvpGameEnd(end.win_type, end.prestige, end.honor, end.point, end.medal);
+		}
 	}
 	#endregion
 

@@ -77,6 +77,21 @@ public partial class CClientHandleMessage : ILogicHandleMessage
             Client.RoomSceneControl.RefreshState(roommsg);
         }
     }
+    /// <summary>
+    /// The room's fight begins: a tower run enters the tower's scene, a gang run the room's.
+    /// </summary>
+    private void HandleRooomStartGame(CNetRecvMsg msg)
+    {
+        S2CRooomStart start = msg.DeSerializeProtocol<S2CRooomStart>();
+        if (Client.PveState == E_PVE_STATE.E_PVE_STATE_TOWER)
+        {
+            Client.CurrentScene.EnterPveTower(start.scene_id);
+        }
+        else
+        {
+            Client.CurrentScene.EnterPveMoreGame(start.room_id, start.scene_id);
+        }
+    }
     #endregion
     private void HandleTowerAward(CNetRecvMsg msg)
     {

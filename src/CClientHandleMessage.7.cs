@@ -312,6 +312,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOM_QUIT] = HandlerS2cRoomQuit;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_LIST] = HandleRooomList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_PING_NOTIFY] = HandleRoomPingNotify;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_START_GAME] = HandleRooomStartGame;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_AWARD_GET] = HandleRouletteAwardGet;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_AWARD_SHOW] = HandleRouletteAwardShow;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_BUY] = HandleRouletteBuy;
@@ -426,6 +427,9 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ENTER_ZSZZ] = HandlePvpEnterZSZZ;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_QUIT_ZSZZ] = HandlePvpQuitZSZZ;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_MATCH_SUCCESS] = HandlePvpMatchSuccess;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_START_GAME] = HandlePvpRoomStartGame;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_TIME_END] = HandlePvpTimeEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_GAME_END] = HandlePvpGameEnd;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -516,6 +520,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 			S2CPowers powers = resp.data.powers != null ? resp.data.powers : new S2CPowers();
 			Client.AngelMgr.Init(powers.npc_flags, powers.powers);
 			Client.SysCDGroup.Init(resp.data.systemcd != null ? resp.data.systemcd.str_value : string.Empty);
+			if (resp.data.pvp_info != null)
+			{
+				Client.Pvp.Init(resp.data);
+			}
 			Client.RoleSkills.InitFiarySkill();
 			InitBagAndGrowth(resp.data);
 		}

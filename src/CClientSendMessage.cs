@@ -1444,6 +1444,36 @@ public static class CClientSendMessage
 		SendInt(NetOpcodes_C2SEnum.C2S_ROOOM_LIST, towerId);
 	}
 
+	public static void SendRooomCreate(int towerId)
+	{
+		SendInt(NetOpcodes_C2SEnum.C2S_ROOOM_CREATE, towerId);
+	}
+
+	public static void SendRooomEnter(int roomId)
+	{
+		SendInt(NetOpcodes_C2SEnum.C2S_ROOOM_ENTER, roomId);
+	}
+
+	public static void SendRooomFastEnter(int towerId)
+	{
+		SendInt(NetOpcodes_C2SEnum.C2S_ROOOM_FAST_ENTER, towerId);
+	}
+
+	public static void SendRooomPlayerReady()
+	{
+		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_ROOOM_PLAYER_READY);
+	}
+
+	public static void SendRooomStartGame()
+	{
+		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_ROOOM_START_GAME);
+	}
+
+	public static void SendRooomQuit()
+	{
+		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_ROOOM_QUIT);
+	}
+
 	public static void SendCityEnter()
 	{
 		Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_CITY_ENTER);

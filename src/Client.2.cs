@@ -320,6 +320,7 @@ public partial class Client : Singleton<Client>
 		//xml表的加载
 		Singleton<CXmlDataMgr>.Instance.Init();
 		Singleton<CDataMgr>.Instance.Init();
+		m_PvstrideMgr.Init();
 		
 		// 读取配置文件中的引导
 		m_GuideMgr.Clear();

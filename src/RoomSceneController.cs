@@ -12,6 +12,11 @@ public class RoomSceneController : MonoBehaviour
     public GameObject RoomItemPrefab;
     public GameObject RoomItemParent;
     public RoomController Room;
+    public GameObject CreateButton;
+    public GameObject FastEnterButton;
+    public GameObject ReadyButton;
+    public GameObject StartButton;
+    public GameObject QuitButton;
 
     private List<GameObject> m_lItems = new List<GameObject>();
     private List<PBRooom> m_lRooms = new List<PBRooom>();
@@ -19,6 +24,21 @@ public class RoomSceneController : MonoBehaviour
     void Awake()
     {
         Client.RoomSceneControl = this;
+        Button.SetDelegateToButton(CreateButton, OnCreateClick);
+        Button.SetDelegateToButton(FastEnterButton, OnFastEnterClick);
+        Button.SetDelegateToButton(ReadyButton, CClientSendMessage.SendRooomPlayerReady);
+        Button.SetDelegateToButton(StartButton, CClientSendMessage.SendRooomStartGame);
+        Button.SetDelegateToButton(QuitButton, CClientSendMessage.SendRooomQuit);
+    }
+
+    private void OnCreateClick()
+    {
+        CClientSendMessage.SendRooomCreate(Client.TowerMgr.TowerEnterID);
+    }
+
+    private void OnFastEnterClick()
+    {
+        CClientSendMessage.SendRooomFastEnter(Client.TowerMgr.TowerEnterID);
     }
 
     /// <summary>
@@ -66,6 +86,8 @@ public class RoomSceneController : MonoBehaviour
             {
                 GameObject item = NGUITools.AddChild(RoomItemParent, RoomItemPrefab);
                 item.name = "room_" + room.id;
+                int roomId = room.id;
+                Button.SetDelegateToButton(item, delegate() { CClientSendMessage.SendRooomEnter(roomId); });
                 UILabel label = item.GetComponentInChildren<UILabel>();
                 if (label != null)
                 {

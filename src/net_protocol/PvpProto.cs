@@ -420,6 +420,34 @@ namespace net_protocol
         }
     }
 
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CRooomStart")]
+    public class S2CRooomStart : global::ProtoBuf.IExtensible
+    {
+        public S2CRooomStart() {}
+
+        private int _room_id;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"room_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int room_id
+        {
+            get { return _room_id; }
+            set { _room_id = value; }
+        }
+
+        private int _scene_id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"scene_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int scene_id
+        {
+            get { return _scene_id; }
+            set { _scene_id = value; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CRoomPvpMatchSuccess")]
     public class S2CRoomPvpMatchSuccess : global::ProtoBuf.IExtensible
     {

@@ -197,6 +197,62 @@ namespace net_protocol
     }
 
     /// <summary>
+    /// The end of a room fight: 1 won, 0 lost, with the prestige, honour, points and medals it
+    /// brought.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CPvpGameEnd")]
+    public class S2CPvpGameEnd : global::ProtoBuf.IExtensible
+    {
+        public S2CPvpGameEnd() {}
+
+        private int _win_type;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"win_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int win_type
+        {
+            get { return _win_type; }
+            set { _win_type = value; }
+        }
+
+        private long _prestige;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"prestige", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long prestige
+        {
+            get { return _prestige; }
+            set { _prestige = value; }
+        }
+
+        private long _honor;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"honor", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long honor
+        {
+            get { return _honor; }
+            set { _honor = value; }
+        }
+
+        private long _point;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"point", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long point
+        {
+            get { return _point; }
+            set { _point = value; }
+        }
+
+        private long _medal;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"medal", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long medal
+        {
+            get { return _medal; }
+            set { _medal = value; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
+    /// <summary>
     /// The async arena fights of the role, oldest first.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CArenaRecords")]
