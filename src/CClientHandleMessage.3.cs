@@ -78,11 +78,17 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         }
     }
     /// <summary>
-    /// The room's fight begins: a tower run enters the tower's scene, a gang run the room's.
+    /// The room's fight begins with the room's players: a tower run enters the tower's scene, a
+    /// gang run the room's.
     /// </summary>
     private void HandleRooomStartGame(CNetRecvMsg msg)
     {
         S2CRooomStart start = msg.DeSerializeProtocol<S2CRooomStart>();
+        Client.PlayerList.Clear();
+        foreach (PBRooomPlayer seat in start.players)
+        {
+            Client.PlayerList.Add(seat.player);
+        }
         if (Client.PveState == E_PVE_STATE.E_PVE_STATE_TOWER)
         {
             Client.CurrentScene.EnterPveTower(start.scene_id);

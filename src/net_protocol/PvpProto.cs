@@ -441,6 +441,13 @@ namespace net_protocol
             set { _scene_id = value; }
         }
 
+        private readonly global::System.Collections.Generic.List<PBRooomPlayer> _players = new global::System.Collections.Generic.List<PBRooomPlayer>();
+        [global::ProtoBuf.ProtoMember(3, Name=@"players", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBRooomPlayer> players
+        {
+            get { return _players; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {

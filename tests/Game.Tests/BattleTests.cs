@@ -21,13 +21,26 @@ public class BattleTests : GameSession
         "C2S_SCENE_OUT_SCENE:C2SScenePassed S2C_SCENE_PASSED PBPassSceneInfo {\"scene_id\":\"$request.scene_id\",\"star\":\"$request.star\"}\n" +
         "C2S_SCENE_RELIVE:PBInt S2C_SCENE_RELIVE PBInt {\"int_value\":2}\n" +
         "C2S_ROOOM_LIST:PBInt S2C_ROOOM_LIST S2CRoooms {\"rooms\":[{\"id\":7,\"name\":\"Iron Tower run\",\"players\":" + RoomPlayers + "}]}\n" +
-        "C2S_ROOOM_LIST:PBInt S2C_ROOM_ENTER S2CRooomPlayers {\"players\":" + RoomPlayers + "}\n" +
+        "C2S_ROOOM_ENTER:PBInt S2C_ROOM_ENTER S2CRooomPlayers {\"players\":" + RoomPlayers + "}\n" +
+        "C2S_ROOOM_CREATE:PBInt S2C_CREATE_ROOM PBRooom {\"id\":8,\"name\":\"Ayla's run\"}\n" +
+        "C2S_ROOOM_CREATE:PBInt S2C_ROOM_ENTER S2CRooomPlayers {\"players\":" + NewRoomPlayers + "}\n" +
+        "C2S_ROOOM_CREATE:PBInt S2C_PLAYER_READY S2CRooomPlayers {\"players\":" + RoomPlayers + "}\n" +
+        "C2S_ROOOM_START_GAME S2C_ROOOM_START_GAME S2CRooomStart {\"room_id\":8,\"scene_id\":101,\"players\":" + StartPlayers + "}\n" +
+        "C2S_PVE_GAME_SCENE_LOADED:PBInt S2C_PVE_GAME_SCENE_MAIN_AI S2CPveGameSceneMainAi {\"main_ai\":1,\"curr_order\":1}\n" +
         "C2S_ROOOM_KICK_PLAYER:PBLong S2C_KICK_PLAYER PBLong {\"long_value\":\"$request.long_value\"}\n" +
         "C2S_SCENE_ADD_DAY_COUNT:PBInt S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{},\"scene_day_count\":{\"scene_day_count\":[{\"id\":\"$request.int_value\",\"count\":1,\"count2\":1}]}}\n";
 
     private const string RoomPlayers =
         "[{\"state\":0,\"isMaster\":1,\"player\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12}}," +
         "{\"state\":1,\"isMaster\":0,\"player\":{\"role_id\":20001,\"name\":\"Cole\",\"level\":15}}]";
+
+    private const string NewRoomPlayers =
+        "[{\"state\":0,\"isMaster\":1,\"player\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12}}," +
+        "{\"state\":0,\"isMaster\":0,\"player\":{\"role_id\":20001,\"name\":\"Cole\",\"level\":15}}]";
+
+    private const string StartPlayers =
+        "[{\"state\":1,\"isMaster\":1,\"player\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12,\"occupation\":1}}," +
+        "{\"state\":1,\"isMaster\":0,\"player\":{\"role_id\":20001,\"name\":\"Cole\",\"level\":15,\"occupation\":1,\"battleAttr\":{\"life\":900}}}]";
 
     private RoomSceneController m_Rooms;
     private SceneControl m_Scene;
@@ -188,11 +201,15 @@ public class BattleTests : GameSession
         UIMessageBoxController box = MessageBoxShown();
         Assert.Equal("Enter the tower with a team?", box.Message);
         box.SendMessage("OnClickOK");
-        RunUntil(delegate() { return m_Rooms != null && m_Rooms.Room.gameObject.activeSelf; });
+        RunUntil(delegate() { return m_Rooms != null && m_Rooms.RoomItemParent.transform.childCount == 1; });
         Assert.Equal(EClientState.E_CS_RoomScene, Singleton<Client>.Instance.CurrentState);
         Assert.Equal(E_PVE_STATE.E_PVE_STATE_TOWER, Client.PveState);
         Assert.Contains("C2S_ROOOM_LIST (100333) PBInt {\"int_value\":1}", ServerLog());
         Assert.Equal("Iron Tower run (2)", m_Rooms.RoomItemParent.GetComponentsInChildren<UILabel>(true)[0].text);
+        m_Rooms.RoomItemParent.transform.Find("room_7").SendMessage("OnClick");
+        RunUntil(delegate() { return m_Rooms.Room.Seats[1].RoleId == 20001; });
+        Assert.Contains("C2S_ROOOM_ENTER (100330) PBInt {\"int_value\":7}", ServerLog());
+        Assert.False(m_Rooms.RoomListRoot.activeSelf);
         RoomSeatController[] seats = m_Rooms.Room.Seats;
         Assert.Equal("Ayla", seats[0].UIName.text);
         Assert.True(seats[0].UIMasterImg.gameObject.activeSelf);
@@ -205,6 +222,58 @@ public class BattleTests : GameSession
         Assert.False(seats[1].UIName.gameObject.activeSelf);
         seats[0].SendMessage("OnClick");
         Assert.Equal(1, Count(ServerLog(), "C2S_ROOOM_KICK_PLAYER ("));
+    }
+
+    [Fact]
+    public void ATowerRoomMadeFilledAndStartedEntersTheTowerFightWithItsPlayers()
+    {
+        EnterBattleHall();
+        BuildTowerPrefabs();
+        EnterTowerRooms();
+        m_Rooms.CreateButton.SendMessage("OnClick");
+        RunUntil(delegate() { return m_Rooms.Room.Seats[1].Status == 1; });
+        Assert.Contains("C2S_ROOOM_CREATE (100329) PBInt {\"int_value\":1}", ServerLog());
+        Assert.Equal("Cole", m_Rooms.Room.Seats[1].UIName.text);
+        Assert.True(m_Rooms.Room.Seats[0].UIMasterImg.gameObject.activeSelf);
+
+        m_Rooms.StartButton.SendMessage("OnClick");
+        RunUntil(delegate() { return m_Scene != null && m_Scene.FriendGamObjs.Count == 2; });
+        Assert.Contains("C2S_ROOOM_START_GAME (100342)", ServerLog());
+        Assert.Equal(EClientState.E_CS_Tower, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(101, Client.CurrentScene.ID);
+        Assert.Equal(1, Client.CurrentScene.Type);
+        Assert.NotNull(GameObject.Find("UIRoot/Camera").GetComponentInChildren<TowerNumber>());
+
+        StartFight();
+        Assert.Contains("C2S_PVE_GAME_SCENE_LOADED (100304)", ServerLog());
+        Assert.True(Client.CurrentScene.IsPveMoreServer);
+    }
+
+    /// <summary>
+    /// The tower map's first tower chosen and confirmed: the room scene lists its rooms.
+    /// </summary>
+    private void EnterTowerRooms()
+    {
+        GameObject map = NewObject("TowerUI");
+        map.SetActive(false);
+        TowerUI towers = map.AddComponent<TowerUI>();
+        towers.Back_tex = Widget<UITexture>(map, "Back");
+        towers.Back_tex.material = new Material(Shader.Find("Unlit/Texture"));
+        map.SetActive(true);
+        Engine.Tick(0.02f);
+        map.transform.Find("tower_1").SendMessage("OnClick");
+        MessageBoxShown().SendMessage("OnClickOK");
+        RunUntil(delegate() { return m_Rooms != null && m_Rooms.RoomItemParent.transform.childCount == 1; });
+    }
+
+    private void BuildTowerPrefabs()
+    {
+        ResourcePrefab("Prefab/UI/Tower/TowerNumberFlag", delegate(GameObject go)
+        {
+            go.AddComponent<TowerNumber>();
+            Widget<UILabel>(go, "Number");
+            Widget<UIAnchor>(go, "Anchor");
+        });
     }
 
     private void EnterBattleHall()
@@ -362,6 +431,8 @@ public class BattleTests : GameSession
             room.Seats[i] = seat;
         }
         rooms.Room = room;
+        rooms.CreateButton = Widget<UISprite>(rooms.RoomListRoot, "Create").gameObject;
+        rooms.StartButton = Widget<UISprite>(room.gameObject, "Start").gameObject;
         root.SetActive(true);
         return rooms;
     }
@@ -423,6 +494,8 @@ public class BattleTests : GameSession
         scene.GoEffect = Widget<GoEffect>(uiCamera, "Go");
         scene.DamageEffect = Widget<DamageEffect>(uiCamera, "Damage");
         scene.addMoneyEffect = Widget<AddMoneyEffect>(uiCamera, "Money");
+        scene.NamePrefab = Prefab("PlayerName");
+        scene.NamePrefab.AddComponent<DisplayName>().NameLabel = Widget<UILabel>(scene.NamePrefab, "Label");
         main.SetActive(true);
         return scene;
     }
