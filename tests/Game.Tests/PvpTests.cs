@@ -4,64 +4,40 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The arena scene: the hall lists the rooms, a room is joined from the list and its seats follow
-/// the server's room messages; the ready button readies a guest and lets the master start only a
-/// full and ready room; extra fights are bought at a price that grows with the fights bought.
+/// A session in the arena scene: the hall with its room list and the room with its seats.
 /// </summary>
-[Collection("Game singletons")]
-public class PvpTests : GameSession
+public abstract class ArenaSession : GameSession
 {
-    const long Me = 10002;
+    protected const long Me = 10002;
 
-    public PvpTests() : base(string.Join("\n", new string[]
-    {
-        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":9}",
-        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":8,\"count\":116}]},\"scene_day_count\":{}}",
-        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":\"$request.room_type\",\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "," + Room(9, "Four winds", 4, 3) + "]}",
-        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
-        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
-        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_PLAYER_UNREADY PBLong {\"long_value\":" + Me + "}",
-        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20001,\"master_id\":" + Me + "}",
-        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20003, "Cara", false, false) + "]}",
-        "C2S_PLAYER_PING_TIME:PBInt S2C_PVP_PLAYER_READY PBLong {\"long_value\":20003}",
-        "C2S_ROOM_START_GAME S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20003,\"master_id\":" + Me + "}",
-        "C2S_ROOM_OUT_ROOM S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":" + Me + ",\"master_id\":20001}",
-        "C2S_PVP_ADD_DAYCOUNT S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":8,\"count\":120}",
-        "C2S_PVP_ADD_DAYCOUNT S2C_PVP_COUNT PBInt {\"int_value\":6}"
-    }))
+    protected ArenaSession(string replies) : base(replies)
     {
     }
 
-    static string Room(int id, string name, int size, int players)
+    protected static string Room(int id, string name, int size, int players)
     {
         return "{\"id\":" + id + ",\"name\":\"" + name + "\",\"level\":1,\"size\":" + size + ",\"playerCount\":" + players + ",\"state\":1}";
     }
 
-    static string Seat(int seat, long roleId, string name, bool master, bool ready)
+    protected static string Seat(int seat, long roleId, string name, bool master, bool ready)
     {
         return "{\"seat\":" + seat + ",\"isMaster\":" + (master ? 1 : 0) + ",\"isReday\":" + (ready ? 1 : 0) + ",\"life\":0,\"maxLife\":0,"
             + "\"player\":{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":20,\"occupation\":2}}";
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    PVPHall m_Hall;
-    PVPRoom m_Room;
-    PVPReady m_Ready;
+    protected PVPHall m_Hall;
+    protected PVPRoom m_Room;
+    protected PVPReady m_Ready;
 
     /// <summary>
     /// The arena level as its scene file holds it: the hall on show, the room hidden, the room row and
     /// seat prefabs kept under an inactive holder.
     /// </summary>
-    void BuildArenaScene()
+    protected void BuildArenaScene()
     {
-        Singleton<Client>.Instance.AsyncLoadLevel("PvPUI", EClientState.E_CS_PVPUI);
-        RunUntil(delegate() { return Application.loadedLevelName == "PvPUI"; });
+        OpenArenaFromHelp();
+        RunUntil(delegate() { return Application.loadedLevelName == "PVPUI"; });
+        Assert.Equal(EClientState.E_CS_PVPUI, Singleton<Client>.Instance.CurrentState);
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         GameObject row = Child(prefabs, "RoomItem");
@@ -126,7 +102,43 @@ public class PvpTests : GameSession
         Engine.Tick(0.02f);
     }
 
-    PVPRoomPlayer SeatOf(int seat)
+    /// <summary>
+    /// The hall's help screen with its arena entry chosen on the third tab.
+    /// </summary>
+    private void OpenArenaFromHelp()
+    {
+        GameObject tab = Prefab("LeftBtnCell");
+        RadioPveRankBtn radio = tab.AddComponent<RadioPveRankBtn>();
+        radio.TextLable = Widget<UILabel>(tab, "Text");
+        radio.NormalSprite = Widget<UISprite>(tab, "Normal");
+        radio.CheckSprite = Widget<UISprite>(tab, "Check");
+        tab.AddComponent<UIDragObject>();
+        Resources.AddPrefab("Prefab/UI/NewHelp/LeftBtnCell", tab);
+        GameObject cell = Prefab("NewCell");
+        HelpInfoCellNew info = cell.AddComponent<HelpInfoCellNew>();
+        cell.AddComponent<UIDragObject>();
+        info.NameLabel = Widget<UILabel>(cell, "Name");
+        info.LvLabel = Widget<UILabel>(cell, "Lv");
+        info.DescLabel = Widget<UILabel>(cell, "Desc");
+        info.JoinBtn = Widget<UIImageButton>(cell, "Join").gameObject;
+        Widget<ItemCellImageData>(cell, "Icon").m_Texture = Widget<UITexture>(cell, "Texture");
+        Resources.AddPrefab("Prefab/UI/NewHelp/NewCell", cell);
+
+        GameObject panel = NewObject("HelpPanel");
+        panel.SetActive(false);
+        HelpUIControlerNew help = panel.AddComponent<HelpUIControlerNew>();
+        help.HelpTabParent = Widget<UISprite>(panel, "Tabs").gameObject;
+        help.MainPageParent = Widget<UISprite>(Widget<UISprite>(panel, "Page").gameObject, "MainPage").gameObject;
+        panel.SetActive(true);
+        Engine.Tick(0.02f);
+        help.HelpTabParent.GetComponentsInChildren<RadioPveRankBtn>(false)[2].SendMessage("OnClick");
+        Engine.Tick(0.02f);
+        HelpInfoCellNew arena = help.MainPageParent.GetComponentsInChildren<HelpInfoCellNew>(false)[0];
+        Assert.Equal("Arena", arena.NameLabel.text);
+        arena.SendMessage("OnBtnClick");
+    }
+
+    protected PVPRoomPlayer SeatOf(int seat)
     {
         return Client.Pvp.Players[seat];
     }
@@ -134,7 +146,7 @@ public class PvpTests : GameSession
     /// <summary>
     /// Frames of a millisecond each, so the room's ping timer does not come round while waiting.
     /// </summary>
-    static void Await(Func<bool> done)
+    protected static void Await(Func<bool> done)
     {
         for (int i = 0; i < 2000 && !done(); i++)
         {
@@ -143,6 +155,37 @@ public class PvpTests : GameSession
         }
         Assert.True(done());
     }
+}
+
+/// <summary>
+/// The arena scene: the hall lists the rooms, a room is joined from the list and its seats follow
+/// the server's room messages; the ready button readies a guest and lets the master start only a
+/// full and ready room; extra fights are bought at a price that grows with the fights bought.
+/// </summary>
+[Collection("Game singletons")]
+public class PvpTests : ArenaSession
+{
+
+    public PvpTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},"
+            + "\"battle_attr\":{\"life\":1200},\"pvp_count\":5,\"arena_count\":3,\"pvp_info\":{\"win_count\":7,\"lose_count\":2}}}",
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":9}",
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":8,\"count\":116}]},\"scene_day_count\":{}}",
+        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":\"$request.room_type\",\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "," + Room(9, "Four winds", 4, 3) + "]}",
+        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_PLAYER_UNREADY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20001,\"master_id\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20003, "Cara", false, false) + "]}",
+        "C2S_PLAYER_PING_TIME:PBInt S2C_PVP_PLAYER_READY PBLong {\"long_value\":20003}",
+        "C2S_ROOM_START_GAME S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20003,\"master_id\":" + Me + "}",
+        "C2S_ROOM_OUT_ROOM S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":" + Me + ",\"master_id\":20001}",
+        "C2S_PVP_ADD_DAYCOUNT S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":8,\"count\":120}",
+        "C2S_PVP_ADD_DAYCOUNT S2C_PVP_COUNT PBInt {\"int_value\":6}"
+    }))
+    {
+    }
 
     [Fact]
     public void AGuestJoinsARoomFromTheHallListGetsReadyAndLeavesBackToTheHall()
@@ -150,6 +193,9 @@ public class PvpTests : GameSession
         EnterHall();
         BuildArenaScene();
         Assert.Equal("Ayla", m_Hall.m_RoleName.text);
+        Assert.Equal("Wins 7 / Losses 2", m_Hall.m_RoleWinCount.text);
+        Assert.Equal("Fights left today: 5", m_Hall.m_RolePKCount.text);
+        Assert.Equal(3, Client.Pvp.ArenaCount);
         RunUntil(delegate() { return m_Hall.m_UIGrid.transform.childCount == 2; });
         Assert.Contains("C2S_ROOM_LIST (900006) C2SRoomList {\"index\":0,\"room_type\":0}", ServerLog());
         PVPRoomItem[] rows = m_Hall.m_UIGrid.GetComponentsInChildren<PVPRoomItem>(false);
