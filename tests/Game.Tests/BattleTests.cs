@@ -437,7 +437,7 @@ public class BattleTests : GameSession
         return rooms;
     }
 
-    private static void AddFighterComponents(GameObject go)
+    internal static void AddFighterComponents(GameObject go)
     {
         go.AddComponent<EasyMotion2D.SpriteAnimation>();
         go.AddComponent<AudioSource>();
@@ -453,7 +453,7 @@ public class BattleTests : GameSession
     /// <summary>
     /// The root objects of the battle level, as its scene file holds them.
     /// </summary>
-    private SceneControl BuildBattleLevel()
+    internal static SceneControl BuildBattleLevel()
     {
         GameObject camera2D = new GameObject("Camera2D");
         camera2D.AddComponent<Camera>();
@@ -494,8 +494,11 @@ public class BattleTests : GameSession
         scene.GoEffect = Widget<GoEffect>(uiCamera, "Go");
         scene.DamageEffect = Widget<DamageEffect>(uiCamera, "Damage");
         scene.addMoneyEffect = Widget<AddMoneyEffect>(uiCamera, "Money");
-        scene.NamePrefab = Prefab("PlayerName");
-        scene.NamePrefab.AddComponent<DisplayName>().NameLabel = Widget<UILabel>(scene.NamePrefab, "Label");
+        GameObject names = new GameObject("PlayerNamePrefab");
+        names.SetActive(false);
+        DisplayName name = Widget<DisplayName>(names, "PlayerName");
+        name.NameLabel = Widget<UILabel>(name.gameObject, "Label");
+        scene.NamePrefab = name.gameObject;
         main.SetActive(true);
         return scene;
     }

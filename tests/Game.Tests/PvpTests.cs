@@ -123,6 +123,11 @@ public abstract class ArenaSession : GameSession
         info.JoinBtn = Widget<UIImageButton>(cell, "Join").gameObject;
         Widget<ItemCellImageData>(cell, "Icon").m_Texture = Widget<UITexture>(cell, "Texture");
         Resources.AddPrefab("Prefab/UI/NewHelp/NewCell", cell);
+        GameObject award = Prefab("LabelAndStar");
+        HelpLabelAndStars stars = award.AddComponent<HelpLabelAndStars>();
+        stars.TextLabel = Widget<UILabel>(award, "Text");
+        stars.Stars = new GameObject[] { Child(award, "Star0"), Child(award, "Star1"), Child(award, "Star2") };
+        Resources.AddPrefab("Prefab/UI/NewHelp/LabelAndStar", award);
 
         GameObject panel = NewObject("HelpPanel");
         panel.SetActive(false);
@@ -297,6 +302,99 @@ public class PvpTests : ArenaSession
         box.SendMessage("OnClickCancel");
         Engine.Tick(0.02f);
         Assert.Equal(1, Count(ServerLog(), "C2S_PVP_ADD_DAYCOUNT"));
+    }
+}
+
+/// <summary>
+/// A room fight: the guest readies, the master starts and the server's start loads the fight
+/// with the room's players in seat order; the server's time-up asks for the fight's summary and
+/// its end shows the result with what it brought.
+/// </summary>
+[Collection("Game singletons")]
+public class PvpFightTests : ArenaSession
+{
+    private SceneControl m_Scene;
+
+    public PvpFightTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":0,\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "]}",
+        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_ROOM_START_GAME WORLDS2CEnterPvpRoom {\"roomType\":1,\"scene\":101,\"isUnionFight\":false,\"players\":{\"players\":["
+            + Seat(1, Me, "Ayla", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "," + Seat(0, 20001, "Odo", true, true).Replace("\"occupation\":2", "\"occupation\":1") + "]}}",
+        "C2S_ROOM_GAME_LOAD S2C_PVP_TIME_END -",
+        "C2S_ROOM_PVP_TIMEUP_SUMMARY S2C_PVP_GAME_END S2CPvpGameEnd {\"win_type\":1,\"prestige\":12,\"honor\":30,\"point\":5,\"medal\":1}"
+    }))
+    {
+    }
+
+    public override void Dispose()
+    {
+        Application.LoadLevel("Empty");
+        base.Dispose();
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "PvPScene")
+        {
+            m_Scene = BattleTests.BuildBattleLevel();
+        }
+    }
+
+    [Fact]
+    public void TheServersStartLoadsTheRoomFightWhoseEndShowsTheSummary()
+    {
+        EnterHall();
+        NewObject("BackMusic").AddComponent<BackMusic>();
+        BuildFightPrefabs();
+        BuildArenaScene();
+        RunUntil(delegate() { return m_Hall.m_UIGrid.transform.childCount == 1; });
+        m_Hall.m_UIGrid.GetComponentsInChildren<PVPRoomItem>(false)[0].SendMessage("OnClick");
+        Await(delegate() { return m_Room.gameObject.activeSelf; });
+        m_Ready.SendMessage("OnClick");
+        RunUntil(delegate() { return m_Scene != null && m_Scene.PVPSummaryUI != null && m_Scene.PVPSummaryUI.gameObject.activeSelf; });
+        Assert.Equal(EClientState.E_CS_PVP, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(2, Client.CurrentScene.Type);
+        Assert.Equal(new long[] { 20001, Me }, Client.PlayerList.ConvertAll(delegate(net_protocol.PlayerAttr p) { return p.role_id; }).ToArray());
+        Assert.Contains("C2S_ROOM_PVP_TIMEUP_SUMMARY", ServerLog());
+        PVPSummary summary = m_Scene.PVPSummaryUI;
+        Assert.True(summary.WinRoot.activeSelf);
+        Assert.Equal("+12", summary.PrestigeLabel.text);
+        Assert.Equal("+1", summary.MedalLabel.text);
+    }
+
+    /// <summary>
+    /// The fighter, the scene message and the arena result screen as Resources holds them.
+    /// </summary>
+    private void BuildFightPrefabs()
+    {
+        WriteFighterTree();
+        RenderModeAsset renderMode = new RenderModeAsset();
+        renderMode.m_Additive = new EasyMotion2D.SpriteRenderModeSetting();
+        renderMode.m_AlphaBlend = new EasyMotion2D.SpriteRenderModeSetting();
+        Resources.AddAsset("RenderModeSetting/RenderMode", renderMode);
+        GameObject mage = Prefab("Mage");
+        UnityEngine.Object.DontDestroyOnLoad(mage.transform.parent.gameObject);
+        BattleTests.AddFighterComponents(mage);
+        Resources.AddPrefab("Prefab/Player/Mage", mage);
+        GameObject message = Prefab("SceneMessage");
+        UnityEngine.Object.DontDestroyOnLoad(message.transform.parent.gameObject);
+        message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
+        Resources.AddPrefab("Prefab/Scene/SceneMessage", message);
+        GameObject summary = Prefab("PVPSummarys");
+        UnityEngine.Object.DontDestroyOnLoad(summary.transform.parent.gameObject);
+        PVPSummary result = summary.AddComponent<PVPSummary>();
+        result.WinRoot = Child(summary, "Win");
+        result.LoseRoot = Child(summary, "Lose");
+        result.GainRoot = Child(summary, "Gain");
+        result.PrestigeLabel = Widget<UILabel>(result.GainRoot, "Prestige");
+        result.HonorLabel = Widget<UILabel>(result.GainRoot, "Honor");
+        result.PointLabel = Widget<UILabel>(result.GainRoot, "Point");
+        result.MedalLabel = Widget<UILabel>(result.GainRoot, "Medal");
+        result.ExitButton = Widget<UISprite>(summary, "Exit").gameObject;
+        Resources.AddPrefab("Prefab/UI/PVPSummarys", summary);
     }
 }
 
