@@ -470,8 +470,104 @@ public abstract class PvsSession : GameSession
             typeof(PvSRoomController).GetField(name).SetValue(m_Room, Widget<UILabel>(root.m_Room, name));
         }
         m_Leave = Child(root.m_Room, "LeaveBtn").AddComponent<PvStrideNotify>();
+        root.m_Pages = new GameObject[] { Child(scene, "NoBattle"), Child(scene, "Integral"), Child(scene, "Rank"), BuildFinalPage(scene) };
+        foreach (GameObject page in root.m_Pages)
+        {
+            page.SetActive(false);
+        }
         scene.SetActive(true);
         Engine.Tick(0.02f);
+    }
+
+    protected PvsFinalBattleUIController m_Final;
+
+    /// <summary>
+    /// The final bracket page with its node prefabs: player plates, paths and round flags.
+    /// </summary>
+    private GameObject BuildFinalPage(GameObject scene)
+    {
+        GameObject plate = Prefab("PvsRolelblInfo");
+        PvsRoleLblInfoCell cell = plate.AddComponent<PvsRoleLblInfoCell>();
+        cell.Lbl_Server = Widget<UILabel>(plate, "Server");
+        cell.Lbl_Name = Widget<UILabel>(plate, "Name");
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRolelblInfo", plate);
+        GameObject path = Prefab("PvsRankPath");
+        PvsRankBattPath line = path.AddComponent<PvsRankBattPath>();
+        line.m_Path = Widget<UISprite>(path, "Path");
+        line.m_Light = Widget<UISprite>(path, "Light").gameObject;
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRankPath", path);
+        GameObject flag = Prefab("PvsRankFlag");
+        Widget<UISprite>(flag, "Flag");
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRankFlag", flag);
+
+        GameObject page = Child(scene, "Final");
+        m_Final = page.AddComponent<PvsFinalBattleUIController>();
+        m_Final.PageContent = Child(page, "Content");
+        m_Final.Lbl_Tishi = Widget<UILabel>(page, "Tishi");
+        m_Final.Lbl_Time = Widget<UILabel>(page, "Time");
+        m_Final.BeginBtn = Widget<UIImageButton>(page, "Begin");
+        m_Final.Support = Child(page, "Support");
+        PvsSupportUI support = Child(m_Final.Support, "List").AddComponent<PvsSupportUI>();
+        support.cellParent = Widget<UIGrid>(support.gameObject, "Grid").gameObject;
+        support.cellPrefab = Prefab("SupportCell");
+        Widget<UILabel>(support.cellPrefab, "Name");
+        Widget<UILabel>(support.cellPrefab, "Server");
+        Widget<UILabel>(support.cellPrefab, "Count");
+        return page;
+    }
+}
+
+/// <summary>
+/// The final stage of the tournament: its page shows the bracket with the players still in it,
+/// and the support list is fetched by the page's support button.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsFinalTests : PvsSession
+{
+    public PvsFinalTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PV_STRIDE_RANK_BATTLE WorldS2CRankingUIData {\"state\":3,\"countdown\":90,\"curr_order\":4,\"ranking_game_group\":1,"
+            + "\"player_attr\":" + Player(10002, "Ayla", "Ironvale") + ",\"oppo_attr\":" + Player(20001, "Odo", "Stonecrest") + ",\"score_rank\":{\"self_index\":1},\"worldwar_attr\":["
+            + Finalist(1, 1, 10002, "Ayla", "Ironvale") + "," + Finalist(2, 1, 20001, "Odo", "Stonecrest") + "," + Finalist(3, 0, 20002, "Bryn", "Stonecrest") + "," + Finalist(4, 1, 20004, "Dax", "Deepwater") + "]}",
+        "C2S_WORLDWAR_SUPPORT_INFO S2C_PVS_SUPPORT PBSupportData {\"support\":[{\"support_role_id\":30001,\"support_name\":\"Fenn\",\"server_name\":\"Ironvale\",\"support_num\":3}]}"
+    }))
+    {
+    }
+
+    static string Player(long roleId, string name, string server)
+    {
+        return "{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":30,\"occupation\":1,\"server_name\":\"" + server + "\"}";
+    }
+
+    static string Finalist(int group, int status, long roleId, string name, string server)
+    {
+        return "{\"war_area_id\":1,\"score\":0,\"score_game_winner_streak\":0,\"ranking_game_group\":" + group + ",\"ranking_game_position\":1,\"ranking_game_order\":4,"
+            + "\"ranking_game_status\":" + status + ",\"ranking_game_win\":0,\"ranking_game_fail\":0,\"playerAttr\":" + Player(roleId, name, server) + "}";
+    }
+
+    [Fact]
+    public void TheFinalPageShowsTheBracketAndFetchesTheSupportList()
+    {
+        EnterTournament();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
+        Assert.Equal(PVS_State.Pvs_FinalBattle, Client.PvStrideMgr.CurPvsState);
+        BuildTournamentScene();
+        RunUntil(delegate() { return m_Final.PageContent.transform.childCount == 8; });
+        Assert.True(m_Final.gameObject.activeSelf);
+        Assert.False(m_Room.gameObject.activeSelf);
+        PvsRoleLblInfoCell[] plates = m_Final.PageContent.GetComponentsInChildren<PvsRoleLblInfoCell>(true);
+        Assert.Equal(new string[] { "Ayla", "Odo", "Bryn", "Dax" }, Array.ConvertAll(plates, delegate(PvsRoleLblInfoCell c) { return c.Lbl_Name.text; }));
+        Assert.Equal(Color.green, plates[0].Lbl_Name.color);
+        Assert.Equal(Color.red, plates[1].Lbl_Name.color);
+        Assert.True(m_Final.PageContent.transform.Find("Path_5").GetComponent<PvsRankBattPath>().m_Light.activeSelf);
+        Assert.False(m_Final.PageContent.transform.Find("Path_7").gameObject.activeSelf);
+        Assert.True(m_Final.BeginBtn.gameObject.activeSelf);
+        Assert.Equal("00:01:30", m_Final.Lbl_Time.text);
+
+        m_Final.SendMessage("OnSupportBtn");
+        RunUntil(delegate() { return m_Final.Support.activeSelf; });
+        Assert.Contains("C2S_WORLDWAR_SUPPORT_INFO", ServerLog());
+        Assert.Equal("Fenn", m_Final.Support.GetComponentInChildren<UIGrid>().GetComponentsInChildren<UILabel>(false)[0].text);
     }
 }
 
@@ -499,6 +595,8 @@ public class PvsTests : PvsSession
         BuildTournamentScene();
         RunUntil(delegate() { return m_Room.gameObject.activeSelf; });
         Assert.Equal(PvS_Type.PvS_PvsTwo, Client.PvStrideMgr.CurPvsType);
+        Assert.True(m_Room.transform.parent.Find("Integral").gameObject.activeSelf);
+        Assert.False(m_Final.gameObject.activeSelf);
         Assert.Equal("Points match", m_Room.Lbl_RoomTitle.text);
         Assert.False(m_Room.Lbl_RankTime.gameObject.activeSelf);
         PvsRoomSeatController[] seats = m_Room.GetComponentsInChildren<PvsRoomSeatController>(false);
