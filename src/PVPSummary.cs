@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The result screen of an arena fight: won or lost and, for a live arena fight, the prestige,
-/// honour, points and medals it brought. Its exit goes back to the arena screen.
+/// honour, points and medals it brought. Its exit goes back to the arena screen, or to the
+/// tournament once the server has ended a tournament fight.
 /// </summary>
 public class PVPSummary : MonoBehaviour
 {
@@ -15,12 +16,25 @@ public class PVPSummary : MonoBehaviour
     public UILabel MedalLabel;
     public GameObject ExitButton;
 
+    private bool m_bPvsEnded;
+
     void Awake()
     {
         if (ExitButton != null)
         {
             Button.SetDelegateToButton(ExitButton, OnExitClick);
         }
+        Client.Pvp.WorldWarPviEnd += OnWorldWarPviEnd;
+    }
+
+    void OnDestroy()
+    {
+        Client.Pvp.WorldWarPviEnd -= OnWorldWarPviEnd;
+    }
+
+    private void OnWorldWarPviEnd(net_protocol.S2CWorldWarPviEnd end)
+    {
+        m_bPvsEnded = true;
     }
 
     /// <summary>
@@ -64,6 +78,12 @@ public class PVPSummary : MonoBehaviour
     private void OnExitClick()
     {
         gameObject.SetActive(false);
+        if (m_bPvsEnded && Client.PvStrideMgr.bPvsBattle)
+        {
+            Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_WORLDWAR_ENTER);
+            Client.PvStrideMgr.bPvsBattle = false;
+            return;
+        }
         Client.NextScene = "PvPUI";
         Singleton<Client>.Instance.AsyncLoadLevel(Client.NextScene, EClientState.E_CS_PVPUI);
     }

@@ -143,6 +143,42 @@ public abstract class ArenaSession : GameSession
         arena.SendMessage("OnBtnClick");
     }
 
+    /// <summary>
+    /// The fighter, the scene message and the arena result screen as Resources holds them.
+    /// </summary>
+    protected void BuildFightPrefabs()
+    {
+        WriteFighterTree();
+        RenderModeAsset renderMode = new RenderModeAsset();
+        renderMode.m_Additive = new EasyMotion2D.SpriteRenderModeSetting();
+        renderMode.m_AlphaBlend = new EasyMotion2D.SpriteRenderModeSetting();
+        Resources.AddAsset("RenderModeSetting/RenderMode", renderMode);
+        GameObject mage = Prefab("Mage");
+        UnityEngine.Object.DontDestroyOnLoad(mage.transform.parent.gameObject);
+        BattleTests.AddFighterComponents(mage);
+        Resources.AddPrefab("Prefab/Player/Mage", mage);
+        GameObject message = Prefab("SceneMessage");
+        UnityEngine.Object.DontDestroyOnLoad(message.transform.parent.gameObject);
+        message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
+        Resources.AddPrefab("Prefab/Scene/SceneMessage", message);
+        GameObject fight = Prefab("Fight");
+        UnityEngine.Object.DontDestroyOnLoad(fight.transform.parent.gameObject);
+        fight.AddComponent<FightUI>();
+        Resources.AddPrefab("Prefab/TextEffect/Fight", fight);
+        GameObject summary = Prefab("PVPSummarys");
+        UnityEngine.Object.DontDestroyOnLoad(summary.transform.parent.gameObject);
+        PVPSummary result = summary.AddComponent<PVPSummary>();
+        result.WinRoot = Child(summary, "Win");
+        result.LoseRoot = Child(summary, "Lose");
+        result.GainRoot = Child(summary, "Gain");
+        result.PrestigeLabel = Widget<UILabel>(result.GainRoot, "Prestige");
+        result.HonorLabel = Widget<UILabel>(result.GainRoot, "Honor");
+        result.PointLabel = Widget<UILabel>(result.GainRoot, "Point");
+        result.MedalLabel = Widget<UILabel>(result.GainRoot, "Medal");
+        result.ExitButton = Widget<UISprite>(summary, "Exit").gameObject;
+        Resources.AddPrefab("Prefab/UI/PVPSummarys", summary);
+    }
+
     protected PVPRoomPlayer SeatOf(int seat)
     {
         return Client.Pvp.Players[seat];
@@ -364,44 +400,12 @@ public class PvpFightTests : ArenaSession
         Assert.Equal("+12", summary.PrestigeLabel.text);
         Assert.Equal("+1", summary.MedalLabel.text);
     }
-
-    /// <summary>
-    /// The fighter, the scene message and the arena result screen as Resources holds them.
-    /// </summary>
-    private void BuildFightPrefabs()
-    {
-        WriteFighterTree();
-        RenderModeAsset renderMode = new RenderModeAsset();
-        renderMode.m_Additive = new EasyMotion2D.SpriteRenderModeSetting();
-        renderMode.m_AlphaBlend = new EasyMotion2D.SpriteRenderModeSetting();
-        Resources.AddAsset("RenderModeSetting/RenderMode", renderMode);
-        GameObject mage = Prefab("Mage");
-        UnityEngine.Object.DontDestroyOnLoad(mage.transform.parent.gameObject);
-        BattleTests.AddFighterComponents(mage);
-        Resources.AddPrefab("Prefab/Player/Mage", mage);
-        GameObject message = Prefab("SceneMessage");
-        UnityEngine.Object.DontDestroyOnLoad(message.transform.parent.gameObject);
-        message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
-        Resources.AddPrefab("Prefab/Scene/SceneMessage", message);
-        GameObject summary = Prefab("PVPSummarys");
-        UnityEngine.Object.DontDestroyOnLoad(summary.transform.parent.gameObject);
-        PVPSummary result = summary.AddComponent<PVPSummary>();
-        result.WinRoot = Child(summary, "Win");
-        result.LoseRoot = Child(summary, "Lose");
-        result.GainRoot = Child(summary, "Gain");
-        result.PrestigeLabel = Widget<UILabel>(result.GainRoot, "Prestige");
-        result.HonorLabel = Widget<UILabel>(result.GainRoot, "Honor");
-        result.PointLabel = Widget<UILabel>(result.GainRoot, "Point");
-        result.MedalLabel = Widget<UILabel>(result.GainRoot, "Medal");
-        result.ExitButton = Widget<UISprite>(summary, "Exit").gameObject;
-        Resources.AddPrefab("Prefab/UI/PVPSummarys", summary);
-    }
 }
 
 /// <summary>
 /// A session that enters the cross-server tournament and leaves its rooms and the tournament.
 /// </summary>
-public abstract class PvsSession : GameSession
+public abstract class PvsSession : ArenaSession
 {
     /// <summary>
     /// The points stage, with the role in a two against two waiting room.
@@ -661,6 +665,63 @@ public class PvsBattleTests : PvsSession
         Assert.Equal(2, Client.CurrentScene.Type);
         Assert.False(Client.PvStrideMgr.bAtPvsRoom);
         Assert.True(Client.PvStrideMgr.bPvsBattle);
+    }
+}
+
+/// <summary>
+/// A one against one points match: the fight against the stored opponent runs out of time, the
+/// server's end of it brings its awards, and the result's exit goes back into the tournament.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsSoloFightTests : PvsSession
+{
+    private SceneControl m_Scene;
+
+    public PvsSoloFightTests() : base(PointsStage + "\nC2S_WORLDWAR_ENTER S2C_WORLD_WAR_ENTER_PVP WORLDS2CEnterPvpRoom {\"roomType\":2,\"scene\":101,\"isUnionFight\":false,\"players\":{\"players\":["
+        + Seat(0, Me, "Ayla", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "," + Seat(1, 20001, "Odo", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "]}}\n"
+        + "C2S_WORLDWAR_PVI_END:PBInt S2C_WORLD_WAR_PVI_END S2CWorldWarPviEnd {\"awards\":[{\"type\":2,\"param1\":500,\"param2\":0}]}")
+    {
+    }
+
+    public override void Dispose()
+    {
+        Application.LoadLevel("Empty");
+        base.Dispose();
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "PvPScene")
+        {
+            m_Scene = BattleTests.BuildBattleLevel();
+        }
+    }
+
+    [Fact]
+    public void TheEndOfATournamentFightLeadsBackIntoTheTournament()
+    {
+        EnterTournament();
+        NewObject("BackMusic").AddComponent<BackMusic>();
+        BuildFightPrefabs();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
+        BuildTournamentScene();
+        RunUntil(delegate() { return m_Scene != null; });
+        Assert.Equal(EClientState.E_CS_PVPAsync, Singleton<Client>.Instance.CurrentState);
+        Engine.Tick(0.02f);
+        m_Scene.SendMessage("ShowStartFlash");
+        for (int i = 0; i < 500 && (m_Scene.PVPSummaryUI == null || !m_Scene.PVPSummaryUI.gameObject.activeSelf); i++)
+        {
+            Engine.Tick(0.5f);
+        }
+        Assert.False(m_Scene.PVPSummaryUI.WinRoot.activeSelf);
+        RunUntil(delegate() { return Client.Pvp.AsyncAwards != null; });
+        Assert.Contains("C2S_WORLDWAR_PVI_END (104002) PBInt {\"int_value\":0}", ServerLog());
+        Assert.Equal(500, Client.Pvp.AsyncAwards[0].param1);
+
+        m_Scene.PVPSummaryUI.ExitButton.SendMessage("OnClick");
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_WORLDWAR_ENTER (") == 2; });
+        Assert.NotEqual("PvPUI", Application.loadedLevelName);
     }
 }
 
