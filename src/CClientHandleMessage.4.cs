@@ -680,6 +680,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     public void HandleObtainGoddessAward(CNetRecvMsg msg)
     {
         S2CLakessAwardIncome info = msg.DeSerializeProtocol<S2CLakessAwardIncome>();
+        Client.GoddessMgr.RestAwardData(info.lakessId, info.day);
         Client.DoObtainGoddessAwardSuccess(info.lakessId,info.day);
        
     }
@@ -876,6 +877,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
    private void HandleEnchantPower(CNetRecvMsg msg)
    {
        S2CEnchantAttr _Info = msg.DeSerializeProtocol<S2CEnchantAttr>();
+       Client.Instance.enchantPower = _Info.enchantPower;
+       Client.Instance.enchantProcess = _Info.process;
        Client.DoEnchantPower(_Info.process, _Info.enchantPower, _Info.type);
    }
 
@@ -970,6 +973,18 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         // Broadcasts reuse the centre tip with the same 0 and 1 arguments used elsewhere in this
         // file for tips.
         Client.DoPrettyTishiCentre(0, _info.str_value, 1);
+    }
+
+    /// <summary>
+    /// A line of a chat channel: kept in the chat list and shown. System lines carry their colour
+    /// in send_role_id.
+    /// </summary>
+    private void HandleChatMessage(CNetRecvMsg msg)
+    {
+        S2CChatMessage message = msg.DeSerializeProtocol<S2CChatMessage>();
+        Client.Chats.Add(new ChatCellData(message));
+        int color = message.message_type == S2CChatMessage.ChatMessageType.System ? message.send_role_id : 0;
+        Client.DoShowText((int)message.message_type, message.message, color);
     }
 
 

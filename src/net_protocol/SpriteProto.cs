@@ -382,6 +382,21 @@ namespace net_protocol
     {
         public S2CSpriteTotemEnter() {}
 
+        private readonly global::System.Collections.Generic.List<PBSpriteTotem> _totems = new global::System.Collections.Generic.List<PBSpriteTotem>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"totems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBSpriteTotem> totems
+        {
+            get { return _totems; }
+        }
+
+        private int _pro;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"pro", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int pro
+        {
+            get { return _pro; }
+            set { _pro = value; }
+        }
+
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         {
@@ -393,6 +408,13 @@ namespace net_protocol
     public class S2CTotem : global::ProtoBuf.IExtensible
     {
         public S2CTotem() {}
+
+        private readonly global::System.Collections.Generic.List<PBElementElite> _elements = new global::System.Collections.Generic.List<PBElementElite>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"elements", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBElementElite> elements
+        {
+            get { return _elements; }
+        }
 
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -544,6 +566,25 @@ namespace net_protocol
         }
     }
 
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CGodPowerEquips")]
+    public class S2CGodPowerEquips : global::ProtoBuf.IExtensible
+    {
+        public S2CGodPowerEquips() {}
+
+        private readonly global::System.Collections.Generic.List<PBGodPowerEquip> _godpower_equip = new global::System.Collections.Generic.List<PBGodPowerEquip>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"godpower_equip", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<PBGodPowerEquip> godpower_equip
+        {
+            get { return _godpower_equip; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2CGodPowerMergeMessage")]
     public class S2CGodPowerMergeMessage : global::ProtoBuf.IExtensible
     {
@@ -572,6 +613,13 @@ namespace net_protocol
     public class S2CGodWeaponList : global::ProtoBuf.IExtensible
     {
         public S2CGodWeaponList() {}
+
+        private readonly global::System.Collections.Generic.List<int> _open_weapon = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoMember(1, Name=@"open_weapon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> open_weapon
+        {
+            get { return _open_weapon; }
+        }
 
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

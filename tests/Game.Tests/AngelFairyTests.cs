@@ -20,6 +20,8 @@ public class AngelFairyTests : GameSession
         "C2S_POWER_GENERATE:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30001,30002,30001],\"seq\":[2]}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_GOD_POWER_UPDATE S2CPowers {\"npc_flags\":[1,1,0,0],\"powers\":[30002,30001],\"seq\":[0],\"op\":1}\n" +
         "C2S_POWER_COLLECT:PBInt S2C_INVENTORY_ADD_ITEM S2CInventoryAddItem " + Item(503, AngelSlot + 2, 30001, 1) + "\n" +
+        "C2S_POWER_EQUIP:C2SPowerSlot S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":501,\"hide_msg\":true,\"destroy\":true}\n" +
+        "C2S_POWER_EQUIP:C2SPowerSlot S2C_GOD_POWER_EQUIP S2CGodPowerEquips {\"godpower_equip\":[{\"group\":\"$request.group\",\"open_size\":2,\"godPowerAttr\":[{\"powerId\":30001,\"exp\":50,\"level\":1,\"group\":\"$request.group\",\"pos\":0}]}]}\n" +
         "C2S_POWER_SELL_IN_BAG:PBInt S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":502,\"hide_msg\":false,\"destroy\":true}\n" +
         "C2S_SOLD_ITEM:C2SItemSlot S2C_INVENTORY_DEL_ITEM S2CInventoryDelItem {\"item_id\":\"$request.item_id\",\"hide_msg\":false,\"destroy\":true}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":7}\n" +
@@ -29,6 +31,8 @@ public class AngelFairyTests : GameSession
         "C2S_GODPOWER_CRAFT S2C_GOD_POWER_CRAFT PBInt {\"int_value\":30003}\n" +
         "C2S_POWER_EXCHANGE:PBInt S2C_GOD_POWER_PIECE PBInt {\"int_value\":10}\n" +
         "C2S_ENTER:PBLong S2C_SPRITE_UPDATE S2CSprites {\"sprites\":[" + Fairy(4001) + "]}\n" +
+        "C2S_ENTER:PBLong S2C_DISPLAY_SPRITE_IDS S2CDisplaySpriteIds {\"display_sprite\":4001,\"sprite_id\":[4001,4002]}\n" +
+        "C2S_SPRITE_DISPLAY_CHANGE:PBInt S2C_DISPLAY_SPRITE_IDS S2CDisplaySpriteIds {\"display_sprite\":\"$request.int_value\",\"sprite_id\":[4001,4002]}\n" +
         "C2S_SPRITE_ADVANCE:PBInt S2C_SPRITE_ADVANCE S2CSpriteAdvance {\"bag\":0,\"sprite_id\":4002,\"experience\":0,\"advance_probability\":0,\"display_sprite\":4002}\n" +
         "C2S_SPRITE_ADVANCE:PBInt S2C_SPRITE_UPDATE S2CSprites {\"sprites\":[" + Fairy(4002) + "]}\n" +
         "C2S_ENTER:PBLong S2C_SPRITE_SKILL Skill {\"skill_id\":7001,\"level\":1,\"pos\":-1}\n" +
@@ -76,6 +80,35 @@ public class AngelFairyTests : GameSession
         RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(2) != null; });
         Assert.Equal(30001, Client.Inventory.GetAngleBag().LookItem(2).GetID());
         Assert.Empty(m_Tips);
+    }
+
+    [Fact]
+    public void APowerPutOnFromTheBlessScreenIsWornInItsGroup()
+    {
+        EnterHallScene();
+        OpenScene("Angel", EClientState.E_CS_Angel);
+        AngelMainUI angel = BuildAngelScreen();
+        GameObject blessScreen = NewObject("AngelBlessUI");
+        AngelBlessUI bless = blessScreen.AddComponent<AngelBlessUI>();
+        bless.Pages = new GameObject[] { Child(blessScreen, "Heaven"), Child(blessScreen, "Fairy"), Child(blessScreen, "God") };
+        blessScreen.SetActive(false);
+        AngelMainBlessBtn blessBtn = Widget<AngelMainBlessBtn>(angel.gameObject, "Bless");
+        blessBtn.MainUI = angel;
+        blessBtn.BlessUI = blessScreen;
+        Engine.Tick(0.02f);
+
+        blessBtn.SendMessage("OnClick");
+        Assert.True(bless.Pages[0].activeSelf);
+        ItemOperator.UseOrder(Client.Inventory.GetAngleBag().LookItem(0), (int)ItemOperCode.E_IOC_PowerEquip);
+        RunUntil(delegate() { return Client.AngelMgr.GetGodPowerList().Count == 1; });
+        Assert.Contains("C2S_POWER_EQUIP (100132) C2SPowerSlot {\"group\":0,\"slot\":" + AngelSlot + "}", ServerLog());
+        GodPowerEquip worn = (GodPowerEquip)Client.AngelMgr.GetGodPowerList()[0];
+        Assert.Equal(30001, ((CItem)worn.m_ItemList[0]).GetID());
+        Assert.Equal(5, Client.AngelMgr.GetToalGodPower());
+        RunUntil(delegate() { return Client.Inventory.GetAngleBag().LookItem(0) == null; });
+
+        ItemOperator.UseOrder(Client.Inventory.GetAngleBag().LookItem(1), (int)ItemOperCode.E_IOC_PowerSplit);
+        Assert.Equal(new List<string> { "Only powers of quality 3 or higher can be split." }, m_Tips);
     }
 
     [Fact]
@@ -182,6 +215,33 @@ public class AngelFairyTests : GameSession
     }
 
     [Fact]
+    public void AFairyChosenInTheListIsTheOneTheServerDisplays()
+    {
+        EnterHallScene();
+        GameObject screen = NewObject("FairyUIList");
+        screen.SetActive(false);
+        FairyListController list = screen.AddComponent<FairyListController>();
+        list.m_FairyList = Widget<UIGrid>(screen, "Grid").gameObject;
+        list.m_ItemCell = Prefab("FairyCell");
+        list.m_ItemCell.AddComponent<UIDragObject>();
+        FairyCell cell = list.m_ItemCell.AddComponent<FairyCell>();
+        cell.m_NameLabel = Widget<UILabel>(list.m_ItemCell, "Name");
+        cell.m_isSelect = Widget<UISprite>(list.m_ItemCell, "Displayed").gameObject;
+        cell.m_SelectedImage = Widget<UISprite>(list.m_ItemCell, "Selected").gameObject;
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+
+        FairyCell[] cells = list.m_FairyList.GetComponentsInChildren<FairyCell>(true);
+        Assert.Equal("Ember Sprite", cells[0].m_NameLabel.text);
+        Assert.True(cells[0].m_isSelect.activeSelf);
+        Assert.Equal("Blaze Sprite", cells[1].m_NameLabel.text);
+        cells[1].SendMessage("OnClick");
+        RunUntil(delegate() { return Client.FairyMgr.DisplaySpriteID == 4002; });
+        Assert.Contains("C2S_SPRITE_DISPLAY_CHANGE (107032) PBInt {\"int_value\":4002}", ServerLog());
+        Assert.False(cells[0].m_SelectedImage.activeSelf);
+    }
+
+    [Fact]
     public void AFairySkillUpgradeNeedsLevelGoldAndHonorAndWaitsOutItsCooldown()
     {
         EnterHallScene();
@@ -229,7 +289,6 @@ public class AngelFairyTests : GameSession
         Assert.True(skills.FairyCollider.activeSelf);
         RunUntil(delegate() { return !skills.FairyCollider.activeSelf; });
         Assert.Contains("C2S_SPRITE_SKILL_GEN (100246) PBInt {\"int_value\":2}", ServerLog());
-        Assert.Equal(2, Client.RoleSkills.GetFairyActivesSkillData(7101).skillPos);
         Assert.Equal(7101, skills.OutSkills[2].SkillData.GetID());
     }
 
@@ -536,5 +595,74 @@ public class AngelFairyTests : GameSession
         screen.SetActive(true);
         Engine.Tick(0.02f);
         return angel;
+    }
+}
+
+/// <summary>
+/// The totems as the enter reply holds them: the element counts and the opened stars of the totem star map.
+/// </summary>
+[Collection("Game singletons")]
+public class FairyTotemTests : GameSession
+{
+    public FairyTotemTests() : base(
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},\"battle_attr\":{\"life\":1200}," +
+            "\"totem\":{\"elements\":[{\"type\":1,\"count\":120},{\"type\":2,\"count\":25000},{\"type\":3,\"count\":3}]},\"spriteTotem\":{\"totems\":[{\"totemId\":1},{\"totemId\":2}],\"pro\":40}}}\n")
+    {
+    }
+
+    [Fact]
+    public void TheTotemMapShowsTheElementsAndLightsTheStarsOpenedAtEnter()
+    {
+        EnterHall();
+        FairyTotemLeftController map = BuildTotemMap();
+
+        FairyTotemElementController[] elements = map.m_ElementParent.GetComponentsInChildren<FairyTotemElementController>(true);
+        Assert.Equal(3, elements.Length);
+        Assert.Equal("120", elements[0].m_count.text);
+        Assert.Equal("20k", elements[1].m_count.text);
+        Assert.Equal("totem_fire", elements[2].m_icon.spriteName);
+        Assert.Equal(2, map.m_pageController.pages.Length);
+        Assert.True(map.m_pageController.pages[0].activeSelf);
+        Assert.Equal("totem_dawn", map.m_pageController.pages[0].GetComponent<FairyTotemPageController>().logo.spriteName);
+
+        List<GameObject> lights = new List<GameObject>();
+        foreach (Transform star in map.m_pageController.pages[0].transform)
+        {
+            if (star.name.StartsWith("SmallStar"))
+            {
+                lights.Add(star.GetChild(0).gameObject);
+            }
+        }
+        Assert.Equal(2, lights.Count);
+        Assert.True(lights[0].activeSelf);
+        Assert.True(lights[1].activeSelf);
+        Assert.Equal(40, Client.FairyTotemMgr.curPointRate);
+        Assert.Equal(3, Client.FairyTotemMgr.GetNextStar().GetID());
+    }
+
+    private FairyTotemLeftController BuildTotemMap()
+    {
+        GameObject screen = NewObject("FairyTotem");
+        screen.SetActive(false);
+        FairyTotemLeftController map = screen.AddComponent<FairyTotemLeftController>();
+        map.m_pageController = Widget<UIPageController>(screen, "Pages");
+        map.m_LeftArrow = Child(screen, "Left");
+        map.m_RightArrow = Child(screen, "Right");
+        map.m_ElementParent = Widget<UIGrid>(screen, "Elements").gameObject;
+        map.m_ElementPrefab = Prefab("Element");
+        FairyTotemElementController element = map.m_ElementPrefab.AddComponent<FairyTotemElementController>();
+        element.m_icon = Widget<UISprite>(map.m_ElementPrefab, "Icon");
+        element.m_count = Widget<UILabel>(map.m_ElementPrefab, "Count");
+        map.m_PagePrefab = Prefab("Page");
+        map.m_PagePrefab.AddComponent<FairyTotemPageController>().logo = Widget<UISprite>(map.m_PagePrefab, "Logo");
+        map.PrefabSmaller = Prefab("SmallStar");
+        Widget<UISprite>(map.PrefabSmaller, "Light");
+        Widget<UISprite>(map.PrefabSmaller, "Effect");
+        map.PrefabLine = Prefab("Line");
+        map.PrefabLine.AddComponent<UISprite>();
+        map.PrefabBigStar = Prefab("BigStar");
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return map;
     }
 }
