@@ -105,6 +105,18 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		Client.DoEnterPVP();
 	}
 
+	/// <summary>
+	/// Every player of the room has loaded the fight: it begins with the fight's time in seconds.
+	/// </summary>
+	private void HandlePvpGameBegin(CNetRecvMsg msg)
+	{
+		PBInt time = msg.DeSerializeProtocol<PBInt>();
+		if (GetSceneControl() != null)
+		{
+			GetSceneControl().PlayPvp(time.int_value);
+		}
+	}
+
 	private void HandlePvpTimeEnd(CNetRecvMsg msg)
 	{
 		if (GetSceneControl() != null)

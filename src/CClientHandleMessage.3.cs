@@ -98,6 +98,17 @@ public partial class CClientHandleMessage : ILogicHandleMessage
             Client.CurrentScene.EnterPveMoreGame(start.room_id, start.scene_id);
         }
     }
+
+    /// <summary>
+    /// Every player of the room has loaded the fight: it begins.
+    /// </summary>
+    private void HandleRooomGameBegin(CNetRecvMsg msg)
+    {
+        if (GetSceneControl() != null)
+        {
+            GetSceneControl().StartPveMore();
+        }
+    }
     #endregion
     private void HandleTowerAward(CNetRecvMsg msg)
     {

@@ -317,6 +317,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_LIST] = HandleRooomList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_PING_NOTIFY] = HandleRoomPingNotify;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_START_GAME] = HandleRooomStartGame;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_GAME_BEGIN] = HandleRooomGameBegin;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_AWARD_GET] = HandleRouletteAwardGet;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_AWARD_SHOW] = HandleRouletteAwardShow;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_BUY] = HandleRouletteBuy;
@@ -435,6 +436,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_START_GAME] = HandlePvpRoomStartGame;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_TIME_END] = HandlePvpTimeEnd;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_GAME_END] = HandlePvpGameEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_GAME_BEGIN] = HandlePvpGameBegin;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)

@@ -315,6 +315,7 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_ROOOM_LIST = 200301;
 	public static readonly int S2C_ROOOM_PING_NOTIFY = 200302;
 	public static readonly int S2C_ROOOM_START_GAME = 200900;
+	public static readonly int S2C_ROOOM_GAME_BEGIN = 200905;
 	public static readonly int S2C_ROULETTE_AWARD_GET = 200303;
 	public static readonly int S2C_ROULETTE_AWARD_SHOW = 200304;
 	public static readonly int S2C_ROULETTE_BUY = 200305;
@@ -433,6 +434,7 @@ public class NetOpcodes_S2CEnum
 	public static readonly int S2C_PVP_ROOM_START_GAME = 200901;
 	public static readonly int S2C_PVP_TIME_END = 200902;
 	public static readonly int S2C_PVP_GAME_END = 200903;
+	public static readonly int S2C_PVP_GAME_BEGIN = 200904;
 	/// <summary>
 	/// One past the highest code, and not itself a message. The handler table is this long.
 	/// </summary>

@@ -27,6 +27,8 @@ public class BattleTests : GameSession
         "C2S_ROOOM_CREATE:PBInt S2C_PLAYER_READY S2CRooomPlayers {\"players\":" + RoomPlayers + "}\n" +
         "C2S_ROOOM_START_GAME S2C_ROOOM_START_GAME S2CRooomStart {\"room_id\":8,\"scene_id\":101,\"players\":" + StartPlayers + "}\n" +
         "C2S_PVE_GAME_SCENE_LOADED:PBInt S2C_PVE_GAME_SCENE_MAIN_AI S2CPveGameSceneMainAi {\"main_ai\":1,\"curr_order\":1}\n" +
+        "C2S_PVE_GAME_SCENE_LOADED:PBInt S2C_ROOOM_GAME_BEGIN -\n" +
+        "C2S_ROOOM_SCENE_PASSED:PBInt S2C_TOWER_AWARD S2CRooomSceneAward {\"game_end\":1,\"room_award\":[{\"player\":{\"role_id\":10002,\"name\":\"Ayla\",\"level\":12},\"awards\":[{\"type\":1,\"param1\":300,\"param2\":0}]}]}\n" +
         "C2S_ROOOM_KICK_PLAYER:PBLong S2C_KICK_PLAYER PBLong {\"long_value\":\"$request.long_value\"}\n" +
         "C2S_SCENE_ADD_DAY_COUNT:PBInt S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{},\"scene_day_count\":{\"scene_day_count\":[{\"id\":\"$request.int_value\",\"count\":1,\"count2\":1}]}}\n";
 
@@ -225,7 +227,7 @@ public class BattleTests : GameSession
     }
 
     [Fact]
-    public void ATowerRoomMadeFilledAndStartedEntersTheTowerFightWithItsPlayers()
+    public void ATowerRoomMadeFilledAndStartedFightsTheTowerAndShowsItsAward()
     {
         EnterBattleHall();
         BuildTowerPrefabs();
@@ -247,6 +249,15 @@ public class BattleTests : GameSession
         StartFight();
         Assert.Contains("C2S_PVE_GAME_SCENE_LOADED (100304)", ServerLog());
         Assert.True(Client.CurrentScene.IsPveMoreServer);
+        RunUntil(delegate() { return new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0].Working; });
+        HitMonsters();
+        RunUntil(delegate() { return m_Scene.CenterObj.GetComponentInChildren<TowerAward>() != null; });
+        Assert.Contains("C2S_ROOOM_SCENE_PASSED (100341)", ServerLog());
+        TowerAward award = m_Scene.CenterObj.GetComponentInChildren<TowerAward>();
+        Assert.Equal("[6fff20]Ayla[-]", award.Player1Name.GetComponent<UILabel>().text);
+        Assert.Contains("+300", award.Player1AwardExp.GetComponent<UILabel>().text);
+        award.exitButton.SendMessage("OnClick");
+        RunUntil(delegate() { return Application.loadedLevelName == "RoomScene"; });
     }
 
     /// <summary>
@@ -268,6 +279,17 @@ public class BattleTests : GameSession
 
     private void BuildTowerPrefabs()
     {
+        ResourcePrefab("Prefab/UI/Tower/TowerAward", delegate(GameObject go)
+        {
+            TowerAward award = go.AddComponent<TowerAward>();
+            award.exitButton = Widget<UISprite>(go, "Exit").gameObject;
+            award.Player1Name = Widget<UILabel>(go, "Name1").gameObject;
+            award.Player1AwardExp = Widget<UILabel>(go, "Exp1").gameObject;
+            award.Player1AwardLable = Widget<UILabel>(go, "Award1").gameObject;
+            award.Player2Name = Widget<UILabel>(go, "Name2").gameObject;
+            award.Player2AwardExp = Widget<UILabel>(go, "Exp2").gameObject;
+            award.Player2AwardLable = Widget<UILabel>(go, "Award2").gameObject;
+        });
         ResourcePrefab("Prefab/UI/Tower/TowerNumberFlag", delegate(GameObject go)
         {
             go.AddComponent<TowerNumber>();

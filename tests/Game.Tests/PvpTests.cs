@@ -483,6 +483,20 @@ public abstract class PvsSession : ArenaSession
         Engine.Tick(0.02f);
     }
 
+    /// <summary>
+    /// The tournament's replies with a fight in them: the tournament level loads and runs until the
+    /// fight's start takes the client on, unless that start came in the same frame and the fight
+    /// level loads at once.
+    /// </summary>
+    protected void EnterTournamentFight()
+    {
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer" || Application.loadedLevelName == "PvPScene"; });
+        if (Application.loadedLevelName == "PvPStrideServer")
+        {
+            BuildTournamentScene();
+        }
+    }
+
     protected PvsFinalBattleUIController m_Final;
 
     /// <summary>
@@ -651,8 +665,7 @@ public class PvsBattleTests : PvsSession
     public void ATwoAgainstTwoFightListsItsPlayersTeamByTeam()
     {
         EnterTournament();
-        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
-        BuildTournamentScene();
+        EnterTournamentFight();
         RunUntil(delegate() { return Application.loadedLevelName == "PvPScene"; });
         Assert.Equal(EClientState.E_CS_PVP, Singleton<Client>.Instance.CurrentState);
         List<string> names = new List<string>();
@@ -704,8 +717,7 @@ public class PvsSoloFightTests : PvsSession
         EnterTournament();
         NewObject("BackMusic").AddComponent<BackMusic>();
         BuildFightPrefabs();
-        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
-        BuildTournamentScene();
+        EnterTournamentFight();
         RunUntil(delegate() { return m_Scene != null; });
         Assert.Equal(EClientState.E_CS_PVPAsync, Singleton<Client>.Instance.CurrentState);
         Engine.Tick(0.02f);
