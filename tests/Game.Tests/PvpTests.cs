@@ -358,6 +358,7 @@ public class PvpFightTests : ArenaSession
         "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
         "C2S_ROOM_PLAYER_READY S2C_PVP_ROOM_START_GAME WORLDS2CEnterPvpRoom {\"roomType\":1,\"scene\":101,\"isUnionFight\":false,\"players\":{\"players\":["
             + Seat(1, Me, "Ayla", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "," + Seat(0, 20001, "Odo", true, true).Replace("\"occupation\":2", "\"occupation\":1") + "]}}",
+        "C2S_ROOM_GAME_LOAD S2C_PVP_GAME_BEGIN PBInt {\"int_value\":90}",
         "C2S_ROOM_GAME_LOAD S2C_PVP_TIME_END -",
         "C2S_ROOM_PVP_TIMEUP_SUMMARY S2C_PVP_GAME_END S2CPvpGameEnd {\"win_type\":1,\"prestige\":12,\"honor\":30,\"point\":5,\"medal\":1}"
     }))
