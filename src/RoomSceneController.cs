@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The room scene of tower and gang runs (the "Room" object): the list of open rooms and the room
-/// the local player is in, kept up to date by the room messages.
+/// the local player is in, kept up to date by the room messages. Its buttons make, join, ready,
+/// start and leave a room; a listed room is joined by clicking it.
 /// </summary>
 public class RoomSceneController : MonoBehaviour
 {
