@@ -77,6 +77,38 @@ public partial class CClientHandleMessage : ILogicHandleMessage
             Client.RoomSceneControl.RefreshState(roommsg);
         }
     }
+    /// <summary>
+    /// The room's fight begins with the room's players: a tower run enters the tower's scene, a
+    /// gang run the room's.
+    /// </summary>
+    private void HandleRooomStartGame(CNetRecvMsg msg)
+    {
+        S2CRooomStart start = msg.DeSerializeProtocol<S2CRooomStart>();
+        Client.PlayerList.Clear();
+        foreach (PBRooomPlayer seat in start.players)
+        {
+            Client.PlayerList.Add(seat.player);
+        }
+        if (Client.PveState == E_PVE_STATE.E_PVE_STATE_TOWER)
+        {
+            Client.CurrentScene.EnterPveTower(start.scene_id);
+        }
+        else
+        {
+            Client.CurrentScene.EnterPveMoreGame(start.room_id, start.scene_id);
+        }
+    }
+
+    /// <summary>
+    /// Every player of the room has loaded the fight: it begins.
+    /// </summary>
+    private void HandleRooomGameBegin(CNetRecvMsg msg)
+    {
+        if (GetSceneControl() != null)
+        {
+            GetSceneControl().StartPveMore();
+        }
+    }
     #endregion
     private void HandleTowerAward(CNetRecvMsg msg)
     {

@@ -317,6 +317,8 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOM_QUIT] = HandlerS2cRoomQuit;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_LIST] = HandleRooomList;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_PING_NOTIFY] = HandleRoomPingNotify;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_START_GAME] = HandleRooomStartGame;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROOOM_GAME_BEGIN] = HandleRooomGameBegin;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_AWARD_GET] = HandleRouletteAwardGet;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_AWARD_SHOW] = HandleRouletteAwardShow;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_ROULETTE_BUY] = HandleRouletteBuy;
@@ -432,6 +434,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ENTER_ZSZZ] = HandlePvpEnterZSZZ;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_QUIT_ZSZZ] = HandlePvpQuitZSZZ;
 		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_MATCH_SUCCESS] = HandlePvpMatchSuccess;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_ROOM_START_GAME] = HandlePvpRoomStartGame;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_TIME_END] = HandlePvpTimeEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_GAME_END] = HandlePvpGameEnd;
+		m_HandleMap[NetOpcodes_S2CEnum.S2C_PVP_GAME_BEGIN] = HandlePvpGameBegin;
 	}
 
 	public void HandleMessage(CNetRecvMsg msg)
@@ -565,6 +571,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 				Client.LeftActivityMgr.initLevelAward(resp.data.levelAward.elemList);
 			}
 			Client.RoleSkills.Init(Client.ClientRole.occupation);
+			if (resp.data.pvp_info != null)
+			{
+				Client.Pvp.Init(resp.data);
+			}
 			Client.RoleSkills.InitFiarySkill();
 			S2CTotem totem = resp.data.totem != null ? resp.data.totem : new S2CTotem();
 			S2CSpriteTotemEnter spriteTotem = resp.data.spriteTotem != null ? resp.data.spriteTotem : new S2CSpriteTotemEnter();

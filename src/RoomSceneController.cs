@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The room scene of tower and gang runs (the "Room" object): the list of open rooms and the room
-/// the local player is in, kept up to date by the room messages.
+/// the local player is in, kept up to date by the room messages. Its buttons make, join, ready,
+/// start and leave a room; a listed room is joined by clicking it.
 /// </summary>
 public class RoomSceneController : MonoBehaviour
 {
@@ -12,6 +13,11 @@ public class RoomSceneController : MonoBehaviour
     public GameObject RoomItemPrefab;
     public GameObject RoomItemParent;
     public RoomController Room;
+    public GameObject CreateButton;
+    public GameObject FastEnterButton;
+    public GameObject ReadyButton;
+    public GameObject StartButton;
+    public GameObject QuitButton;
 
     private List<GameObject> m_lItems = new List<GameObject>();
     private List<PBRooom> m_lRooms = new List<PBRooom>();
@@ -19,6 +25,21 @@ public class RoomSceneController : MonoBehaviour
     void Awake()
     {
         Client.RoomSceneControl = this;
+        Button.SetDelegateToButton(CreateButton, OnCreateClick);
+        Button.SetDelegateToButton(FastEnterButton, OnFastEnterClick);
+        Button.SetDelegateToButton(ReadyButton, CClientSendMessage.SendRooomPlayerReady);
+        Button.SetDelegateToButton(StartButton, CClientSendMessage.SendRooomStartGame);
+        Button.SetDelegateToButton(QuitButton, CClientSendMessage.SendRooomQuit);
+    }
+
+    private void OnCreateClick()
+    {
+        CClientSendMessage.SendRooomCreate(Client.TowerMgr.TowerEnterID);
+    }
+
+    private void OnFastEnterClick()
+    {
+        CClientSendMessage.SendRooomFastEnter(Client.TowerMgr.TowerEnterID);
     }
 
     /// <summary>
@@ -66,6 +87,8 @@ public class RoomSceneController : MonoBehaviour
             {
                 GameObject item = NGUITools.AddChild(RoomItemParent, RoomItemPrefab);
                 item.name = "room_" + room.id;
+                int roomId = room.id;
+                Button.SetDelegateToButton(item, delegate() { CClientSendMessage.SendRooomEnter(roomId); });
                 UILabel label = item.GetComponentInChildren<UILabel>();
                 if (label != null)
                 {

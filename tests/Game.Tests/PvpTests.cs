@@ -4,64 +4,40 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The arena scene: the hall lists the rooms, a room is joined from the list and its seats follow
-/// the server's room messages; the ready button readies a guest and lets the master start only a
-/// full and ready room; extra fights are bought at a price that grows with the fights bought.
+/// A session in the arena scene: the hall with its room list and the room with its seats.
 /// </summary>
-[Collection("Game singletons")]
-public class PvpTests : GameSession
+public abstract class ArenaSession : GameSession
 {
-    const long Me = 10002;
+    protected const long Me = 10002;
 
-    public PvpTests() : base(string.Join("\n", new string[]
-    {
-        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":9}",
-        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":8,\"count\":116}]},\"scene_day_count\":{}}",
-        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":\"$request.room_type\",\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "," + Room(9, "Four winds", 4, 3) + "]}",
-        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
-        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
-        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_PLAYER_UNREADY PBLong {\"long_value\":" + Me + "}",
-        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20001,\"master_id\":" + Me + "}",
-        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20003, "Cara", false, false) + "]}",
-        "C2S_PLAYER_PING_TIME:PBInt S2C_PVP_PLAYER_READY PBLong {\"long_value\":20003}",
-        "C2S_ROOM_START_GAME S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20003,\"master_id\":" + Me + "}",
-        "C2S_ROOM_OUT_ROOM S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":" + Me + ",\"master_id\":20001}",
-        "C2S_PVP_ADD_DAYCOUNT S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":8,\"count\":120}",
-        "C2S_PVP_ADD_DAYCOUNT S2C_PVP_COUNT PBInt {\"int_value\":6}"
-    }))
+    protected ArenaSession(string replies) : base(replies)
     {
     }
 
-    static string Room(int id, string name, int size, int players)
+    protected static string Room(int id, string name, int size, int players)
     {
         return "{\"id\":" + id + ",\"name\":\"" + name + "\",\"level\":1,\"size\":" + size + ",\"playerCount\":" + players + ",\"state\":1}";
     }
 
-    static string Seat(int seat, long roleId, string name, bool master, bool ready)
+    protected static string Seat(int seat, long roleId, string name, bool master, bool ready)
     {
         return "{\"seat\":" + seat + ",\"isMaster\":" + (master ? 1 : 0) + ",\"isReday\":" + (ready ? 1 : 0) + ",\"life\":0,\"maxLife\":0,"
             + "\"player\":{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":20,\"occupation\":2}}";
     }
 
-    static GameObject Child(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go;
-    }
-
-    PVPHall m_Hall;
-    PVPRoom m_Room;
-    PVPReady m_Ready;
+    protected PVPHall m_Hall;
+    protected PVPRoom m_Room;
+    protected PVPReady m_Ready;
 
     /// <summary>
     /// The arena level as its scene file holds it: the hall on show, the room hidden, the room row and
     /// seat prefabs kept under an inactive holder.
     /// </summary>
-    void BuildArenaScene()
+    protected void BuildArenaScene()
     {
-        Singleton<Client>.Instance.AsyncLoadLevel("PvPUI", EClientState.E_CS_PVPUI);
-        RunUntil(delegate() { return Application.loadedLevelName == "PvPUI"; });
+        OpenArenaFromHelp();
+        RunUntil(delegate() { return Application.loadedLevelName == "PVPUI"; });
+        Assert.Equal(EClientState.E_CS_PVPUI, Singleton<Client>.Instance.CurrentState);
         GameObject prefabs = NewObject("Prefabs");
         prefabs.SetActive(false);
         GameObject row = Child(prefabs, "RoomItem");
@@ -126,7 +102,79 @@ public class PvpTests : GameSession
         Engine.Tick(0.02f);
     }
 
-    PVPRoomPlayer SeatOf(int seat)
+    /// <summary>
+    /// The hall's help screen with its arena entry chosen on the third tab.
+    /// </summary>
+    private void OpenArenaFromHelp()
+    {
+        GameObject tab = Prefab("LeftBtnCell");
+        RadioPveRankBtn radio = tab.AddComponent<RadioPveRankBtn>();
+        radio.TextLable = Widget<UILabel>(tab, "Text");
+        radio.NormalSprite = Widget<UISprite>(tab, "Normal");
+        radio.CheckSprite = Widget<UISprite>(tab, "Check");
+        tab.AddComponent<UIDragObject>();
+        Resources.AddPrefab("Prefab/UI/NewHelp/LeftBtnCell", tab);
+        GameObject cell = Prefab("NewCell");
+        HelpInfoCellNew info = cell.AddComponent<HelpInfoCellNew>();
+        cell.AddComponent<UIDragObject>();
+        info.NameLabel = Widget<UILabel>(cell, "Name");
+        info.LvLabel = Widget<UILabel>(cell, "Lv");
+        info.DescLabel = Widget<UILabel>(cell, "Desc");
+        info.JoinBtn = Widget<UIImageButton>(cell, "Join").gameObject;
+        Widget<ItemCellImageData>(cell, "Icon").m_Texture = Widget<UITexture>(cell, "Texture");
+        Resources.AddPrefab("Prefab/UI/NewHelp/NewCell", cell);
+        GameObject award = Prefab("LabelAndStar");
+        HelpLabelAndStars stars = award.AddComponent<HelpLabelAndStars>();
+        stars.TextLabel = Widget<UILabel>(award, "Text");
+        stars.Stars = new GameObject[] { Child(award, "Star0"), Child(award, "Star1"), Child(award, "Star2") };
+        Resources.AddPrefab("Prefab/UI/NewHelp/LabelAndStar", award);
+
+        GameObject panel = NewObject("HelpPanel");
+        panel.SetActive(false);
+        HelpUIControlerNew help = panel.AddComponent<HelpUIControlerNew>();
+        help.HelpTabParent = Widget<UISprite>(panel, "Tabs").gameObject;
+        help.MainPageParent = Widget<UISprite>(Widget<UISprite>(panel, "Page").gameObject, "MainPage").gameObject;
+        panel.SetActive(true);
+        Engine.Tick(0.02f);
+        help.HelpTabParent.GetComponentsInChildren<RadioPveRankBtn>(false)[2].SendMessage("OnClick");
+        Engine.Tick(0.02f);
+        HelpInfoCellNew arena = help.MainPageParent.GetComponentsInChildren<HelpInfoCellNew>(false)[0];
+        Assert.Equal("Arena", arena.NameLabel.text);
+        arena.SendMessage("OnBtnClick");
+    }
+
+    /// <summary>
+    /// The fighter, the scene message and the arena result screen as Resources holds them.
+    /// </summary>
+    protected void BuildFightPrefabs()
+    {
+        GameObject mage = Prefab("Mage");
+        UnityEngine.Object.DontDestroyOnLoad(mage.transform.parent.gameObject);
+        BattleTests.AddFighterComponents(mage);
+        Resources.AddPrefab("Prefab/Player/Mage", mage);
+        GameObject message = Prefab("SceneMessage");
+        UnityEngine.Object.DontDestroyOnLoad(message.transform.parent.gameObject);
+        message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
+        Resources.AddPrefab("Prefab/Scene/SceneMessage", message);
+        GameObject fight = Prefab("Fight");
+        UnityEngine.Object.DontDestroyOnLoad(fight.transform.parent.gameObject);
+        fight.AddComponent<FightUI>();
+        Resources.AddPrefab("Prefab/TextEffect/Fight", fight);
+        GameObject summary = Prefab("PVPSummarys");
+        UnityEngine.Object.DontDestroyOnLoad(summary.transform.parent.gameObject);
+        PVPSummary result = summary.AddComponent<PVPSummary>();
+        result.WinRoot = Child(summary, "Win");
+        result.LoseRoot = Child(summary, "Lose");
+        result.GainRoot = Child(summary, "Gain");
+        result.PrestigeLabel = Widget<UILabel>(result.GainRoot, "Prestige");
+        result.HonorLabel = Widget<UILabel>(result.GainRoot, "Honor");
+        result.PointLabel = Widget<UILabel>(result.GainRoot, "Point");
+        result.MedalLabel = Widget<UILabel>(result.GainRoot, "Medal");
+        result.ExitButton = Widget<UISprite>(summary, "Exit").gameObject;
+        Resources.AddPrefab("Prefab/UI/PVPSummarys", summary);
+    }
+
+    protected PVPRoomPlayer SeatOf(int seat)
     {
         return Client.Pvp.Players[seat];
     }
@@ -134,7 +182,7 @@ public class PvpTests : GameSession
     /// <summary>
     /// Frames of a millisecond each, so the room's ping timer does not come round while waiting.
     /// </summary>
-    static void Await(Func<bool> done)
+    protected static void Await(Func<bool> done)
     {
         for (int i = 0; i < 2000 && !done(); i++)
         {
@@ -143,6 +191,37 @@ public class PvpTests : GameSession
         }
         Assert.True(done());
     }
+}
+
+/// <summary>
+/// The arena scene: the hall lists the rooms, a room is joined from the list and its seats follow
+/// the server's room messages; the ready button readies a guest and lets the master start only a
+/// full and ready room; extra fights are bought at a price that grows with the fights bought.
+/// </summary>
+[Collection("Game singletons")]
+public class PvpTests : ArenaSession
+{
+
+    public PvpTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},"
+            + "\"battle_attr\":{\"life\":1200},\"pvp_count\":5,\"arena_count\":3,\"pvp_info\":{\"win_count\":7,\"lose_count\":2}}}",
+        "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":9}",
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{\"max_count\":0,\"use_count\":0,\"money\":0},\"day_count\":{\"day_count\":[{\"type\":8,\"count\":116}]},\"scene_day_count\":{}}",
+        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":\"$request.room_type\",\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "," + Room(9, "Four winds", 4, 3) + "]}",
+        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_PLAYER_UNREADY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20001,\"master_id\":" + Me + "}",
+        "C2S_ROOM_PLAYER_UNREADY S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20003, "Cara", false, false) + "]}",
+        "C2S_PLAYER_PING_TIME:PBInt S2C_PVP_PLAYER_READY PBLong {\"long_value\":20003}",
+        "C2S_ROOM_START_GAME S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":20003,\"master_id\":" + Me + "}",
+        "C2S_ROOM_OUT_ROOM S2C_PVP_ROOM_OUTED S2CPvpRoomOuted {\"role_id\":" + Me + ",\"master_id\":20001}",
+        "C2S_PVP_ADD_DAYCOUNT S2C_DAY_COUNT_UPDATE PBDayCount {\"type\":8,\"count\":120}",
+        "C2S_PVP_ADD_DAYCOUNT S2C_PVP_COUNT PBInt {\"int_value\":6}"
+    }))
+    {
+    }
 
     [Fact]
     public void AGuestJoinsARoomFromTheHallListGetsReadyAndLeavesBackToTheHall()
@@ -150,6 +229,9 @@ public class PvpTests : GameSession
         EnterHall();
         BuildArenaScene();
         Assert.Equal("Ayla", m_Hall.m_RoleName.text);
+        Assert.Equal("Wins 7 / Losses 2", m_Hall.m_RoleWinCount.text);
+        Assert.Equal("Fights left today: 5", m_Hall.m_RolePKCount.text);
+        Assert.Equal(3, Client.Pvp.ArenaCount);
         RunUntil(delegate() { return m_Hall.m_UIGrid.transform.childCount == 2; });
         Assert.Contains("C2S_ROOM_LIST (900006) C2SRoomList {\"index\":0,\"room_type\":0}", ServerLog());
         PVPRoomItem[] rows = m_Hall.m_UIGrid.GetComponentsInChildren<PVPRoomItem>(false);
@@ -255,9 +337,71 @@ public class PvpTests : GameSession
 }
 
 /// <summary>
+/// A room fight: the guest readies, the master starts and the server's start loads the fight
+/// with the room's players in seat order; the server's time-up asks for the fight's summary and
+/// its end shows the result with what it brought.
+/// </summary>
+[Collection("Game singletons")]
+public class PvpFightTests : ArenaSession
+{
+    private SceneControl m_Scene;
+
+    public PvpFightTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_ROOM_LIST S2C_PVP_ROOM_LIST S2CPvpRoomList {\"index\":0,\"room_type\":0,\"rooms\":[" + Room(7, "Duel at dawn", 2, 1) + "]}",
+        "C2S_ROOM_ENTER_ROOM:C2SRoomEnter S2C_PVP_ROOM_PLAYERS S2CRoomPlayers {\"players\":[" + Seat(0, 20001, "Odo", true, true) + "," + Seat(1, Me, "Ayla", false, false) + "]}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_PLAYER_READY PBLong {\"long_value\":" + Me + "}",
+        "C2S_ROOM_PLAYER_READY S2C_PVP_ROOM_START_GAME WORLDS2CEnterPvpRoom {\"roomType\":1,\"scene\":101,\"isUnionFight\":false,\"players\":{\"players\":["
+            + Seat(1, Me, "Ayla", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "," + Seat(0, 20001, "Odo", true, true).Replace("\"occupation\":2", "\"occupation\":1") + "]}}",
+        "C2S_ROOM_GAME_LOAD S2C_PVP_GAME_BEGIN PBInt {\"int_value\":90}",
+        "C2S_ROOM_GAME_LOAD S2C_PVP_TIME_END -",
+        "C2S_ROOM_PVP_TIMEUP_SUMMARY S2C_PVP_GAME_END S2CPvpGameEnd {\"win_type\":1,\"prestige\":12,\"honor\":30,\"point\":5,\"medal\":1}"
+    }))
+    {
+    }
+
+    public override void Dispose()
+    {
+        Application.LoadLevel("Empty");
+        base.Dispose();
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "PvPScene")
+        {
+            m_Scene = BattleTests.BuildBattleLevel();
+        }
+    }
+
+    [Fact]
+    public void TheServersStartLoadsTheRoomFightWhoseEndShowsTheSummary()
+    {
+        EnterHall();
+        NewObject("BackMusic").AddComponent<BackMusic>();
+        BuildFightPrefabs();
+        BuildArenaScene();
+        RunUntil(delegate() { return m_Hall.m_UIGrid.transform.childCount == 1; });
+        m_Hall.m_UIGrid.GetComponentsInChildren<PVPRoomItem>(false)[0].SendMessage("OnClick");
+        Await(delegate() { return m_Room.gameObject.activeSelf; });
+        m_Ready.SendMessage("OnClick");
+        RunUntil(delegate() { return m_Scene != null && m_Scene.PVPSummaryUI != null && m_Scene.PVPSummaryUI.gameObject.activeSelf; });
+        Assert.Equal(EClientState.E_CS_PVP, Singleton<Client>.Instance.CurrentState);
+        Assert.Equal(2, Client.CurrentScene.Type);
+        Assert.Equal(new long[] { 20001, Me }, Client.PlayerList.ConvertAll(delegate(net_protocol.PlayerAttr p) { return p.role_id; }).ToArray());
+        Assert.Contains("C2S_ROOM_PVP_TIMEUP_SUMMARY", ServerLog());
+        PVPSummary summary = m_Scene.PVPSummaryUI;
+        Assert.True(summary.WinRoot.activeSelf);
+        Assert.Equal("+12", summary.PrestigeLabel.text);
+        Assert.Equal("+1", summary.MedalLabel.text);
+    }
+}
+
+/// <summary>
 /// A session that enters the cross-server tournament and leaves its rooms and the tournament.
 /// </summary>
-public abstract class PvsSession : GameSession
+public abstract class PvsSession : ArenaSession
 {
     /// <summary>
     /// The points stage, with the role in a two against two waiting room.
@@ -326,8 +470,118 @@ public abstract class PvsSession : GameSession
             typeof(PvSRoomController).GetField(name).SetValue(m_Room, Widget<UILabel>(root.m_Room, name));
         }
         m_Leave = Child(root.m_Room, "LeaveBtn").AddComponent<PvStrideNotify>();
+        root.m_Pages = new GameObject[] { Child(scene, "NoBattle"), Child(scene, "Integral"), Child(scene, "Rank"), BuildFinalPage(scene) };
+        foreach (GameObject page in root.m_Pages)
+        {
+            page.SetActive(false);
+        }
         scene.SetActive(true);
         Engine.Tick(0.02f);
+    }
+
+    /// <summary>
+    /// The tournament's replies with a fight in them: the tournament level loads and runs until the
+    /// fight's start takes the client on, unless that start came in the same frame and the fight
+    /// level loads at once.
+    /// </summary>
+    protected void EnterTournamentFight()
+    {
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer" || Application.loadedLevelName == "PvPScene"; });
+        if (Application.loadedLevelName == "PvPStrideServer")
+        {
+            BuildTournamentScene();
+        }
+    }
+
+    protected PvsFinalBattleUIController m_Final;
+
+    /// <summary>
+    /// The final bracket page with its node prefabs: player plates, paths and round flags.
+    /// </summary>
+    private GameObject BuildFinalPage(GameObject scene)
+    {
+        GameObject plate = Prefab("PvsRolelblInfo");
+        PvsRoleLblInfoCell cell = plate.AddComponent<PvsRoleLblInfoCell>();
+        cell.Lbl_Server = Widget<UILabel>(plate, "Server");
+        cell.Lbl_Name = Widget<UILabel>(plate, "Name");
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRolelblInfo", plate);
+        GameObject path = Prefab("PvsRankPath");
+        PvsRankBattPath line = path.AddComponent<PvsRankBattPath>();
+        line.m_Path = Widget<UISprite>(path, "Path");
+        line.m_Light = Widget<UISprite>(path, "Light").gameObject;
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRankPath", path);
+        GameObject flag = Prefab("PvsRankFlag");
+        Widget<UISprite>(flag, "Flag");
+        Resources.AddPrefab("Prefab/UI/Pvstride/PvsRankFlag", flag);
+
+        GameObject page = Child(scene, "Final");
+        m_Final = page.AddComponent<PvsFinalBattleUIController>();
+        m_Final.PageContent = Child(page, "Content");
+        m_Final.Lbl_Tishi = Widget<UILabel>(page, "Tishi");
+        m_Final.Lbl_Time = Widget<UILabel>(page, "Time");
+        m_Final.BeginBtn = Widget<UIImageButton>(page, "Begin");
+        m_Final.Support = Child(page, "Support");
+        PvsSupportUI support = Child(m_Final.Support, "List").AddComponent<PvsSupportUI>();
+        support.cellParent = Widget<UIGrid>(support.gameObject, "Grid").gameObject;
+        support.cellPrefab = Prefab("SupportCell");
+        Widget<UILabel>(support.cellPrefab, "Name");
+        Widget<UILabel>(support.cellPrefab, "Server");
+        Widget<UILabel>(support.cellPrefab, "Count");
+        return page;
+    }
+}
+
+/// <summary>
+/// The final stage of the tournament: its page shows the bracket with the players still in it,
+/// and the support list is fetched by the page's support button.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsFinalTests : PvsSession
+{
+    public PvsFinalTests() : base(string.Join("\n", new string[]
+    {
+        "C2S_WORLDWAR_ENTER S2C_ENTER_PV_STRIDE_RANK_BATTLE WorldS2CRankingUIData {\"state\":3,\"countdown\":90,\"curr_order\":4,\"ranking_game_group\":1,"
+            + "\"player_attr\":" + Player(10002, "Ayla", "Ironvale") + ",\"oppo_attr\":" + Player(20001, "Odo", "Stonecrest") + ",\"score_rank\":{\"self_index\":1},\"worldwar_attr\":["
+            + Finalist(1, 1, 10002, "Ayla", "Ironvale") + "," + Finalist(2, 1, 20001, "Odo", "Stonecrest") + "," + Finalist(3, 0, 20002, "Bryn", "Stonecrest") + "," + Finalist(4, 1, 20004, "Dax", "Deepwater") + "]}",
+        "C2S_WORLDWAR_SUPPORT_INFO S2C_PVS_SUPPORT PBSupportData {\"support\":[{\"support_role_id\":30001,\"support_name\":\"Fenn\",\"server_name\":\"Ironvale\",\"support_num\":3}]}"
+    }))
+    {
+    }
+
+    static string Player(long roleId, string name, string server)
+    {
+        return "{\"role_id\":" + roleId + ",\"name\":\"" + name + "\",\"level\":30,\"occupation\":1,\"server_name\":\"" + server + "\"}";
+    }
+
+    static string Finalist(int group, int status, long roleId, string name, string server)
+    {
+        return "{\"war_area_id\":1,\"score\":0,\"score_game_winner_streak\":0,\"ranking_game_group\":" + group + ",\"ranking_game_position\":1,\"ranking_game_order\":4,"
+            + "\"ranking_game_status\":" + status + ",\"ranking_game_win\":0,\"ranking_game_fail\":0,\"playerAttr\":" + Player(roleId, name, server) + "}";
+    }
+
+    [Fact]
+    public void TheFinalPageShowsTheBracketAndFetchesTheSupportList()
+    {
+        EnterTournament();
+        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
+        Assert.Equal(PVS_State.Pvs_FinalBattle, Client.PvStrideMgr.CurPvsState);
+        BuildTournamentScene();
+        RunUntil(delegate() { return m_Final.PageContent.transform.childCount == 8; });
+        Assert.True(m_Final.gameObject.activeSelf);
+        Assert.False(m_Room.gameObject.activeSelf);
+        PvsRoleLblInfoCell[] plates = m_Final.PageContent.GetComponentsInChildren<PvsRoleLblInfoCell>(true);
+        Assert.Equal(new string[] { "Ayla", "Odo", "Bryn", "Dax" }, Array.ConvertAll(plates, delegate(PvsRoleLblInfoCell c) { return c.Lbl_Name.text; }));
+        Assert.Equal(Color.green, plates[0].Lbl_Name.color);
+        Assert.Equal(Color.red, plates[1].Lbl_Name.color);
+        Assert.True(m_Final.PageContent.transform.Find("Path_5").GetComponent<PvsRankBattPath>().m_Light.activeSelf);
+        Assert.False(m_Final.PageContent.transform.Find("Path_7").gameObject.activeSelf);
+        Assert.True(m_Final.BeginBtn.gameObject.activeSelf);
+        Assert.Equal("00:01:30", m_Final.Lbl_Time.text);
+
+        m_Final.SendMessage("OnSupportBtn");
+        RunUntil(delegate() { return m_Final.Support.activeSelf; });
+        Assert.Contains("C2S_WORLDWAR_SUPPORT_INFO", ServerLog());
+        Assert.Equal("Fenn", m_Final.Support.GetComponentInChildren<UIGrid>().GetComponentsInChildren<UILabel>(false)[0].text);
     }
 }
 
@@ -355,6 +609,8 @@ public class PvsTests : PvsSession
         BuildTournamentScene();
         RunUntil(delegate() { return m_Room.gameObject.activeSelf; });
         Assert.Equal(PvS_Type.PvS_PvsTwo, Client.PvStrideMgr.CurPvsType);
+        Assert.True(m_Room.transform.parent.Find("Integral").gameObject.activeSelf);
+        Assert.False(m_Final.gameObject.activeSelf);
         Assert.Equal("Points match", m_Room.Lbl_RoomTitle.text);
         Assert.False(m_Room.Lbl_RankTime.gameObject.activeSelf);
         PvsRoomSeatController[] seats = m_Room.GetComponentsInChildren<PvsRoomSeatController>(false);
@@ -405,8 +661,7 @@ public class PvsBattleTests : PvsSession
     public void ATwoAgainstTwoFightListsItsPlayersTeamByTeam()
     {
         EnterTournament();
-        RunUntil(delegate() { return Application.loadedLevelName == "PvPStrideServer"; });
-        BuildTournamentScene();
+        EnterTournamentFight();
         RunUntil(delegate() { return Application.loadedLevelName == "PvPScene"; });
         Assert.Equal(EClientState.E_CS_PVP, Singleton<Client>.Instance.CurrentState);
         List<string> names = new List<string>();
@@ -419,6 +674,62 @@ public class PvsBattleTests : PvsSession
         Assert.Equal(2, Client.CurrentScene.Type);
         Assert.False(Client.PvStrideMgr.bAtPvsRoom);
         Assert.True(Client.PvStrideMgr.bPvsBattle);
+    }
+}
+
+/// <summary>
+/// A one against one points match: the fight against the stored opponent runs out of time, the
+/// server's end of it brings its awards, and the result's exit goes back into the tournament.
+/// </summary>
+[Collection("Game singletons")]
+public class PvsSoloFightTests : PvsSession
+{
+    private SceneControl m_Scene;
+
+    public PvsSoloFightTests() : base(PointsStage + "\nC2S_WORLDWAR_ENTER S2C_WORLD_WAR_ENTER_PVP WORLDS2CEnterPvpRoom {\"roomType\":2,\"scene\":101,\"isUnionFight\":false,\"players\":{\"players\":["
+        + Seat(0, Me, "Ayla", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "," + Seat(1, 20001, "Odo", false, true).Replace("\"occupation\":2", "\"occupation\":1") + "]}}\n"
+        + "C2S_WORLDWAR_PVI_END:PBInt S2C_WORLD_WAR_PVI_END S2CWorldWarPviEnd {\"awards\":[{\"type\":2,\"param1\":500,\"param2\":0}]}")
+    {
+    }
+
+    public override void Dispose()
+    {
+        Application.LoadLevel("Empty");
+        base.Dispose();
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "PvPScene")
+        {
+            m_Scene = BattleTests.BuildBattleLevel();
+        }
+    }
+
+    [Fact]
+    public void TheEndOfATournamentFightLeadsBackIntoTheTournament()
+    {
+        EnterTournament();
+        NewObject("BackMusic").AddComponent<BackMusic>();
+        BuildFightPrefabs();
+        EnterTournamentFight();
+        RunUntil(delegate() { return m_Scene != null; });
+        Assert.Equal(EClientState.E_CS_PVPAsync, Singleton<Client>.Instance.CurrentState);
+        Engine.Tick(0.02f);
+        m_Scene.SendMessage("ShowStartFlash");
+        for (int i = 0; i < 500 && (m_Scene.PVPSummaryUI == null || !m_Scene.PVPSummaryUI.gameObject.activeSelf); i++)
+        {
+            Engine.Tick(0.5f);
+        }
+        Assert.False(m_Scene.PVPSummaryUI.WinRoot.activeSelf);
+        RunUntil(delegate() { return Client.Pvp.AsyncAwards != null; });
+        Assert.Contains("C2S_WORLDWAR_PVI_END (104002) PBInt {\"int_value\":0}", ServerLog());
+        Assert.Equal(500, Client.Pvp.AsyncAwards[0].param1);
+
+        m_Scene.PVPSummaryUI.ExitButton.SendMessage("OnClick");
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_WORLDWAR_ENTER (") == 2; });
+        Assert.NotEqual("PvPUI", Application.loadedLevelName);
     }
 }
 
