@@ -266,8 +266,9 @@ public class BattleTests : GameSession
         Assert.Contains("C2S_PVE_GAME_SCENE_LOADED (100304)", ServerLog());
         Assert.True(Client.CurrentScene.IsPveMoreServer);
         RunUntil(delegate() { return new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0].Working; });
-        HitMonsters();
-        RunUntil(delegate() { return m_Scene.CenterObj.GetComponentInChildren<TowerAward>() != null; });
+        WalkToMonster();
+        Press("Attackstick", true);
+        Fight(delegate() { return m_Scene.CenterObj.GetComponentInChildren<TowerAward>() != null; });
         Assert.Contains("C2S_ROOOM_SCENE_PASSED (100341)", ServerLog());
         TowerAward award = m_Scene.CenterObj.GetComponentInChildren<TowerAward>();
         Assert.Equal("[6fff20]Ayla[-]", award.Player1Name.GetComponent<UILabel>().text);
@@ -430,15 +431,21 @@ public class BattleTests : GameSession
     }
 
     /// <summary>
-    /// The player walks with the stick until a monster is within reach.
+    /// The player walks with the stick to a monster's row, then until the monster is within reach.
     /// </summary>
     private void WalkToMonster()
     {
         Transform player = m_Scene.MainObject.GObject.transform;
         Transform monster = new List<ModelGameObject>(m_Scene.EnemyGamObjs.Values)[0].GObject.transform;
+        Walk(new Vector2(0f, monster.position.y < player.position.y ? -60f : 60f), delegate() { return Mathf.Abs(monster.position.y - player.position.y) < 10f; });
+        Walk(new Vector2(monster.position.x < player.position.x ? -60f : 60f, 0f), delegate() { return Mathf.Abs(monster.position.x - player.position.x) < 100f; });
+    }
+
+    private static void Walk(Vector2 drag, Func<bool> there)
+    {
         Press("joystick", true);
-        GameObject.Find("joystick").SendMessage("OnDrag", new Vector2(monster.position.x < player.position.x ? -60f : 60f, 0f));
-        Fight(delegate() { return Mathf.Abs(monster.position.x - player.position.x) < 100f; });
+        GameObject.Find("joystick").SendMessage("OnDrag", drag);
+        Fight(there);
         Press("joystick", false);
     }
 

@@ -144,7 +144,7 @@ public abstract class ArenaSession : GameSession
     }
 
     /// <summary>
-    /// The fighter, the scene message and the arena result screen as Resources holds them.
+    /// The fighter, its bullet, the scene message and the arena result screen as Resources holds them.
     /// </summary>
     protected void BuildFightPrefabs()
     {
@@ -152,6 +152,12 @@ public abstract class ArenaSession : GameSession
         UnityEngine.Object.DontDestroyOnLoad(mage.transform.parent.gameObject);
         BattleTests.AddFighterComponents(mage);
         Resources.AddPrefab("Prefab/Player/Mage", mage);
+        GameObject bullet = Prefab("Bullet");
+        UnityEngine.Object.DontDestroyOnLoad(bullet.transform.parent.gameObject);
+        bullet.AddComponent<EasyMotion2D.SpriteAnimation>();
+        bullet.AddComponent<AudioSource>();
+        bullet.AddComponent<BulletControl>();
+        Resources.AddPrefab("Prefab/Bullets/Bullet", bullet);
         GameObject message = Prefab("SceneMessage");
         UnityEngine.Object.DontDestroyOnLoad(message.transform.parent.gameObject);
         message.AddComponent<SceneMessage>().MessageLabel = Widget<UILabel>(message, "Label");
