@@ -75,7 +75,7 @@ public class HallTests : HallLevelSession
         "C2S_CITY_ENTER S2C_DISPLAY_NET_PLAYER S2CCityEnter {\"players\":[{\"role_id\":20001,\"name\":\"Cato\",\"occupation\":1,\"level\":20},{\"role_id\":20002,\"name\":\"Dara\",\"occupation\":1,\"level\":31}]}\n" +
         "C2S_CITY_ENTER S2C_CITY_ENTER_NOTIFY PlayerAttr {\"role_id\":20003,\"name\":\"Eli\",\"occupation\":1,\"level\":9,\"vip\":3,\"rank_list\":[{\"rank_type\":1,\"rank\":4},{\"rank_type\":2,\"rank\":2},{\"rank_type\":3,\"rank\":1},{\"rank_type\":4,\"rank\":12}],\"rank_state\":13,\"title\":1}\n" +
         "C2S_CITY_ENTER S2C_CITY_QUIT PBLong {\"long_value\":20001}\n" +
-        "C2S_CITY_ENTER S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":300,\"y\":120,\"z\":0}}\n" +
+        "C2S_PING_TIME S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":300,\"y\":120,\"z\":0}}\n" +
         "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":95}]}\n" +
         "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":2,\"amount\":40}]}\n" +
         "C2S_CITY_WALK:C2SWalk S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":700,\"y\":140,\"z\":0}}\n")
@@ -145,9 +145,6 @@ public class HallTests : HallLevelSession
         Assert.False(GameObject.Find("GameHall").GetComponent<ChatWindow>().enabled);
         List<long> ids = Client.NetCityPlayerList.ConvertAll(delegate(PlayerAttr p) { return p.role_id; });
         Assert.Equal(new List<long> { 20002, 20003 }, ids);
-        PlayerAttr dara = Client.GetPlayer(20002);
-        Assert.Equal(300f, dara.cityPosition.x);
-        Assert.Equal(120f, dara.cityPosition.y);
         Assert.Equal(HideNetPlayer.NET_PLAYER_HIDDEN_OFF, Client.HideNetPlayer);
 
         CityControl city = CityControl.GetCitySceneControl();
@@ -155,6 +152,9 @@ public class HallTests : HallLevelSession
         Assert.NotNull(city.GetGameObject(20003));
         Transform daraModel = city.GetGameObject(20002).GObject.transform;
         RunUntil(delegate() { return daraModel.position.x == 300f && daraModel.position.y == 120f; });
+        PlayerAttr dara = Client.GetPlayer(20002);
+        Assert.Equal(300f, dara.cityPosition.x);
+        Assert.Equal(120f, dara.cityPosition.y);
         Assert.Same(city.LocalPlayer, city.GetGameObject(Client.ClientRole.role_id));
     }
 
