@@ -230,6 +230,34 @@ public class GameSession : IDisposable
         return Child(holder, name);
     }
 
+    /// <summary>
+    /// The help screen's tab, entry and award-star prefabs as Resources holds them.
+    /// </summary>
+    protected void AddHelpPrefabs()
+    {
+        GameObject tab = Prefab("LeftBtnCell");
+        RadioPveRankBtn radio = tab.AddComponent<RadioPveRankBtn>();
+        radio.TextLable = Widget<UILabel>(tab, "Text");
+        radio.NormalSprite = Widget<UISprite>(tab, "Normal");
+        radio.CheckSprite = Widget<UISprite>(tab, "Check");
+        tab.AddComponent<UIDragObject>();
+        Resources.AddPrefab("Prefab/UI/NewHelp/LeftBtnCell", tab);
+        GameObject cell = Prefab("NewCell");
+        HelpInfoCellNew info = cell.AddComponent<HelpInfoCellNew>();
+        cell.AddComponent<UIDragObject>();
+        info.NameLabel = Widget<UILabel>(cell, "Name");
+        info.LvLabel = Widget<UILabel>(cell, "Lv");
+        info.DescLabel = Widget<UILabel>(cell, "Desc");
+        info.JoinBtn = Widget<UIImageButton>(cell, "Join").gameObject;
+        Widget<ItemCellImageData>(cell, "Icon").m_Texture = Widget<UITexture>(cell, "Texture");
+        Resources.AddPrefab("Prefab/UI/NewHelp/NewCell", cell);
+        GameObject award = Prefab("LabelAndStar");
+        HelpLabelAndStars stars = award.AddComponent<HelpLabelAndStars>();
+        stars.TextLabel = Widget<UILabel>(award, "Text");
+        stars.Stars = new GameObject[] { Child(award, "Star0"), Child(award, "Star1"), Child(award, "Star2") };
+        Resources.AddPrefab("Prefab/UI/NewHelp/LabelAndStar", award);
+    }
+
     protected static T Widget<T>(GameObject parent, string name) where T : Component
     {
         GameObject go = new GameObject(name);

@@ -26,29 +26,7 @@ public class GuideSettingsTests : GameSession
 
     private HelpUIControlerNew BuildHelpScreen(GameObject mainPanel)
     {
-        GameObject tab = NewObject("LeftBtnCell");
-        RadioPveRankBtn radio = tab.AddComponent<RadioPveRankBtn>();
-        radio.TextLable = Widget<UILabel>(tab, "Text");
-        radio.NormalSprite = Widget<UISprite>(tab, "Normal");
-        radio.CheckSprite = Widget<UISprite>(tab, "Check");
-        tab.AddComponent<UIDragObject>();
-        Resources.AddPrefab("Prefab/UI/NewHelp/LeftBtnCell", tab);
-
-        GameObject cell = NewObject("NewCell");
-        HelpInfoCellNew info = cell.AddComponent<HelpInfoCellNew>();
-        cell.AddComponent<UIDragObject>();
-        info.NameLabel = Widget<UILabel>(cell, "Name");
-        info.LvLabel = Widget<UILabel>(cell, "Lv");
-        info.DescLabel = Widget<UILabel>(cell, "Desc");
-        info.JoinBtn = Widget<UIImageButton>(cell, "Join").gameObject;
-        Widget<ItemCellImageData>(cell, "Icon").m_Texture = Widget<UITexture>(cell, "Texture");
-        Resources.AddPrefab("Prefab/UI/NewHelp/NewCell", cell);
-
-        GameObject award = NewObject("LabelAndStar");
-        HelpLabelAndStars stars = award.AddComponent<HelpLabelAndStars>();
-        stars.TextLabel = Widget<UILabel>(award, "Text");
-        stars.Stars = new GameObject[] { Widget<UISprite>(award, "Star0").gameObject, Widget<UISprite>(award, "Star1").gameObject, Widget<UISprite>(award, "Star2").gameObject };
-        Resources.AddPrefab("Prefab/UI/NewHelp/LabelAndStar", award);
+        AddHelpPrefabs();
 
         GameObject helpUI = Widget<UISprite>(mainPanel, "HelpUI").gameObject;
         helpUI.SetActive(false);
