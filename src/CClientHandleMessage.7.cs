@@ -556,6 +556,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
 				}
 			}
 			Client.RuneMgr.ResonanceLevel = resp.data.rune_resonance;
+			Client.GodWeaponMgr.InitWeaponList(resp.data.godWeaponList != null ? resp.data.godWeaponList.open_weapon : new List<int>());
 			Client.WingMgr.CurWing.bShow = resp.data.wing > 0;
 			Client.WingMgr.CurWing.DisPlayWing = resp.data.wing;
 			Client.GoddessMgr.CanGetAward = resp.data.lakessAward != 0;

@@ -8,8 +8,9 @@ using Xunit;
 public class GodWeaponTests : GrowthSession
 {
     public GodWeaponTests() : base(
+        "C2S_ENTER:PBLong S2C_ENTER S2CEnterResp {\"result\":0,\"data\":{\"role_attr\":{\"role_id\":\"$request.long_value\",\"name\":\"Ayla\",\"level\":12,\"occupation\":1},\"battle_attr\":{\"life\":1200}," +
+            "\"godWeaponList\":{\"open_weapon\":[1]}}}\n" +
         "C2S_ENTER:PBLong S2C_INVENTORY S2CInventory {\"items\":[" + Item(9501, InventoryFormula.MainBag, 0, 52005, 1, "") + "]}\n" +
-        "C2S_ENTER:PBLong S2C_GODWEAPON_LIST S2CGodWeaponList {\"open_weapon\":[1]}\n" +
         "C2S_GODWEAPON_EMBED:PBLong S2C_GODWEAPON_EMBED PBLong {\"long_value\":\"$request.long_value\"}\n")
     {
     }
@@ -23,12 +24,12 @@ public class GodWeaponTests : GrowthSession
         try
         {
             EnterHall();
-            RunUntil(delegate() { return Held(9501) != null && refreshes == 1; });
+            RunUntil(delegate() { return Held(9501) != null; });
             Assert.True(Client.GodWeaponMgr.IsOpen(1));
             Assert.False(Client.GodWeaponMgr.IsOpen(2));
 
             ItemOperator.UseOrder(Held(9501), (int)ItemOperCode.E_IOC_GodSoulEquip);
-            RunUntil(delegate() { return refreshes == 2; });
+            RunUntil(delegate() { return refreshes == 1; });
             Assert.Contains("C2S_GODWEAPON_EMBED (100264) PBLong {\"long_value\":9501}", ServerLog());
         }
         finally
