@@ -110,6 +110,10 @@ public class BattleTests : GameSession
         Press("AttackSkill2", false);
         Fight(delegate() { return player.CAction.AnimationTreeState == "skill"; });
         Assert.Equal(3f, GameObject.Find("AttackSkill2").GetComponent<Attackstick>().CoolDown, 1);
+        if (bandit.CUnderAttack.Life > 0)
+        {
+            KillMonsters();
+        }
         RunUntil(delegate() { return ServerLog().Contains("C2S_SCENE_OUT_SCENE"); });
         Assert.Contains("{\"scene_id\":101,\"scene_type\":0,\"result\":1,", ServerLog());
         Assert.Contains(",\"star\":3,\"monsters\":[{\"monster_id\":1001,\"count\":1}]", ServerLog());

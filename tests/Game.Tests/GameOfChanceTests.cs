@@ -412,16 +412,14 @@ public class GameOfChanceTests : GameSession
         box.SendMessage("OnClickOK");
         Assert.True(vip.m_Block.enabled);
         string award = null;
-        for (int i = 0; i < 3000 && vip.m_Block.enabled; i++)
+        RunUntil(delegate()
         {
-            Engine.Tick(0.05f);
-            System.Threading.Thread.Sleep(1);
             if (tiger.Award.text.StartsWith("You got"))
             {
                 award = tiger.Award.text;
             }
-        }
-        Assert.False(vip.m_Block.enabled);
+            return !vip.m_Block.enabled;
+        }, 0.05f);
         Assert.Equal(20, Count(ServerLog(), "C2S_SLOT_SINGLE_OPER ("));
         Assert.Equal("You got100X8=800 gold", award);
         Assert.Equal("Stake X 0", tiger.Award.text);

@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -122,10 +125,20 @@ public class GameSession : IDisposable
 
     protected static void RunUntil(Func<bool> done)
     {
+        RunUntil(done, 0.02f);
+    }
+
+    /// <summary>
+    /// Runs frames of the given game time until done. It gives up only past both bounds: 3000 frames, more game
+    /// time than any wait of the game needs, and 30 s of the machine's clock for what comes from the server
+    /// stand-in, which a busy machine may be slow to pass on.
+    /// </summary>
+    protected static void RunUntil(Func<bool> done, float step)
+    {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 5000)
+        for (int frame = 0; !done() && (frame < 3000 || watch.ElapsedMilliseconds < 30000); frame++)
         {
-            Engine.Tick(0.02f);
+            Engine.Tick(step);
             Thread.Sleep(2);
         }
         Assert.True(done());
@@ -163,7 +176,8 @@ public class GameSession : IDisposable
 
     /// <summary>
     /// Waits until the server has sent every reply its script has for the last such request, then runs frames
-    /// that take no game time while the client reads them in.
+    /// that take no game time until the client has read them all in: nothing has been left unread on its
+    /// connection for ten frames in a row.
     /// </summary>
     protected void TakeInReplies(string request)
     {
@@ -174,11 +188,23 @@ public class GameSession : IDisposable
             int at = log.LastIndexOf(request + " (");
             return at >= 0 && Count(log.Substring(at), "  -> ") + Count(log.Substring(at), "  !! ") >= replies;
         });
-        for (int i = 0; i < 10; i++)
+        int quiet = 0;
+        RunUntil(delegate()
         {
-            Thread.Sleep(5);
-            Engine.Tick(0f);
-        }
+            quiet = Unread() ? 0 : quiet + 1;
+            return quiet >= 10;
+        }, 0f);
+    }
+
+    /// <summary>
+    /// Whether the client's connection holds bytes not yet read or messages not yet handed on.
+    /// </summary>
+    private static bool Unread()
+    {
+        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+        ICollection queue = (ICollection)typeof(CNetWorkGlobal).GetField("m_RecvQueue", flags).GetValue(Client.NetWork);
+        Socket socket = (Socket)typeof(CNetWorkGlobal).GetField("m_Socket", flags).GetValue(Client.NetWork);
+        return queue.Count > 0 || (socket != null && socket.Available > 0);
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ public class NetworkTests
     private static void PumpUntil(CNetWorkGlobal net, System.Func<bool> done)
     {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 5000)
+        while (!done() && watch.ElapsedMilliseconds < 30000)
         {
             Thread.Sleep(5);
             net.Update();

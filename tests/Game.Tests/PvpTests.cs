@@ -170,12 +170,7 @@ public abstract class ArenaSession : GameSession
     /// </summary>
     protected static void Await(Func<bool> done)
     {
-        for (int i = 0; i < 2000 && !done(); i++)
-        {
-            Engine.Tick(0.001f);
-            System.Threading.Thread.Sleep(2);
-        }
-        Assert.True(done());
+        RunUntil(done, 0.001f);
     }
 }
 

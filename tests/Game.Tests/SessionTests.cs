@@ -70,7 +70,8 @@ public class SessionTests : HallLevelSession
     {
         EnterHall();
         RunUntil(delegate() { return Requests("C2S_GET_SERVER_TIME") >= 1; });
-        RunFor(40f, 0.3f);
+        RunUntil(delegate() { return Requests("C2S_GET_SERVER_TIME") == 5; }, 0.3f);
+        RunFor(10f, 0.3f);
         Assert.Equal(5, Requests("C2S_GET_SERVER_TIME"));
         FServerTime time = Singleton<Client>.Instance.Info.ServerTime;
         Assert.InRange((time.GetServerTime() - DateTime.UtcNow).TotalSeconds, -2.0, 2.0);
