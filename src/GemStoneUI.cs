@@ -4,7 +4,8 @@ using UnityEngine;
 /// The gem screen: the equipment chosen for gems (GemStoneManager.CurEqipItemID) with the gems in its
 /// slots, the gem chosen to lay into it (GemStoneManager.SelectGem) and the two gems to compose, kept in
 /// GemStoneManager. Its buttons ask the server to lay the gem in, to open the next closed slot and to
-/// compose the pair; the server's replies refresh it.
+/// compose the pair; the server's replies refresh it. A socket that is clicked is the one a gem is taken
+/// out of (GemStoneManager.LayinIndex).
 /// </summary>
 public class GemStoneUI : MonoBehaviour
 {
@@ -106,6 +107,11 @@ public class GemStoneUI : MonoBehaviour
         }
     }
 
+    void OnSlotClick(GameObject slot)
+    {
+        Client.GemStoneMgr.LayinIndex = System.Array.IndexOf(SlotCells, slot.GetComponent<ItemCellProto>());
+    }
+
     void OnSelectGemEquip(CItem item)
     {
         RefreshSlots();
@@ -152,6 +158,7 @@ public class GemStoneUI : MonoBehaviour
         for (int i = 0; i < SlotCells.Length; i++)
         {
             SlotCells[i].SetItemProto(equip != null ? Client.GemStoneMgr.GetEquipItem(equip.m_lItemID, i) : 0);
+            UIEventListener.Get(SlotCells[i].gameObject).onClick = OnSlotClick;
         }
     }
 }

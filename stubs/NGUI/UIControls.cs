@@ -1,5 +1,6 @@
 // Replacement for the NGUI UI kit: the controls (UIGrid, UIImageButton, UIInput, UISlider, UIDragObject,
-// UITextList). They react to the messages NGUI's camera sends (OnPress, OnHover, OnDrag) and keep their state.
+// UITextList, UIEventListener). They react to the messages NGUI's camera sends (OnPress, OnHover, OnDrag, OnClick)
+// and keep their state.
 using UnityEngine;
 
 /// <summary>
@@ -239,6 +240,34 @@ public class UITextList : MonoBehaviour
         if (textLabel != null)
         {
             textLabel.text = string.Empty;
+        }
+    }
+}
+
+/// <summary>
+/// Hands the click on its object to the delegate that a script sets.
+/// </summary>
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    public VoidDelegate onClick;
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null)
+        {
+            listener = go.AddComponent<UIEventListener>();
+        }
+        return listener;
+    }
+
+    void OnClick()
+    {
+        if (onClick != null)
+        {
+            onClick(gameObject);
         }
     }
 }

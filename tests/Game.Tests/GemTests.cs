@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -51,32 +50,5 @@ public class GemTests : GrowthSession
         RunUntil(delegate() { return !gems.ComposeCell1.m_Icon.enabled; });
         Assert.Equal(1, Count(ServerLog(), "C2S_GEM_MERGE ("));
         Assert.Contains("C2SGemMerge {\"item_id1\":9302,\"item_id2\":9302}", ServerLog());
-    }
-
-    private GemStoneUI BuildGemScreen()
-    {
-        GameObject screen = NewObject("GemStoneUI");
-        screen.SetActive(false);
-        GemStoneUI gems = screen.AddComponent<GemStoneUI>();
-        gems.LayInCell = Cell(screen, "LayIn");
-        gems.ComposeCell1 = Cell(screen, "Compose1");
-        gems.ComposeCell2 = Cell(screen, "Compose2");
-        gems.EquipCell = Cell(screen, "Equip");
-        gems.SlotCells = new ItemCellProto[3];
-        for (int i = 0; i < gems.SlotCells.Length; i++)
-        {
-            gems.SlotCells[i] = Widget<ItemCellProto>(screen, "Slot" + i);
-            gems.SlotCells[i].m_Icon = Widget<UITexture>(gems.SlotCells[i].gameObject, "Icon");
-        }
-        screen.SetActive(true);
-        Engine.Tick(0.02f);
-        return gems;
-    }
-
-    private static ItemCell Cell(GameObject parent, string name)
-    {
-        ItemCell cell = Widget<ItemCell>(parent, name);
-        cell.m_Icon = Widget<UITexture>(cell.gameObject, "Icon");
-        return cell;
     }
 }

@@ -37,6 +37,36 @@ public class GrowthSession : GameSession
         Client.ItemCollector.FindItem(id, out item);
         return item;
     }
+
+    /// <summary>
+    /// The gem screen as its prefab holds it, with three sockets.
+    /// </summary>
+    protected GemStoneUI BuildGemScreen()
+    {
+        GameObject screen = NewObject("GemStoneUI");
+        screen.SetActive(false);
+        GemStoneUI gems = screen.AddComponent<GemStoneUI>();
+        gems.LayInCell = Cell(screen, "LayIn");
+        gems.ComposeCell1 = Cell(screen, "Compose1");
+        gems.ComposeCell2 = Cell(screen, "Compose2");
+        gems.EquipCell = Cell(screen, "Equip");
+        gems.SlotCells = new ItemCellProto[3];
+        for (int i = 0; i < gems.SlotCells.Length; i++)
+        {
+            gems.SlotCells[i] = Widget<ItemCellProto>(screen, "Slot" + i);
+            gems.SlotCells[i].m_Icon = Widget<UITexture>(gems.SlotCells[i].gameObject, "Icon");
+        }
+        screen.SetActive(true);
+        Engine.Tick(0.02f);
+        return gems;
+    }
+
+    private static ItemCell Cell(GameObject parent, string name)
+    {
+        ItemCell cell = Widget<ItemCell>(parent, name);
+        cell.m_Icon = Widget<UITexture>(cell.gameObject, "Icon");
+        return cell;
+    }
 }
 
 /// <summary>
@@ -286,10 +316,11 @@ public class RuneGemTests : GrowthSession
         Assert.Equal(new List<string> { "GemChangeList" }, nodes);
         Assert.Equal(50202, Client.GemStoneMgr.ChangeID);
 
+        GemStoneUI gems = BuildGemScreen();
         ItemOperator.UseOrder(Held(9401), (int)ItemOperCode.E_IOC_EquipLayIn);
-        Client.GemStoneMgr.LayinIndex = 1;
+        gems.SlotCells[1].SendMessage("OnClick");
         ItemOperator.UseOrder(chip, (int)ItemOperCode.E_IOC_GemUnLoad);
-        RunUntil(delegate() { return Client.GemStoneMgr.GetEquipItem(9401, 1) == 0; });
+        RunUntil(delegate() { return !gems.SlotCells[1].m_Icon.enabled; });
         Assert.Contains("C2S_GEM_UNLOAD (" + NetOpcodes_C2SEnum.C2S_GEM_UNLOAD + ") C2SItemSlot {\"item_id\":9401,\"slot\":1}", ServerLog());
         Assert.Equal(50202, Client.GemStoneMgr.GetEquipItem(9401, 0));
         Assert.Equal(2, Client.GemStoneMgr.GetOpenSlotNum(9401));
