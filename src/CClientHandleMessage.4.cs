@@ -548,6 +548,11 @@ public partial class CClientHandleMessage : ILogicHandleMessage
     public void HandleCityTitleChange(CNetRecvMsg msg)
     {
         PlayerAttr info = msg.DeSerializeProtocol<PlayerAttr>();
+        PlayerAttr player = Client.GetPlayer(info.role_id);
+        if (player != null)
+        {
+            player.title = info.title;
+        }
         Client.DoPlayerTitleChange(info.role_id, info.title);
     }
 

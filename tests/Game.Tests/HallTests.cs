@@ -74,6 +74,8 @@ public class HallTests : HallLevelSession
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":120},{\"subject\":2,\"amount\":30}]}\n" +
         "C2S_CITY_ENTER S2C_DISPLAY_NET_PLAYER S2CCityEnter {\"players\":[{\"role_id\":20001,\"name\":\"Cato\",\"occupation\":1,\"level\":20},{\"role_id\":20002,\"name\":\"Dara\",\"occupation\":1,\"level\":31}]}\n" +
         "C2S_CITY_ENTER S2C_CITY_ENTER_NOTIFY PlayerAttr {\"role_id\":20003,\"name\":\"Eli\",\"occupation\":1,\"level\":9,\"vip\":3,\"rank_list\":[{\"rank_type\":1,\"rank\":4},{\"rank_type\":2,\"rank\":2},{\"rank_type\":3,\"rank\":1},{\"rank_type\":4,\"rank\":12}],\"rank_state\":13,\"title\":1}\n" +
+        "C2S_CITY_ENTER S2C_CITY_TITLE_CHANGE PlayerAttr {\"role_id\":20003,\"occupation\":1,\"title\":2}\n" +
+        "C2S_CITY_ENTER S2C_CITY_EQIP PlayerAttr {\"role_id\":20003,\"occupation\":1,\"weapon\":30101}\n" +
         "C2S_CITY_ENTER S2C_CITY_QUIT PBLong {\"long_value\":20001}\n" +
         "C2S_PING_TIME S2C_CITY_WALK_NOTIFY S2CCityMoveNotify {\"role_id\":20002,\"position\":{\"x\":300,\"y\":120,\"z\":0}}\n" +
         "C2S_CITY_ENTER S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":95}]}\n" +
@@ -159,11 +161,11 @@ public class HallTests : HallLevelSession
     }
 
     [Fact]
-    public void CityPlayersShowTheirShownTopTenRanksTheirTitlesAndTheirVipMarkOverhead()
+    public void CityPlayersShowTheirShownTopTenRanksTheirNewTitlesAfterARedressAndTheirVipMarkOverhead()
     {
         EnterHall();
         CityControl city = CityControl.GetCitySceneControl();
-        RunUntil(delegate() { return city.GetGameObject(20003) != null; });
+        RunUntil(delegate() { return Client.GetPlayer(20003) != null && Client.GetPlayer(20003).weapon == 30101; });
         Transform eli = city.GetGameObject(20003).CName.transform;
         Assert.Equal("Lv. 9 Eli", eli.GetComponentsInChildren<UILabel>(true)[0].text);
         List<string> badges = new List<string>();
@@ -171,7 +173,7 @@ public class HallTests : HallLevelSession
         {
             badges.Add(badge.m_RankName.spriteName + "/" + badge.m_WingLeft.spriteName);
         }
-        Assert.Equal(new List<string> { "rank_flower/wing_red", "rank_level/wing_gold", "1/Newcomer" }, badges);
+        Assert.Equal(new List<string> { "rank_flower/wing_red", "rank_level/wing_gold", "2/Veteran" }, badges);
         Assert.NotNull(eli.Find("Vip(Clone)"));
 
         Transform dara = city.GetGameObject(20002).CName.transform;
