@@ -5,8 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Main and daily quests: the server's quest lists fill QuestManager, the guide leads to the quest's NPC, and the
-/// daily quest rows keep to one active quest and to the VIP rights and coin their paid actions need.
+/// Main and daily quests: the server's quest lists fill QuestManager and the quest screen's two lists, the guide
+/// leads to the quest's NPC, and the daily quest rows keep to one active quest and to the VIP rights and coin their
+/// paid actions need.
 /// </summary>
 [Collection("Game singletons")]
 public class QuestTests : GameSession
@@ -17,6 +18,7 @@ public class QuestTests : GameSession
             "\"daily_quest\":{\"quests\":[{\"quest_id\":2001,\"state\":1,\"level\":2},{\"quest_id\":2002,\"state\":1,\"level\":3}]}," +
             "\"completeAchi\":{\"achievements\":[{\"id\":1,\"time\":1700000000},{\"id\":3,\"time\":1700000100}]}}}\n" +
         "C2S_ENTER:PBLong S2C_VIP_LEVEL_UPDATE PBLong {\"long_value\":1}\n" +
+        "C2S_ENTER:PBLong S2C_DAILY_DATA_RESET S2CDailyDataReset {\"alchemy\":{},\"day_count\":{\"day_count\":[{\"type\":4,\"count\":1},{\"type\":5,\"count\":5}]},\"scene_day_count\":{}}\n" +
         "C2S_ENTER:PBLong S2C_DIAMOND_BALANCE S2CBalance {\"balance\":[{\"subject\":1,\"amount\":8}]}\n" +
         "C2S_QUEST_TAKE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":2}\n" +
         "C2S_QUEST_COMPLETE_QUEST:PBInt S2C_QUEST_STATE PBQuestState {\"quest_id\":\"$request.int_value\",\"state\":4}\n" +
@@ -42,6 +44,8 @@ public class QuestTests : GameSession
         UILabel label;
         QuestGuide guide = BuildGuide(out label);
         Assert.Equal("The Elder's Errand", label.text);
+        QuestUI screen = BuildQuestScreen();
+        screen.gameObject.SetActive(true);
 
         guide.SendMessage("OnClick");
         Assert.True(dialog.gameObject.activeSelf);
@@ -53,11 +57,15 @@ public class QuestTests : GameSession
         Assert.False(dialog.gameObject.activeSelf);
         RunUntil(delegate() { return label.text == "Beyond the Walls"; });
         Assert.Equal(new List<int> { 1001, 1002 }, Client.QuestMgr.FinishedQuests);
+        QuestItem walls = Row<QuestItem>(screen.m_QuestTableView, 0);
+        Assert.StartsWith("[6fff20][Main] Beyond the Walls[-]", walls.m_QuestName.text);
+        Assert.Equal("Accept", walls.m_Button.text);
         guide.SendMessage("OnClick");
         Assert.Equal("Harbor Guard Tomas", dialog.NameLabel.text);
         Assert.False(dialog.HandInButton.activeSelf);
         dialog.TakeButton.SendMessage("OnClick");
         RunUntil(delegate() { return Client.QuestMgr.AcceptedQuests.Contains(1003); });
+        Assert.Equal("Go", Row<QuestItem>(screen.m_QuestTableView, 0).m_Button.text);
         Assert.Contains("C2S_QUEST_TAKE_QUEST (100166) PBInt {\"int_value\":1003}", ServerLog());
         Assert.Equal(1, Count(ServerLog(), "C2S_QUEST_COMPLETE_QUEST ("));
     }
@@ -93,14 +101,15 @@ public class QuestTests : GameSession
     public void OnlyOneDailyQuestIsActiveAndPaidActionsNeedTheVipRightAndTheCoin()
     {
         EnterInHall();
-        QuestDailyItem wolves = BuildDailyRow("Wolves");
-        QuestDailyItem herbs = BuildDailyRow("Herbs");
-        wolves.InitItem(Client.QuestMgr.GetQuest(2001), false);
-        herbs.InitItem(Client.QuestMgr.GetQuest(2002), false);
+        QuestUI screen = BuildQuestScreen();
+        NewObject("DailyQuestButton").AddComponent<QuestButtonOpen>().SendMessage("OnClick");
+        QuestDailyItem wolves = Row<QuestDailyItem>(screen.m_DailyQuestTableView, 1);
         Assert.True(wolves.m_AcceptBtn.activeSelf);
 
         wolves.SendMessage("OnAcceptBtnClick");
-        RunUntil(delegate() { return wolves.m_AbandonBtn.activeSelf; });
+        RunUntil(delegate() { return Row<QuestDailyItem>(screen.m_DailyQuestTableView, 1).m_AbandonBtn.activeSelf; });
+        wolves = Row<QuestDailyItem>(screen.m_DailyQuestTableView, 1);
+        QuestDailyItem herbs = Row<QuestDailyItem>(screen.m_DailyQuestTableView, 2);
         Assert.True(Client.QuestMgr.AcceptedQuests.Contains(2001));
         Assert.False(herbs.m_AbandonBtn.activeSelf);
         herbs.SendMessage("OnAcceptBtnClick");
@@ -144,19 +153,21 @@ public class QuestTests : GameSession
     public void TheDailyQuestButtonOpensTheQuestScreenOnItsDailyList()
     {
         EnterInHall();
-        GameObject panel = NewObject("MainUIPanel");
-        panel.AddComponent<UIViewController>();
-        GameObject screen = Child(panel, "Quest");
-        screen.SetActive(false);
-        QuestUI quests = screen.AddComponent<QuestUI>();
-        quests.m_QuestList = Widget<UIGrid>(screen, "Main").gameObject;
-        quests.m_DailyQuestList = Widget<UIGrid>(screen, "Daily").gameObject;
-        quests.m_DailyQuestList.SetActive(false);
+        QuestUI quests = BuildQuestScreen();
 
         NewObject("DailyQuestButton").AddComponent<QuestButtonOpen>().SendMessage("OnClick");
-        Assert.True(screen.activeSelf);
+        Assert.True(quests.gameObject.activeSelf);
         Assert.True(quests.m_DailyQuestList.activeSelf);
         Assert.False(quests.m_QuestList.activeSelf);
+        QuestDailyItem header = Row<QuestDailyItem>(quests.m_DailyQuestTableView, 0);
+        Assert.Equal("Daily quests today: 1/5", header.m_TodayCount.text);
+        Assert.Equal("[6fff20]Wolf Hunt[-]", Row<QuestDailyItem>(quests.m_DailyQuestTableView, 1).m_QuestName.text);
+        Assert.Equal("[6fff20]Herb Gathering[-]", Row<QuestDailyItem>(quests.m_DailyQuestTableView, 2).m_QuestName.text);
+        Assert.Null(Row<QuestDailyItem>(quests.m_DailyQuestTableView, 3));
+        QuestItem errand = Row<QuestItem>(quests.m_QuestTableView, 0);
+        Assert.Equal("[6fff20][Main] The Elder's Errand[-] : Bring the letter to Captain Ilse.", errand.m_QuestName.text);
+        Assert.Equal("Hand in", errand.m_Button.text);
+        Assert.Null(Row<QuestItem>(quests.m_QuestTableView, 1));
     }
 
     [Fact]
@@ -311,11 +322,62 @@ public class QuestTests : GameSession
         return guide;
     }
 
-    private QuestDailyItem BuildDailyRow(string name)
+    private static T Row<T>(LKUITableView table, int index) where T : Component
     {
-        GameObject go = NewObject(name);
-        go.SetActive(false);
-        go.AddComponent<LKUITableViewCell>();
+        foreach (LKUITableViewCell cell in table.GetComponentsInChildren<LKUITableViewCell>(true))
+        {
+            if (cell.gameObject.activeSelf && cell.cellIndex == index)
+            {
+                return cell.GetComponent<T>();
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The quest screen under the main panel, closed, with its main list shown and its two row prefabs.
+    /// </summary>
+    private QuestUI BuildQuestScreen()
+    {
+        GameObject panel = NewObject("MainUIPanel");
+        panel.AddComponent<UIViewController>();
+        GameObject screen = Child(panel, "Quest");
+        screen.SetActive(false);
+        QuestUI quests = screen.AddComponent<QuestUI>();
+        quests.m_QuestTableView = Widget<QuestTableView>(screen, "Main");
+        quests.m_DailyQuestTableView = Widget<QuestTableView>(screen, "Daily");
+        quests.m_QuestTableView.tableType = TableType.Advance;
+        quests.m_DailyQuestTableView.tableType = TableType.Advance;
+        quests.m_QuestList = quests.m_QuestTableView.gameObject;
+        quests.m_DailyQuestList = quests.m_DailyQuestTableView.gameObject;
+        quests.m_DailyQuestList.SetActive(false);
+        quests.m_QuestItemPrefab = BuildMainRow();
+        quests.m_QuestDailyItemPrefab = BuildDailyRow();
+        return quests;
+    }
+
+    private GameObject BuildMainRow()
+    {
+        GameObject go = Prefab("QuestItem");
+        go.AddComponent<LKUITableViewCell>().identifier = "QuestItem";
+        go.AddComponent<BoxCollider>();
+        QuestItem row = go.AddComponent<QuestItem>();
+        row.m_Back = Widget<UISlicedSprite>(go, "Back");
+        row.m_Button = Widget<UILabel>(go, "Button");
+        row.m_QuestName = Widget<UILabel>(go, "QuestName");
+        row.m_RequestTitle = Widget<UILabel>(go, "RequestTitle");
+        row.m_AwardTitle = Widget<UILabel>(go, "AwardTitle");
+        row.m_Request = Widget<UILabel>(go, "Request");
+        row.m_Award = Widget<UILabel>(go, "Award");
+        row.m_Line1 = Widget<UISprite>(go, "Line1");
+        row.m_Line3 = Widget<UISprite>(go, "Line3");
+        return go;
+    }
+
+    private GameObject BuildDailyRow()
+    {
+        GameObject go = Prefab("QuestDailyItem");
+        go.AddComponent<LKUITableViewCell>().identifier = "QuestDailyItem";
         QuestDailyItem row = go.AddComponent<QuestDailyItem>();
         row.m_Back = Widget<UISlicedSprite>(go, "Back");
         row.m_BackGround = Widget<UISlicedSprite>(go, "BackGround");
@@ -333,7 +395,6 @@ public class QuestTests : GameSession
         row.m_RefreshBtn = Widget<UISprite>(go, "RefreshBtn").gameObject;
         row.m_FullBtn = Widget<UISprite>(go, "FullBtn").gameObject;
         row.m_Line = Widget<UISprite>(go, "Line");
-        go.SetActive(true);
-        return row;
+        return go;
     }
 }
