@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the bridge to the phone's Java side. There is no Java side here: calls are
-// logged, fields set are kept, and every answer is what an absent method gives (null, 0, false).
+// logged, fields set are kept, and every answer is what an absent method gives (null, 0, false), but for a Java
+// object, which is another such stand-in object.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -22,7 +23,12 @@ namespace UnityEngine
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
             Log(methodName, args);
-            return default(ReturnType);
+            return Answer<ReturnType>(methodName);
+        }
+
+        internal static ReturnType Answer<ReturnType>(string name)
+        {
+            return typeof(ReturnType) == typeof(AndroidJavaObject) ? (ReturnType)(object)new AndroidJavaObject(name) : default(ReturnType);
         }
 
         public void Set<FieldType>(string fieldName, FieldType val)
@@ -45,7 +51,7 @@ namespace UnityEngine
 
         public FieldType GetStatic<FieldType>(string fieldName)
         {
-            return default(FieldType);
+            return Answer<FieldType>(fieldName);
         }
     }
 }

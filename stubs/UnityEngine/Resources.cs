@@ -74,8 +74,13 @@ namespace UnityEngine
         /// </summary>
         internal static Object LoadFile(string file)
         {
+            return LoadBytes(file, File.ReadAllBytes(file));
+        }
+
+        /// <summary>The asset that a file of this name with these bytes gives, as LoadFile.</summary>
+        internal static Object LoadBytes(string file, byte[] bytes)
+        {
             string name = Path.GetFileNameWithoutExtension(file);
-            byte[] bytes = File.ReadAllBytes(file);
             Object asset;
             switch (Path.GetExtension(file).ToLowerInvariant())
             {

@@ -112,7 +112,10 @@ namespace UnityEngine
             get { return bytes == null ? 0 : m_bytes.Length; }
         }
 
-        /// <summary>The folder as a bundle, or a bundle whose main asset is the downloaded file.</summary>
+        /// <summary>
+        /// The folder as a bundle, or a bundle whose main asset is the downloaded file as Resources loads it by its
+        /// name; the game's bundle file NAME.EXT.as holds NAME.EXT, so icon.png.as holds the texture icon.
+        /// </summary>
         public AssetBundle assetBundle
         {
             get
@@ -125,7 +128,8 @@ namespace UnityEngine
                     }
                     else if (bytes != null)
                     {
-                        m_assetBundle = new AssetBundle(null, new TextAsset(Path.GetFileNameWithoutExtension(m_url), m_bytes));
+                        string file = Path.GetFileName(m_url);
+                        m_assetBundle = new AssetBundle(null, Resources.LoadBytes(file.EndsWith(".as") ? Path.GetFileNameWithoutExtension(file) : file, m_bytes));
                     }
                 }
                 return m_assetBundle;
