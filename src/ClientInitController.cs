@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The first scene's script. It reads the config text, the platform XML and the server list, sends an
-/// outdated package to the self update, opens the data bundle, starts the client and connects to the
-/// recommended server; once the connection is settled it loads the login scene.
+/// The first scene's script. It starts the phone-side plug-in, reads the config text, the platform XML and the
+/// server list, sends an outdated package to the self update, opens the data bundle, starts the client and
+/// connects to the recommended server; once the connection is settled it loads the login scene.
 /// </summary>
 public class ClientInitController : MonoBehaviour
 {
@@ -20,6 +20,7 @@ public class ClientInitController : MonoBehaviour
     {
         Client client = Singleton<Client>.Instance;
         client.CurrentState = EClientState.E_CS_Welcome;
+        Singleton<PluginTool>.Instance.Init();
 
         TextAsset config = Resources.Load("config") as TextAsset;
         new GameDefine(config.text);
