@@ -1,6 +1,7 @@
-// The start: does the engine's part for the first scene. It points the engine at the data folder, creates
-// the first scene's object with ClientInitController and runs frames, printing each level loaded (the game's
-// own log goes to the console), until the given seconds have passed or the game quits.
+// The start: does the engine's part for the first scene. It points the engine at the data folder and runs in it (so
+// the cache folder that the config names lies there), creates the first scene's object with ClientInitController
+// and runs frames, printing each level loaded (the game's own log goes to the console), until the given seconds
+// have passed or the game quits.
 // usage: Host [--data FOLDER] [--seconds N]
 using System;
 using System.Diagnostics;
@@ -36,6 +37,7 @@ namespace Host
 				Console.Error.WriteLine("usage: Host [--data FOLDER] [--seconds N]  (no folder " + dataFolder + ")");
 				return 2;
 			}
+			Directory.SetCurrentDirectory(dataFolder);
 			Application.dataPath = dataFolder;
 			Resources.RootPath = dataFolder;
 			Application.onLevelLoaded += delegate(string name)
