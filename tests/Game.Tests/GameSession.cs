@@ -14,7 +14,9 @@ using Xunit;
 /// A client session against the game server stand-in in-process: the first scene boots from a copy of data/ whose
 /// server list points at the stand-in's port (the login script plus the test's own reply lines), and the tests build
 /// the objects that the scenes' prefabs hold and drive the real screen scripts. Levels that a job passes through get
-/// their root scripts as their scene files would hold them.
+/// their root scripts as their scene files would hold them. The asset and package server stand-in serves data/ for
+/// the whole run (BundleManager keeps the first address it is given), and the session runs in its copy of data/,
+/// where the config's cache folder lies.
 /// </summary>
 [Collection("Game singletons")]
 public class GameSession : IDisposable
@@ -27,6 +29,9 @@ public class GameSession : IDisposable
     protected List<string> m_Levels = new List<string>();
     protected List<string> m_Tips = new List<string>();
     private List<string> m_ScriptExceptions = new List<string>();
+    private List<string> m_Logged = new List<string>();
+    private static FileServer s_FileServer;
+    private string m_WorkingFolder = Directory.GetCurrentDirectory();
 
     public GameSession() : this(string.Empty)
     {
@@ -45,6 +50,11 @@ public class GameSession : IDisposable
         m_Server.Start();
 
         string source = Path.Combine(root, "data");
+        if (s_FileServer == null)
+        {
+            s_FileServer = new FileServer(0, source, TextWriter.Null);
+            s_FileServer.Start();
+        }
         m_DataFolder = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
         foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
         {
@@ -54,6 +64,11 @@ public class GameSession : IDisposable
         }
         string serverList = Path.Combine(m_DataFolder, "serverlist.xml");
         File.WriteAllText(serverList, Regex.Replace(File.ReadAllText(serverList), "game=\"([^\":]*):\\d+\"", "game=\"$1:" + m_Server.Port + "\""));
+        foreach (string settings in new string[] { serverList, Path.Combine(m_DataFolder, "config.txt") })
+        {
+            File.WriteAllText(settings, Regex.Replace(File.ReadAllText(settings), "http://127.0.0.1:\\d+/", "http://127.0.0.1:" + s_FileServer.Port + "/"));
+        }
+        Directory.SetCurrentDirectory(m_DataFolder);
 
         Application.dataPath = m_DataFolder;
         Resources.RootPath = m_DataFolder;
@@ -73,6 +88,8 @@ public class GameSession : IDisposable
         }
         Client.NetWork.DisConnect();
         m_Server.Stop();
+        Singleton<TextureMgr>.Instance.ReleaseAll();
+        Directory.SetCurrentDirectory(m_WorkingFolder);
         Directory.Delete(m_DataFolder, true);
         Application.RegisterLogCallback(null);
         Assert.True(m_ScriptExceptions.Count == 0, "A game script threw:\n" + string.Join("\n", m_ScriptExceptions));
@@ -96,6 +113,10 @@ public class GameSession : IDisposable
 
     private void OnLog(string condition, string stackTrace, LogType type)
     {
+        lock (m_Logged)
+        {
+            m_Logged.Add(condition);
+        }
         if (type == LogType.Exception)
         {
             m_ScriptExceptions.Add(condition + "\n" + stackTrace);
@@ -112,6 +133,17 @@ public class GameSession : IDisposable
         lock (m_ServerLog)
         {
             return m_ServerLog.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Whether the game has logged a message that holds this part.
+    /// </summary>
+    protected bool Logged(string part)
+    {
+        lock (m_Logged)
+        {
+            return m_Logged.Exists(delegate(string message) { return message.Contains(part); });
         }
     }
 

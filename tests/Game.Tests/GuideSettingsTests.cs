@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +43,12 @@ public class GuideSettingsTests : GameSession
     private static HelpInfoCellNew[] Cells(HelpUIControlerNew help)
     {
         return help.MainPageParent.GetComponentsInChildren<HelpInfoCellNew>(false);
+    }
+
+    private static string IconName(HelpInfoCellNew cell)
+    {
+        Texture icon = cell.GetComponentInChildren<ItemCellImageData>().m_Texture.material.mainTexture;
+        return icon == null ? null : icon.name;
     }
 
     private static List<string> Names(HelpUIControlerNew help)
@@ -97,6 +104,20 @@ public class GuideSettingsTests : GameSession
         Cells(help)[0].SendMessage("OnBtnClick");
         Assert.Equal("Pet", Client.NextScene);
         Assert.Equal(EClientState.E_CS_Pet, Singleton<Client>.Instance.CurrentState);
+    }
+
+    [Fact]
+    public void HelpRowsIconsLoadFromTheAssetServer()
+    {
+        EnterHall();
+        GameObject mainPanel = NewObject("MainUIPanel");
+        mainPanel.AddComponent<UIViewController>();
+        HelpUIControlerNew help = BuildHelpScreen(mainPanel);
+        Client.DoUINodeShow("HelpUI", true);
+        Engine.Tick(0.02f);
+
+        HelpInfoCellNew[] cells = Cells(help);
+        RunUntil(delegate() { return IconName(cells[0]) == "pet" && IconName(cells[2]) == "tower"; });
     }
 
     [Fact]
@@ -288,6 +309,19 @@ public class GuideSettingsTests : GameSession
         Assert.Equal(0, PlayerPrefs.GetInt("Mute"));
         Assert.Equal(1f, AudioListener.volume);
         Assert.Equal(1f, Helper.GetMusicEffectVal());
+    }
+
+    [Fact]
+    public void EnteringTheHallLoadsTheMainThemeIntoTheMusicPlayer()
+    {
+        GameObject music = NewObject("BackMusic");
+        music.AddComponent<BackMusic>();
+        EnterHall();
+        AudioSource player = music.GetComponent<AudioSource>();
+        RunUntil(delegate() { return player.clip != null; });
+        Assert.Equal("DungeonDefense_MainTheme", player.clip.name);
+        Assert.True(player.isPlaying);
+        Assert.True(File.Exists(Path.Combine(m_DataFolder, "cache/assetbundles/Assets/Resources/Music/background/DungeonDefense_MainTheme.mp3")));
     }
 
     [Fact]

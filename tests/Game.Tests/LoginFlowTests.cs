@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using net_protocol;
 using UnityEngine;
@@ -45,6 +46,18 @@ public class LoginFlowTests : GameSession
     }
 
     [Fact]
+    public void CreateRoleScreenLoadsTheChosenProfessionsVoiceAndArt()
+    {
+        Boot();
+        CreateRoleUIController create = BuildCreateRoleScreen();
+        create.gameObject.SetActive(true);
+        string art = Path.Combine(m_DataFolder, "cache/assetbundles/StreamingAssets/role/roleCreate/create0.jpg");
+        RunUntil(delegate() { return create.speak.clip.name == "DescriptionApprentice" && File.Exists(art); });
+        Assert.True(create.speak.isPlaying);
+        Assert.False(Logged("Error Load Texture"));
+    }
+
+    [Fact]
     public void RefusedInputsSendNothing()
     {
         Boot();
@@ -80,5 +93,57 @@ public class LoginFlowTests : GameSession
         string log = ServerLog();
         Assert.Equal(1, Count(log, "C2S_AUTH ("));
         Assert.Equal(0, Count(log, "C2S_CREATE_ROLE ("));
+    }
+}
+
+/// <summary>
+/// The start with a server list that names a newer version: the self-update screen downloads the package that the
+/// list names into the cache folder, checks its MD5 and hands it to the installer.
+/// </summary>
+[Collection("Game singletons")]
+public class SelfUpdateTests : GameSession
+{
+    private const string PACKAGE = "cache/assetbundles/temp.apk";
+
+    public SelfUpdateTests()
+    {
+        string serverList = Path.Combine(m_DataFolder, "serverlist.xml");
+        File.WriteAllText(serverList, File.ReadAllText(serverList).Replace("version=\"1.0.0\"", "version=\"1.1.0\""));
+    }
+
+    protected override void OnLevelLoaded(string name)
+    {
+        base.OnLevelLoaded(name);
+        if (name == "SelfUpdate")
+        {
+            GameObject screen = NewObject("SelfUpdate");
+            SelfUpdateController update = screen.AddComponent<SelfUpdateController>();
+            update.infoLabel = Widget<UILabel>(screen, "Info");
+            update.progressBar = Widget<UISlider>(screen, "Progress");
+            update.Star = Child(screen, "Star");
+        }
+    }
+
+    private void StartAndWaitForTheInstall()
+    {
+        NewObject("ClientInit").AddComponent<ClientInitController>();
+        RunUntil(delegate() { return Logged("InstallApk(" + PACKAGE + ")"); });
+        Assert.Equal(new List<string> { "SelfUpdate" }, m_Levels);
+        string md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(File.ReadAllBytes(Path.Combine(m_DataFolder, PACKAGE))));
+        Assert.Equal(Singleton<Client>.Instance.ServerlistResult.pkgMD5, md5.ToLowerInvariant());
+    }
+
+    [Fact]
+    public void NewerVersionDownloadsThePackageChecksItAndInstallsIt()
+    {
+        StartAndWaitForTheInstall();
+    }
+
+    [Fact]
+    public void PackageWhoseMd5DiffersIsDeletedAndDownloadedAgain()
+    {
+        Directory.CreateDirectory(Path.Combine(m_DataFolder, "cache/assetbundles"));
+        File.WriteAllText(Path.Combine(m_DataFolder, PACKAGE), "an older package");
+        StartAndWaitForTheInstall();
     }
 }
