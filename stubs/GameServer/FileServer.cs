@@ -39,11 +39,6 @@ namespace GameServer
 			thread.Start();
 		}
 
-		public void Stop()
-		{
-			m_Listener.Stop();
-		}
-
 		private void AcceptLoop()
 		{
 			try
