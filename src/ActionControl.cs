@@ -214,7 +214,7 @@ public class ActionControl : MonoBehaviour {
 		}
 		//速度方向不改变的检测
 		//向右运动
-		if(m_fDirX > 0.0f) {
+		if(m_fDirX > 0.0f && m_pStopPoint != null) {
 			if(transform.position.x + fx > m_pStopPoint.x) {
 				fx = m_pStopPoint.x - transform.position.x;
 				m_bFlyXMove = false;
@@ -222,7 +222,7 @@ public class ActionControl : MonoBehaviour {
 		}
 		
 		//向左运动
-		if(m_fDirX < 0.0f) {
+		if(m_fDirX < 0.0f && m_pStopPoint != null) {
 			if(transform.position.x + fx < m_pStopPoint.x) {
 				fx = m_pStopPoint.x - transform.position.x;
 				m_bFlyXMove = false;
@@ -247,11 +247,13 @@ public class ActionControl : MonoBehaviour {
 		//x方向向右运动  走到停下点
 		if(m_pStopPoint == null || (Mathf.Approximately(fx, 0) && Mathf.Approximately(fy, 0)))
 		{
-			//停止x方向
-			m_vOldPoint.x = m_pStopPoint.x;
-			//停止y方向
-			m_vOldPoint.y = m_pStopPoint.y;
-			transform.position = m_vOldPoint;
+			if (m_pStopPoint != null) {
+				//停止x方向
+				m_vOldPoint.x = m_pStopPoint.x;
+				//停止y方向
+				m_vOldPoint.y = m_pStopPoint.y;
+				transform.position = m_vOldPoint;
+			}
 			m_bMove = false;
 			m_pStopPoint = null;
 			// Status 9 is the init move and status 8 the death move; each fires its own end
@@ -1531,15 +1533,15 @@ public class ActionControl : MonoBehaviour {
 		m_sCurrAction = string.Empty;
 		// The queued command runs before the end callback, so the callback sees the state the
 		// command set.
+		DHandler endHandler = m_dEndHandler;
+		// The callback is one-shot; a queued Attack sets its own.
+		m_dEndHandler = null;
 		if(m_aCommands.Count > 0) {
 			CommandProcess();
 		}
 		
-		if(m_dEndHandler != null) {
-			m_dEndHandler();
-			
-			// The callback is one-shot.
-			m_dEndHandler = null;
+		if(endHandler != null) {
+			endHandler();
 		}
 		
 	}
