@@ -367,7 +367,7 @@ public class AnimationStatusIns : AnimationNodeIns
             m_fPauseTime -= Time.smoothDeltaTime;
             // When the pause expires but the state is not paused, this frame is still skipped.
             // Timing resumes on the next frame.
-            if (m_fPauseTime <= 0 && m_SpriteAnimationState.isPaused == true)
+            if (m_fPauseTime <= 0 && (m_SpriteAnimationState == null || m_SpriteAnimationState.isPaused == true))
             {
                 m_fPauseTime = 0;
                 m_Parent.m_SpriteAnimation.Resume(m_strCurrAnimation);
