@@ -230,6 +230,8 @@ public class AnimationTreeIns
     /// everything.
     /// </summary>
     public void Pause(float fTime) {
+        if (m_CurrentState == null)
+            return;
         m_fPauseTime = fTime;
         for (int i = 0; i < m_Effects.Count; ++i) {
             EffectNode node = m_Effects[i];
