@@ -1,5 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
+using System.Globalization;
 using EasyMotion2D;
 using System;
 using System.Collections.Generic;
@@ -126,10 +127,10 @@ public class AnimationNode
         textWriter.WriteAttributeString("name", m_Name);
         // Writes the stored fields, not m_Rect, so OnSave must run first or the editor's latest
         // layout is lost.
-        textWriter.WriteAttributeString("x", x.ToString());
-        textWriter.WriteAttributeString("y", y.ToString());
-        textWriter.WriteAttributeString("w", width.ToString());
-        textWriter.WriteAttributeString("h", height.ToString());
+        textWriter.WriteAttributeString("x", x.ToString(CultureInfo.InvariantCulture));
+        textWriter.WriteAttributeString("y", y.ToString(CultureInfo.InvariantCulture));
+        textWriter.WriteAttributeString("w", width.ToString(CultureInfo.InvariantCulture));
+        textWriter.WriteAttributeString("h", height.ToString(CultureInfo.InvariantCulture));
 
         if (m_strOutput != null)
         {
@@ -156,10 +157,10 @@ public class AnimationNode
                 }
             }
             textWriter.WriteAttributeString("id", nConnectId.ToString());
-            textWriter.WriteAttributeString("acctime", connect.m_fAcceptTime.ToString());
+            textWriter.WriteAttributeString("acctime", connect.m_fAcceptTime.ToString(CultureInfo.InvariantCulture));
             textWriter.WriteAttributeString("immediate", connect.m_bChangeImmediate ? "1" : "0");
 
-            textWriter.WriteAttributeString("fadetime", connect.m_fFadeTime.ToString());
+            textWriter.WriteAttributeString("fadetime", connect.m_fFadeTime.ToString(CultureInfo.InvariantCulture));
             textWriter.WriteEndElement();
         }
     }
@@ -169,10 +170,10 @@ public class AnimationNode
         m_Name = reader.GetAttribute("name");
         // Missing or non-numeric layout attributes make float.Parse throw, and the whole tree
         // fails to load.
-        x = float.Parse(reader.GetAttribute("x"));
-        y = float.Parse(reader.GetAttribute("y"));
-        width = float.Parse(reader.GetAttribute("w"));
-        height = float.Parse(reader.GetAttribute("h"));
+        x = float.Parse(reader.GetAttribute("x"), CultureInfo.InvariantCulture);
+        y = float.Parse(reader.GetAttribute("y"), CultureInfo.InvariantCulture);
+        width = float.Parse(reader.GetAttribute("w"), CultureInfo.InvariantCulture);
+        height = float.Parse(reader.GetAttribute("h"), CultureInfo.InvariantCulture);
         m_strOutput = reader.GetAttribute("output");
         m_Connects.Clear();
         // Reads Connect children until the closing Node tag; a repeated connect name throws on
@@ -184,11 +185,11 @@ public class AnimationNode
                 string name = reader.GetAttribute("name");
                 AnimationConnect connect = new AnimationConnect();
                 connect.mConnectNodeIdx = int.Parse(reader.GetAttribute("id"));
-                connect.m_fAcceptTime = float.Parse(reader.GetAttribute("acctime"));
+                connect.m_fAcceptTime = float.Parse(reader.GetAttribute("acctime"), CultureInfo.InvariantCulture);
                 connect.m_bChangeImmediate = reader.GetAttribute("immediate") == "1" ? true : false;
 
 
-                connect.m_fFadeTime = float.Parse(reader.GetAttribute("fadetime"));
+                connect.m_fFadeTime = float.Parse(reader.GetAttribute("fadetime"), CultureInfo.InvariantCulture);
                 m_Connects.Add(name, connect);
             }
             if (reader.NodeType == XmlNodeType.EndElement && reader.Name == "Node")
@@ -273,6 +274,7 @@ public class AnimationNode
             if (i == m_nCurrentAccept)
             {
                 m_Connects.Remove(p.Key);
+                m_Connects = new Dictionary<string, AnimationConnect>(m_Connects);
                 m_Inputs.RemoveAt(i);
                 m_nCurrentAccept = -1;
                 m_Rect.height = 0;
