@@ -547,7 +547,7 @@ public class AttackControl : ControlActionBase
             {
                 if (m_bAttackCheck)
                 {
-                    CClientSendMessage.SendCreateBullet(this.SessionId, emitterId, _SessionId);
+                    CClientSendMessage.SendCreateBullet(this.SessionId, id, _SessionId);
                 }
             }
         }
@@ -652,7 +652,7 @@ public class AttackControl : ControlActionBase
 
         float distance = AreaMath.getDis(vLocation , transform.position);
         // Targets within three frames of travel snap into place. Farther ones run there at twice
-        // m_fSpeed.
+        // the action control's speed.
         if (distance < m_aActionControl.Speed * Time.deltaTime * 3)
         {
             this.m_aActionControl.SetLocation(vLocation);
@@ -660,7 +660,7 @@ public class AttackControl : ControlActionBase
         }
         this.m_pStopPoint.x = vLocation.x;
         this.m_pStopPoint.y = vLocation.y;
-        this.m_aActionControl.AddMoveCommand("run", this.m_fSpeed * 2, Vector3.zero, this.m_pStopPoint, 1);
+        this.m_aActionControl.AddMoveCommand("run", this.m_aActionControl.Speed * 2, Vector3.zero, this.m_pStopPoint, 1);
 
     }
     public bool IsOnceLocation(Vector3 vLocation)
