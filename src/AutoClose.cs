@@ -18,7 +18,7 @@ public class AutoClose : MonoBehaviour
     {
         if (!mClosing)
         {
-            StartCoroutine(Closing(time));
+            StartCoroutine("Closing", time);
             mClosing = true;
 
             mDestroy = destroy;
@@ -30,6 +30,7 @@ public class AutoClose : MonoBehaviour
         if (mClosing)
         {
             StopCoroutine("Closing");
+            mClosing = false;
         }
     }
 
