@@ -42,7 +42,7 @@ public class AutoRideClick : MonoBehaviour
 
     void OnClick()
     {
-        // isClick is not reset by AutoBtnState, so the toggle keeps its own phase after the server
+        // isClick is reset by AutoBtnState, so the toggle restarts its phase when the server
         // reopens the buttons.
         isClick = !isClick;
         
@@ -73,6 +73,7 @@ public class AutoRideClick : MonoBehaviour
         if (!gameObject.active)
             return;
 
+        isClick = false;
         m_AutoRideBtn.enable = isOpen;
         m_AutoRideTenBtn.enable = isOpen;
         UILabel lblText = m_AutoRideBtn.GetComponentsInChildren<UILabel>(true)[0];
