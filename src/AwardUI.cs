@@ -197,8 +197,8 @@ public class TowerAward : MonoBehaviour
             // Resets each player's exp to a "+0" line, so a player with no exp award still shows
             // one.
             exp = "   " + CDataMgr.GetText(3003) + Singleton<InnerLocalization>.Instance.Blank + "[FF0000]+0[-]";
-            // gold is not reset per player, so a second player with no gold award shows the first
-            // player's gold.
+            // gold is reset per player, so a player with no gold award shows zero.
+            gold = "0";
             item = string.Empty;
 
             int innerCount = req.room_award[j].awards.Count;
