@@ -89,6 +89,11 @@ public class BackMusic : MonoBehaviour {
         mLoop = false;
         mSource.Stop();
         Play(music, loop);
+        if (mClipName == music)
+        {
+            mLoop = loop;
+            mSource.Play();
+        }
     }
 	void OnDestroy()
 	{
