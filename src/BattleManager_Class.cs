@@ -1003,8 +1003,12 @@ public class GameBattleMap : MonoBehaviour
 	{
 		if (!this.BattleStarAwardDic.ContainsKey(idx))
 		{
-			// An entry already stored as false stays false; only the box sprite is changed for it.
+			// An entry already stored as false is set to true below; the box sprite is changed as well.
 			this.BattleStarAwardDic.Add(idx, true);
+		}
+		else
+		{
+			this.BattleStarAwardDic[idx] = true;
 		}
 		foreach (tmpMapObj current in this.m_MapObj)
 		{
