@@ -236,6 +236,7 @@ public class BoultAnimation : MonoBehaviour
         // Rebuild keeps only atlas sprites whose names start with m_Prefix, sorted by ordinal
         // name, so frame numbers need zero padding to play in order.
         mSpriteNames.Clear();
+        mSpriteOffsets.Clear();
         if (mSprite != null && mSprite.atlas != null)
         {
             List<UIAtlas.Sprite> sprites = mSprite.atlas.spriteList;
