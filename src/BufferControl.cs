@@ -30,6 +30,10 @@ public class BufferControl : ControlActionBase
     /// Session id passed as the damage source when damage-over-time ticks are dealt.
     /// </summary>
     private long m_attackSession;
+    /// <summary>
+    /// Amounts actually taken from each attack stat by an active 11200 effect.
+    /// </summary>
+    private System.Collections.Generic.Dictionary<ModelBuffer, int[]> m_dAttackCut = new System.Collections.Generic.Dictionary<ModelBuffer, int[]>();
 
     public long AttackSession
     {
@@ -188,8 +192,8 @@ public class BufferControl : ControlActionBase
 
     /// <summary>
     /// Adds an effect to the active list and enforces the cap. With the default cap of 20, a 21st
-    /// entry sits at index 20, so the entry just added is the one removed. Its effect on stats has
-    /// already been applied at that point.
+    /// entry sits at index 20, so the entry just added is expired at once. Its effect on stats has
+    /// already been applied at that point, so the next frame reverts and removes it.
     /// </summary>
     private void PushBuffer(ModelBuffer buffer)
     {
@@ -199,7 +203,8 @@ public class BufferControl : ControlActionBase
         }
         if (m_mBuffers.Count > m_iMaxCount)
         {
-            m_mBuffers.RemoveAt(m_iMaxCount);
+            m_mBuffers[m_mBuffers.Count - 1].Time = 0f;
+            m_mBuffers[m_mBuffers.Count - 1].AddTime = 0f;
         }
     }
 
@@ -713,6 +718,7 @@ public class BufferControl : ControlActionBase
             case 11200:
                 // Lowers each attack stat by Param_1 but never below 1. For example, with
                 // Physics_Attack 50 and Param_1 80 the reduction is 49.
+                int[] cut = new int[] { (int)m_cComAttack.Data.AddedPhysics_Attack, (int)m_cComAttack.Data.AddedMagic_Attack, (int)m_cComAttack.Data.AddedStunt_Attack };
                 if (m_cComAttack.Data.Physics_Attack > model.Param_1)
                 {
                     m_cComAttack.Data.AddedPhysics_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedPhysics_Attack - model.Param_1);
@@ -737,6 +743,10 @@ public class BufferControl : ControlActionBase
                 {
                     m_cComAttack.Data.AddedStunt_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedStunt_Attack - (m_cComAttack.Data.Stunt_Attack - 1));
                 }
+                cut[0] -= (int)m_cComAttack.Data.AddedPhysics_Attack;
+                cut[1] -= (int)m_cComAttack.Data.AddedMagic_Attack;
+                cut[2] -= (int)m_cComAttack.Data.AddedStunt_Attack;
+                m_dAttackCut[model] = cut;
                 if (m_cUnderAttack != null)
                 {
                     m_cUnderAttack.PlayDotEffect(11200, model.Param_3);
@@ -921,31 +931,14 @@ public class BufferControl : ControlActionBase
                     }
                     break;
                 case 11200:
-                    // Gives back the amount taken in ProcessTimePassAttr. The clamp is recomputed
-                    // from the stat's current value.
-                    if (m_cComAttack.Data.Physics_Attack > model.Param_1)
+                    // Gives back the amounts recorded in ProcessTimePassAttr.
+                    int[] cut;
+                    if (m_dAttackCut.TryGetValue(model, out cut))
                     {
-                        m_cComAttack.Data.AddedPhysics_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedPhysics_Attack + model.Param_1);
-                    }
-                    else
-                    {
-                        m_cComAttack.Data.AddedPhysics_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedPhysics_Attack + (m_cComAttack.Data.Physics_Attack - 1));
-                    }
-                    if (m_cComAttack.Data.Magic_Attack > model.Param_1)
-                    {
-                        m_cComAttack.Data.AddedMagic_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedMagic_Attack + model.Param_1);
-                    }
-                    else
-                    {
-                        m_cComAttack.Data.AddedMagic_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedMagic_Attack + (m_cComAttack.Data.Magic_Attack - 1));
-                    }
-                    if (m_cComAttack.Data.Stunt_Attack > model.Param_1)
-                    {
-                        m_cComAttack.Data.AddedStunt_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedStunt_Attack + model.Param_1);
-                    }
-                    else
-                    {
-                        m_cComAttack.Data.AddedStunt_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedStunt_Attack + (m_cComAttack.Data.Stunt_Attack - 1));
+                        m_cComAttack.Data.AddedPhysics_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedPhysics_Attack + cut[0]);
+                        m_cComAttack.Data.AddedMagic_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedMagic_Attack + cut[1]);
+                        m_cComAttack.Data.AddedStunt_Attack = (SafeInteger)((int)m_cComAttack.Data.AddedStunt_Attack + cut[2]);
+                        m_dAttackCut.Remove(model);
                     }
                     if (m_cUnderAttack != null)
                     {
