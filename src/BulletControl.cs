@@ -224,9 +224,9 @@ public class BulletControl : ControlActionBase
                 }
             }
         }
-        // The z of 1 is passed to Translate on every step; draw order is set separately by
+        // Only x and y are moved on each step; draw order is set separately by
         // UpdateDepth.
-        transform.Translate(fx, fy, 1);
+        transform.Translate(fx, fy, 0);
         UpdateDepth();
         m_vRigidBody.x += fx;
         m_vRigidBody.y += fy;
@@ -736,6 +736,7 @@ public class BulletControl : ControlActionBase
             }
             else
             {
+                m_mAttackGamObj = null;
                 if (m_iTargetType == (int)TARGET_TYPE.SELF && m_sSceneControl.FriendGamObjs.ContainsKey(session))
                 {
                     // attack 对象是 self  则在 FriendGamObjs 列表中寻找对象
@@ -746,7 +747,7 @@ public class BulletControl : ControlActionBase
                     {
                         m_mAttackGamObj = m_sSceneControl.EnemyGamObjs[session];
                     }
-                // Traps are searched only when no attacker has been found, including a cached one.
+                // Traps are searched only when no attacker has been found in the lists above.
                 if (m_mAttackGamObj == null && m_sSceneControl.TrapGameObjs.ContainsKey(session))
                 {
                     m_mAttackGamObj = m_sSceneControl.TrapGameObjs[session];
