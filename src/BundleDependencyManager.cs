@@ -44,11 +44,12 @@ public class BundleDependencyManager : Singleton<BundleDependencyManager>
 
         BundleDepend currentNode = null;
 
+        using (reader)
         while (reader.Read())
         {
             if (reader.NodeType == XmlNodeType.Element)
             {
-                if (reader.Name == "FileName")
+                if (reader.Name == "FileName" || reader.Name == "File")
                 {
                     //如果是节点
                     if (reader.GetAttribute("Type") == "Node")
@@ -141,6 +142,19 @@ public class BundleDependencyManager : Singleton<BundleDependencyManager>
             writer.WriteStartElement("File");
             writer.WriteAttributeString("Name", pairLevel1.Key);
             writer.WriteAttributeString("Type", nodeDepend.bundleDependType);
+            writer.WriteAttributeString("AssetType", ((int)nodeDepend.AssetType).ToString());
+
+            if (nodeDepend.refClipList.Count > 0)
+            {
+                List<string> clipEntries = new List<string>();
+
+                foreach (RefClip refClip in nodeDepend.refClipList)
+                {
+                    clipEntries.Add(refClip.Name + "," + refClip.Pos);
+                }
+
+                writer.WriteAttributeString("RefClip", string.Join(";", clipEntries.ToArray()));
+            }
 
             foreach (KeyValuePair<string, BundleDepend> pairLevel2 in nodeDepend.bdList)
             {
