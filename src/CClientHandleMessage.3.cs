@@ -271,9 +271,10 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         { return; }
         if (Client.gangManager.IsMySelf(notify.role_id) && Client.gangManager.Me != null)
         {
-            // Only gang_contribution is updated here, from member_contribute_aggregate. The member
-            // list entry below gets both figures from SetMemberCon.
-            Client.gangManager.Me.gang_contribution = notify.member_contribute_aggregate;
+            // Both figures are updated here. The member list entry below gets both figures from
+            // SetMemberCon.
+            Client.gangManager.Me.gang_contribution = notify.member_contribute;
+            Client.gangManager.Me.gang_contribution_aggregate = notify.member_contribute_aggregate;
             Client.DoGangDonateSuccess();
         }
         Client.gangManager.SetCurGangContriBution(notify);   
@@ -586,7 +587,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         if (member!= null)
         {
             Debug.Log("handle member info change");
-            member = notify;
+            Client.gangManager.CurGangMembers.member[Client.gangManager.CurGangMembers.member.IndexOf(member)] = notify;
             Client.DoGangRefreshMemberList();
         }
     }
