@@ -60,16 +60,6 @@ public class FServerTime
     public DateTime GetServerTimeChina()
     {
        double timeZoneOffset = 8;
-       try
-       {
-          // This uses the device's own UTC offset, not a fixed +8; 8 is kept only if the lookup
-          // throws.
-          timeZoneOffset = TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now).Hours;
-       }
-       catch (Exception ex)
-       {
-          Debug.LogError(ex.StackTrace);
-       }
 
        return GetServerTime().AddHours(timeZoneOffset);
 
