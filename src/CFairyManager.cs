@@ -439,8 +439,6 @@ public class FairyManager
         {
             return;
         }
-        // m_iID is compared in HandleSpriteAdvance, so it must track the species after
-        // advancement.
         m_iID = spriteid; // 进阶需要更新m_iID          
         fairy.ReLoadConfigInfoForStirps(spriteid);
         fairy.ID = spriteid;
@@ -463,9 +461,9 @@ public class FairyManager
             return;
         }
 
-        // A higher species id than the tracked one counts as a successful advance. Otherwise a tip
-        // shows how much hunger degree was consumed: old value minus new value.
-        if (spriteid > m_iID)
+        // A higher species id than the fairy's current one counts as a successful advance. Otherwise
+        // a tip shows how much hunger degree was consumed: old value minus new value.
+        if (spriteid > fairy.ID)
         {
             m_iID = spriteid;
             fairy.ReLoadConfigInfoForStirps(spriteid);
