@@ -92,8 +92,9 @@ public class FairyTotemManager
         if(elements != null && id >= 0 && id<elements.Length)
         {
             FairyElementCount cur = elements[id];
-            // A null slot, left when init skipped filling, would throw here.
-            cur.m_count = count;
+            // A null slot, left when init skipped filling, is not written here.
+            if (cur != null)
+                cur.m_count = count;
             Client.DoTotemElementUpdate(type, count);
         }
     }
@@ -280,9 +281,9 @@ public class FairyTotemManager
         {
             star = starList[i];
             if (star.GetID() == starID)
-                break;
+                return star;
         }
-        return star;
+        return null;
     }
     bool isEndTotem()
     {
