@@ -39,11 +39,14 @@ public partial class Client : Singleton<Client>
         }
 
         string[] usefulStringArray = new string[usefulStringCount];
-        // Elements are copied from the start of the original order, index for index, up to the
-        // counted length.
-        for (int i = 0; i < usefulStringCount; i++)
+        // Non-empty elements are copied in their original order, and empty ones are skipped.
+        int usefulIndex = 0;
+        for (int i = 0; i < originalStringArray.Length; i++)
         {
-            usefulStringArray[i] = originalStringArray[i];
+            if (!string.IsNullOrEmpty(originalStringArray[i]))
+            {
+                usefulStringArray[usefulIndex++] = originalStringArray[i];
+            }
         }
 
         // Each broadcast type has its own template in a consecutive text block, starting at 6201
