@@ -174,7 +174,10 @@ public class CreateRoleUIController : MonoBehaviour
 					"1"
 				});
 			}
-			CClientSendMessage.SendEnter(Client.RoleList[Client.RoleList.Count - 1].role_id);
+			if (Client.RoleList != null && Client.RoleList.Count > 0)
+			{
+				CClientSendMessage.SendEnter(Client.RoleList[Client.RoleList.Count - 1].role_id);
+			}
 		}
 		else
 		{
