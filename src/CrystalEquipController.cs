@@ -207,11 +207,23 @@ public class CrystalEquipController : MonoBehaviour, IEquipPartOwner
 
             int level = Equip.Mutable.StoneLevel;
             int exp = Equip.Mutable.StoneExp;
-            // Unlike RefreshExpLevel, there is no -1 or level-0 guard here. The divisor comes
-            // straight from the table.
+            // As in RefreshExpLevel, -1 is taken as max level and level 0 shows text 10619.
             int mexExp = CDataMgr.Enchant_Exp.GetData<int>(level, WDB_Enchant_Exp.Exp);
-            expBar.sliderValue = exp / (mexExp * 1.0f);
-            expLable.text = string.Format(CDataMgr.GetText(EClientText.E_CT_10607), level, exp, mexExp);
+            if (level == 0)
+            {
+                expBar.sliderValue = 0;
+                expLable.text = CDataMgr.GetText(10619);
+            }
+            else
+            {
+                if (mexExp == -1)
+                {
+                    mexExp = CDataMgr.Enchant_Exp.GetData<int>(level - 1, WDB_Enchant_Exp.Exp);
+                    exp = mexExp;
+                }
+                expBar.sliderValue = exp / (mexExp * 1.0f);
+                expLable.text = string.Format(CDataMgr.GetText(EClientText.E_CT_10607), level, exp, mexExp);
+            }
             RefreshCrystalLabel();
             RefreshEquipAttr(Equip);
 
