@@ -321,16 +321,17 @@ public class EffectControl : ControlActionBase
             m_sAnimation.Stop();
         }
         // The handler is cleared before the next play so it runs a single time.
-        if (m_dEndHandler != null)
-        {
-            m_dEndHandler();
-            m_dEndHandler = null;
-        }
+        DHandler dEndHandler = m_dEndHandler;
+        m_dEndHandler = null;
         Visible = false;
         Working = false;
         m_bLoop = false;
         SpriteRender.scaleFactor = 1f;
         SetDePth(0);
+        if (dEndHandler != null)
+        {
+            dEndHandler();
+        }
     }
 
     public void SetDePth(int depth)
