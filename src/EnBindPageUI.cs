@@ -33,14 +33,13 @@ class EnBindPageUI : MonoBehaviour
         {
             // An empty r2Id is sent when no "arther_user" preference has been stored yet.
             string r2Id = PlayerPrefs.GetString("arther_user", string.Empty);
-            // Values are placed into the JSON without escaping, so a quote or backslash in any
-            // field changes the structure of the payload.
+            // Values are escaped before being placed into the JSON string literals.
             string formatString = "\"userName\":\"{0}\",\"userPass\":\"{1}\",\"email\":\"{2}\",\"r2Id\":\"{3}\"";
-            string parameterString = string.Format(formatString, UserName.text, Password.text, Email.text, r2Id);
+            string parameterString = string.Format(formatString, JsonEscape(UserName.text), JsonEscape(Password.text), JsonEscape(Email.text), JsonEscape(r2Id));
             string tojson = "{" + parameterString + "}";
             // Same payload with the password masked, so the debug log never receives the real
             // password.
-            string logjson = "{" + string.Format(formatString, UserName.text, "******", Email.text, r2Id) + "}";
+            string logjson = "{" + string.Format(formatString, JsonEscape(UserName.text), "******", JsonEscape(Email.text), JsonEscape(r2Id)) + "}";
             Singleton<PlatformCall>.Instance.Call("U3dPrintDebugLog", logjson);
             Singleton<PlatformCall>.Instance.Call("U3dUserBind", tojson);
         }
@@ -50,6 +49,25 @@ class EnBindPageUI : MonoBehaviour
     void OnClose()
     {
         Destroy(gameObject);
+    }
+
+    private static string JsonEscape(string s)
+    {
+        if (s == null) return string.Empty;
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);
+        foreach (char c in s)
+        {
+            switch (c)
+            {
+                case '"': sb.Append("\\\""); break;
+                case '\\': sb.Append("\\\\"); break;
+                default:
+                    if (c < 0x20) sb.Append("\\u").Append(((int)c).ToString("x4"));
+                    else sb.Append(c);
+                    break;
+            }
+        }
+        return sb.ToString();
     }
 
 
