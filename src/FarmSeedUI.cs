@@ -26,13 +26,22 @@ public class FarmSeedUI : MonoBehaviour
 	{
         Singleton<Client>.Instance.GetFarmSeedsData -= OnGetFarmSeedsData;
         Singleton<Client>.Instance.FarmBuySeedsData -= OnFarmBuySeedsData;
-        // mSeedList is set to null here and not recreated, so a later enable and seed message
-        // would fail when CreateUI adds to it.
+        // The cells are removed here and the list is kept, so a later enable and seed message
+        // rebuilds them.
         if (mSeedList != null)
         {
-            mSeedList.Clear();
-            mSeedList = null;
+            ClearCells();
         }
+    }
+
+    private void ClearCells()
+    {
+        foreach (SeedCell cell in mSeedList)
+        {
+            if (cell != null)
+                Destroy(cell.gameObject);
+        }
+        mSeedList.Clear();
     }
 	
     void CreateUI()
@@ -79,8 +88,9 @@ public class FarmSeedUI : MonoBehaviour
 
     private void OnGetFarmSeedsData(S2CSeedsList data)
     {
-        // Cells are built only when the seed list arrives, so each such message adds another full
-        // set of cells to ParentList and mSeedList.
+        // Cells are built only when the seed list arrives; each such message replaces the previous
+        // set of cells in ParentList and mSeedList.
+        ClearCells();
         CreateUI();
         RefreshUI(data);
     }
