@@ -180,6 +180,11 @@ public class FlowerPresentController : MonoBehaviour {
 	/// </summary>
 	void SetFlowerCellList()
 	{
+		if(FlowerParent.transform.GetChildCount() > 0)
+		{
+			NGUITools.RemoveChild(FlowerParent.transform);
+		}
+
 		if(CDataMgr.FlowerExpend != null)
 		{
 			for(int i = 0;i < CDataMgr.FlowerExpend.GetRecordCount();i++)
