@@ -76,8 +76,8 @@ public class FlowerRankController : MonoBehaviour {
 		Singleton<Client>.Instance.RefreshTotleFlower	-= OnRefreshTotleFlower;
 		Singleton<Client>.Instance.RefreshFlowerSel		-= OnRefreshSelBtn;
 
-		// The list is cleared but the message row objects under MsgParent stay, so every new
-		// flower list adds more rows under the old ones.
+		// The list is cleared but the message row objects under MsgParent stay until the next
+		// flower list replaces them.
 		if(mMsgList != null)
 		{
 			mMsgList.Clear();
@@ -153,6 +153,12 @@ public class FlowerRankController : MonoBehaviour {
 		// The server's forbid_flag replaces the local toggle state.
 		mCurSelState = data.forbid_flag;
 		OnRefreshSelBtn(mCurSelState);
+
+		if(MsgParent.transform.GetChildCount() > 0)
+		{
+			NGUITools.RemoveChild(MsgParent.transform);
+		}
+		mMsgList.Clear();
 		 
 		for(int i = 0;i < data.item.Count;i++)
 		{	
