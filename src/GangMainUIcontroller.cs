@@ -296,7 +296,9 @@ public class GangMainUIcontroller : MonoBehaviour
 	}
 	void setPops()
 	{
-		if(Client.gangManager.GangMessageList.member.Count!=0)
+		if(Client.gangManager.GangMessageList.member.Count!=0
+		   && Client.gangManager.Me != null
+		   && Client.gangManager.Me.gang_position == PBGangPosition._GANG_POSITION_MAIN)
 		{
 			Helper.SetGameObjVisible(PopBtn,true);
 		}
