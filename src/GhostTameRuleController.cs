@@ -22,9 +22,9 @@ public class GhostTameRuleController : MonoBehaviour {
 
     void InitRuleList()
     {
-        // The loop stops one record short of the count, so the last GhostColor record never gets a
+        // The loop visits every record, so each GhostColor record gets a
         // row.
-        for (int i=0; i<CDataMgr.GhostColor.GetRecordCount()-1; i++)
+        for (int i=0; i<CDataMgr.GhostColor.GetRecordCount(); i++)
         {
             WDBSheetLine line = CDataMgr.GhostColor.GetDataByNumber(i);
             if(null != line)
