@@ -209,7 +209,7 @@ public class GuideViewController : MonoBehaviour
                 }
 
                 //是否有适合的
-                if (validScene)
+                if (!validScene)
                 {
                     return false;
                 }
