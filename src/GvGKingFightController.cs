@@ -104,8 +104,8 @@ public class GvGKingFightController : MonoBehaviour
                 break;
             case KingPowerStep.KPS_SetFightMenu:
                 this.SetFightMenuState();
-                // openSupport needs both leftUnion and rightUnion to be present, because it reads
-                // their supporter counts without checking for null.
+                // openSupport reads the supporter counts of leftUnion and rightUnion, leaving a
+                // count empty when that guild is missing.
                 this.openSupport();
                 this.SetFightLogo();
                 break;
@@ -241,8 +241,8 @@ public class GvGKingFightController : MonoBehaviour
         }
         // These lines run in every branch, so the counts refresh even after support has been
         // given.
-        m_leftSupportNumber.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3348), m_curKingInfo.leftUnion.s_union_sum);
-        m_rightSupportNumber.text = string.Format(CDataMgr.GetText(EClientText.E_CT_3348), m_curKingInfo.rightUnion.s_union_sum);
+        m_leftSupportNumber.text = m_curKingInfo.leftUnion != null ? string.Format(CDataMgr.GetText(EClientText.E_CT_3348), m_curKingInfo.leftUnion.s_union_sum) : string.Empty;
+        m_rightSupportNumber.text = m_curKingInfo.rightUnion != null ? string.Format(CDataMgr.GetText(EClientText.E_CT_3348), m_curKingInfo.rightUnion.s_union_sum) : string.Empty;
     }
 
     //是否参战者判断
