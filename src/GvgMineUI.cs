@@ -24,6 +24,9 @@ public class GvgMineUI : MonoBehaviour
 
     void OnEnable()
     {
+        if (mMineList == null)
+            mMineList = new List<MineCell>();
+
         AddBackGround();
 
         // The premium reroll row shows only when VipMgr.CanStone(). LockUI tests RefreshHg.active
@@ -48,6 +51,11 @@ public class GvgMineUI : MonoBehaviour
 
         if (mMineList != null)
         {
+            foreach (MineCell m in mMineList)
+            {
+                if (m != null)
+                    Destroy(m.gameObject);
+            }
             mMineList.Clear();
             mMineList = null;
         }
@@ -69,7 +77,6 @@ public class GvgMineUI : MonoBehaviour
         if (BackGroud != null && BackGroud.material != null)
         {
             BackGroud.material = null;
-            BackGroud = null;
         }
     }
 
