@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
@@ -16,6 +17,7 @@ public class HelpInfoCellNew : MonoBehaviour
 
 
     private HelpInfo mHelpInfo;
+    private readonly List<GameObject> mAwardRows = new List<GameObject>();
 
     public GameObject HelpInfoUI;
     public GameObject JoinBtn;
@@ -196,15 +198,16 @@ public class HelpInfoCellNew : MonoBehaviour
 
         StringBuilder sb = new StringBuilder();
         int wordsPerLine = WordsPerLine;
+        int start = 0;
 
-        for (int i = 0; i < strDesc.Length / wordsPerLine; i++)
+        for (int i = 0; wordsPerLine > 0 && start + wordsPerLine <= strDesc.Length; i++)
         {
-            string singleLine = strDesc.Substring(wordsPerLine * i - escapeLength, wordsPerLine);
+            string singleLine = strDesc.Substring(start, wordsPerLine);
+            start += wordsPerLine;
             sb.Append(singleLine);
             sb.Append(Singleton<InnerLocalization>.Instance.LineBreak);
             wordsPerLine = WordsPerLine;
-            // Line breaks already present inside a chunk shift the next start back and shorten the
-            // next line by their count.
+            // Line breaks already present inside a chunk shorten the next line by their count.
             if (singleLine.Contains(Singleton<InnerLocalization>.Instance.LineBreak))
             {
                 escapeLength = singleLine.Length - singleLine.Replace(Singleton<InnerLocalization>.Instance.LineBreak, "").Length;
@@ -222,9 +225,9 @@ public class HelpInfoCellNew : MonoBehaviour
             }
         }
 
-        if (strDesc.Length % WordsPerLine != 0)
+        if (start < strDesc.Length)
         {
-            sb.Append(strDesc.Substring(WordsPerLine * (strDesc.Length / WordsPerLine)));
+            sb.Append(strDesc.Substring(start));
         }
         DescLabel.gameObject.SetActive(true);
         DescLabel.text = sb.ToString();
@@ -235,6 +238,14 @@ public class HelpInfoCellNew : MonoBehaviour
     /// </summary>
     private void AddAwardLabelStar()
     {
+        foreach (GameObject row in mAwardRows)
+        {
+            if (row != null)
+            {
+                Destroy(row);
+            }
+        }
+        mAwardRows.Clear();
         if (mHelpInfo == null || mHelpInfo.AwardTypes == null || mHelpInfo.StarNums == null)
         {
             return;
@@ -247,6 +258,7 @@ public class HelpInfoCellNew : MonoBehaviour
             // StarNums is read by award index and must be at least as long as AwardTypes.
             int starNum = mHelpInfo.StarNums[i];
             GameObject goLabelAndStar = NGUITools.AddChild(gameObject, labelAndStar);
+            mAwardRows.Add(goLabelAndStar);
             // Each award row sits StarBetweenY (30) units below the previous one.
             goLabelAndStar.transform.localPosition = new Vector3(0, -StarBetweenY * i, 0);
             HelpLabelAndStars las = goLabelAndStar.GetComponent<HelpLabelAndStars>();
