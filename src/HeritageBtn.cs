@@ -48,6 +48,11 @@ public class HeritageBtn : MonoBehaviour
                 }
             }
 
+            if (RightItem == null)
+            {
+                return;
+            }
+
             CItem tempitem = new CItem();
             tempitem.Init(info.rune_id, 0, 0, string.Empty);
             // The source rune may not be of higher quality than the target, and both must hold the
