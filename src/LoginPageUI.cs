@@ -129,7 +129,7 @@ public class LoginPageUI : MonoBehaviour
 		{
 			Singleton<PlatformCall>.Instance.Call("U3dLogin", new object[]
 			{
-				"{" + string.Format("\"userName\":\"{0}\",\"userPass\":\"{1}\"", this.UserNameInput.text, this.PasswordInput.text) + "}"
+				"{" + string.Format("\"userName\":\"{0}\",\"userPass\":\"{1}\"", this.UserNameInput.text, this.PasswordInput.text.Replace("\\", "\\\\").Replace("\"", "\\\"")) + "}"
 			});
 			return;
 		}
