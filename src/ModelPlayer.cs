@@ -678,7 +678,8 @@ public class ModelPlayer : ModelBase
             {
                 Fairy_Id = Client.FairyMgr.GetFairy().ID;
             }
-            DisplayFairy_Id = Client.FairyMgr.DisplaySpriteID;
+            if (Client.FairyMgr != null)
+                DisplayFairy_Id = Client.FairyMgr.DisplaySpriteID;
             Profession = attr.occupation;
             Vip = Client.VipMgr.Vip.Level;
             // Ranks, titles and vip for the local role come from client-wide state rather than
