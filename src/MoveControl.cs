@@ -690,11 +690,11 @@ public class MoveControl : ControlActionBase
             m_iIntermissionState = 1;
             if (IsSendMsg)
             {
-                CClientSendMessage.SendWalk(SessionId, transform.position, m_aActionControl.CurrDir(), m_fSpeed,
+                CClientSendMessage.SendWalk(SessionId, transform.position, m_vMoveDir, m_fSpeed,
                     end, 2);
             }
 
-            m_aActionControl.Move(m_sRunAction, m_fSpeed, m_aActionControl.CurrDir(), m_pStopPoint,
+            m_aActionControl.Move(m_sRunAction, m_fSpeed, m_vMoveDir, m_pStopPoint,
                 new AnimationTrigger(MoveEndHandler));
         }
     }
