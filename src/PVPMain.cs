@@ -17,10 +17,10 @@ public class PVPMain : MonoBehaviour
     public int PvpAsyncOpenId = 31; // "竞技场异步开启";
     public int PvpOpenId = 32; // "竞技场开启";
     /// <summary>
-    /// Both start true, so the quest checks below can only keep them on.
+    /// Both start false; the quest checks below turn them on.
     /// </summary>
-    private bool m_bPvpEnable = true;
-    private bool m_bPvpAsyncEnable = true;
+    private bool m_bPvpEnable = false;
+    private bool m_bPvpAsyncEnable = false;
 
     // 按下
     private bool m_bPressed;
