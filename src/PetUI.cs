@@ -258,9 +258,12 @@ public class PetUI : MonoBehaviour
         m_LifeIntel.text = "-";
         m_PetExplain.text = string.Empty;
         m_LevelLimit.text = string.Empty;
-        // This destroys the PetAvatar component, not its GameObject, and avatar keeps its
-        // reference.
-        Destroy(avatar);
+        // This destroys the avatar's GameObject; the next InitPet builds a fresh one.
+        if (avatar != null)
+        {
+            Destroy(avatar.gameObject);
+            avatar = null;
+        }
     }
 
     /// <summary>
