@@ -60,7 +60,7 @@ public class PlatformAnalyse
                         string values = string.Empty;
                         // The node after the start tag supplies the value, which is expected to be
                         // the element's text.
-                        if (xr.Read())
+                        if (!xr.IsEmptyElement && xr.Read())
                         {
                             values = xr.Value;
                         }
@@ -137,7 +137,7 @@ public class PlatformAnalyse
         }
 
 
-        return false;
+        return true;
     }
 
 
