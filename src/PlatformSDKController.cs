@@ -265,7 +265,7 @@ public class PlatformSDKController : MonoBehaviour {
 
             if (!isJson)
             {
-                strTmps = msg.Split('=');
+                strTmps = msg.Split(new char[] { '=' }, 2);
                 uid = strTmps[0];
                 token = strTmps[1];
             }
@@ -517,8 +517,9 @@ public class PlatformSDKController : MonoBehaviour {
     
     void OnDestroy()
     {
-        // This also runs for a duplicate controller removed in Awake.
-        Singleton<PlatformCall>.Instance.Call("U3dDeinit", new object[]{});
+        // This also runs for a duplicate controller removed in Awake, which leaves the SDK alone.
+        if (mSelf == this)
+            Singleton<PlatformCall>.Instance.Call("U3dDeinit", new object[]{});
         
         Debug.Log("PlatformSDKController OnDestroy");
     }
