@@ -470,7 +470,7 @@ public class PlayerControl : MonoBehaviour
             m_Joystick.gameObject.SetActive(value);
             m_Attackstick.gameObject.SetActive(value);
 
-            m_bSetSkill = value;
+            m_bSetSkill = value && m_Skill0stick != null && m_Skill1stick != null && m_Skill2stick != null && m_Skill3stick != null;
         }
         get
         {
