@@ -147,11 +147,12 @@ public class PvSRankAward : MonoBehaviour
 
     /// <summary>
     /// Cells are stacked downward 116 units apart, starting at y 108. For example, index 0 sits at
-    /// 108, index 1 at -8 and index 2 at -124. Existing children are not removed, so each call adds
-    /// another full set.
+    /// 108, index 1 at -8 and index 2 at -124. Existing children are removed first, so each call
+    /// shows a single full set.
     /// </summary>
     void RefreshRankList(List<PBWorldRankAward> awards, List<PBWorldRankPointParam> points)
     {
+        ClearChildren(m_CellParent);
         int index = 0;
         Vector3 pos = Vector3.zero;
         foreach (PBWorldRankAward award in awards)
@@ -225,6 +226,7 @@ public class PvSRankAward : MonoBehaviour
     /// </summary>
     void ShowAwardItem(List<PBAward> awards)
     {
+        ClearChildren(m_MyAwardParent);
         Vector3 vPos = Vector3.zero;
         int i = 0;
         foreach (PBAward award in awards)
@@ -429,6 +431,14 @@ public class PvSRankAward : MonoBehaviour
             {
                 m_GetAwardBtn.enable = true;
             }
+        }
+    }
+
+    private void ClearChildren(GameObject parent)
+    {
+        for (int c = parent.transform.childCount - 1; c >= 0; c--)
+        {
+            Destroy(parent.transform.GetChild(c).gameObject);
         }
     }
 
