@@ -106,7 +106,9 @@ public class QuestItem : MonoBehaviour
 	private void Update()
 	{
 		if (mCurrentState == QuestUI.ItemPaddingState.Padding
-		    || mCurrentState == QuestUI.ItemPaddingState.Padded)
+		    || mCurrentState == QuestUI.ItemPaddingState.Padded
+		    || mCurrentState == QuestUI.ItemPaddingState.Shrinking
+		    || mCurrentState == QuestUI.ItemPaddingState.Shrinked)
 		{
 			// Update size
 			float size = m_Back.relativeSize.y * mBackTransform.localScale.y;
@@ -119,7 +121,8 @@ public class QuestItem : MonoBehaviour
 				itemSizeChanging(mTableViewCell);
 			
 			// Update state
-			UpdateUIState();
+			if (mCurrentState != QuestUI.ItemPaddingState.Shrinked)
+				UpdateUIState();
 		}
 	}
 
