@@ -419,7 +419,7 @@ public class RuneManagerSystem
         bool rtn = false;
         CItem currentItem = null;
         Client.ItemCollector.FindItem(CurEqipID, out currentItem);
-        for (int i = 0; i < currentItem.Rune_slots.Count; i++)
+        for (int i = 0; currentItem != null && i < currentItem.Rune_slots.Count; i++)
         {
             if (currentItem.Rune_slots[i].rune_id == itemid)
             {
@@ -569,7 +569,7 @@ public class RuneManagerSystem
         {
             CItem result = null;
             Client.ItemCollector.FindItem(itemid, out result);
-            currentItem = result.Clone();
+            currentItem = result != null ? result.Clone() : null;
         }
 
         return currentItem;
@@ -611,7 +611,7 @@ public class RuneManagerSystem
     {
         bool rtn = false;
         CItem item = GetItem(itemid);
-        WDBSheetLine line = GetRuneEffecLine(effect, item.GetQuality());
+        WDBSheetLine line = item != null ? GetRuneEffecLine(effect, item.GetQuality()) : null;
 
         if (line != null)
         {
@@ -728,7 +728,7 @@ public class RuneManagerSystem
     {
         Color rtn = Color.white;
         CItem item = GetItem(itemid);
-        WDBSheetLine line = GetRuneEffecLine(effect, item.GetQuality());
+        WDBSheetLine line = item != null ? GetRuneEffecLine(effect, item.GetQuality()) : null;
        
         if (line != null)
         {
