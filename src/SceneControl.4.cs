@@ -759,10 +759,10 @@ public partial class SceneControl : MonoBehaviour{
 			if (m_dPlayerModels.ContainsKey(id)) {
 				return m_dPlayerModels [id];
 			} else {
-				// The model is built from m_iPlayerId instead of the id passed in.
-				ModelPlayer data = CreatePlayerModel (m_iPlayerId);
+				// The model is built from the id passed in.
+				ModelPlayer data = CreatePlayerModel (id);
 				if (data != null) {
-					m_dPlayerModels.Add (data.Id, data);
+					m_dPlayerModels.Add (id, data);
 				}
 				return data;
 			}
