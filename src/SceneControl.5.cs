@@ -369,13 +369,13 @@ public partial class SceneControl : MonoBehaviour
             DestorySummaryResultUI();
             if (SceneType == (int) ESceneType.CONVOY_PROTECT)
             {
-                // Convoy results can go to both the convoy-wrest report and one of the world-war
+                // Convoy results go to the convoy-wrest report, or else to one of the world-war
                 // or arena reports; the world-war flag picks between the last two.
                 if (Client.CSMgr.EnterBattle)
                 {
                     CClientSendMessage.SendConvoyWrestEnd(1);
                 }
-                if (Client.PvStrideMgr.bPvsBattle)
+                else if (Client.PvStrideMgr.bPvsBattle)
                 {
                     CClientSendMessage.SendWorldWarPvAiEnd(1);
                 }
