@@ -142,9 +142,10 @@ public partial class SceneControl : MonoBehaviour
             {
                 modelgame.Valid = true;
                 modelgame.SessionId = session;
-                // Keeps the local monster session counter past the session received from the sync
+                // Keeps the local monster and trap session counters past the session received from the sync
                 // message, so later local sessions do not reuse it.
                 m_lCurrMonsterSession = session + 1;
+                m_lCurrTrapSession = session + 1;
                 modelgame.SetTarget(1);
                 modelgame.CUnderAttack.InitLife();
 
