@@ -215,6 +215,10 @@ public class SceneUI : MonoBehaviour
         if (difficul == (int)EGameSceneType.HERO)
         {
             TheCountOfHero();
+            if (!Client.BattleMgr.ContainsPassedScene(Client.CurrentScene.ID))
+            {
+                m_AutoPlayButton.GetComponent<UIImageButton>().enable = false;
+            }
             // Level 2 marks hero difficulty and 1 normal difficulty for the scene being entered.
             Client.CurrentScene.Level = 2;
         }
