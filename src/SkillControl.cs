@@ -127,8 +127,11 @@ public class SkillControl : ControlActionBase
                         {
                             this.m_CEvent.RemoveEvent(mSkill.Event);
                         }
-                        // Passives are appended, never cleared, so calling SetSkill again with the
-                        // same data adds duplicate passives to the list.
+                        // Passives are rebuilt from the server data each time SetSkill runs.
+                        if (mSkill.MPassives != null)
+                        {
+                            mSkill.MPassives.Clear();
+                        }
                         foreach (RoleSkillData roleSkillData in gameUseableSkill.skill_skillpassive)
                         {
                             ModelSkill modelSkill2 = this.LoadModelSkill(roleSkillData.GetID());
