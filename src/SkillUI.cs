@@ -246,7 +246,9 @@ public class SkillUI : MonoBehaviour {
 							// When the very first entry is empty, no opening text is shown.
 							if(i!=0)
 							{
-								m_petSkillArray[m_petSkillList[i].slot].OpenLbl.text=string.Format(CDataMgr.GetText(EClientText.E_CT_10684));
+								WDBSheetLine percentLine=CDataMgr.SkillPercent.GetData(m_petSkillList[i].slot+1);
+								string per=((percentLine.GetData<int>(WDB_SkillPercent.skillPercent)+skillPet.luckyValue)/100f)+"%";
+								m_petSkillArray[m_petSkillList[i].slot].OpenLbl.text=string.Format(CDataMgr.GetText(EClientText.E_CT_10684),per);
 							}
 							else
 							{
