@@ -78,7 +78,7 @@ public class SystemCD2
         string[] cups = data.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
         if (cups.Length == 4)
         {
-            groups[type].InitWater(Convert.ToInt64(cups[0]), Convert.ToInt32(cups[1]), Convert.ToInt64(cups[3]));
+            groups[type].InitWater(Convert.ToInt64(cups[1]), Convert.ToInt32(cups[2]), Convert.ToInt64(cups[3]));
         }
         else if (cups.Length == 3)
         {
