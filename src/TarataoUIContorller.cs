@@ -405,6 +405,7 @@ public class TaLuoUIController : MonoBehaviour
     private int refreshPrice = 0;/*刷新手续费*/
     private int perTarotPrice = 0;/*回收到羊皮纸的价格*/
     private int CurTouchTarot = 0;
+    private Queue<int> mPendingOpenPos = new Queue<int>();/*已发送开牌请求的位置*/
 
     private int TotleRefreshNum = 0;/*总刷新次数*/
     private int mCurRefreshCount = 0;/*当前刷新次数*/
@@ -460,8 +461,8 @@ public class TaLuoUIController : MonoBehaviour
             // restores.
             cell.SetItemData(obj, i + 1, false, false, 95000, 0, 0,(int pos) => {
                 Debug.Log("     mCurPos = " + pos);
-                // OnTLOpen animates whichever cell was touched last, so this must be set before
-                // the open request goes out.
+                // Records the cell touched last; OnTLOpen animates the cell each open request
+                // was sent for.
                 CurTouchTarot = pos;
                 // The cost check uses the number the next open would reach; with 3 cards open it
                 // checks card 4. A costly open is sent only after the player confirms.
@@ -520,13 +521,14 @@ public class TaLuoUIController : MonoBehaviour
     //开牌
     void OnTLOpen(net_protocol.S2CTLCard data)
     {
+        int openPos = mPendingOpenPos.Count > 0 ? mPendingOpenPos.Dequeue() : CurTouchTarot;
         // Only confirmed opens raise the open counter.
         if (data == null || data.bopen == false)
         {
             return;
         }
         mCurTotleOpenCard++;
-        TarotList[CurTouchTarot].PlayAnimation(data.isavailable, data.bopen, data.itemId, data.group, data.count);
+        TarotList[openPos].PlayAnimation(data.isavailable, data.bopen, data.itemId, data.group, data.count);
         // Set cards 95001 to 95008 show no gain notice; every other item does, with its count.
         if (data.itemId < 95001 || data.itemId > 95008)
         { 
@@ -666,6 +668,7 @@ public class TaLuoUIController : MonoBehaviour
     {
         PBInt oppos = new PBInt();
         oppos.int_value = pos;
+        mPendingOpenPos.Enqueue(pos);
         Client.NetWork.SendNetMessage<PBInt>(NetOpcodes_C2SEnum.C2S_TL_OPEN, oppos);
     }
     #endregion
