@@ -42,7 +42,7 @@ public class TextureMgr : Singleton<TextureMgr>
 	public UnityEngine.Material GetMaterialSkill(string TextName,UITexture text)
 	{
 		string resname = "Assets/Resources/Textures/UI/SkillIcon/" + TextName + ".png" ;
-		return GetMaterialBase(TextName,resname,text);
+		return GetMaterialBase("SkillIcon/" + TextName,resname,text);
 	}
 
 	private UnityEngine.Material GetMaterialBase(string textname, string pathname,UITexture text,bool bSetSize = false)
