@@ -100,13 +100,12 @@ public class UICheckBox_Ex : MonoBehaviour
             //显示
             if (normalSprite != null)
             {
-                normalSprite.gameObject.SetActive(true);
+                normalSprite.gameObject.SetActive(!mChecked);
             }
             if (checkSprite != null)
             {
-                // Shows both the normal and the check sprite together until the next Set picks one
-                // of them.
-                checkSprite.gameObject.SetActive(true);
+                // Shows the normal or the check sprite according to the stored state.
+                checkSprite.gameObject.SetActive(mChecked);
             }
         }
     }
