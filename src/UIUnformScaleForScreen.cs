@@ -17,6 +17,11 @@ public class UIUnformScaleForScreen : MonoBehaviour
 
     void LateUpdate()
     {
+        if (uiCamera == null)
+            uiCamera = NGUITools.FindCameraForLayer(this.gameObject.layer);
+        if (uiCamera == null)
+            return;
+
         Vector2 bottomLeftCorner = Vector2.zero;
         Vector2 topRightCorner = new Vector2(Screen.width, Screen.height);
 
@@ -46,8 +51,9 @@ public class UIUnformScaleForScreen : MonoBehaviour
 
         updatedScale.z = 1;
         base.transform.localScale = updatedScale;
-        // Runs only once; later screen-size changes do not rescale.
-        Destroy(this);
+        // In play mode runs only once; later screen-size changes do not rescale.
+        if (Application.isPlaying)
+            Destroy(this);
     }
 
     public enum UnformScaleDirection 
