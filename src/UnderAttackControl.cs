@@ -274,6 +274,10 @@ public class UnderAttackControl : ControlActionBase {
 	{
 		if(m_DotEffect.ContainsKey(bufferId))
 		{
+			if(m_DotEffect[bufferId] != null)
+			{
+				m_DotEffect[bufferId].Stop();
+			}
 			m_DotEffect.Remove(bufferId);
 		}
 		m_sSceneControl = SceneControl.mSelf;
