@@ -54,7 +54,7 @@ public class WingBattleUI : MonoBehaviour
         if (itemId == -1)
             return;
 
-        GameObject _cellPrefab = (GameObject)Instantiate(ItemPrefab);
+        GameObject _cellPrefab = ItemPrefab;
         GameObject go = NGUITools.AddChild(ItemParent, _cellPrefab);
         go.transform.localScale = Vector3.one;
         // Slots are 65 units apart starting at x = -260. Empty slots keep their gap, so index 2
