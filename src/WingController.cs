@@ -294,8 +294,8 @@ public class WingController : ControlActionBase
                 PlayAnimation();
             }
 
-            // Walking and running both use the run clip and offset.
-            if (action.CurrStatus == EPlayerAction.E_RUN || action.CurrStatus == EPlayerAction.E_WALK)
+            // Outside battle, walking and running both use the run clip and offset.
+            if (!bUsedBattle && (action.CurrStatus == EPlayerAction.E_RUN || action.CurrStatus == EPlayerAction.E_WALK))
             {
                 if (mCurState != WingActionState.Run)
                 {
