@@ -259,8 +259,8 @@ public class WingLightUIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Replays the reveal on every marker except visible Big lights. The final RefreshUI runs only
-    /// when the last effect callback brings the counter to 0.
+    /// Replays the reveal on every marker except visible Big lights. The final RefreshUI runs when
+    /// the last effect callback brings the counter to 0, or at once if no marker is animated.
     /// </summary>
     private void OnRefreshWingLight()
     {
@@ -297,6 +297,11 @@ public class WingLightUIController : MonoBehaviour
                     RefreshUI();
                 }
             });
+        }
+
+        if (_lightCount == 0)
+        {
+            RefreshUI();
         }
     }
 
