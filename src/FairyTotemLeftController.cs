@@ -103,6 +103,7 @@ public class FairyTotemLeftController : MonoBehaviour
 
         for (int i = 0; i < max; i++)
         {
+            if (elements[i] == null) continue;
             GameObject eleGObj = NGUITools.AddChild(m_ElementParent, m_ElementPrefab);
             if (eleGObj != null)
             {
