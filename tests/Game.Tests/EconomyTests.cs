@@ -277,6 +277,20 @@ public class EconomyTests : GameSession
     }
 
     [Fact]
+    public void AnAutoRideThatTheBoardEndedStartsAgainOnTheNextClick()
+    {
+        SailToStoreHouse();
+        m_Board.SendMessage("OnChangeStatusClick");
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP_RECOVERY_NOTIFY (") == 2 && ActiveHp() == 1; });
+        m_AutoRide.SendMessage("OnClick");
+        RunUntil(delegate() { return m_AutoRide.m_AutoRideTenBtn.enable; });
+
+        m_AutoRide.SendMessage("OnClick");
+        Assert.Equal("Stop", m_AutoRide.GetComponentInChildren<UILabel>().text);
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_AUTHUR_MAP_START_BATCH (") == 2; });
+    }
+
+    [Fact]
     public void TheHonourShopListsTheGoodsForTheRolesProfessionVipAndLevelEachTimeItOpens()
     {
         EnterHall();
