@@ -666,3 +666,36 @@ public class FairyTotemTests : GameSession
         return map;
     }
 }
+
+/// <summary>
+/// A totem element count that the server sends after an enter reply that held no totem elements.
+/// </summary>
+[Collection("Game singletons")]
+public class FairyTotemElementTests : GameSession
+{
+    private List<string> m_Updates = new List<string>();
+
+    public FairyTotemElementTests() : base("C2S_ENTER:PBLong S2C_TOTEM_ELEMENT PBElementElite {\"type\":3,\"count\":5}\n")
+    {
+        Singleton<Client>.Instance.TotemElementUpdate += OnElementUpdate;
+    }
+
+    public override void Dispose()
+    {
+        Singleton<Client>.Instance.TotemElementUpdate -= OnElementUpdate;
+        base.Dispose();
+    }
+
+    private void OnElementUpdate(int type, int count)
+    {
+        m_Updates.Add(type + ":" + count);
+    }
+
+    [Fact]
+    public void AnElementCountReachesItsListenersWhenTheEnterReplyHeldNoElements()
+    {
+        EnterHall();
+        RunUntil(delegate() { return m_Updates.Count == 1; });
+        Assert.Equal("3:5", m_Updates[0]);
+    }
+}
