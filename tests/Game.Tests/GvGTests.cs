@@ -31,7 +31,8 @@ public class GvGTests : GameSession
         "C2S_KING_APPLY_UNION_ACCEPT:PBLong S2C_KING_DEL_ACCEPT_UNION S2CDeleteUnionApply {\"gang_id\":\"$request.long_value\"}",
         "C2S_KING_APPLY_UNION_REFUSE:PBLong S2C_KING_DEL_ACCEPT_UNION S2CDeleteUnionApply {\"gang_id\":\"$request.long_value\"}",
         "C2S_FARM_BUY_LAND:C2SFarm S2C_FARM_BUY_LAND_DATA S2CLandList {}",
-        "C2S_FARM_HARVEST:C2SFarm S2C_STAMINA PBLong {\"long_value\":5}"
+        "C2S_FARM_HARVEST:C2SFarm S2C_STAMINA PBLong {\"long_value\":5}",
+        "C2S_FARM_SEEDS_LIST S2C_GET_FARM_SEEDS_DATA S2CSeedsList {\"Seeds\":[{\"seedsId\":601,\"seedsNum\":2}]}"
     }))
     {
     }
@@ -301,5 +302,41 @@ public class GvGTests : GameSession
         Assert.True(other.FoodTex.gameObject.activeSelf);
         Assert.Equal(1, Count(ServerLog(), "C2S_FARM_HARVEST"));
         Assert.Equal(new List<string> { "Not enough stamina." }, m_Tips);
+    }
+
+    [Fact]
+    public void TheSeedListIsBuiltAgainEachTimeAnEmptyPlotIsClicked()
+    {
+        EnterHall();
+        GameObject seed = NewObject("SeedCell");
+        SeedCell seedCell = seed.AddComponent<SeedCell>();
+        seedCell.Lbl_Name = Widget<UILabel>(seed, "Name");
+        seedCell.Lbl_TiShi = Widget<UILabel>(seed, "TiShi");
+        seedCell.Lbl_SeedNum = Widget<UILabel>(seed, "SeedNum");
+        seedCell.Lbl_CostNum = Widget<UILabel>(seed, "CostNum");
+        seedCell.Money = Widget<UISprite>(seed, "Money");
+        Resources.AddPrefab("Prefab/UI/GvG/GvgRes/SeedCell", seed);
+        GameObject panel = NewObject("FarmSeed");
+        panel.SetActive(false);
+        FarmSeedUI seeds = panel.AddComponent<FarmSeedUI>();
+        seeds.ParentList = Child(panel, "List");
+        FarmCell plot = BuildPlot();
+        plot.SetData(4, 2, panel, null);
+        plot.RefreshData(0, false, 0, FarmLandState.ActiveForSeed);
+
+        for (int sown = 1; sown <= 2; sown++)
+        {
+            plot.SendMessage("OnCellClick");
+            RunUntil(delegate() { return Count(ServerLog(), "C2S_FARM_SEEDS_LIST (") == sown; });
+            TakeInReplies("C2S_FARM_SEEDS_LIST");
+            SeedCell[] cells = seeds.ParentList.GetComponentsInChildren<SeedCell>(false);
+            Assert.Single(cells);
+            Assert.Equal("[00ff00]2[-]", cells[0].Lbl_SeedNum.text);
+            cells[0].SendMessage("OnClick");
+            panel.SendMessage("OnSeedBtn");
+            Assert.False(panel.activeSelf);
+            Engine.Tick(0.02f);
+        }
+        RunUntil(delegate() { return Count(ServerLog(), "C2S_FARM_SOW_SEEDS (") == 2; });
     }
 }
