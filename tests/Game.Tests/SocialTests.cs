@@ -379,6 +379,21 @@ public class SocialTests : GameSession
     }
 
     [Fact]
+    public void APlainMemberIsNotShownTheApplicationsButton()
+    {
+        EnterHall();
+        RunUntil(delegate() { return Client.gangManager.Me != null; });
+        Client.ClientRole.role_id = 41;
+        GangMainUIcontroller gang = BuildGuildScreen();
+        gang.gameObject.SetActive(true);
+        RunUntil(delegate() { return Client.gangManager.GangMessageList != null; });
+
+        Assert.Equal(CDataMgr.GetText(8218), gang.QuitOrDisBand.text);
+        Assert.Single(Client.gangManager.GangMessageList.member);
+        Assert.False(gang.PopBtn.activeSelf);
+    }
+
+    [Fact]
     public void OnlyTheLeaderEditsTheNoticeAndOnlyAfterConfirming()
     {
         EnterHall();
