@@ -339,4 +339,32 @@ public class GvGTests : GameSession
         }
         RunUntil(delegate() { return Count(ServerLog(), "C2S_FARM_SOW_SEEDS (") == 2; });
     }
+
+    [Fact]
+    public void TheMineScreenOpensAgainAfterTheTerritoryMapIsReopened()
+    {
+        EnterHall();
+        GameObject map = NewObject("GvgResCollect");
+        map.SetActive(false);
+        GvgResCollectUI collect = map.AddComponent<GvgResCollectUI>();
+        collect.AutionGo = Child(map, "Aution");
+        collect.FarmGo = Child(map, "Farm");
+        collect.SupportGo = Child(map, "Support");
+        collect.m_personPrestige = Widget<UILabel>(map, "Prestige");
+        collect.MineGo = Child(map, "Mine");
+        GvgMineUI mine = collect.MineGo.AddComponent<GvgMineUI>();
+        mine.BackGroud = Widget<UITexture>(collect.MineGo, "Back");
+        mine.MineParent = Child(collect.MineGo, "Mines");
+        mine.RefreshBtn = Widget<UISelectButton>(collect.MineGo, "Refresh");
+        mine.RefreshExBtn = Widget<UISelectButton>(collect.MineGo, "RefreshEx");
+        mine.RefreshHg = Child(collect.MineGo, "RefreshHg");
+        map.SetActive(true);
+
+        collect.MineGo.SetActive(true);
+        map.SetActive(false);
+        map.SetActive(true);
+        Assert.False(collect.MineGo.activeSelf);
+        collect.MineGo.SetActive(true);
+        Assert.NotNull(mine.BackGroud.material);
+    }
 }
