@@ -159,6 +159,15 @@ public class BattleTests : GameSession
     }
 
     [Fact]
+    public void AHeroStageNotYetPassedKeepsAutoFightOffForARefiningVip()
+    {
+        EnterBattleHall();
+        SceneUI panel = ChooseStage(151);
+        Assert.True(Client.VipMgr.Vip.CanRefine);
+        Assert.False(panel.m_AutoPlayButton.GetComponent<UIImageButton>().enable);
+    }
+
+    [Fact]
     public void TheStarsFallWithTheTimeTheFightTakes()
     {
         EnterBattleHall();
