@@ -171,6 +171,23 @@ public class QuestTests : GameSession
     }
 
     [Fact]
+    public void AMainQuestEntryFoldedBackTakesItsShortHeightAgain()
+    {
+        EnterInHall();
+        QuestUI quests = BuildQuestScreen();
+        quests.gameObject.SetActive(true);
+        QuestItem errand = Row<QuestItem>(quests.m_QuestTableView, 0);
+        LKUITableViewCell cell = errand.GetComponent<LKUITableViewCell>();
+
+        errand.SendMessage("OnClick");
+        RunUntil(delegate() { return errand.m_Request.gameObject.activeSelf && cell.cellSize.y == errand.paddedScaleY; });
+        errand.SendMessage("OnClick");
+        RunUntil(delegate() { return !errand.m_Back.GetComponent<TweenScale>().enabled; });
+        Engine.Tick(0.02f);
+        Assert.Equal(errand.shrinkedScaleY, cell.cellSize.y);
+    }
+
+    [Fact]
     public void AchievementsCountPointsOnceAndFoldOutOneCategoryAtATime()
     {
         EnterInHall();
