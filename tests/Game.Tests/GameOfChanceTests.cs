@@ -306,6 +306,20 @@ public class GameOfChanceTests : GameSession
     }
 
     [Fact]
+    public void TwoTarotCardsTappedBeforeTheFirstReplyBothOpen()
+    {
+        EnterInHall();
+        TaLuoUIController tarot = BuildTarot();
+        RunUntil(delegate() { return !Card(tarot, 1).GetComponent<BoxCollider>().enabled; });
+
+        Card(tarot, 5).SendMessage("OnClick");
+        Card(tarot, 6).SendMessage("OnClick");
+        RunUntil(delegate() { return m_Tips.Count == 2; });
+        Assert.False(Card(tarot, 5).GetComponent<BoxCollider>().enabled);
+        Assert.False(Card(tarot, 6).GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
     public void TarotSellsOnlyOpenSetCardsAndRefreshesWithinTheDailyLimit()
     {
         EnterInHall();
