@@ -277,6 +277,21 @@ public class AngelFairyTests : GameSession
     }
 
     [Fact]
+    public void AFourFieldSystemCooldownCountsDownItsAmountAndEnds()
+    {
+        EnterHallScene();
+        FairyPassiveSkillUI skills = BuildSkillPanel(BuildFairyScreen());
+        ChooseSkill(skills, 7001);
+
+        Client.SysCDGroup.Init("0,0,0;1387881129950,125,1,300");
+        Engine.Tick(0.02f);
+        Assert.StartsWith("2:0", skills.remainML.text);
+        Assert.Equal("Cooling down", skills.upgrade_btn.label.text);
+        RunUntil(delegate() { return !Client.SysCDGroup.GetWaterCup(SystemCD2.skill_lv_up).Forbid; }, 1f);
+        Assert.Equal(string.Empty, skills.remainML.text);
+    }
+
+    [Fact]
     public void RollingAnActiveSlotCostsTenCoinAndFillsTheChosenSlot()
     {
         EnterHallScene();
