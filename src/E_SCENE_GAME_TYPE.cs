@@ -1,5 +1,5 @@
 /// <summary>
-/// SceneControl.SceneGameType values under the names SceneControl.2 uses; the values are ESceneGameType's.
+/// SceneControl.SceneGameType values under the names SceneControl.GameModes.cs uses; the values are ESceneGameType's.
 /// </summary>
 public enum E_SCENE_GAME_TYPE
 {
