@@ -56,7 +56,7 @@ public class CrossControl : ControlActionBase
         {
             float fInitTime = 0f;
             // 生成原地持续时间。
-            if (Data != null && Data.CrossType == (int)ECrossType.ChuanSong)
+            if (Data != null && Data.CrossType == ECrossType.ChuanSong)
             {
                 fInitTime = m_fInitTime;
             }
@@ -96,7 +96,7 @@ public class CrossControl : ControlActionBase
         }
         else if (m_iStatus == 2 && Data != null)
         {
-            if (Data.CrossType == (int)ECrossType.Monster || Data.CrossType == (int)ECrossType.Money || Data.CrossType == (int)ECrossType.ChuanSong)
+            if (Data.CrossType == ECrossType.Monster || Data.CrossType == ECrossType.Money || Data.CrossType == ECrossType.ChuanSong)
             {
                 // 有效的碰撞时间
                 if (Time.time - m_fBeginTime > m_fValidBeginTime && m_sSceneControl != null)
@@ -104,7 +104,7 @@ public class CrossControl : ControlActionBase
                     foreach (ModelGameObject modelObj in m_sSceneControl.FriendGamObjs.Values)
                     {
                         bool bStand = false;
-                        if (Data.CrossType == (int)ECrossType.ChuanSong)
+                        if (Data.CrossType == ECrossType.ChuanSong)
                         {
                             bStand = true;
                         }
@@ -112,15 +112,15 @@ public class CrossControl : ControlActionBase
                         // handles just its own collisions and reports them.
                         if (modelObj != null && modelObj.SessionId == Client.ClientRole.role_id && JudgyCollided(modelObj.GObject.transform.position, bStand))
                         {
-                            if (Data.CrossType == (int)ECrossType.Monster)
+                            if (Data.CrossType == ECrossType.Monster)
                             {
                                 BloodEnd(modelObj, true);
                             }
-                            else if (Data.CrossType == (int)ECrossType.Money)
+                            else if (Data.CrossType == ECrossType.Money)
                             {
                                 MoneyEnd(modelObj, true);
                             }
-                            else if (Data.CrossType == (int)ECrossType.ChuanSong)
+                            else if (Data.CrossType == ECrossType.ChuanSong)
                             {
                                 if (JudgeChuanSong())
                                 {
@@ -136,7 +136,7 @@ public class CrossControl : ControlActionBase
         }
         // A portal left untouched for m_fValidAwakeTime (25 s) after enabling ends the stage by
         // itself in PVE, as long as the main player is alive and no portal was taken this frame.
-        if (Data != null && Data.CrossType == (int)ECrossType.ChuanSong && Time.time - m_fAwakeTime > m_fValidAwakeTime && m_sSceneControl.SceneType == (int)EnSceneType.enSceneTypePVE && m_sSceneControl != null && m_sSceneControl.MainObject != null && !m_sSceneControl.MainObject.IsDead && !isChuanSong)
+        if (Data != null && Data.CrossType == ECrossType.ChuanSong && Time.time - m_fAwakeTime > m_fValidAwakeTime && m_sSceneControl.SceneType == (int)EnSceneType.enSceneTypePVE && m_sSceneControl != null && m_sSceneControl.MainObject != null && !m_sSceneControl.MainObject.IsDead && !isChuanSong)
         {
             EndChuanSong();
         }
@@ -437,7 +437,7 @@ public class CrossControl : ControlActionBase
             if (modelAI != null)
             {
                 m_iStatus = 3;
-                if (modelAI.Type == (int)ECrossType.Monster)
+                if (modelAI.Type == ECrossType.Monster)
                 {
                     CrossControl cCross = m_sSceneControl.AddCross(modelAI.Id, false, false);
                     if (cCross != null)

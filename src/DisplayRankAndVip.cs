@@ -236,8 +236,8 @@ public class DisplayRankAndVip : MonoBehaviour
             {
                 PlayerRank rankUI = UI.GetComponent<PlayerRank>();
                 // Title IDs are 1-based and table rows 0-based, so title 1 reads row 0.
-                string type = CDataMgr.PlayerTitle.GetDataByNumber<string>(title.m_titleID - 1, (int)PlayerTitle.Type);
-                string value = CDataMgr.PlayerTitle.GetDataByNumber<string>(title.m_titleID - 1, (int)PlayerTitle.Name);
+                string type = CDataMgr.PlayerTitle.GetDataByNumber<string>(title.m_titleID - 1, PlayerTitle.Type);
+                string value = CDataMgr.PlayerTitle.GetDataByNumber<string>(title.m_titleID - 1, PlayerTitle.Name);
                 rankUI.SetRankName(type, value);
             }
 
@@ -303,8 +303,8 @@ public class DisplayRankAndVip : MonoBehaviour
             {
                 PlayerRank rankUI = UI.GetComponent<PlayerRank>();
                 // Rank types are 1-based and table rows 0-based.
-                string type = CDataMgr.RankOrder.GetDataByNumber<string>((int)rank.Type - 1, (int)PlayerRankType.Type);
-                string value = CDataMgr.RankOrder.GetDataByNumber<string>((int)rank.Type - 1, (int)PlayerRankType.Name);
+                string type = CDataMgr.RankOrder.GetDataByNumber<string>(rank.Type - 1, PlayerRankType.Type);
+                string value = CDataMgr.RankOrder.GetDataByNumber<string>(rank.Type - 1, PlayerRankType.Name);
                 rankUI.SetRankName(type, value);
             }
 

@@ -42,9 +42,9 @@ public class LanternChangeController : MonoBehaviour
             WDBSheetLine line = CDataMgr.Lantern.GetDataByNumber(i);
             if (line != null)
             {
-                string itemids = line.GetData<string>((int)WDB_LanternField.ItemRequest);
-                string itemCount = line.GetData<string>((int)WDB_LanternField.AwardDesc);
-                int id = line.GetData<int>((int)WDB_LanternField.ID);
+                string itemids = line.GetData<string>(WDB_LanternField.ItemRequest);
+                string itemCount = line.GetData<string>(WDB_LanternField.AwardDesc);
+                int id = line.GetData<int>(WDB_LanternField.ID);
                 GameObject item = NGUITools.AddChild(m_AwardParent, m_AwardCell);
                 TaLuoAwardCellController controller = item.GetComponent<TaLuoAwardCellController>();
                 // Each trade asks for confirmation first; only OK sends the exchange request for

@@ -17,8 +17,8 @@ public class RoomTips : MonoBehaviour {
         WDBSheetLine line = Client.StoreHouseMgr.GetTreasureLine(m_RoomID);
         if (line != null)
         {
-            string info = MakeXMLLable(Color.white, 24, line.GetData<string>((int)WDB_TreasureField.miaoshu));
-            info += MakeXMLLable(Color.white, 20, line.GetData<string>((int)WDB_TreasureField.Typename));
+            string info = MakeXMLLable(Color.white, 24, line.GetData<string>(WDB_TreasureField.miaoshu));
+            info += MakeXMLLable(Color.white, 20, line.GetData<string>(WDB_TreasureField.Typename));
             Client.DoLoginAwardToolTips(MakeXMLLast(info), this.gameObject.transform.position);
         }
     }

@@ -12,8 +12,8 @@ public partial class SceneControl : MonoBehaviour
     {
         // Only single-player PVE and team runs hosted by the multi-server PVE take part in the
         // win/time-out check; other scene types end elsewhere.
-        if ((SceneType == (int) ESceneType.PVE) ||
-            ((SceneType == (int) ESceneType.TEAM) && Client.CurrentScene.IsPveMoreServer))
+        if ((SceneType == ESceneType.PVE) ||
+            ((SceneType == ESceneType.TEAM) && Client.CurrentScene.IsPveMoreServer))
         {
             bool bWin = false;
             bool bTimeOver = false;
@@ -96,7 +96,7 @@ public partial class SceneControl : MonoBehaviour
                 {
                     return;
                 }
-                if ((SceneType == (int) ESceneType.PVE) || (SceneType == (int) ESceneType.TEAM)) //--处理副本或者宝箱穿越石
+                if ((SceneType == ESceneType.PVE) || (SceneType == ESceneType.TEAM)) //--处理副本或者宝箱穿越石
                 {
                     // When ending places a stone, the result screen waits for the stone to be
                     // used.
@@ -124,17 +124,17 @@ public partial class SceneControl : MonoBehaviour
                 // Stars are computed before sending so the same value goes to the server and the
                 // summary screen; the team branch recomputes it, which clamps time the same way.
                 int iStar = GainStar();
-                if (SceneType == (int) ESceneType.PVE)
+                if (SceneType == ESceneType.PVE)
                 {
-                    if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.GOD_WEAPON)
+                    if (Client.CurrentScene.PveOne_Type == EPveOneType.GOD_WEAPON)
                     {
                         CClientSendMessage.SendGodWeaponOutScene(Client.CurrentScene.ID, 0);
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.WING)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.WING)
                     {
                         CClientSendMessage.SendWingOutScene(false);
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.KING_GVE)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.KING_GVE)
                     {
                         CClientSendMessage.SendKingGVEOutScene(false, DeathMonster);
                     }
@@ -151,7 +151,7 @@ public partial class SceneControl : MonoBehaviour
                                                            m_iBossId);
                     }
                 }
-                else if ((SceneType == (int) ESceneType.TEAM) && Client.CurrentScene.IsPveMoreServer)
+                else if ((SceneType == ESceneType.TEAM) && Client.CurrentScene.IsPveMoreServer)
                 {
                     CClientSendMessage.SendPveEnd(0, GainStar(), (int) m_fUseTime, DeathMonster);
                     CClientSendMessage.SendPveServerEnd(0, Client.CurrentScene.RoomId, MainObject.OtherMoney);
@@ -180,17 +180,17 @@ public partial class SceneControl : MonoBehaviour
     private void WinSendMessage()
     {
         int iStar = GainStar();
-        if (SceneType == (int) ESceneType.PVE)
+        if (SceneType == ESceneType.PVE)
         {
-            if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.GOD_WEAPON)
+            if (Client.CurrentScene.PveOne_Type == EPveOneType.GOD_WEAPON)
             {
                 CClientSendMessage.SendGodWeaponOutScene(Client.CurrentScene.ID, 1);
             }
-            else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.WING)
+            else if (Client.CurrentScene.PveOne_Type == EPveOneType.WING)
             {
                 CClientSendMessage.SendWingOutScene(true);
             }
-            else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.KING_GVE)
+            else if (Client.CurrentScene.PveOne_Type == EPveOneType.KING_GVE)
             {
                 CClientSendMessage.SendKingGVEOutScene(true, DeathMonster);
             }
@@ -200,7 +200,7 @@ public partial class SceneControl : MonoBehaviour
                                                    (int) m_fUseTime, MaxCombo, iStar, m_lMonsterDeaths, MainObject.OtherMoney, m_iBossId);
             }
         }
-        else if ((SceneType == (int) ESceneType.TEAM) && Client.CurrentScene.IsPveMoreServer)
+        else if ((SceneType == ESceneType.TEAM) && Client.CurrentScene.IsPveMoreServer)
         {
             CClientSendMessage.SendPveEnd(1, iStar, (int) m_fUseTime, DeathMonster);
             CClientSendMessage.SendPveServerEnd(1, Client.CurrentScene.RoomId, MainObject.OtherMoney);
@@ -270,8 +270,8 @@ public partial class SceneControl : MonoBehaviour
                 m_mSceneMonModel.num = 0;
             }
         }
-        if ((SceneType == (int) ESceneType.PVE) || (SceneType == (int) ESceneType.TEAM)
-            || (SceneType == (int) ESceneType.SOUL_SCENE))
+        if ((SceneType == ESceneType.PVE) || (SceneType == ESceneType.TEAM)
+            || (SceneType == ESceneType.SOUL_SCENE))
         {
             foreach (ModelGameObject gobj in EnemyGamObjs.Values)
             {
@@ -342,7 +342,7 @@ public partial class SceneControl : MonoBehaviour
         }
         // The battle scene objects are torn down before the result screen is loaded.
         DestoryOpenUIBefore();
-        if ((SceneType == (int) ESceneType.PVE) || (SceneType == (int) ESceneType.TEAM))
+        if ((SceneType == ESceneType.PVE) || (SceneType == ESceneType.TEAM))
         {
             DestoryPVPSummaryUI();
             LoadSumeraUI();
@@ -351,7 +351,7 @@ public partial class SceneControl : MonoBehaviour
                 SummaryResultUI.Open(true, (int) m_fUseTime, MaxCombo, DeathMonster, GainStar());
             }
         }
-        else if (SceneType == (int) ESceneType.ARENA)
+        else if (SceneType == ESceneType.ARENA)
         {
             DestorySummaryResultUI();
             // In arena every remaining player calls Win; the summary opens only when the counter
@@ -364,10 +364,10 @@ public partial class SceneControl : MonoBehaviour
                 PVPSummaryUI.PvpOpen(true, m_lShengWang, m_lRongYu, m_LJiFen, m_LXunZhang);
             }
         }
-        else if ((SceneType == (int) ESceneType.CONVOY_PROTECT) || (SceneType == (int) ESceneType.SOUL_SCENE))
+        else if ((SceneType == ESceneType.CONVOY_PROTECT) || (SceneType == ESceneType.SOUL_SCENE))
         {
             DestorySummaryResultUI();
-            if (SceneType == (int) ESceneType.CONVOY_PROTECT)
+            if (SceneType == ESceneType.CONVOY_PROTECT)
             {
                 // Convoy results go to the convoy-wrest report, or else to one of the world-war
                 // or arena reports; the world-war flag picks between the last two.
@@ -385,7 +385,7 @@ public partial class SceneControl : MonoBehaviour
                 }
                 
             }
-            else if (SceneType == (int) ESceneType.SOUL_SCENE)
+            else if (SceneType == ESceneType.SOUL_SCENE)
             {
                 CClientSendMessage.SendSoulChallengeEnd(1);
             }
@@ -393,7 +393,7 @@ public partial class SceneControl : MonoBehaviour
             m_bWinEnd = true;
             LoadPVPSumeraUI();
             // The soul scene only shows the summary object; other scenes open it asynchronously.
-            if (SceneType == (int)ESceneType.SOUL_SCENE)
+            if (SceneType == ESceneType.SOUL_SCENE)
             {
                 PVPSummaryUI.gameObject.SetActive(true);
             }
@@ -524,12 +524,12 @@ public partial class SceneControl : MonoBehaviour
                 }
                 // In convoy and soul scenes the player is hidden but nothing is removed and the
                 // camera is not moved; the relive UI takes over here.
-                if ((SceneType == (int)ESceneType.CONVOY_PROTECT )
-                    || (SceneType == (int)ESceneType.SOUL_SCENE)) // pvp时候不处理相机
+                if ((SceneType == ESceneType.CONVOY_PROTECT )
+                    || (SceneType == ESceneType.SOUL_SCENE)) // pvp时候不处理相机
                 {
                     return; // 这个时候打开死亡避免的UI了
                 }
-                if (SceneType == (int) ESceneType.TEAM)
+                if (SceneType == ESceneType.TEAM)
                 {
                     bool bCam = false;
                     // The camera moves when the player's own role leaves, or when the player's
@@ -581,7 +581,7 @@ public partial class SceneControl : MonoBehaviour
         {
             // Player info is hidden only in team and arena scenes; other scenes always return
             // false.
-            if ((SceneType == (int) ESceneType.TEAM) || (SceneType == (int) ESceneType.ARENA))
+            if ((SceneType == ESceneType.TEAM) || (SceneType == ESceneType.ARENA))
             {
                 UIPlayerInfo playerInfo = playerPanel.GetPlayerInfo(id);
                 if (playerInfo != null)
@@ -749,7 +749,7 @@ public partial class SceneControl : MonoBehaviour
                 return;
             }
 
-            if ((CurrAttackOrder < TotalOrder) && (SceneType == (int) ESceneType.PVE))
+            if ((CurrAttackOrder < TotalOrder) && (SceneType == ESceneType.PVE))
             {
                 SetRightRange(CurrOrder);
                 GoEffect.Play();
@@ -837,7 +837,7 @@ public partial class SceneControl : MonoBehaviour
     {
         // Dialogs only play in PVE while the player holds the scene's quest; otherwise the caller
         // continues without pausing.
-        if ((id > 0) && (SceneType == (int) ESceneType.PVE) && HasTheQuest(m_iTaskId))
+        if ((id > 0) && (SceneType == ESceneType.PVE) && HasTheQuest(m_iTaskId))
         {
             m_bBegin = false;
             m_iDialogType = type;
@@ -894,7 +894,7 @@ public partial class SceneControl : MonoBehaviour
                     m_UIRelive = gobj.GetComponent<UIRelive>();
                     m_UIRelive.Display(CPlayerConfig.ReLiveCoin, CurrReLiveCount, TotalReLiveCount,
                                        CPlayerConfig.ReliveUITime, GetReliveAward(), UIReliveHandler, auto);
-                    if ((SceneType == (int) ESceneType.PVE) && (Client.CurrentScene.PveOne_Type == (int) EPveOneType.KING_GVE))
+                    if ((SceneType == ESceneType.PVE) && (Client.CurrentScene.PveOne_Type == EPveOneType.KING_GVE))
                     {
                         m_UIRelive.SetSceneData(CenterObj,(int)m_fUseTime, MaxCombo, DeathMonster);
                     }
@@ -972,7 +972,7 @@ public partial class SceneControl : MonoBehaviour
                     m_UIRelive.DestroyAll();
                 }
                 m_ReliveHandler(type);
-                if (SceneType == (int) ESceneType.PVE)
+                if (SceneType == ESceneType.PVE)
                 {
                     BackMusic.Instance.Play(m_FailAudioClipName, false, 54f);
                     // A run entered from an activity reports a quit instead of a scene result.
@@ -981,15 +981,15 @@ public partial class SceneControl : MonoBehaviour
                         SwitchPlayerOperator(false);
                         CClientSendMessage.SendActivityQuitScene(Client.CurrentScene.ID, 0);
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.GOD_WEAPON)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.GOD_WEAPON)
                     {
                         CClientSendMessage.SendGodWeaponOutScene(Client.CurrentScene.ID, 0);
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.WING)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.WING)
                     {
                         CClientSendMessage.SendWingOutScene(false);
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.KING_GVE)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.KING_GVE)
                     {
                         CClientSendMessage.SendKingGVEOutScene(false, DeathMonster);
                     }
@@ -1017,16 +1017,16 @@ public partial class SceneControl : MonoBehaviour
 
                     Client.GuideMgr.OnPVEFailed();
 
-                    if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.GOD_WEAPON)
+                    if (Client.CurrentScene.PveOne_Type == EPveOneType.GOD_WEAPON)
                     {
                         Client.Instance.AsyncLoadLevel("GodWeapon", EClientState.E_CS_GodWeapon);
                         Client.Instance.IsOpenGwBattleMap = true;
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.WING)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.WING)
                     {
                         Client.NetWork.SendNetEmptyMessage(NetOpcodes_C2SEnum.C2S_WING_GET_DATA);
                     }
-                    else if (Client.CurrentScene.PveOne_Type == (int) EPveOneType.KING_GVE)
+                    else if (Client.CurrentScene.PveOne_Type == EPveOneType.KING_GVE)
                     {
                         Client.Instance.AsyncLoadLevel("GvGScene", EClientState.E_CS_GVGScene);
                         Client.GVGMgr.isOpenIsland = false;
@@ -1063,7 +1063,7 @@ public partial class SceneControl : MonoBehaviour
             m_UIRelive.DestroyAll();
             m_UIRelive = null;
         }
-        if (SceneType == (int) ESceneType.TEAM) //---复活处理镜头
+        if (SceneType == ESceneType.TEAM) //---复活处理镜头
         {
             ModelGameObject m = GetHaveCCameraObj();
             RemoveCCamera(m);
@@ -1132,7 +1132,7 @@ public partial class SceneControl : MonoBehaviour
                         uiSmallRelive = gobj.GetComponent<UISmallRelive>();
                         uiSmallRelive.Display(TotalReLiveCount, CurrReLiveCount, UIReliveSmallHandler, auto);
                         DisplayMainRoleOperate(false);
-                        if (SceneType == (int)ESceneType.SOUL_SCENE)
+                        if (SceneType == ESceneType.SOUL_SCENE)
                         {
                             // Fixed placements per scene; the soul scene also stops the battle
                             // while it is shown.
@@ -1142,7 +1142,7 @@ public partial class SceneControl : MonoBehaviour
                             gobj.transform.localPosition = new Vector3(xPos, yPos, zPos);
                             m_bBegin = false;
                         }
-                        else if (SceneType == (int)ESceneType.TEAM)
+                        else if (SceneType == ESceneType.TEAM)
                         {
                             float xPos = 434f;
                             float yPos = -17f;
@@ -1242,7 +1242,7 @@ public partial class SceneControl : MonoBehaviour
                         // message flag; a reused stone with a positive session keeps its old flag.
                         if (cc.SessionId <= 0)
                         {
-                            if (SceneType == (int) ESceneType.TEAM)
+                            if (SceneType == ESceneType.TEAM)
                             {
                                 cc.IsSendMsg = true;
                             }
@@ -1267,7 +1267,7 @@ public partial class SceneControl : MonoBehaviour
                 cc.SessionId = GetCrossSession(bLocal, bLoad);
                 CrosseList.Add(cc);
                 // In team scenes stone messages go to the server; in other scenes they stay local.
-                if (SceneType == (int) ESceneType.TEAM)
+                if (SceneType == ESceneType.TEAM)
                 {
                     cc.IsSendMsg = true;
                 }

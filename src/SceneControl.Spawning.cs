@@ -241,19 +241,19 @@ public partial class SceneControl : MonoBehaviour{
 		if (GoEffect != null && GoEffect.Working) {
 			return;
 		}
-		if(SceneType == (int)ESceneType.E_SINGLE || SceneType == (int)ESceneType.E_PvE_MORE) {
+		if(SceneType == ESceneType.E_SINGLE || SceneType == ESceneType.E_PvE_MORE) {
 			// The stage counts as cleared only when nothing is alive, every scheduled monster has
 			// been shown, and no pre-placed monster of the previous order remains.
 			if (m_iCurrMonster <= 0 && m_iDisplayedMonster >= MonsterTotalNum && GetBeforeMonsterCount(CurrOrder - 1) <= 0) {
 				m_bSceneBegin = false;
 				m_bBushMonster = false;
 				
-				if (SceneType == (int)ESceneType.E_SINGLE || (SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer)) {
+				if (SceneType == ESceneType.E_SINGLE || (SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer)) {
 					SetRightRange(CurrOrder);
 					GoEffect.Play();
 					m_lGoBeginTime = Time.time;
 					PauseStart();
-					if(SceneType == (int)ESceneType.E_PvE_MORE && GetFriendCount() > 1){
+					if(SceneType == ESceneType.E_PvE_MORE && GetFriendCount() > 1){
 						Vector3 v = MainObject.GObject.transform.position;
 						// The hero is walked 2000 units to the right so it moves into the next
 						// stage section. The other clients are told which order to go to.
@@ -321,7 +321,7 @@ public partial class SceneControl : MonoBehaviour{
 				cross.SceneOrderId = orderId;
 				cross.mNextScene = sceneMonster.next_scene;
 				cross.IsSendMsg = true;
-				if(SceneType == (int)ESceneType.E_SINGLE){
+				if(SceneType == ESceneType.E_SINGLE){
 					cross.IsSendMsg = false;
 				}
 
@@ -330,7 +330,7 @@ public partial class SceneControl : MonoBehaviour{
 				cross.Enter(-1,m_RangeInitLeft + m_iSceneLength * (orderId - 1) , m_Range.bottom, cellWidth, cellHeight,sceneMonster.row_count,sceneMonster.column_count);
 				// Objects for order 1 are not announced. Every client seems to build them itself,
 				// and only later orders are sent by the AI-driving client.
-				if(SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer && orderId != 1){
+				if(SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer && orderId != 1){
 					CClientSendMessage.SendPveBeforeInit(2,id,cross.SessionId,orderId,cross.transform.position,sceneMonster.out_scene,cross.Dir,1,0);
 				}
 				return true;
@@ -374,16 +374,16 @@ public partial class SceneControl : MonoBehaviour{
 				// Session ids come from one increasing counter, so every spawned enemy gets a
 				// unique key in EnemyGamObjs.
 				m_lCurrMonsterSession += 1;
-				gamObj.SetTarget((int)ETargetType.E_FRIEND);
+				gamObj.SetTarget(ETargetType.E_FRIEND);
 				gamObj.CUnderAttack.InitLife();
-				if(SceneType == (int)ESceneType.E_SINGLE){
+				if(SceneType == ESceneType.E_SINGLE){
 					gamObj.SetSendMsg(false);
 				}else{
 					gamObj.SetSendMsg(true);
 				}
 				MonsterAIControl aIControl = gamObj.GObject.GetComponent<MonsterAIControl>();
 				if(aIControl != null){
-					if(SceneType == (int)ESceneType.E_PvE_MORE){
+					if(SceneType == ESceneType.E_PvE_MORE){
 						aIControl.MainAi = Client.CurrentScene.IsPveMoreServer;
 					}
 					aIControl.InitWaiting(-1,m_RangeInitLeft + m_iSceneLength * (orderId - 1) , m_Range.bottom, cellWidth, cellHeight,sceneMonster.row_count,sceneMonster.column_count,gamObj.CAttack.Data.Zoom);
@@ -404,7 +404,7 @@ public partial class SceneControl : MonoBehaviour{
 				if(!EnemyGamObjs.ContainsKey(gamObj.SessionId)){
 					EnemyGamObjs.Add(gamObj.SessionId,gamObj);
 				}
-				if(SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer && orderId != 1){
+				if(SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer && orderId != 1){
 					CClientSendMessage.SendPveBeforeInit(1,mId,gamObj.SessionId,orderId,gamObj.GObject.transform.position,sceneMonster.out_scene,(int)gamObj.CAction.CurrDir().x,gamObj.CMove.Data.Zoom,0);
 				}
 				return true;
@@ -453,16 +453,16 @@ public partial class SceneControl : MonoBehaviour{
 				// The local counter moves past the session id that was received, so ids created
 				// later on this client do not clash with it.
 				m_lCurrMonsterSession = session + 1;
-				gamObj.SetTarget((int)ETargetType.E_FRIEND);
+				gamObj.SetTarget(ETargetType.E_FRIEND);
 				gamObj.CUnderAttack.InitLife();
-				if(SceneType == (int)ESceneType.E_SINGLE){
+				if(SceneType == ESceneType.E_SINGLE){
 					gamObj.SetSendMsg(false);
 				}else{
 					gamObj.SetSendMsg(true);
 				}
 				MonsterAIControl aIControl = gamObj.GObject.GetComponent<MonsterAIControl>();
 				if(aIControl != null){
-					if(SceneType == (int)ESceneType.E_PvE_MORE){
+					if(SceneType == ESceneType.E_PvE_MORE){
 						aIControl.MainAi = Client.CurrentScene.IsPveMoreServer;
 					}
 					aIControl.InitWaiting(dir,position,zoom);
@@ -496,7 +496,7 @@ public partial class SceneControl : MonoBehaviour{
 				crossControl.SceneOrderId = CurrAttackOrder;
 				crossControl.OutType = m_mSceneMonModel.out_scene;
 				crossControl.IsSendMsg = true;
-				if(SceneType == (int)ESceneType.E_SINGLE){
+				if(SceneType == ESceneType.E_SINGLE){
 					crossControl.IsSendMsg = false;
 				}
 				int idx = 0;
@@ -515,7 +515,7 @@ public partial class SceneControl : MonoBehaviour{
 					Pause();
 					crossControl.Enter(m_mSceneMonModel.dis,MainObject.GObject.transform.position, m_mSceneMonModel.dialog, idx,ShowChatDialog);
 				}
-				if(SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
+				if(SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
 					crossControl.IsSendMsg = true;
 					CClientSendMessage.SendPveBeforeInit(2,id,crossControl.SessionId,crossControl.SceneOrderId,crossControl.transform.position,m_mSceneMonModel.out_scene,crossControl.Dir,1,m_mSceneMonModel.next_scene);
 				}
@@ -536,11 +536,11 @@ public partial class SceneControl : MonoBehaviour{
 				cross.OutType = sceneModel.out_scene;
 				cross.mNextScene = sceneModel.next_scene;
 				cross.IsSendMsg = true;
-				if(SceneType == (int)ESceneType.E_SINGLE){
+				if(SceneType == ESceneType.E_SINGLE){
 					cross.IsSendMsg = false;
 				}
 				cross.Enter((int)ECrossMoveType.E_PASSCROSS_NONE,sceneModel.row_count,sceneModel.column_count, 1, sceneModel.dialog,0,null);
-				if(SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
+				if(SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
 					cross.IsSendMsg = true;
 					CClientSendMessage.SendPveBeforeInit(2,id,cross.SessionId,cross.SceneOrderId,cross.transform.position,cross.OutType,cross.Dir,1,cross.mNextScene);
 				}
@@ -566,16 +566,16 @@ public partial class SceneControl : MonoBehaviour{
 						gamObj.SceneOrderId = CurrAttackOrder;
 						gamObj.SessionId = m_lCurrMonsterSession;
 						m_lCurrMonsterSession += 1;
-						gamObj.SetTarget((int)ETargetType.E_FRIEND);
+						gamObj.SetTarget(ETargetType.E_FRIEND);
 						gamObj.CUnderAttack.InitLife();
-						if(SceneType == (int)ESceneType.E_SINGLE){
+						if(SceneType == ESceneType.E_SINGLE){
 							gamObj.SetSendMsg(false);
 						}else{
 							gamObj.SetSendMsg(true);
 						}
 						MonsterAIControl aIControl = gamObj.GObject.GetComponent<MonsterAIControl>();
 						if(aIControl != null){
-							if(SceneType == (int)ESceneType.E_PvE_MORE){
+							if(SceneType == ESceneType.E_PvE_MORE){
 								aIControl.MainAi = Client.CurrentScene.IsPveMoreServer;
 							}else{
 								aIControl.MainAi = true;
@@ -587,7 +587,7 @@ public partial class SceneControl : MonoBehaviour{
 								gamObj.CInit.SessionId = gamObj.SessionId;
 
 								gamObj.CInit.Init(m_mSceneMonModel.location,CurrAttackOrder,m_mSceneMonModel.row_count,m_mSceneMonModel.column_count,gamObj.CMove.Data.Zoom);
-								if(SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
+								if(SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
 									gamObj.CInit.IsSendMsg = true;
 								}
 							}
@@ -636,11 +636,11 @@ public partial class SceneControl : MonoBehaviour{
 				gamObj.Valid = true;
 				gamObj.SessionId = session;
 				m_lCurrMonsterSession = session + 1;
-				gamObj.SetTarget((int)ETargetType.E_FRIEND);
+				gamObj.SetTarget(ETargetType.E_FRIEND);
 				gamObj.CUnderAttack.InitLife();
 				gamObj.SceneOrderId = order;
 				MonsterAIControl gamAi = gamObj.GObject.GetComponent<MonsterAIControl>();
-				if(SceneType == (int)ESceneType.E_SINGLE){
+				if(SceneType == ESceneType.E_SINGLE){
 					gamObj.SetSendMsg(false);
 				}else{
 					gamObj.SetSendMsg(true);
@@ -660,7 +660,7 @@ public partial class SceneControl : MonoBehaviour{
 						gamObj.CInit.Data = gamObj.CMove.Data;
 						gamObj.CInit.SessionId = gamObj.SessionId;
 						gamObj.CInit.InitPositionMsg(targetSession,position, dir);
-						if(SceneType == (int)ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
+						if(SceneType == ESceneType.E_PvE_MORE && Client.CurrentScene.IsPveMoreServer){
 							gamObj.CInit.IsSendMsg = true;
 						}
 						if(gamObj.CAction != null && gamObj.CInit.Data.Zoom > 0){
@@ -772,7 +772,7 @@ public partial class SceneControl : MonoBehaviour{
 
 	#region private
 	private void PVPAsyncResultCheck(){
-		if(SceneType == (int) ESceneType.E_PvE_PVP || SceneType == (int) ESceneType.E_PvE_ELITE){
+		if(SceneType == ESceneType.E_PvE_PVP || SceneType == ESceneType.E_PvE_ELITE){
 			if(!m_bWinEnd){
 				bool friendResult = true;
 				bool enemyResult = true;
@@ -795,7 +795,7 @@ public partial class SceneControl : MonoBehaviour{
 					}
 				}
 				// In elite fights, a wiped team with revives left does not lose yet.
-				if(SceneType == (int) ESceneType.E_PvE_ELITE && friendResult && CurrReLiveCount < TotalReLiveCount){
+				if(SceneType == ESceneType.E_PvE_ELITE && friendResult && CurrReLiveCount < TotalReLiveCount){
 					return;
 				}
 				if (friendResult || m_fUseTime >= m_fTotalTime) {
@@ -808,7 +808,7 @@ public partial class SceneControl : MonoBehaviour{
 					// The used time is clamped to the total so the summary never shows more than
 					// the limit.
 					m_fUseTime = m_fTotalTime;
-					if(SceneType == (int) ESceneType.E_PvE_PVP){
+					if(SceneType == ESceneType.E_PvE_PVP){
 						if(Client.CSMgr.EnterBattle){
 							CClientSendMessage.SendConvoyWrestEnd(0);
 						}else if(Client.PvStrideMgr.bPvsBattle){
@@ -816,14 +816,14 @@ public partial class SceneControl : MonoBehaviour{
 						}else{
 							CClientSendMessage.SendArenaEnd(0);
 						}
-					}else if(SceneType == (int) ESceneType.E_PvE_ELITE){
+					}else if(SceneType == ESceneType.E_PvE_ELITE){
 						CClientSendMessage.SendSoulChallengeEnd(0);
 					}
 					LoadPVPSumeraUI();
-					if(SceneType == (int)ESceneType.E_PvE_ELITE){
+					if(SceneType == ESceneType.E_PvE_ELITE){
 						PVPSummaryUI.gameObject.SetActive(true);
 					}
-					if(SceneType == (int)ESceneType.E_PvE_PVP){
+					if(SceneType == ESceneType.E_PvE_PVP){
 						PVPSummaryUI.AsyncOpen(false);
 					}
 				} else if (enemyResult) {

@@ -63,7 +63,7 @@ public class SceneUI : MonoBehaviour
             m_Type.text = CDataMgr.GetText((int)EClientText.E_CT_7291 + (int)scene.GateType - 1);
             // Every reward slot up to MaxItemNum is visited; empty slots are skipped inside
             // AddItem.
-            for (int i = 0; i < (int)WDB_GameSceneField.MaxItemNum; i++)
+            for (int i = 0; i < WDB_GameSceneField.MaxItemNum; i++)
             {
                 AddItem(i, scene.Items[i]);
             }
