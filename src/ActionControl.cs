@@ -738,7 +738,7 @@ public class ActionControl : MonoBehaviour {
 			{
 				// While the depth limit applies, y above the move range's top is clamped to the
 				// top before mapping to depth; once disabled, depth is the raw y.
-				SpriteRender.depth = (int)(m_NearRange.CalNearDepth(yPos < m_Range.top ? yPos : m_Range.top));
+				SpriteRender.depth = m_NearRange.CalNearDepth(yPos < m_Range.top ? yPos : m_Range.top);
 			} else {
 				SpriteRender.depth = (int)yPos;
 			}

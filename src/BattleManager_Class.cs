@@ -1035,7 +1035,7 @@ public class GameBattleMap : MonoBehaviour
 	{
 		// Waits one frame before jumping to the saved page, so the pages added in Awake and
 		// OnEnable are in place first.
-		yield return (int)1;
+		yield return 1;
 		this.m_UIPageController.SimulatorOnClickTurnPageImmediately(this.m_pageIndex);
 		yield break;
 	}

@@ -647,7 +647,7 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         // Bullets from the local role are skipped, as are those with no attacker session.
         if (BulCreatenotify.attacksession > 0 && BulCreatenotify.role_session != Client.ClientRole.role_id)
         {
-            var _gameObject = GetSceneControl().GetGameObject((long)BulCreatenotify.attacksession);
+            var _gameObject = GetSceneControl().GetGameObject(BulCreatenotify.attacksession);
             if (_gameObject != null)
             {
                 // StartSessionID is passed by ref, so CreateBullet may write back into the notify

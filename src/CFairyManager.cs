@@ -23,7 +23,7 @@ public class CFairy
         m_iBag = sp.bag;
         // Exp is stored as Int64 but is cast through Int32 here, so values above Int32.MaxValue
         // wrap.
-        m_iExp = (Int32)sp.exp;
+        m_iExp = sp.exp;
         // Hunger degree comes from the record's experience field, not from exp.
         m_HungerDegree = sp.experience;
         m_iLevel = sp.level;

@@ -963,7 +963,7 @@ public partial class Client : Singleton<Client>
 
             // The int overload of Random.Range excludes the upper bound, so the index stays below
             // Count. With Count 0 it returns 0, and the check below skips the lookup.
-            int nRandomIndex = (int)UnityEngine.Random.Range(0, mapDict.Count);
+            int nRandomIndex = UnityEngine.Random.Range(0, mapDict.Count);
             if (mapDict.Count > 0)
             {
                 return mapDict[nRandomIndex];

@@ -12,7 +12,7 @@ public class EnLoginControler : MonoBehaviour
     void Awake()
     {
         // The unboxing cast throws if the platform call returns null or a non-bool value.
-        IsBinded = (bool)Singleton<PlatformCall>.Instance.CallToReturnVal("GetIsBinded");
+        IsBinded = Singleton<PlatformCall>.Instance.CallToReturnVal("GetIsBinded");
         string compayName = PlatformSDKConfig.SharedInstance().GetStringConfig(PlatformSDKConfig.LanguageCompany,
             "ChineseIxleLia");
         if (compayName == "EnglishZalvevex")

@@ -756,7 +756,7 @@ public class ModelPlayer : ModelBase
             RankModel model = new RankModel();
             model.Rank = info.rank;
             model.Type = info.rank_type;
-            model.IsDiaplay = CheckFlag((int)info.rank_type, rankStatus);
+            model.IsDiaplay = CheckFlag(info.rank_type, rankStatus);
             m_ranks.Add(model);
         }
     }

@@ -207,7 +207,7 @@ public class MoveControl : ControlActionBase
             SpriteAnimation animator = m_aActionControl.tree.m_SpriteAnimation;
             if (animator != null)
             {
-                string ret = (string)CDataMgr.Actor.GetData<string>(Data.Actor, m_sTreeRunState); //动作树节点
+                string ret = CDataMgr.Actor.GetData<string>(Data.Actor, m_sTreeRunState); //动作树节点
                 if (ret != null)
                 {
                     // The actor data gives a path, and only its final file-name part is used as

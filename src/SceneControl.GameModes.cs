@@ -452,7 +452,7 @@ public partial class SceneControl : MonoBehaviour
     public void StartOrderMsg(int order)
     {
         Statue = (int)E_PVE_STATUE.E_PS_Unkown;
-        m_iCurrAttackOrder = (int)CurrOrder;
+        m_iCurrAttackOrder = CurrOrder;
         if (MainObject == null)
         {
             MainObject = GetGameObject(Client.ClientRole.role_id);            
@@ -1079,7 +1079,7 @@ public partial class SceneControl : MonoBehaviour
                         float percent = 
                             (float)member.life / (float)member.maxLife;
                         UIRoleInfo.SetLife(percent, percent);
-                        MainObject.CUnderAttack.Life = (int)member.life;
+                        MainObject.CUnderAttack.Life = member.life;
                     }
                 }
             }
@@ -1093,7 +1093,7 @@ public partial class SceneControl : MonoBehaviour
                         float percent =
                             (float)member.life / (float)member.maxLife;
                         UIRoleInfo.SetLife(percent, percent);
-                        MainObject.CUnderAttack.Life = (int)member.life;
+                        MainObject.CUnderAttack.Life = member.life;
                     }
                 }
             }

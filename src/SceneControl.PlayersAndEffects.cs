@@ -188,9 +188,9 @@ public partial class SceneControl : MonoBehaviour {
                                         float lv = (float)roomPlayer.life / (float)roomPlayer.maxLife;
                                         rolePlayer.SetLife(lv, lv);
                                         if (type == 0) {
-                                            FriendGamObjs[cAttr.role_id].CUnderAttack.Life = (int)roomPlayer.life;
+                                            FriendGamObjs[cAttr.role_id].CUnderAttack.Life = roomPlayer.life;
                                         } else {
-                                            EnemyGamObjs[cAttr.role_id].CUnderAttack.Life = (int)roomPlayer.life;
+                                            EnemyGamObjs[cAttr.role_id].CUnderAttack.Life = roomPlayer.life;
                                         }
                                     }
                                 }

@@ -145,7 +145,7 @@ public class SkillControl : ControlActionBase
                                 mSkill.MPassives.Add(modelSkill2);
                             }
                         }
-                        array[(int)gameUseableSkill.skill.skillPos] = mSkill;
+                        array[gameUseableSkill.skill.skillPos] = mSkill;
                     }
                 }
             }
