@@ -184,7 +184,7 @@ public class AchiType1Controller : MonoBehaviour {
 	public GameObject AddChild(AchiType data, string name){
 		
 		GameObject childbox = (GameObject)GameObject.Instantiate (this.type2_prefeb);
-		((Transform)childbox.transform).parent = this.type_collect.transform;
+		childbox.transform.parent = this.type_collect.transform;
 
 		Vector3 scale = childbox.transform.localScale;
 		scale.Set (1.0f, 1.0f, 1.0f);
@@ -209,7 +209,7 @@ public class AchiType1Controller : MonoBehaviour {
 
 		// Taken from the last added child; LastInit uses it for all rows, so all rows are assumed
 		// to have the same height.
-		type2_bg_y = ((UISprite)childbox.GetComponentsInChildren<UISprite>(true)[0]).gameObject.transform.localScale.y;
+		type2_bg_y = childbox.GetComponentsInChildren<UISprite>(true)[0].gameObject.transform.localScale.y;
 
 		return childbox;
 	}
@@ -347,7 +347,7 @@ public class AchiUIController : MonoBehaviour {
 	
 	AchiType1Controller AddType1(string name){
 		GameObject type1box = (GameObject)GameObject.Instantiate (this.achi_type1_prefeb);
-		((Transform)type1box.transform).parent = this.left_box_moveable;
+		type1box.transform.parent = this.left_box_moveable;
 
 		Vector3 scale = type1box.transform.localScale;
 		scale.Set (1.0f, 1.0f, 1.0f);
@@ -377,7 +377,7 @@ public class AchiUIController : MonoBehaviour {
 	void AddAchiNode(AchiDataClient data ){
 		
 		GameObject nodebox = (GameObject)GameObject.Instantiate (this.achi_node);
-		((Transform)nodebox.transform).parent = this.achi_node_moveable;
+		nodebox.transform.parent = this.achi_node_moveable;
 
 		Vector3 scale = nodebox.transform.localScale;
 		scale.Set (1.0f, 1.0f, 1.0f);

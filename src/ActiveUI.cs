@@ -40,7 +40,7 @@ public class ActiveUI : MonoBehaviour {
             return;
         }
         AudioClip soundObject = Client.Instance.BundleManager.LoadBundleResource("Assets/Resources/Music/Summary/light_short.wav", string.Empty, true, typeof(UnityEngine.Object)) as AudioClip;
-        NGUITools.PlaySound(soundObject as AudioClip, Helper.GetMusicEffectVal());
+        NGUITools.PlaySound(soundObject, Helper.GetMusicEffectVal());
         Obj.SetActive(true);
     }
 

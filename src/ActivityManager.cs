@@ -229,7 +229,7 @@ public class ActivityManager
 			{
 				for(int i=0; i<mActivityList.Count; i++)
 				{
-					PBActivity tmp = mActivityList[i] as PBActivity;
+					PBActivity tmp = mActivityList[i];
 					Activity ac = GetActivity(tmp.activity_id);
 					if(ac != null)
 					{

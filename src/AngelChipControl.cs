@@ -57,7 +57,7 @@ public class AngelChipControl : MonoBehaviour
     }
     GameObject addItem(int color,int id,int cost, string name, string explain)
     {
-        GameObject item = (GameObject)NGUITools.AddChild(Grid, ChipItemPrefab);
+        GameObject item = NGUITools.AddChild(Grid, ChipItemPrefab);
         item.GetComponent<UIDragObject>().target = Grid.transform;
         item.GetComponent<UIDragObject>().restrictWithinPanel = true;
         AngelChipCashItem chip = item.GetComponent<AngelChipCashItem>();

@@ -6,7 +6,7 @@ public class AngelMainChipCash : MonoBehaviour {
 
     private void OnClick()
     {
-        GameObject item = (GameObject)NGUITools.AddChild(AngelUI, AngelChipPrefab);
+        GameObject item = NGUITools.AddChild(AngelUI, AngelChipPrefab);
         // Keeps x and y and moves z to -0.01 so the new panel is drawn in front of its siblings.
         Vector3 localPosition = new Vector3(item.transform.localPosition.x,item.transform.localPosition.y,-0.01f);
         item.transform.localPosition = localPosition;

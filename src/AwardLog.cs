@@ -54,7 +54,7 @@ public class AwardLog : MonoBehaviour {
                 playCount = item.item_count;
             AwardCel.SetData(BuildStrByAward(item.item_id), item.item_count, playCount, type);
 
-            UIDragObject logDrag = (UIDragObject)objExcep.GetComponent<UIDragObject>();
+            UIDragObject logDrag = objExcep.GetComponent<UIDragObject>();
             logDrag.target = m_CellList.transform;
 
             Vector3 scale = objExcep.transform.localScale;

@@ -76,7 +76,7 @@ public class ConvoyLogController : MonoBehaviour, ILKUITableViewDataSourceInterf
         LKUITableViewCell finalCell = null;
         // A reused inactive cell is taken when one exists. Otherwise a new one is made from the
         // prefab.
-        finalCell = (LKUITableViewCell)tableView.GetUnactivedCell("ConvoyLogCell");
+        finalCell = tableView.GetUnactivedCell("ConvoyLogCell");
         if (finalCell == null)
         {
             GameObject instantiatedObject = Instantiate(m_cellPrefab) as GameObject;

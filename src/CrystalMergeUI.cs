@@ -59,7 +59,7 @@ public class CrystalMergeUI : MonoBehaviour
 
             // One cell per table row, in table order. The grid is repositioned once after every
             // cell is added.
-            GameObject cell = (GameObject)NGUITools.AddChild(m_CellParent, m_CellPrefab);
+            GameObject cell = NGUITools.AddChild(m_CellParent, m_CellPrefab);
             CrystalMergeCellUI cellUI = cell.GetComponent<CrystalMergeCellUI>();
             cellUI.SetData(stoneID);
             UIDragObject dragButton = cell.GetComponent<UIDragObject>();

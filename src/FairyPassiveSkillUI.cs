@@ -568,7 +568,7 @@ public class FairyPassiveSkillUI : MonoBehaviour {
 					// cost shown and the coin checked.
 					int minite  = (int)(System.Math.Ceiling(lvUpCD.NowML) / 60.0);
 					minite++;
-					mb.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_310), minite), gameObject, (MessageBox.OnOK)delegate() 
+					mb.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_310), minite), gameObject, delegate() 
 					{
 						if (Client.ClientRole.coin >= minite)
 						{
@@ -581,7 +581,7 @@ public class FairyPassiveSkillUI : MonoBehaviour {
 							Client.DoTishiCentre(0, CDataMgr.GetText(EClientText.E_CT_5205), 2);
 						}
 					},
-					(MessageBox.OnCancel)null);
+					null);
 				}
 			}
 		}
@@ -629,7 +629,7 @@ public class FairyPassiveSkillUI : MonoBehaviour {
 	{
 		MessageBox mb = new MessageBox();
 		// Rolling a skill costs 10 coin; the same figure appears in the prompt and in the check.
-		mb.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_8015), 10), gameObject, (MessageBox.OnOK)delegate() {
+		mb.Show(string.Format(CDataMgr.GetText(EClientText.E_CT_8015), 10), gameObject, delegate() {
 				if (Client.ClientRole.coin >= 10)
 				{
 					// The animation and request start only after a slot index has been set.
@@ -647,7 +647,7 @@ public class FairyPassiveSkillUI : MonoBehaviour {
 					Client.DoTishiCentre(0, CDataMgr.GetText(EClientText.E_CT_5205), 2);
 				}
 			},
-			(MessageBox.OnCancel)null);
+			null);
 	}
 
 	void OnSkillDataUpdate(int skill_index)

@@ -52,7 +52,7 @@ public class FireEffectController : MonoBehaviour
         List<string> path = new List<string>();
         string strPath = BundleManager.GetDownLoadAssetPath(clipName);
         path.Add(strPath);
-        Client.Instance.BundleManager.DownLoadBundlesAndDependency(path, InitCallback, (System.Object)path);
+        Client.Instance.BundleManager.DownLoadBundlesAndDependency(path, InitCallback, path);
     }
 
     void InitCallback(object userData)

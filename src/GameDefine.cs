@@ -233,13 +233,13 @@ public class GameDefine
     {
         DateTime NowTime = Singleton<Client>.Instance.Info.ServerTime.GetServerTimeChina();
        
-        Debug.Log((object)NowTime);
+        Debug.Log(NowTime);
         if (start.Ticks <= NowTime.Ticks && End.Ticks >= NowTime.Ticks)
         {
-            Debug.Log((object)("true: " + start.ToString() + "||" + NowTime.ToString() + "||" + End.ToString()));
+            Debug.Log("true: " + start.ToString() + "||" + NowTime.ToString() + "||" + End.ToString());
             return true;
         }
-        Debug.Log((object)("false: " + start.ToString() + "||" + NowTime.ToString() + "||" + End.ToString()));
+        Debug.Log("false: " + start.ToString() + "||" + NowTime.ToString() + "||" + End.ToString());
         return false;
     }
 

@@ -487,7 +487,7 @@ public class ItemOperator
 					CClientSendMessage.SendGodWeaponEmbed(item);
 					return true;
 				case ItemOperCode.E_IOC_GodSoulUnload:
-					CClientSendMessage.SendGodWeaponOffLoad((item as CItem).MutableGodGhost.Pos);
+					CClientSendMessage.SendGodWeaponOffLoad(item.MutableGodGhost.Pos);
 					return true;
 				case ItemOperCode.E_IOC_MagicBoxLayin:
 					if (!CClientSendMessage.SendMagicBoxDragItem(item.m_lItemID))
@@ -608,7 +608,7 @@ public class ItemOperator
 					{
 						// Only qualities listed in the split table can be split; any other quality
 						// shows the split description text.
-						if (CDataMgr.GodSplitMgr.JudgeInGodSplits((item as CItem).GetQuality()))
+						if (CDataMgr.GodSplitMgr.JudgeInGodSplits(item.GetQuality()))
 						{
 							var angelbelssUi = GameObject.Find("AngelBelssUI");
 							if (null != angelbelssUi)
@@ -652,7 +652,7 @@ public class ItemOperator
 					{
 						// Items above quality 4 need a confirmation before activation; lower
 						// qualities activate at once and update the list straight away.
-						if ((item as CItem).GetQuality() > 4)
+						if (item.GetQuality() > 4)
 						{
 							var m = new MessageBox();
 							m.Show(CDataMgr.GetText(EClientText.E_CT_10691), skillActiveUI, () =>

@@ -104,10 +104,10 @@ public class LanternChangeController : MonoBehaviour
             TaLuoAwardCellController controller = cells[i];
             if (controller.CurIndex == index)
             {
-                UIImageButton btn = ((Component)controller).GetComponentsInChildren<UIImageButton>(true)[0];
+                UIImageButton btn = controller.GetComponentsInChildren<UIImageButton>(true)[0];
                 if (btn != null)
                 {
-                    TextTip.Add("Prefab/UI/TextTip", ((Component)btn).gameObject, CDataMgr.GetText((int)EClientText.E_CT_7087), Color.green, new Vector3(0f, 0f, 0f));
+                    TextTip.Add("Prefab/UI/TextTip", btn.gameObject, CDataMgr.GetText((int)EClientText.E_CT_7087), Color.green, new Vector3(0f, 0f, 0f));
                 }
                 break;
             }

@@ -345,7 +345,7 @@ public class PVPRoom : MonoBehaviour
     private void OnKakaoFriendBtnClick()
     {
 		string friendPanel = "Prefab/UI/Platform/KakaoFriendPanel";
-		GameObject showInfo = (GameObject)Resources.Load (friendPanel) as GameObject;
+		GameObject showInfo = (GameObject)Resources.Load (friendPanel);
         GameObject dropInfo = Instantiate(showInfo) as GameObject;
         dropInfo.transform.parent = kakaoFriCon.transform;
         dropInfo.transform.localPosition = new Vector3(0,0,-4);

@@ -85,7 +85,7 @@ public class QuestEffectController : MonoBehaviour
         string path = "Assets/Resources/Effects/UI/fx_ui_quest_01.asset";
         EasyMotion2D.SpriteAnimationClip cheer =
             Singleton<Client>.Instance.BundleManager
-            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip as EasyMotion2D.SpriteAnimationClip;
+            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip;
 
         if (cheer != null)
         {
@@ -100,7 +100,7 @@ public class QuestEffectController : MonoBehaviour
         string path = "Assets/Resources/Effects/UI/fx_ui_quest_02.asset";
         EasyMotion2D.SpriteAnimationClip cheer =
             Singleton<Client>.Instance.BundleManager
-            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip as EasyMotion2D.SpriteAnimationClip;
+            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip;
 
         if (cheer != null)
         {
@@ -115,7 +115,7 @@ public class QuestEffectController : MonoBehaviour
         string path = "Assets/Resources/Effects/UI/fx_ui_quest_01.asset";
         EasyMotion2D.SpriteAnimationClip cheer =
             Singleton<Client>.Instance.BundleManager
-            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip as EasyMotion2D.SpriteAnimationClip;
+            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip;
 
         if (cheer != null)
         {
@@ -130,7 +130,7 @@ public class QuestEffectController : MonoBehaviour
         string path = "Assets/Resources/Effects/UI/fx_ui_quest_02.asset";
         EasyMotion2D.SpriteAnimationClip cheer =
             Singleton<Client>.Instance.BundleManager
-            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip as EasyMotion2D.SpriteAnimationClip;
+            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip;
 
         if (cheer != null)
         {
@@ -145,7 +145,7 @@ public class QuestEffectController : MonoBehaviour
         string path = "Assets/Resources/Effects/UI/fx_ui_up_01.asset";
         EasyMotion2D.SpriteAnimationClip cheer =
             Singleton<Client>.Instance.BundleManager
-            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip as EasyMotion2D.SpriteAnimationClip;
+            .LoadBundleResource(path, string.Empty, true, typeof(UnityEngine.Object)) as EasyMotion2D.SpriteAnimationClip;
 
         if (cheer != null)
         {

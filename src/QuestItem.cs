@@ -239,7 +239,7 @@ public class QuestItem : MonoBehaviour
 			Debug.Log("error");
 			break;
 		}
-		(m_QuestUI.gameObject as GameObject).SetActive(false);
+		m_QuestUI.gameObject.SetActive(false);
 	}
 	
 	CityControl GetCitySceneControl()

@@ -349,7 +349,7 @@ public class SkillList
     public RoleSkillData GetFairyPassiveSkillData(int iSkillID)
     {
         if(skill_fairy_passives.ContainsKey(iSkillID))
-            return (RoleSkillData)skill_fairy_passives[iSkillID] as RoleSkillData;
+            return (RoleSkillData)skill_fairy_passives[iSkillID];
         return null;
     }
     /// <summary>
@@ -360,7 +360,7 @@ public class SkillList
     public RoleSkillData GetFairyActivesSkillData(int iSkillID)
     {
         if(skill_fairy_actives.Contains(iSkillID))
-            return (RoleSkillData)skill_fairy_actives[iSkillID] as RoleSkillData;
+            return (RoleSkillData)skill_fairy_actives[iSkillID];
         return null;
     }
 

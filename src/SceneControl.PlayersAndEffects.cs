@@ -696,7 +696,7 @@ public partial class SceneControl : MonoBehaviour {
 
     private PlayerAttr GetBattlePlayer(long sessionId) {
         for (int i = 0; i < Client.PlayerList.Count; i++) {
-            PlayerAttr cAttr = Client.PlayerList[i] as PlayerAttr;
+            PlayerAttr cAttr = Client.PlayerList[i];
             if (cAttr != null && cAttr.role_id == sessionId) {
                 return cAttr;
             }

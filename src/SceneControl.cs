@@ -553,7 +553,7 @@ public partial class SceneControl : MonoBehaviour {
 
 		if(Singleton<Client>.Instance.CurrentState == EClientState.E_CS_Tower && Client.PveState == E_PVE_STATE.E_PVE_STATE_TOWER)
 		{
-			GameObject mNumberFlag = GameObject.Find("UIRoot/Camera") as GameObject;
+			GameObject mNumberFlag = GameObject.Find("UIRoot/Camera");
 			NGUITools.AddChild(mNumberFlag, Resources.Load("Prefab/UI/Tower/TowerNumberFlag") as GameObject);
 		}
 
@@ -586,7 +586,7 @@ public partial class SceneControl : MonoBehaviour {
 		{
 			GameObject obj = NGUITools.AddChild(CenterObj, GetPrefab("Prefab/UI/PVPSummarys"));
 			// Searches inactive children too, so the summary can be found while hidden.
-			PVPSummaryUI = (PVPSummary)obj.GetComponentsInChildren<PVPSummary>(true)[0];
+			PVPSummaryUI = obj.GetComponentsInChildren<PVPSummary>(true)[0];
 		}
 	}
 
@@ -597,7 +597,7 @@ public partial class SceneControl : MonoBehaviour {
 		{
 			var go = GetPrefab("Prefab/UI/SummaryUI");
 			GameObject obj = NGUITools.AddChild(CenterObj, go);
-			SummaryResultUI = (SummaryUI)obj.GetComponent<SummaryUI>();
+			SummaryResultUI = obj.GetComponent<SummaryUI>();
 		}
 	}
 

@@ -180,7 +180,7 @@ public class SceneUI : MonoBehaviour
     {
         int sceneid = (int)data;
 
-        ((Component)m_Count).gameObject.SetActive(false);
+        m_Count.gameObject.SetActive(false);
         m_AutoPlayButton.GetComponent<UIImageButton>().enable = false;
 
         if (sceneid == -1)
@@ -251,7 +251,7 @@ public class SceneUI : MonoBehaviour
             }
         }
         
-        ((Component)m_Count).gameObject.SetActive(true);
+        m_Count.gameObject.SetActive(true);
         int rowcount = CDataMgr.GameScene.GetData<int>(Client.CurrentScene.ID, WDB_GameSceneField.Number);
         int cur_total = rowcount + sub;
         // With no server record yet the left figure is fixed at 3.
