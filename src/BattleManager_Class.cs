@@ -271,10 +271,9 @@ public class BattleManager
 		};
 		// Empty entries are dropped and tokens that are not numbers are silently skipped.
 		string[] array = Client.ClientRole.open_battles.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-		string[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		for (int i = 0; i < array.Length; i++)
 		{
-			string text = array2[i];
+			string text = array[i];
 			int num = 0;
 			if (int.TryParse(text, out num))
 			{
@@ -290,10 +289,9 @@ public class BattleManager
 			','
 		};
 		string[] array = Client.ClientRole.open_scenes.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-		string[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		for (int i = 0; i < array.Length; i++)
 		{
-			string text = array2[i];
+			string text = array[i];
 			int num = 0;
 			if (int.TryParse(text, out num))
 			{
@@ -946,10 +944,9 @@ public class GameBattleMap : MonoBehaviour
 					}
 				}
 				List<int> list = new List<int>();
-				string[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < array.Length; i++)
 				{
-					string text = array2[i];
+					string text = array[i];
 					if (text != null)
 					{
 						if (dictionary.ContainsKey(text))
@@ -1022,13 +1019,11 @@ public class GameBattleMap : MonoBehaviour
 
 	public GameObject GetGuideOb(GameObject m_GuidePrefab)
 	{
-		GameObject result = null;
 		if (this.m_Guide == null)
 		{
 			this.m_Guide = (UnityEngine.Object.Instantiate(m_GuidePrefab) as GameObject);
 		}
-		result = this.m_Guide;
-		return result;
+		return this.m_Guide;
 	}
 
 	private IEnumerator RefreshMapLater()
