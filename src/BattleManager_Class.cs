@@ -270,14 +270,14 @@ public class BattleManager
 			','
 		};
 		// Empty entries are dropped and tokens that are not numbers are silently skipped.
-		string[] array = Client.ClientRole.open_battles.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		string[] tokens = Client.ClientRole.open_battles.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+		for (int i = 0; i < tokens.Length; i++)
 		{
-			string text = array[i];
-			int num = 0;
-			if (int.TryParse(text, out num))
+			string token = tokens[i];
+			int battleId = 0;
+			if (int.TryParse(token, out battleId))
 			{
-				this.m_OpenedBattles.Add(num);
+				this.m_OpenedBattles.Add(battleId);
 			}
 		}
 	}
@@ -288,55 +288,55 @@ public class BattleManager
 		{
 			','
 		};
-		string[] array = Client.ClientRole.open_scenes.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-		for (int i = 0; i < array.Length; i++)
+		string[] tokens = Client.ClientRole.open_scenes.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+		for (int i = 0; i < tokens.Length; i++)
 		{
-			string text = array[i];
-			int num = 0;
-			if (int.TryParse(text, out num))
+			string token = tokens[i];
+			int sceneId = 0;
+			if (int.TryParse(token, out sceneId))
 			{
-				GameScene scene = this.GetScene(num);
+				GameScene scene = this.GetScene(sceneId);
 				if (scene != null)
 				{
-					List<int> list = null;
+					List<int> passedScenes = null;
 					// A stage counts as opened only if it is not already in the passed list for
 					// its battle, so a stage is never in both lists.
 					if (this.m_PassedScenes.ContainsKey(scene.BattleId))
 					{
-						list = this.m_PassedScenes[scene.BattleId];
-						if (!list.Contains(num))
+						passedScenes = this.m_PassedScenes[scene.BattleId];
+						if (!passedScenes.Contains(sceneId))
 						{
-							List<int> list2 = null;
+							List<int> openedScenes = null;
 							if (this.m_OpenedScenes.ContainsKey(scene.BattleId))
 							{
-								list2 = this.m_OpenedScenes[scene.BattleId];
+								openedScenes = this.m_OpenedScenes[scene.BattleId];
 							}
 							else
 							{
-								list2 = new List<int>();
-								this.m_OpenedScenes[scene.BattleId] = list2;
+								openedScenes = new List<int>();
+								this.m_OpenedScenes[scene.BattleId] = openedScenes;
 							}
-							if (!list2.Contains(num))
+							if (!openedScenes.Contains(sceneId))
 							{
-								list2.Add(num);
+								openedScenes.Add(sceneId);
 							}
 						}
 					}
 					else
 					{
-						List<int> list3 = null;
+						List<int> openedScenes = null;
 						if (this.m_OpenedScenes.ContainsKey(scene.BattleId))
 						{
-							list3 = this.m_OpenedScenes[scene.BattleId];
+							openedScenes = this.m_OpenedScenes[scene.BattleId];
 						}
 						else
 						{
-							list3 = new List<int>();
-							this.m_OpenedScenes[scene.BattleId] = list3;
+							openedScenes = new List<int>();
+							this.m_OpenedScenes[scene.BattleId] = openedScenes;
 						}
-						if (!list3.Contains(num))
+						if (!openedScenes.Contains(sceneId))
 						{
-							list3.Add(num);
+							openedScenes.Add(sceneId);
 						}
 					}
 				}
@@ -374,35 +374,35 @@ public class BattleManager
 		{
 			return;
 		}
-		List<int> list = null;
+		List<int> passedScenes = null;
 		if (this.m_PassedScenes.ContainsKey(scene.BattleId))
 		{
-			list = this.m_PassedScenes[scene.BattleId];
+			passedScenes = this.m_PassedScenes[scene.BattleId];
 		}
 		else
 		{
-			list = new List<int>();
-			this.m_PassedScenes[scene.BattleId] = list;
+			passedScenes = new List<int>();
+			this.m_PassedScenes[scene.BattleId] = passedScenes;
 		}
 		// Unlocking runs only the first time a stage is cleared; a replay changes only the star
 		// rating.
-		if (!list.Contains(scene.ID))
+		if (!passedScenes.Contains(scene.ID))
 		{
-			list.Add(scene.ID);
-			list.Sort();
-			List<int> list2 = null;
+			passedScenes.Add(scene.ID);
+			passedScenes.Sort();
+			List<int> openedScenes = null;
 			if (!this.m_OpenedScenes.ContainsKey(scene.BattleId))
 			{
-				list2 = new List<int>();
-				this.m_OpenedScenes[scene.BattleId] = list2;
+				openedScenes = new List<int>();
+				this.m_OpenedScenes[scene.BattleId] = openedScenes;
 			}
 			else
 			{
-				list2 = this.m_OpenedScenes[scene.BattleId];
+				openedScenes = this.m_OpenedScenes[scene.BattleId];
 			}
-			if (list2.Contains(sceneInfo.scene_id))
+			if (openedScenes.Contains(sceneInfo.scene_id))
 			{
-				list2.Remove(sceneInfo.scene_id);
+				openedScenes.Remove(sceneInfo.scene_id);
 			}
 			if (scene.OpenScenes != null)
 			{
@@ -419,26 +419,26 @@ public class BattleManager
 						}
 						if (scene2 != null && scene2.BattleId == scene.BattleId)
 						{
-							if (!list2.Contains(current))
+							if (!openedScenes.Contains(current))
 							{
-								list2.Add(current);
+								openedScenes.Add(current);
 							}
 						}
 						else
 						{
-							List<int> list3 = null;
+							List<int> otherBattleScenes = null;
 							if (!this.m_OpenedScenes.ContainsKey(scene2.BattleId))
 							{
-								list3 = new List<int>();
-								this.m_OpenedScenes[scene2.BattleId] = list3;
+								otherBattleScenes = new List<int>();
+								this.m_OpenedScenes[scene2.BattleId] = otherBattleScenes;
 							}
 							else
 							{
-								list3 = this.m_OpenedScenes[scene2.BattleId];
+								otherBattleScenes = this.m_OpenedScenes[scene2.BattleId];
 							}
-							if (!list3.Contains(current))
+							if (!otherBattleScenes.Contains(current))
 							{
-								list3.Add(current);
+								otherBattleScenes.Add(current);
 							}
 							// A stage that unlocks into another battle also marks that battle as
 							// opened, which is what makes it show up on the map.
@@ -446,7 +446,7 @@ public class BattleManager
 						}
 					}
 				}
-				list2.Sort();
+				openedScenes.Sort();
 			}
 		}
 		// Stars only ever go up; RefreshStarScene records which stage changed so the map can
@@ -482,10 +482,10 @@ public class BattleManager
 		object data = CDataMgr.GameScene.GetData(sceneId, "BattleType");
 		if (data != null)
 		{
-			int num = (int)data;
-			if (this.m_PassedScenes.ContainsKey(num))
+			int battleId = (int)data;
+			if (this.m_PassedScenes.ContainsKey(battleId))
 			{
-				return this.m_PassedScenes[num].Contains(sceneId);
+				return this.m_PassedScenes[battleId].Contains(sceneId);
 			}
 		}
 		return false;
@@ -496,10 +496,10 @@ public class BattleManager
 		object data = CDataMgr.GameScene.GetData(sceneId, "BattleType");
 		if (data != null)
 		{
-			int num = (int)data;
-			if (this.m_OpenedScenes.ContainsKey(num))
+			int battleId = (int)data;
+			if (this.m_OpenedScenes.ContainsKey(battleId))
 			{
-				return this.m_OpenedScenes[num].Contains(sceneId);
+				return this.m_OpenedScenes[battleId].Contains(sceneId);
 			}
 		}
 		return false;
@@ -651,11 +651,11 @@ public class GameBattleMap : MonoBehaviour
 		// 1.5 is the 960x640 design aspect. On a wider screen the clip width grows in proportion,
 		// e.g. a 16:9 screen (about 1.78) gives 960 * 1.78 / 1.5 + 2, about 1140; narrower screens
 		// keep 962.
-		float num = 1.5f;
-		float num2 = (float)Screen.width / (float)Screen.height;
-		if (num2 >= num)
+		float designAspect = 1.5f;
+		float screenAspect = (float)Screen.width / (float)Screen.height;
+		if (screenAspect >= designAspect)
 		{
-			this.range.z = 960f * (num2 / num) + 2f;
+			this.range.z = 960f * (screenAspect / designAspect) + 2f;
 		}
 		else
 		{
@@ -701,7 +701,7 @@ public class GameBattleMap : MonoBehaviour
 		{
 			this.m_CurrentBattleId = Client.BattleMgr.LastBattle;
 		}
-		int num = 0;
+		int pageIndex = 0;
 		using (List<tmpMapObj>.Enumerator enumerator = this.m_MapObj.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -719,26 +719,26 @@ public class GameBattleMap : MonoBehaviour
 						component.gameObject.SetActive(false);
 						component.gameObject.SetActive(true);
 					}
-					this.m_pageIndex = num;
+					this.m_pageIndex = pageIndex;
 					break;
 				}
-				num++;
+				pageIndex++;
 			}
 		}
 		// The loop only reaches the end without breaking when no page matches the current battle,
 		// so a page is created for it here.
-		if (num == this.m_MapObj.Count)
+		if (pageIndex == this.m_MapObj.Count)
 		{
 			tmpMapObj tmpMapObj = new tmpMapObj();
 			tmpMapObj.m_GameMap = UIAddPage.AddOnePage(this.m_UIPageController, this.m_BattleUIPrefab, (int)this.range.z);
 			tmpMapObj.MapIdx = this.m_CurrentBattleId;
 			this.m_MapObj.Add(tmpMapObj);
-			BattleUI component2 = tmpMapObj.m_GameMap.GetComponent<BattleUI>();
-			component2.m_BattleID = tmpMapObj.MapIdx;
-			component2.m_GameBattleMap = this;
+			BattleUI pageUI = tmpMapObj.m_GameMap.GetComponent<BattleUI>();
+			pageUI.m_BattleID = tmpMapObj.MapIdx;
+			pageUI.m_GameBattleMap = this;
 			tmpMapObj.m_GameMap.SetActive(false);
 			tmpMapObj.m_GameMap.SetActive(true);
-			this.m_BattleUIs.Add(component2);
+			this.m_BattleUIs.Add(pageUI);
 			this.MapIndex.Add(tmpMapObj.MapIdx);
 		}
 		if (this.PlayerName != null && this.PlayerName.active)
@@ -778,10 +778,10 @@ public class GameBattleMap : MonoBehaviour
 		}
 		foreach (tmpMapObj current in this.m_MapObj)
 		{
-			float num = Mathf.Abs(current.m_GameMap.transform.localPosition.x + this.m_UIPageController.transform.localPosition.x);
+			float distance = Mathf.Abs(current.m_GameMap.transform.localPosition.x + this.m_UIPageController.transform.localPosition.x);
 			// Pages at least a full clip width away, or within a third of a cell of centre, are
 			// not loaded here; only pages partway into view are picked up while swiping.
-			if (num >= (int)this.range.z - 2 || num <= this.CellWidth / 3)
+			if (distance >= (int)this.range.z - 2 || distance <= this.CellWidth / 3)
 			{
 				continue;
 			}
@@ -789,17 +789,17 @@ public class GameBattleMap : MonoBehaviour
 			// A page only counts as hidden when its centre lies more than half a cell plus half
 			// the clip width from the panel centre, and it is also on the scrolled-past side; such
 			// pages are skipped.
-			float num2 = Mathf.Abs(this.m_BattlePagePanel.transform.InverseTransformPoint(current.m_GameMap.transform.position).x) - this.CellWidth / 2f - this.m_BattlePagePanel.clipRange.z / 2f;
-			if (num2 > 0f && current.m_GameMap.transform.localPosition.x <= (float)Mathf.Abs(this.m_UIPageController.transform.localPosition.x))
+			float outsideClip = Mathf.Abs(this.m_BattlePagePanel.transform.InverseTransformPoint(current.m_GameMap.transform.position).x) - this.CellWidth / 2f - this.m_BattlePagePanel.clipRange.z / 2f;
+			if (outsideClip > 0f && current.m_GameMap.transform.localPosition.x <= (float)Mathf.Abs(this.m_UIPageController.transform.localPosition.x))
 			{
 				continue;
 			}
-			using (List<int>.Enumerator enumerator2 = this.MapIndex.GetEnumerator())
+			using (List<int>.Enumerator enumerator = this.MapIndex.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					int current2 = enumerator2.Current;
-					if (current2 == current.MapIdx)
+					int loadedIdx = enumerator.Current;
+					if (loadedIdx == current.MapIdx)
 					{
 						// Returning here, rather than continuing, stops the whole pass as soon as
 						// any partly visible page is already loaded, so at most one new page is
@@ -879,8 +879,8 @@ public class GameBattleMap : MonoBehaviour
 	{
 		foreach (tmpMapObj current in this.m_MapObj)
 		{
-			float num = Mathf.Abs(this.m_BattlePagePanel.transform.InverseTransformPoint(current.m_GameMap.transform.position).x) - this.CellWidth / 2f - this.m_BattlePagePanel.clipRange.z / 2f;
-			if (num <= 0f)
+			float outsideClip = Mathf.Abs(this.m_BattlePagePanel.transform.InverseTransformPoint(current.m_GameMap.transform.position).x) - this.CellWidth / 2f - this.m_BattlePagePanel.clipRange.z / 2f;
+			if (outsideClip <= 0f)
 			{
 				if (!current.m_GameMap.active)
 				{
@@ -918,18 +918,18 @@ public class GameBattleMap : MonoBehaviour
 		}
 		string battle_award = Client.ClientRole.battle_award;
 		char c = ',';
-		string[] array = null;
+		string[] tokens = null;
 		// The award string is parsed only when it starts with a comma; otherwise the dictionary
 		// stays empty and every lookup returns false.
 		if (battle_award.StartsWith(","))
 		{
-			array = battle_award.Split(new char[]
+			tokens = battle_award.Split(new char[]
 			{
 				c
 			});
 			// Split never returns null, so the else branch below is not reached through this
 			// check.
-			if (array != null)
+			if (tokens != null)
 			{
 				Dictionary<string, int> dictionary = new Dictionary<string, int>();
 				HashSet<int>.Enumerator enumerator = Client.BattleMgr.OpenedBattles.GetEnumerator();
@@ -943,17 +943,17 @@ public class GameBattleMap : MonoBehaviour
 						dictionary.Add(current.ToString(), current);
 					}
 				}
-				List<int> list = new List<int>();
-				for (int i = 0; i < array.Length; i++)
+				List<int> awardedBattles = new List<int>();
+				for (int i = 0; i < tokens.Length; i++)
 				{
-					string text = array[i];
-					if (text != null)
+					string token = tokens[i];
+					if (token != null)
 					{
-						if (dictionary.ContainsKey(text))
+						if (dictionary.ContainsKey(token))
 						{
 							int item = 0;
-							dictionary.TryGetValue(text, out item);
-							list.Add(item);
+							dictionary.TryGetValue(token, out item);
+							awardedBattles.Add(item);
 						}
 					}
 				}
@@ -961,16 +961,16 @@ public class GameBattleMap : MonoBehaviour
 				{
 					while (enumerator.MoveNext())
 					{
-						int current2 = enumerator.Current;
+						int battleId = enumerator.Current;
 						bool value = false;
-						foreach (int current3 in list)
+						foreach (int awardedId in awardedBattles)
 						{
-							if (current3 == current2)
+							if (awardedId == battleId)
 							{
 								value = true;
 							}
 						}
-						this.BattleStarAwardDic.Add(current2, value);
+						this.BattleStarAwardDic.Add(battleId, value);
 						value = false;
 					}
 				}
@@ -981,8 +981,8 @@ public class GameBattleMap : MonoBehaviour
 				{
 					while (enumerator.MoveNext())
 					{
-						int current4 = enumerator.Current;
-						this.BattleStarAwardDic.Add(current4, false);
+						int battleId = enumerator.Current;
+						this.BattleStarAwardDic.Add(battleId, false);
 					}
 				}
 			}
