@@ -48,8 +48,8 @@ public class CreateRoleUIController : MonoBehaviour
 	{
 		this.flag.depth = 1;
 		this.flag.pivot = UIWidget.Pivot.Top;
-		string text = CDataMgr.GetText(8359);
-		this.input_data.text = ((text != null) ? text : string.Empty);
+		string defaultName = CDataMgr.GetText(8359);
+		this.input_data.text = ((defaultName != null) ? defaultName : string.Empty);
 	}
 
 	private void Start()
@@ -153,14 +153,14 @@ public class CreateRoleUIController : MonoBehaviour
 		{
 			Singleton<AdvertCall>.Instance.Call("U3dCloseAdvert", null);
 		}
-		string text = this.input_data.text;
-		if (string.IsNullOrEmpty(text) || CDataMgr.GetText(8359).CompareTo(text) == 0)
+		string roleName = this.input_data.text;
+		if (string.IsNullOrEmpty(roleName) || CDataMgr.GetText(8359).CompareTo(roleName) == 0)
 		{
 			string text2 = CDataMgr.GetText(7007);
 			Client.DoTishiCentre(0, text2, 2);
 			return;
 		}
-		CClientSendMessage.SendCreateRole(this.oldProfession, text);
+		CClientSendMessage.SendCreateRole(this.oldProfession, roleName);
 	}
 
 	private void OnRoleListUpdate(bool init)

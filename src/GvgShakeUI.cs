@@ -51,19 +51,19 @@ public class GvgShakeUI : MonoBehaviour
         if (this.m_bShaking)
         {
             this.m_fCurrentTime += Time.deltaTime;
-            float num = this.m_fCurrentTime / this.m_fTotleTime;
+            float progress = this.m_fCurrentTime / this.m_fTotleTime;
             if (this.m_fCurrentTime >= this.m_fCallTime && mTopCallBack != null)
             {
                 this.mTopCallBack();
                 this.mTopCallBack = null;
             }
-            if (num < 1f)
+            if (progress < 1f)
             {
                 // Each frame's curve value adds to the running scale before callTime and subtracts
                 // after it.
-                float num2 = (this.m_fCurrentTime >= this.m_fCallTime) ? (-this.m_Curve.Evaluate(this.m_fLength * num) * this.m_TopScale) : (this.m_Curve.Evaluate(this.m_fLength * num) * this.m_TopScale);
-                this.m_vScale.x += num2;
-                this.m_vScale.y += num2;
+                float scaleStep = (this.m_fCurrentTime >= this.m_fCallTime) ? (-this.m_Curve.Evaluate(this.m_fLength * progress) * this.m_TopScale) : (this.m_Curve.Evaluate(this.m_fLength * progress) * this.m_TopScale);
+                this.m_vScale.x += scaleStep;
+                this.m_vScale.y += scaleStep;
                 this.m_Transform.localScale = this.m_vScale;
             }
             else

@@ -27,7 +27,7 @@ public class LoginPageUI : MonoBehaviour
 
 	public GameObject m_managerList;
 
-	private Regex r = new Regex("^[a-zA-Z0-9]+[.a-zA-Z0-9@_-]*$");
+	private Regex userNameRegex = new Regex("^[a-zA-Z0-9]+[.a-zA-Z0-9@_-]*$");
 
 	private Regex passwordRegex = new Regex("\\s+|\\r+|[\\u4E00-\\u9FA5]+");
 
@@ -108,14 +108,14 @@ public class LoginPageUI : MonoBehaviour
 			Client.DoTishiCentre(0, CDataMgr.GetText(EClientText.E_CT_48), 0);
 			return;
 		}
-		string @string = PlayerPrefs.GetString("arther_user");
-		string string2 = PlayerPrefs.GetString("arther_pwd");
-		if (!string.IsNullOrEmpty(@string) && @string.Equals(this.UserNameInput.text) && string2.Equals(this.PasswordInput.text))
+		string savedUser = PlayerPrefs.GetString("arther_user");
+		string savedPassword = PlayerPrefs.GetString("arther_pwd");
+		if (!string.IsNullOrEmpty(savedUser) && savedUser.Equals(this.UserNameInput.text) && savedPassword.Equals(this.PasswordInput.text))
 		{
 			Client.DoTishiCentre(0, CDataMgr.GetText(EClientText.E_CT_45), 0);
 			return;
 		}
-		if (!this.r.IsMatch(this.UserNameInput.text))
+		if (!this.userNameRegex.IsMatch(this.UserNameInput.text))
 		{
 			Client.DoTishiCentre(0, CDataMgr.GetText(-100007), 0);
 			return;
@@ -133,25 +133,25 @@ public class LoginPageUI : MonoBehaviour
 			});
 			return;
 		}
-		string text = this.UserNameInput.text;
-		string text2 = this.PasswordInput.text;
-		string text3 = string.Empty;
+		string userName = this.UserNameInput.text;
+		string password = this.PasswordInput.text;
+		string passwordHash = string.Empty;
 		if (this.IsManager)
 		{
-			text3 = MD5.Encrypt(text.ToLower() + " " + text2);
-			CClientSendMessage.SendManagerAuth(text, text3, this.mPingTaiType_manager, string.Empty);
+			passwordHash = MD5.Encrypt(userName.ToLower() + " " + password);
+			CClientSendMessage.SendManagerAuth(userName, passwordHash, this.mPingTaiType_manager, string.Empty);
 		}
 		else
 		{
 			if (this.mPingTaiEncryption == 0)
 			{
-				text3 = MD5.Encrypt(text.ToLower() + " " + text2);
+				passwordHash = MD5.Encrypt(userName.ToLower() + " " + password);
 			}
 			else if (this.mPingTaiEncryption == 1)
 			{
-				text3 = this.sha256(text2);
+				passwordHash = this.sha256(password);
 			}
-			CClientSendMessage.SendAuth(text, text3, this.mPingTaiType, string.Empty);
+			CClientSendMessage.SendAuth(userName, passwordHash, this.mPingTaiType, string.Empty);
 		}
 	}
 
