@@ -156,8 +156,7 @@ public class CreateRoleUIController : MonoBehaviour
 		string roleName = this.input_data.text;
 		if (string.IsNullOrEmpty(roleName) || CDataMgr.GetText(8359).CompareTo(roleName) == 0)
 		{
-			string text2 = CDataMgr.GetText(7007);
-			Client.DoTishiCentre(0, text2, 2);
+			Client.DoTishiCentre(0, CDataMgr.GetText(7007), 2);
 			return;
 		}
 		CClientSendMessage.SendCreateRole(this.oldProfession, roleName);

@@ -40,9 +40,8 @@ public class LoginPageUI : MonoBehaviour
 
 	private void OnEnable()
 	{
-		bool flag = false;
-		this.m_managerLabel.SetActive(flag);
-		this.m_managerList.SetActive(flag);
+		this.m_managerLabel.SetActive(false);
+		this.m_managerList.SetActive(false);
 	}
 
 	public void SetManagerFlag(bool flag)
