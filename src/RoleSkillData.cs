@@ -23,7 +23,7 @@ public class RoleSkillData :  DBProtoBase
     /// Any quest requirement marks the skill locked until the server reports it through
     /// SetSkillInfo.
     /// </summary>
-    public void GetLook()
+    public void SetLockByQuest()
     {
         int quest = GetData<int>(WDB_SkillTableField.Quest);
         if (quest > 0)
@@ -420,7 +420,7 @@ public class SkillList
         skd.skillPos = -1;
         skd.InitDB(data);
         //设置数值
-        skd.GetLook();
+        skd.SetLockByQuest();
         skd.Parent = null;
 
         skills[position] = skd;
