@@ -152,7 +152,7 @@ public class PvSRankAward : MonoBehaviour
     /// </summary>
     void RefreshRankList(List<PBWorldRankAward> awards, List<PBWorldRankPointParam> points)
     {
-        ClearChildren(m_CellParent);
+        NGUITools.RemoveChild(m_CellParent.transform);
         int index = 0;
         Vector3 pos = Vector3.zero;
         foreach (PBWorldRankAward award in awards)
@@ -226,7 +226,7 @@ public class PvSRankAward : MonoBehaviour
     /// </summary>
     void ShowAwardItem(List<PBAward> awards)
     {
-        ClearChildren(m_MyAwardParent);
+        NGUITools.RemoveChild(m_MyAwardParent.transform);
         Vector3 vPos = Vector3.zero;
         int i = 0;
         foreach (PBAward award in awards)
@@ -431,14 +431,6 @@ public class PvSRankAward : MonoBehaviour
             {
                 m_GetAwardBtn.enable = true;
             }
-        }
-    }
-
-    private void ClearChildren(GameObject parent)
-    {
-        for (int c = parent.transform.childCount - 1; c >= 0; c--)
-        {
-            Destroy(parent.transform.GetChild(c).gameObject);
         }
     }
 
