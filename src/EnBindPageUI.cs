@@ -51,7 +51,7 @@ class EnBindPageUI : MonoBehaviour
         Destroy(gameObject);
     }
 
-    private static string JsonEscape(string s)
+    internal static string JsonEscape(string s)
     {
         if (s == null) return string.Empty;
         System.Text.StringBuilder sb = new System.Text.StringBuilder(s.Length);

@@ -66,26 +66,14 @@ class EnLoginPageUI : MonoBehaviour
 
     }
 
-    private static string JsonEscape(string s)
-    {
-        System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        foreach (char c in s)
-        {
-            if (c == '"' || c == '\\') sb.Append('\\').Append(c);
-            else if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
-            else sb.Append(c);
-        }
-        return sb.ToString();
-    }
-
     void OnLogin()
     {
         if (inputCheck(UserName.text, Password.text))
         {
             string formatString = "\"userName\":\"{0}\",\"userPass\":\"{1}\"";
-            string parameterString = string.Format(formatString, JsonEscape(UserName.text), JsonEscape(Password.text));
+            string parameterString = string.Format(formatString, EnBindPageUI.JsonEscape(UserName.text), EnBindPageUI.JsonEscape(Password.text));
             string tojson = "{"+parameterString+"}";
-            string logjson = "{" + string.Format(formatString, JsonEscape(UserName.text), "******") + "}";
+            string logjson = "{" + string.Format(formatString, EnBindPageUI.JsonEscape(UserName.text), "******") + "}";
             Singleton<PlatformCall>.Instance.Call("U3dPrintDebugLog", logjson);
             Singleton<PlatformCall>.Instance.Call("U3dLogin", tojson);
         }
