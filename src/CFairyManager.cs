@@ -21,8 +21,7 @@ public class CFairy
         // LevelLimit and the other table-driven fields.
         LoadConfigInfo(m_iID);
         m_iBag = sp.bag;
-        // Exp is stored as Int64 but is cast through Int32 here, so values above Int32.MaxValue
-        // wrap.
+        // Exp arrives as a 32-bit int and is stored as Int64.
         m_iExp = sp.exp;
         // Hunger degree comes from the record's experience field, not from exp.
         m_HungerDegree = sp.experience;
