@@ -11,7 +11,6 @@ public class EnLoginControler : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        // The unboxing cast throws if the platform call returns null or a non-bool value.
         IsBinded = Singleton<PlatformCall>.Instance.CallToReturnVal("GetIsBinded");
         string compayName = PlatformSDKConfig.SharedInstance().GetStringConfig(PlatformSDKConfig.LanguageCompany,
             "ChineseIxleLia");
