@@ -54,8 +54,7 @@ public class WingBattleUI : MonoBehaviour
         if (itemId == -1)
             return;
 
-        GameObject _cellPrefab = ItemPrefab;
-        GameObject go = NGUITools.AddChild(ItemParent, _cellPrefab);
+        GameObject go = NGUITools.AddChild(ItemParent, ItemPrefab);
         go.transform.localScale = Vector3.one;
         // Slots are 65 units apart starting at x = -260. Empty slots keep their gap, so index 2
         // always sits at -130.
