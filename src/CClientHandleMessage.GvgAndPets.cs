@@ -691,8 +691,13 @@ public partial class CClientHandleMessage : ILogicHandleMessage
         
         if (item != null)
         {
-            // Only the first rune slot's lock is updated, whatever the message carries.
-            item.Rune_slots[0].isLock = s2c.rune_slot.isLock;
+            for (int i = 0; i < item.Rune_slots.Count; i++)
+            {
+                if (item.Rune_slots[i].slot == s2c.rune_slot.slot)
+                {
+                    item.Rune_slots[i].isLock = s2c.rune_slot.isLock;
+                }
+            }
         }
 
         Client.DoRuneLock();

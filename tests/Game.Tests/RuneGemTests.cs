@@ -89,6 +89,7 @@ public class RuneGemTests : GrowthSession
             Item(9301, InventoryFormula.GemBag, 0, 50201, 1, "") + "," + Item(9302, InventoryFormula.GemBag, 1, 50202, 2, "") + "]}\n" +
         RuneSlot(Weapon, 0, 40101) + RuneSlot(Weapon, 1, 40103) + RuneSlot(Weapon, 2, 40101, 1, 0) + RuneSlot(Weapon, 3, 40102) +
         RuneSlot(9102, 0, 40102, 1) + RuneSlot(9103, 0, 40103, 1, 1) + RuneSlot(9104, 0, 40104, 0, 1) +
+        "C2S_ENTER:PBLong    S2C_RUNE_LOCK              S2CRuneSlot           {\"equip_item_id\":" + Weapon + ",\"rune_slot\":{\"slot\":1,\"isLock\":true}}\n" +
         "C2S_RUNE_EMBED      S2C_RUNE_EMMED             S2CRuneSlot           {\"equip_item_id\":\"$request.equip_id\",\"rune_slot\":{\"slot\":2,\"rune_id\":40101,\"rune_attrs\":[{\"attrId\":0,\"effect\":1,\"value\":30,\"locked\":1}]}}\n" +
         "C2S_RUNE_EMBED      S2C_RUNE_RESPONANCE_LEVEL  S2CRuneResonanceLevel {\"rune_resonance\":[{\"item_id\":\"$request.equip_id\",\"level\":1},{\"item_id\":9999,\"level\":2}]}\n" +
         "C2S_RUNE_UNLOAD     S2C_RUNE_UNLOAD            S2CRuneUnload         {\"equip_item_id\":\"$request.equip_id\",\"rune_slot\":\"$request.slot\"}\n" +
@@ -197,6 +198,14 @@ public class RuneGemTests : GrowthSession
         Assert.Equal("Rune of Stone", heritage.lblItemName.text);
         Assert.Equal("Defence +44", heritage.ComposeLblObj[0].GetComponentsInChildren<UILabel>(true)[0].text);
         Assert.Equal(3, m_Tips.Count);
+    }
+
+    [Fact]
+    public void ALockFromTheServerLocksTheRuneSlotItNames()
+    {
+        EnterWithBags();
+        Assert.True(Client.RuneMgr.GetSlotInfo(Weapon, 1).isLock);
+        Assert.False(Client.RuneMgr.GetSlotInfo(Weapon, 0).isLock);
     }
 
     [Fact]
