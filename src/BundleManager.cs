@@ -1944,7 +1944,8 @@ public class BundleManager : MonoBehaviour
                 if (!(MissionList[i].Working || MissionList[i].bDownOver))
                 {
                     bool isstart = true;
-                    List<string> str = Singleton<BundleDependencyManager>.Instance.GetDependencyList(MissionList[i].CurdependcyList[0]);
+                    string mainBundle = MissionList[i].CurdependcyList.Count > 0 ? MissionList[i].CurdependcyList[0] : string.Empty;
+                    List<string> str = Singleton<BundleDependencyManager>.Instance.GetDependencyList(mainBundle);
                     if (str != null && str.Count > 0)
                     {
                         for (int j = 0; j < MissionList.Count; j++)
@@ -1993,7 +1994,7 @@ public class BundleManager : MonoBehaviour
 
                     if (isstart)
                     {
-                        List<string> listrefcilp = Singleton<BundleDependencyManager>.Instance.GetRefClip(MissionList[i].CurdependcyList[0]);
+                        List<string> listrefcilp = Singleton<BundleDependencyManager>.Instance.GetRefClip(mainBundle);
                         if (listrefcilp.Count > 0)
                         {
                             for (int j = 0; j < listrefcilp.Count; j++)
