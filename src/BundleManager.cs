@@ -944,6 +944,7 @@ public class BundleManager : MonoBehaviour
                                                         },
                                                         delegate(object userdata)
                                                         {
+                                                            mMissionUrlList.RemoveAll(name => AllList.Contains(name) && !m_mCacheBundle.ContainsKey(name));
                                                             DownLoadMissionCount++;
                                                             beginIndex++;
 
