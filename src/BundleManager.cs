@@ -2421,7 +2421,13 @@ public class BundleManager : MonoBehaviour
                     }
                     if (runningMission.Urls.Count == 0)
                     {
-                        break;
+                        if (RunningTread == 0)
+                        {
+                            break;
+                        }
+                        // A failed download is queued again only when it ends, so wait for those still running.
+                        yield return new WaitForSeconds(0.5f);
+                        continue;
                     }
                     //执行过程中如果任务批判定任务失败则失败退出
                     if (runningMission.Failed())
