@@ -664,32 +664,29 @@ public class BundleManager : MonoBehaviour
 
     void AndroidCopySingleFile(string bundle)
     {
-        ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(System.Object x)
+        string wwwPath = GetWWWLoadPath(bundle);
+
+        StartCoroutine(EasyDownload(wwwPath, (WWW connect) =>
         {
-            string wwwPath = GetWWWLoadPath(bundle);
-
-            StartCoroutine(EasyDownload(wwwPath, (WWW connect) =>
+            if (connect.error == null)
             {
-                if (connect.error == null)
+                BundleLocalIOManager.WriteThread(connect.bytes, bundle, delegate(string file)
                 {
-                    BundleLocalIOManager.WriteThread(connect.bytes, bundle, delegate(string file)
-                    {
-                        UpdateLocalCache(file);
-
-                        mIsCopyingFile = false;
-                    }, true);
-                }
-                else
-                {
-                    UpdateLocalCache(bundle);
+                    UpdateLocalCache(file);
 
                     mIsCopyingFile = false;
+                }, true);
+            }
+            else
+            {
+                UpdateLocalCache(bundle);
 
-                    Debug.Log("This Should Be Merger Befor : " + bundle);
-                }
+                mIsCopyingFile = false;
 
-                connect.Dispose();
-            }));
+                Debug.Log("This Should Be Merger Befor : " + bundle);
+            }
+
+            connect.Dispose();
         }));
     }
 
